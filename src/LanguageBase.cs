@@ -1,0 +1,7 @@
+/// <summary>
+/// Empty base type with no members.
+/// </summary>
+public class LanguageBase
+{
+
+}

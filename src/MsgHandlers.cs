@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+
+public partial class MsgHandlers
+{
+    /// <summary>
+    /// Static: one callback shared by every MsgHandlers instance.
+    /// </summary>
+    private static Action ms_callback = null;
+    public MsgHandlers() { }
+    /// <summary>
+    /// Static flag, shared across instances; starts false.
+    /// </summary>
+    private static bool ms_bInReqReconn = false;
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class PortraitCamera {
+
+    public Actor m_Target;
+    public Rect m_ViewPort;
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}
