@@ -7,9 +7,9 @@ public enum EGameState
 	WelcomeState,
 	ChooseRoleState,
 	CreateRoleState,
-	LoadingState,
-	MapState,
-	LevelState,
+	Loading,
+	City,
+	Play,
 }
 
 /// <summary>
