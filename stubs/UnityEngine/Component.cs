@@ -42,6 +42,11 @@ namespace UnityEngine
             return m_GameObject.tag == t;
         }
 
+        // The engine's shortcuts to the object's first component of a kind.
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
+        public Collider collider { get { return GetComponent<Collider>(); } }
+        public Camera camera { get { return GetComponent<Camera>(); } }
+
         public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
         public Component GetComponent(string type) { return m_GameObject.GetComponent(type); }
@@ -103,6 +108,11 @@ namespace UnityEngine
         public bool isActiveAndEnabled
         {
             get { return m_Enabled && m_GameObject != null && m_GameObject.activeInHierarchy; }
+        }
+
+        // The frame's work of an engine part (navigation agent, animation), run after Update.
+        internal virtual void EngineUpdate()
+        {
         }
     }
 

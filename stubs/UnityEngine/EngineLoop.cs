@@ -32,6 +32,7 @@ namespace UnityEngine
         static readonly List<MonoBehaviour> ms_Behaviours = new List<MonoBehaviour>();
         static readonly HashSet<MonoBehaviour> ms_Registered = new HashSet<MonoBehaviour>();
         static readonly List<PendingDestroy> ms_Destroys = new List<PendingDestroy>();
+        static readonly List<Behaviour> ms_EngineParts = new List<Behaviour>();
         static readonly Dictionary<string, MethodInfo> ms_Methods = new Dictionary<string, MethodInfo>();
         static readonly Dictionary<string, Type> ms_Types = new Dictionary<string, Type>();
 
@@ -89,6 +90,7 @@ namespace UnityEngine
                     Message(mb, "FixedUpdate");
                 }
             }
+            Physics.Step();
             foreach (MonoBehaviour mb in snapshot)
             {
                 if (mb.m_Started && Runs(mb))
@@ -98,6 +100,7 @@ namespace UnityEngine
             }
             RunInvokes(snapshot);
             RunCoroutines(snapshot, false);
+            RunEngineParts();
             foreach (MonoBehaviour mb in snapshot)
             {
                 if (mb.m_Started && Runs(mb))
@@ -114,6 +117,7 @@ namespace UnityEngine
             }
             RunCoroutines(ms_Behaviours.ToArray(), true);
             RunDestroys();
+            Input.EndFrame();
             if (FrameEnded != null)
             {
                 FrameEnded();
@@ -123,6 +127,27 @@ namespace UnityEngine
         static bool Runs(MonoBehaviour mb)
         {
             return !mb.m_Destroyed && mb.m_Enabled && mb.m_GameObject != null && mb.m_GameObject.activeInHierarchy;
+        }
+
+        internal static void AddEnginePart(Behaviour part)
+        {
+            ms_EngineParts.Add(part);
+        }
+
+        // Prefab assets and inactive objects hold their parts still.
+        static void RunEngineParts()
+        {
+            foreach (Behaviour part in ms_EngineParts.ToArray())
+            {
+                if (part.m_Destroyed)
+                {
+                    ms_EngineParts.Remove(part);
+                }
+                else if (part.m_Enabled && part.m_GameObject != null && part.m_GameObject.m_InScene && part.m_GameObject.activeInHierarchy)
+                {
+                    part.EngineUpdate();
+                }
+            }
         }
 
         static void RunInvokes(MonoBehaviour[] snapshot)
@@ -227,6 +252,10 @@ namespace UnityEngine
             ms_Behaviours.Clear();
             ms_Registered.Clear();
             ms_Destroys.Clear();
+            ms_EngineParts.Clear();
+            Physics.Reset();
+            Input.Reset();
+            RenderSettings.Reset();
             Time.ResetClock();
             PlayerPrefs.DeleteAll();
             Resources.ClearCache();

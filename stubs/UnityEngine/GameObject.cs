@@ -93,6 +93,9 @@ namespace UnityEngine
 
         public bool isStatic { get; set; }
 
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
+        public Camera camera { get { return GetComponent<Camera>(); } }
+
         public bool CompareTag(string t)
         {
             return tag == t;

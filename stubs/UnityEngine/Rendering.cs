@@ -338,6 +338,12 @@ namespace UnityEngine
             get { return m_Enabled && gameObject.activeInHierarchy; }
         }
 
+        // With no mesh drawn, a renderer's box is the point where its object stands.
+        public Bounds bounds
+        {
+            get { return new Bounds(transform.position, Vector3.zero); }
+        }
+
         public Material sharedMaterial
         {
             get { return m_Materials.Length > 0 ? m_Materials[0] : null; }
