@@ -1,0 +1,38 @@
+// Engine stand-in: Bounds, an axis-aligned box. Not the Unity engine itself.
+namespace UnityEngine
+{
+    public struct Bounds
+    {
+        public Vector3 center;
+        public Vector3 size;
+
+        public Bounds(Vector3 center, Vector3 size)
+        {
+            this.center = center;
+            this.size = size;
+        }
+
+        public Vector3 extents
+        {
+            get { return size * 0.5f; }
+        }
+
+        public Vector3 min
+        {
+            get { return center - extents; }
+        }
+
+        public Vector3 max
+        {
+            get { return center + extents; }
+        }
+
+        public void Encapsulate(Vector3 point)
+        {
+            Vector3 lo = Vector3.Min(min, point);
+            Vector3 hi = Vector3.Max(max, point);
+            center = (lo + hi) * 0.5f;
+            size = hi - lo;
+        }
+    }
+}
