@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GUIMenuConfig;
+using static GUIMenuConfig;
 
 /// <summary>
 /// Singleton that runs a common-menu session: it hides the main UI, shows CommonUI, and switches

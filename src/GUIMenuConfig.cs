@@ -108,7 +108,7 @@ public class GUIMenuConfig
 
         MenuSYJ = 55,
 
-        MenuPET = 56,
+        MenuPet = 56,
 
         MenuPetSendList = 57,
 
@@ -290,6 +290,58 @@ public class GUIMenuConfig
 
         MenuGuildRank = 751,
         MenuGuildEvent = 752,
-        MenuPointsMall = 753
+        MenuPointsMall = 753,
+
+        // The screens of the game's own menus; Unknow is no screen.
+        Unknow = 0,
+        MenuACPopup = 800,
+        MenuAbyss = 801,
+        MenuAnnouncement = 802,
+        MenuArenaPVP = 803,
+        MenuAstrology = 804,
+        MenuAutoPVP = 805,
+        MenuCrystalConvert = 806,
+        MenuCrystalLand = 807,
+        MenuDailyMission = 808,
+        MenuDevilSquareLottery = 809,
+        MenuEscortUI = 810,
+        MenuFightEvaluation = 811,
+        MenuGamepad = 812,
+        MenuGetItem = 813,
+        MenuGoldTree = 814,
+        MenuGoldenCastle = 815,
+        MenuLevelClearing = 816,
+        MenuLoading = 817,
+        MenuLocalPvp = 818,
+        MenuMOLPay = 819,
+        MenuMSGBox = 820,
+        MenuMainUI = 821,
+        MenuNewBie = 822,
+        MenuPlayGuide = 823,
+        MenuPopup = 824,
+        MenuQualifying = 825,
+        MenuReborn = 826,
+        MenuSceneTextureUI = 827,
+        MenuSmashGlass = 828,
+        MenuSpeedySweep = 829,
+        MenuStrengthen = 830,
+        MenuSweepReward = 831,
+        MenuTotalLogin = 832,
+        MenuTower = 833,
+        MenuTowerHUD = 834,
+        MenuTransSystemUI = 835,
+        MenuUILoading = 836,
+        MenuUnion = 837
+    }
+
+    // Where each kind of window starts its panels' render queue: later kinds draw over earlier ones.
+    public enum E_RenderQueueStartAt
+    {
+        FrontOrder_PanelLayer1_Root = 3100,
+        Popup = 3200,
+        ACPopup = 3300,
+        MOLPay = 3400,
+        HintAndMSGBox = 3500,
+        NewBie = 3600,
     }
 }

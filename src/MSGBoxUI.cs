@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Games.GlobalDefine;
-using MobileCampAutoRecorder;
-using Network;
 
 public class MSGBoxUI : UILogicBase<MSGBoxUI>
 {

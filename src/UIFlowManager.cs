@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using GUIMenuConfig;
+using static GUIMenuConfig;
 
 /// <summary>
 /// UI 层次管理 负责后退键返回上一层UI
