@@ -9,14 +9,14 @@ public class EventDelegate
     public delegate void Callback();
 
     readonly Callback m_Callback;
-    public bool oneShot;
+    bool m_OneShot;
 
-    public EventDelegate(Callback call)
+    EventDelegate(Callback call)
     {
         m_Callback = call;
     }
 
-    public void Execute()
+    void Execute()
     {
         if (m_Callback != null)
         {
@@ -32,7 +32,7 @@ public class EventDelegate
         }
         foreach (EventDelegate del in list.ToArray())
         {
-            if (del.oneShot)
+            if (del.m_OneShot)
             {
                 list.Remove(del);
             }
@@ -54,7 +54,7 @@ public class EventDelegate
             del = new EventDelegate(callback);
             list.Add(del);
         }
-        del.oneShot = oneShot;
+        del.m_OneShot = oneShot;
         return del;
     }
 

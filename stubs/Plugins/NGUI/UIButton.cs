@@ -11,7 +11,6 @@ public class UIButton : UIWidgetContainer
 {
     public List<EventDelegate> onClick = new List<EventDelegate>();
     public Color defaultColor = Color.white;
-    public Color disabledColor = Color.grey;
 
     public bool isEnabled
     {
@@ -44,7 +43,7 @@ public class UIButton : UIWidgetContainer
         UIWidget w = GetComponent<UIWidget>();
         if (w != null)
         {
-            w.color = shouldBeEnabled ? defaultColor : disabledColor;
+            w.color = shouldBeEnabled ? defaultColor : Color.grey;
         }
     }
 

@@ -1,18 +1,14 @@
-// NGUI stand-in: UIGrid. Reposition lays the children out in cells, left to right then down (or top to
-// bottom then right), starting a new line after maxPerLine cells; inactive children are skipped when
-// hideInactive is set. It runs on Start and on the next Update after repositionNow is set.
+// NGUI stand-in: UIGrid. Reposition lays the children out in cells, left to right, starting a new row
+// below after maxPerLine cells (0: one row); inactive children are skipped when hideInactive is set. It
+// runs on Start and on the next Update after repositionNow is set.
 using System.Collections.Generic;
 using UnityEngine;
 
 public class UIGrid : UIWidgetContainer
 {
-    public enum Arrangement { Horizontal, Vertical }
-
-    public Arrangement arrangement = Arrangement.Horizontal;
     public int maxPerLine;
     public float cellWidth = 200f;
     public float cellHeight = 200f;
-    public bool sorted;
     public bool hideInactive = true;
     public bool repositionNow;
     // Whether the children play their show animation when laid out; the stand-in plays none.
@@ -42,19 +38,11 @@ public class UIGrid : UIWidgetContainer
                 children.Add(t);
             }
         }
-        if (sorted)
-        {
-            children.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
-        }
         for (int i = 0; i < children.Count; i++)
         {
             int line = maxPerLine > 0 ? i / maxPerLine : 0;
             int cell = maxPerLine > 0 ? i % maxPerLine : i;
-            Vector3 pos = arrangement == Arrangement.Horizontal
-                ? new Vector3(cellWidth * cell, -cellHeight * line, 0f)
-                : new Vector3(cellWidth * line, -cellHeight * cell, 0f);
-            pos.z = children[i].localPosition.z;
-            children[i].localPosition = pos;
+            children[i].localPosition = new Vector3(cellWidth * cell, -cellHeight * line, children[i].localPosition.z);
         }
     }
 }

@@ -61,8 +61,8 @@ public class UIScrollView : MonoBehaviour
 
 public class SpringPosition : MonoBehaviour
 {
-    public Vector3 target = Vector3.zero;
-    public float strength = 10f;
+    Vector3 m_Target;
+    float m_Strength;
 
     public static SpringPosition Begin(GameObject go, Vector3 pos, float strength)
     {
@@ -71,18 +71,18 @@ public class SpringPosition : MonoBehaviour
         {
             sp = go.AddComponent<SpringPosition>();
         }
-        sp.target = pos;
-        sp.strength = strength;
+        sp.m_Target = pos;
+        sp.m_Strength = strength;
         sp.enabled = true;
         return sp;
     }
 
     void Update()
     {
-        Vector3 pos = Vector3.Lerp(transform.localPosition, target, 1f - Mathf.Exp(-strength * Time.deltaTime));
-        if ((target - pos).sqrMagnitude < 0.01f)
+        Vector3 pos = Vector3.Lerp(transform.localPosition, m_Target, 1f - Mathf.Exp(-m_Strength * Time.deltaTime));
+        if ((m_Target - pos).sqrMagnitude < 0.01f)
         {
-            pos = target;
+            pos = m_Target;
             enabled = false;
         }
         transform.localPosition = pos;

@@ -14,7 +14,7 @@ public class UIAtlas : MonoBehaviour
 {
     public List<UISpriteData> spriteList = new List<UISpriteData>();
 
-    public UISpriteData GetSprite(string name)
+    internal UISpriteData GetSprite(string name)
     {
         return spriteList.Find(s => s.name == name);
     }
@@ -30,7 +30,7 @@ public class UISprite : UIWidget
     public float fillAmount = 1f;
 
     // Takes the size of the sprite's picture in its atlas.
-    public override void MakePixelPerfect()
+    public void MakePixelPerfect()
     {
         UISpriteData sd = atlas == null ? null : atlas.GetSprite(spriteName);
         if (sd != null)

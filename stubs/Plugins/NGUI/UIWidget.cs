@@ -24,7 +24,7 @@ public class UIWidget : UIRect
     }
 
     // The pivot's offset as a fraction of the size: (0,1) is the top left, (0.5,0.5) the centre.
-    public Vector2 pivotOffset
+    internal Vector2 pivotOffset
     {
         get
         {
@@ -34,7 +34,7 @@ public class UIWidget : UIRect
     }
 
     // The four corners in the widget's own space: bottom left, top left, top right, bottom right.
-    public Vector3[] localCorners
+    internal Vector3[] localCorners
     {
         get
         {
@@ -57,9 +57,5 @@ public class UIWidget : UIRect
             box.center = new Vector3((c[0].x + c[2].x) * 0.5f, (c[0].y + c[2].y) * 0.5f, box.center.z);
             box.size = new Vector3(width, height, box.size.z);
         }
-    }
-
-    public virtual void MakePixelPerfect()
-    {
     }
 }
