@@ -5,10 +5,11 @@ using UnityEngine;
 
 /// <summary>
 /// Base of a screen's logic. The logic lives on its control object (ComponentSingleton); Show loads the
-/// screen's view by its menu type through MenuPlatform, puts it under the GUI root as uiCtrlObj, ties
-/// each button named X to the screen's XOnClick, runs InitMenuProc and registers the screen with
-/// MenuPlatform and the back key. Hide() only hides the view (Show brings it back and runs
-/// OnShowActive); Hide(true) destroys it, runs DestroyMenuProc and unregisters the screen.
+/// screen's view by its menu type through MenuPlatform (under the GUI root, as uiCtrlObj), registers
+/// the screen with MenuPlatform's window stack (so InitMenuProc may still set its own depths), ties each
+/// button named X to the screen's XOnClick, runs InitMenuProc and tells the back key. Hide() only hides
+/// the view (Show brings it back and runs OnShowActive); Hide(true) destroys it, runs DestroyMenuProc and
+/// unregisters the screen.
 /// </summary>
 public abstract class UILogicBase<T> : MonoBehaviour, IMenu where T : UILogicBase<T>
 {
@@ -146,11 +147,11 @@ public abstract class UILogicBase<T> : MonoBehaviour, IMenu where T : UILogicBas
             {
                 MenuPlatform.Ins.CloseMenu(ConflictMenuType);
             }
+            MenuPlatform.Ins.RegistModalScreen(gameObject, NeedModal, NeedInUIList);
+            MenuPlatform.Ins.AddLogicDic(MyMenuType.ToString(), gameObject);
             BindButtons();
             InitMenuProc();
             InitGuideButtons();
-            MenuPlatform.Ins.RegistModalScreen(gameObject, NeedModal, NeedInUIList);
-            MenuPlatform.Ins.AddLogicDic(MyMenuType.ToString(), gameObject);
         }
         else
         {
