@@ -43,7 +43,7 @@ public class LocalDataAccessor
 	public static void saveGuestAccPassByGroupId (string gid, string guestAcc, string guestPass) {
 		string guestListStr = PlayerPrefs.GetString(E_LOCAL_DATA.guest_list.ToString(), string.Empty);
 		
-		if (string.IsNullOrEmpty (guestListStr) == false) {			
+		if (guestListStr != null) {			
 			string[] splits = guestListStr.Split (SPLIT_PARAM_ARR, StringSplitOptions.None);
 			
 			string splitInfo = null;

@@ -57,11 +57,11 @@ public class LocalizationRectiflerBase : MonoBehaviour
             {
                 if (mDatas[i].mType == CurLocaliztionType || mDatas[i].mType == E_LocalizationType.All)
                 {
-                    currentJson += JsonSerializer.Encode(mDatas[i]);
-                    if (i != mDatas.Length - 1)
+                    if (currentJson.Length > 0)
                     {
                         currentJson += "&";
                     }
+                    currentJson += JsonSerializer.Encode(mDatas[i]);
                 }
             }
         }
@@ -100,7 +100,7 @@ public class LocalizationRectiflerBase : MonoBehaviour
             //先加载表
             for (int i = 0; i < rtnStrs.Length; i++)
             {
-                T data = JsonSerializer.Decode(rtnStrs[i]) as T;
+                T data = JsonSerializer.Decode(rtnStrs[i], typeof(T)) as T;
                 if (data != null)
                 {
                     datasList.Add(data);

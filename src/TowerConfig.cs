@@ -217,9 +217,3 @@ public class TowerConfig
     }
     #endregion
 }
-
-public class ObjectColorOffset
-{
-    public UnityEngine.Vector4 ColorOffset;
-    public float FinalScale;
-}
