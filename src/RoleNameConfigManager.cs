@@ -65,7 +65,7 @@ public class RoleNameConfigManager
 
     /// <summary>
     /// Loops until both parts are non-empty; with no female first name, or no last name, in the
-    /// rows it never ends. An empty list throws because Range(0, -1) returns 0.
+    /// rows it never ends. An empty list throws because Range(0, 0) returns 0.
     /// </summary>
     public string GetFemaleNameByRandom()
     {
@@ -81,14 +81,12 @@ public class RoleNameConfigManager
         {
             if (string.IsNullOrEmpty(firstName))
             {
-                // The int overload of Random.Range excludes its maximum, so with Count - 1 the
-                // last row is never picked. For example, with 5 rows only indexes 0 to 3 come up.
-                firstName = _datas[UnityEngine.Random.Range(0, _datas.Count - 1)].FemaleName;
+                firstName = _datas[UnityEngine.Random.Range(0, _datas.Count)].FemaleName;
             }
 
             if (string.IsNullOrEmpty(lastName))
             {
-                lastName = _datas[UnityEngine.Random.Range(0, _datas.Count - 1)].LastName;
+                lastName = _datas[UnityEngine.Random.Range(0, _datas.Count)].LastName;
             }
 
             if (!string.IsNullOrEmpty(firstName) && !string.IsNullOrEmpty(lastName))
@@ -118,12 +116,12 @@ public class RoleNameConfigManager
         {
             if (string.IsNullOrEmpty(firstName))
             {
-                firstName = _datas[UnityEngine.Random.Range(0, _datas.Count - 1)].MaleName;
+                firstName = _datas[UnityEngine.Random.Range(0, _datas.Count)].MaleName;
             }
 
             if (string.IsNullOrEmpty(lastName))
             {
-                lastName = _datas[UnityEngine.Random.Range(0, _datas.Count - 1)].LastName;
+                lastName = _datas[UnityEngine.Random.Range(0, _datas.Count)].LastName;
             }
 
             if (!string.IsNullOrEmpty(firstName) && !string.IsNullOrEmpty(lastName))
