@@ -1,5 +1,6 @@
 // Engine stand-in: WWW, the engine's downloader. There is no network here: it reads file:// URLs (and
-// plain paths) from the disk, drops a "?query", and answers every other URL with an error. The read is
+// plain paths) from the disk, a relative one from the content root (the folder holding Assets), drops a
+// "?query", and answers every other URL with an error. The read is
 // done when the object is made; a coroutine that yields it goes on at its next step (IEngineAsync).
 using System;
 using System.IO;
@@ -25,6 +26,10 @@ namespace UnityEngine
             if (path.StartsWith("file://"))
             {
                 path = Uri.UnescapeDataString(path.Substring("file://".Length));
+                if (!Path.IsPathRooted(path))
+                {
+                    path = Path.Combine(Path.GetDirectoryName(Application.dataPath), path);
+                }
             }
             else if (path.Contains("://"))
             {
