@@ -402,7 +402,7 @@ public class MComm
     {
         Logger.Log("StartLoginProcedure: " + userName);
         m_userName = userName;
-        MsgHead.hash_passwd(m_userName, userPassword, out m_hashedPwd);
+        MsgHead.hash_passwd(m_userName, userPassword, ref m_hashedPwd);
 
         CGAccount cgAccount = new CGAccount();
         cgAccount.platformId = "0";
@@ -426,7 +426,7 @@ public class MComm
     public bool StartLoginProcedure(string userName, string userPassword, EPlatformType platform, string token, string platformId)
     {
         m_userName = userName;
-        MsgHead.hash_passwd(m_userName, userPassword, out m_hashedPwd);
+        MsgHead.hash_passwd(m_userName, userPassword, ref m_hashedPwd);
 
         CGAccount cgAccount = new CGAccount();
         cgAccount.platformId = platformId;
@@ -450,7 +450,7 @@ public class MComm
     public bool StartLoginProcedure( string userName, string userPassword )
     {
         m_userName = userName;
-        MsgHead.hash_passwd(m_userName, userPassword, out m_hashedPwd);
+        MsgHead.hash_passwd(m_userName, userPassword, ref m_hashedPwd);
 
         CGAccount cgAccount = new CGAccount();
         cgAccount.platformId = "0";
@@ -908,8 +908,8 @@ public class MComm
                     						(
                                                 m_rcvBuf, m_rcvBufBegin /*byte* ptrMsgbuf*/, m_rcvBufEnd - m_rcvBufBegin /*UInt16 msgLen*/, 
                               					m_decryptedMsg,
-                                                out msgLen /*out UInt16 _pkgLen*/, out seqID /*out UInt32 seqID*/, out packageCmd /*out UInt16 msgId*/,     
-                                                out m_isRcvEncrypt /*out bool _isEncrypt*/
+                                                ref msgLen /*out UInt16 _pkgLen*/, ref seqID /*out UInt32 seqID*/, ref packageCmd /*out UInt16 msgId*/,     
+                                                ref m_isRcvEncrypt /*out bool _isEncrypt*/
                                             );
                 }
                 else
@@ -918,7 +918,7 @@ public class MComm
                                 (
                                     m_rcvBuf, m_rcvBufBegin /*byte* ptrMsgbuf*/, m_rcvBufEnd - m_rcvBufBegin /*UInt16 msgLen*/,
                                     m_decryptedMsg,  
-                                    out msgLen /*out UInt16 _pkgLen*/, out seqID /*out UInt32 seqID*/, out packageCmd /*out UInt16 msgId*/
+                                    ref msgLen /*out UInt16 _pkgLen*/, ref seqID /*out UInt32 seqID*/, ref packageCmd /*out UInt16 msgId*/
                                 );
                 }
 
@@ -1035,11 +1035,11 @@ public class MComm
                 }
 
                 byte[] bytHashPasswd = System.Text.Encoding.ASCII.GetBytes(m_hashedPwd);
-                MsgHead.SimpleCrypt(bytHashPasswd, gCRandStr.randStr1, gCRandStr.randStr2,out cgChkStr.chkStr);
+                MsgHead.SimpleCrypt(bytHashPasswd, gCRandStr.randStr1, gCRandStr.randStr2,ref cgChkStr.chkStr);
 
                 byte[] bytAreaName = new byte[34];
                 Array.Clear(bytAreaName,0,bytAreaName.Length);
-                MsgHead.SimpleCrypt(bytHashPasswd, gCRandStr.randStr2, gCRandStr.randStr1, out bytAreaName);
+                MsgHead.SimpleCrypt(bytHashPasswd, gCRandStr.randStr2, gCRandStr.randStr1, ref bytAreaName);
 
                 if (cgChkStr.visitorAccountToBind.bindFlag)
                 {

@@ -611,4 +611,60 @@ public partial class MsgHead {
 		}
 		return true;
 	}
+	public bool Read(byte[] inByteArray , int inLen , ref RechargePointInterval outVal) {
+		this.Read(inByteArray , inLen , ref outVal.minRechargeNum);
+		this.Read(inByteArray , inLen , ref outVal.maxRechargeNum);
+		this.Read(inByteArray , inLen , ref outVal.getPointNum);
+		this.Read(inByteArray , inLen , ref outVal.maxRewardNum);
+		return true;
+	}
+	public bool Read(byte[] inByteArray , int inLen , ref RechargePointInterval[] outVal) {
+		for ( int i = 0 ; i < outVal.Length ; i++ ) {
+			this.Read(inByteArray , inLen , ref outVal[i]);
+		}
+		return true;
+	}
+	public bool Write(RechargePointInterval inVal) {
+		if( !this.Write(inVal.minRechargeNum) ) { return false; }
+		if( !this.Write(inVal.maxRechargeNum) ) { return false; }
+		if( !this.Write(inVal.getPointNum) ) { return false; }
+		if( !this.Write(inVal.maxRewardNum) ) { return false; }
+		return true;
+	}
+	public bool Write(RechargePointInterval[] inVal) {
+		for ( int i = 0 ; i < inVal.Length ; i++ ) {
+			if( !this.Write(inVal[i]) ) {
+				return false;
+			}
+		}
+		return true;
+	}
+	public bool Read(byte[] inByteArray , int inLen , ref RechargePointItemExchange outVal) {
+		this.Read(inByteArray , inLen , ref outVal.itemID);
+		this.Read(inByteArray , inLen , ref outVal.itemNum);
+		this.Read(inByteArray , inLen , ref outVal.needPoint);
+		this.Read(inByteArray , inLen , ref outVal.maxExchangeNum);
+		return true;
+	}
+	public bool Read(byte[] inByteArray , int inLen , ref RechargePointItemExchange[] outVal) {
+		for ( int i = 0 ; i < outVal.Length ; i++ ) {
+			this.Read(inByteArray , inLen , ref outVal[i]);
+		}
+		return true;
+	}
+	public bool Write(RechargePointItemExchange inVal) {
+		if( !this.Write(inVal.itemID) ) { return false; }
+		if( !this.Write(inVal.itemNum) ) { return false; }
+		if( !this.Write(inVal.needPoint) ) { return false; }
+		if( !this.Write(inVal.maxExchangeNum) ) { return false; }
+		return true;
+	}
+	public bool Write(RechargePointItemExchange[] inVal) {
+		for ( int i = 0 ; i < inVal.Length ; i++ ) {
+			if( !this.Write(inVal[i]) ) {
+				return false;
+			}
+		}
+		return true;
+	}
 };
