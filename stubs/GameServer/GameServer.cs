@@ -1,0 +1,133 @@
+// Game server stand-in: the game server's plain stand-in, with no game rules. It listens on
+// 127.0.0.1, frames messages with the 20-byte header through the game's own message classes,
+// answers the handshake, the login challenge, role creation and selection and keep-alives, can
+// switch a session to the encrypted framing and can push any message to its clients.
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+public class GameServer
+{
+    public const int DEFAULT_PORT = 27001;
+
+    /// <summary>
+    /// The level a selected role is switched to (the town).
+    /// </summary>
+    public int TownLevelID = 1401;
+
+    private TcpListener m_listener;
+    private Thread m_acceptThread;
+    private readonly List<GameServerSession> m_sessions = new List<GameServerSession>();
+    private readonly Dictionary<string, List<BasicRoleInfo_CSharp>> m_roles = new Dictionary<string, List<BasicRoleInfo_CSharp>>();
+    private uint m_nextID = 10000;
+
+    public GameServer(int port = DEFAULT_PORT)
+    {
+        m_listener = new TcpListener(IPAddress.Loopback, port);
+    }
+
+    public int Port
+    {
+        get { return ((IPEndPoint)m_listener.LocalEndpoint).Port; }
+    }
+
+    public void Start()
+    {
+        m_listener.Start();
+        m_acceptThread = new Thread(_AcceptLoop) { IsBackground = true };
+        m_acceptThread.Start();
+    }
+
+    public void Stop()
+    {
+        m_listener.Stop();
+        foreach (GameServerSession session in _Sessions())
+        {
+            session.Close();
+        }
+    }
+
+    /// <summary>
+    /// Sends msg to every connected client.
+    /// </summary>
+    public void Push(MsgBase msg)
+    {
+        foreach (GameServerSession session in _Sessions())
+        {
+            session.Send(msg);
+        }
+    }
+
+    /// <summary>
+    /// Sends the StEncDec switch to every connected client; from then on the session encrypts what
+    /// it sends, and decrypts once the client's own StEncDec has come back.
+    /// </summary>
+    public void SwitchToEncrypted()
+    {
+        foreach (GameServerSession session in _Sessions())
+        {
+            session.SwitchToEncrypted();
+        }
+    }
+
+    internal uint NewID()
+    {
+        return Interlocked.Increment(ref m_nextID);
+    }
+
+    internal List<BasicRoleInfo_CSharp> RolesOf(string account)
+    {
+        lock (m_roles)
+        {
+            List<BasicRoleInfo_CSharp> roles;
+            if (!m_roles.TryGetValue(account, out roles))
+            {
+                roles = new List<BasicRoleInfo_CSharp>();
+                m_roles[account] = roles;
+            }
+            return roles;
+        }
+    }
+
+    internal void Remove(GameServerSession session)
+    {
+        lock (m_sessions)
+        {
+            m_sessions.Remove(session);
+        }
+    }
+
+    private List<GameServerSession> _Sessions()
+    {
+        lock (m_sessions)
+        {
+            return new List<GameServerSession>(m_sessions);
+        }
+    }
+
+    private void _AcceptLoop()
+    {
+        try
+        {
+            while (true)
+            {
+                Socket socket = m_listener.AcceptSocket();
+                GameServerSession session = new GameServerSession(this, socket);
+                lock (m_sessions)
+                {
+                    m_sessions.Add(session);
+                }
+                session.Start();
+            }
+        }
+        catch (SocketException)
+        {
+            // The listener was stopped.
+        }
+        catch (ObjectDisposedException)
+        {
+        }
+    }
+}
