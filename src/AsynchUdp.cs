@@ -141,7 +141,7 @@ public class AsynchUdp
 		// caller's thread.
 		while(m_recvBuffer.TryReadOneMsg(m_tempRecvBuffer, 16384, ref _opcode, ref _protocolFlag,ref _dataLen)) 
 		{
-			MsgHandlers.HandleMsg(MComm.CommIns, _dataLen, _opcode, m_tempRecvBuffer, 0);
+			MsgHandlers.HandleMsg(MComm.CommIns, _opcode, _dataLen, m_tempRecvBuffer, 0);
 		}
 	}
 

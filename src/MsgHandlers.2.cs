@@ -679,11 +679,11 @@ public partial class MsgHandlers
                     break;
 
                 case Constants.GC_MOBILE_USE_BLOODSLAUGHTER_BOTTLERES:
-                    OnGCMobileUseBloodConditionRes(inMComm, rcvBuf, bufOffset, msgLen);
+                    OnGCMobileUseBloodBottleRes(inMComm, rcvBuf, bufOffset, msgLen);
                     break;
 
                 case Constants.GC_MOBILE_USE_BLOODSLAUGHTER_CONRES:
-                    OnGCMobileUseBloodBottleRes(inMComm, rcvBuf, bufOffset, msgLen);
+                    OnGCMobileUseBloodConditionRes(inMComm, rcvBuf, bufOffset, msgLen);
                     break;
 
                 case Constants.GC_MOBILE_BUY_MALL_GOODS_RST:

@@ -8,8 +8,4 @@ public partial class MsgHandlers
     /// </summary>
     private static Action ms_callback = null;
     public MsgHandlers() { }
-    /// <summary>
-    /// Static flag, shared across instances; starts false.
-    /// </summary>
-    private static bool ms_bInReqReconn = false;
 }
