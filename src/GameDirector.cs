@@ -101,10 +101,11 @@ public class GameDirector : MonoBehaviour
     }
 
     /// <summary>
-    /// Called at the end of every town entry.
+    /// Called at the end of every town entry: the parts that keep the server's day data ask for it again.
     /// </summary>
     public void GameInfoUpdate()
     {
+        GlobalEvent.Instance().GameInfoUpdate();
     }
 
     public void PostErrorLog(int iType, string strMsg, string strStack, bool bPrint = true)
