@@ -3,8 +3,9 @@ using UnityEngine;
 /// <summary>
 /// The one control object of a screen (or other component): a GameObject named after the class under
 /// MenuPlatform's control root, holding the component. Made on first use; getting it opens nothing.
+/// A component that derives from it gets Init when it wakes and OnDestroy when it goes.
 /// </summary>
-public static class ComponentSingleton<T> where T : Component
+public class ComponentSingleton<T> : MonoBehaviour where T : Component
 {
     private static T ms_ins;
 
@@ -30,5 +31,18 @@ public static class ComponentSingleton<T> where T : Component
             }
             return ms_ins;
         }
+    }
+
+    private void Awake()
+    {
+        Init();
+    }
+
+    protected virtual void Init()
+    {
+    }
+
+    protected virtual void OnDestroy()
+    {
     }
 }

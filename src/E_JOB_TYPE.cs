@@ -1,6 +1,6 @@
 /// <summary>
 /// The player's job, as the server sends it (0 to 3) and the tables write it; NOTLIMIT marks a table
-/// row that serves every job. The mixed-case names are the ones GameStateCity.6 reads.
+/// row that serves every job.
 /// </summary>
 public enum E_JOB_TYPE
 {
@@ -9,9 +9,4 @@ public enum E_JOB_TYPE
     ARCHER = 2,
     CIKE = 3,
     NOTLIMIT = 4,
-
-    Warrior = WARRIOR,
-    Magician = MAGICIAN,
-    Archer = ARCHER,
-    Cike = CIKE,
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using EasyTouch;
 using ProtoBuf;
 using Module.Log;
 public class FriendRankAccessor : UIAccessorBase {

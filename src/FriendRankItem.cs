@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using EasyTouch;
 public class FriendRankItem : MonoBehaviour
 {
     //名字

@@ -331,7 +331,41 @@ public class GUIMenuConfig
         MenuTowerHUD = 834,
         MenuTransSystemUI = 835,
         MenuUILoading = 836,
-        MenuUnion = 837
+        MenuUnion = 837,
+        MenuHelp = 838,
+        // The screens that the first commit calls but does not hold (uiA), from 838.
+        MenuSkill = 838,
+        MenuCommon = 839,
+        MenuGamePay = 840,
+        MenuShareInfo = 841,
+        MenuRapidEquip = 842,
+        MenuQTELate = 843,
+        // The town screens (townUI) from 900.
+        MenuActionPoint = 900,
+        MenuActivity = 901,
+        MenuBloodCastle = 902,
+        MenuBloodCastleReward = 903,
+        MenuDevilSquareEntrance = 904,
+        MenuDialog = 905,
+        MenuEscortResult = 907,
+        MenuFading = 908,
+        MenuHintBox = 909,
+        MenuHintBoxEx = 910,
+        MenuLevelFailure = 911,
+        MenuLevelUpHint = 912,
+        MenuLocalPvpRank = 913,
+        MenuLotteryBox = 914,
+        MenuMainBattle = 915,
+        MenuNPCBillboard = 916,
+        MenuRewar = 917,
+        MenuRoutineTasks = 918,
+        MenuSacredRuinsBattleStatistic = 919,
+        MenuScoopMine = 920,
+        MenuTeamMatch = 921,
+        MenuUnionManorFight = 922,
+        MenuUnionManorWaiting = 923,
+        MenuWorldBoss = 924,
+        MenuRebornUI = 925
     }
 
     // Where each kind of window starts its panels' render queue: later kinds draw over earlier ones.

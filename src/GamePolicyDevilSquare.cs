@@ -59,7 +59,7 @@ public class GamePolicyDevilSquare : GamePolicyBase
 
         m_fTime = GameInfo.Instance().LevelLeftTime;
 
-        GUIGlobalEvent.Instance().ShowMissionHUD();
+        GUIGlobalEvent.Instance().ShowMissionHUD(null, null);
 
         _GotoState(ESubState.WaveStart);
     }
@@ -329,7 +329,7 @@ public class GamePolicyDevilSquare : GamePolicyBase
     {
         m_DevilSquareReward = msg;
 
-        MenuPlatform.Ins.CloseAndCacheMenus();
+        MenuPlatform.Ins.CloseAndCacheMenus(false);
         ComponentSingleton<LevelClearingUI>.Ins.Show();
         LevelClearingAward[] arrAwards = new LevelClearingAward[msg.rewards.Length];
         for (int i = 0; i < msg.rewards.Length; ++i)

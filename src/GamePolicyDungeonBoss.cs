@@ -146,7 +146,7 @@ public class GamePolicyDungeonBoss : GamePolicyGlobalBoss
             GUIGlobalEvent.Instance().SetBuffBuyBtnEnable(true);
     }
 
-    void HandleOnMonsterSpawned(Actor actor)
+    public override void HandleOnMonsterSpawned(Actor actor)
     {
         Monster monster = actor as Monster;
         if (monster.MonsterType == EMonsterType.WorldBoss)
@@ -183,7 +183,7 @@ public class GamePolicyDungeonBoss : GamePolicyGlobalBoss
         MobileFightingRankInfo rankInfo = TSingleton<GlobalBossFightInfo>.Instance().CurrentBossFightInfo().m_SelfRankInfo;
 
         ComponentSingleton<RebornUI>.Ins.Hide();
-        MenuPlatform.Ins.CloseAndCacheMenus();
+        MenuPlatform.Ins.CloseAndCacheMenus(false);
 
         if (bSucceed)
         {

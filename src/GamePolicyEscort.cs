@@ -156,7 +156,7 @@ public class GamePolicyEscort : GamePolicyBase
         uint ReDurationTime = 0;
         uint CurTickDiffer = 0;
 
-        if (MComm.CommIns.GetSrvTick(out serTickNow))
+        if (MComm.CommIns.GetSrvTick(ref serTickNow))
         {
             CurTickDiffer = serTick;
             // Server ticks are unsigned, so a serTick ahead of serTickNow wraps to a huge

@@ -464,7 +464,7 @@ public class GamePolicySacredRuins : GamePolicyBase
                 }
                 else
                 {
-                    m_placeItemVFX = BattleHelper.PlayVFX("Prefabs/VFX/common/jiantou_head", 9999, item.transform.position);
+                    m_placeItemVFX = BattleHelper.PlayVFX("Prefabs/VFX/common/jiantou_head", 9999, item.transform.position, Quaternion.identity);
                 }
             }
             else

@@ -196,14 +196,14 @@ public class GamePolicyTowerPVE : GamePolicyBase
         {
             m_Player = actor as LocalPlayer;
 
-            if (GameInfo.Instance().AutoFightType != EGameAutoFightType.Nomal)
+            if (GameInfo.Instance().AutoFightType != E_AutoBattle_Type.Inacitve)
             {
                 m_Player.SwitchCtrlType(ELocalCtrlType.Hybrid);
             }
 
             if (!_Level.Instance().BlackBoard.HaveBoolValue("LocalSpawned"))
             {
-                _Level.Instance().AddBoolValue("LocalSpawned", true);
+                _Level.Instance().StartCoroutine(_Level.Instance().AddBoolValue("LocalSpawned", true));
             }
         }
     }

@@ -169,7 +169,7 @@ public class GamePolicyWorldBoss : GamePolicyGlobalBoss
 
             if (!_Level.Instance().BlackBoard.HaveBoolValue("LocalSpawned"))
             {
-                _Level.Instance().AddBoolValue("LocalSpawned", true);
+                _Level.Instance().StartCoroutine(_Level.Instance().AddBoolValue("LocalSpawned", true));
             }
         }        
     }
@@ -213,7 +213,7 @@ public class GamePolicyWorldBoss : GamePolicyGlobalBoss
 
         ComponentSingleton<RebornUI>.Ins.Hide();
 
-        MenuPlatform.Ins.CloseAndCacheMenus();
+        MenuPlatform.Ins.CloseAndCacheMenus(false);
 
         if (bSucceed)
         {
@@ -335,7 +335,7 @@ public class GamePolicyWorldBoss : GamePolicyGlobalBoss
         Logger.Log("## Receive HandleOnWorldBossIssueSkill. slot:" + uiSkillSlot);
         if (m_WorldBoss != null)
         {
-            UseSkillParam param = new UseSkillParam((int)uiSkillSlot);
+            UseSkillParam param = new UseSkillParam((int)uiSkillSlot, null);
             param.bSync = true;
             m_WorldBoss.ChangeState(EActorState.Skill, param);
         }

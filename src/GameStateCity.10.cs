@@ -75,9 +75,9 @@ public partial class GameStateCity : GameStateBase
         }
         else if (m_CurrWorldBossState == WorldBossStatus.WBS_END)
         {
-            // After the fight ends, the countdown is taken from m_endtime rather than the daily
+            // After the fight ends, the countdown is taken from m_EndTime rather than the daily
             // window. It is clamped at zero once that time has passed.
-            int lefttime = Mathf.Max(0,(int)(m_endtime - GameInfo.Instance().CurrentTime).TotalSeconds);
+            int lefttime = Mathf.Max(0,(int)(m_EndTime - GameInfo.Instance().CurrentTime).TotalSeconds);
             GUIGlobalEvent.Instance().BroadcastWorldBossStatus(m_CurrOpenBossid, m_CurrWorldBossState, (ulong)lefttime);
         }
         else

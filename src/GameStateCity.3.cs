@@ -150,7 +150,7 @@ public partial class GameStateCity : GameStateBase {
         // The screen is shown only when the player asked to open it; info that comes after a
         // reconnect only refreshes data.
         if (BloodCastleUIisOpen && !ComponentSingleton<BloodCastleUI>.Ins.IsShow) {
-            MenuPlatform.Ins.CloseAndCacheMenus();
+            MenuPlatform.Ins.CloseAndCacheMenus(true);
             ComponentSingleton<BloodCastleUI>.Ins.Show();
         }
         int count = (int)WorldParConfigManager.Instance().getParConfig(E_WORLD_PAR.BLOOD_CASTLE_COUNT).parValue;
@@ -292,7 +292,7 @@ public partial class GameStateCity : GameStateBase {
     }
 
     private void ShowCrystalLandUI() {
-        MenuPlatform.Ins.CloseAndCacheMenus();
+        MenuPlatform.Ins.CloseAndCacheMenus(true);
         ComponentSingleton<CrystalLandUI>.Ins.Show();
     }
 
@@ -546,7 +546,7 @@ public partial class GameStateCity : GameStateBase {
 
             GameInfo.Instance().DailyTaskJumpMark = false;
 
-            MenuPlatform.Ins.CloseAndCacheMenus();
+            MenuPlatform.Ins.CloseAndCacheMenus(true);
 
             HandleInitScence();
         } else {

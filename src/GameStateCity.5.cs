@@ -262,7 +262,7 @@ public partial class GameStateCity : GameStateBase
     {
         // This copy type ID must match the one sent in StartLocalPvpMatchHandler, or the cancel
         // targets the wrong queue.
-        NetworkProxy.SendCancelTeamRequest(6016u);
+        NetworkProxy.SendCancelTeamRequest(6016u, false);
     }
 
     /// <summary>

@@ -623,7 +623,7 @@ public partial class GameStateCity : GameStateBase
 
 
             // 职业判定
-            if (MyPlayerInfo.Instance().JobType == (int)E_JOB_TYPE.Warrior)
+            if (MyPlayerInfo.Instance().JobType == (int)E_JOB_TYPE.WARRIOR)
             {
                 // 排名奖励
                 if (rankAward != null)
@@ -633,7 +633,7 @@ public partial class GameStateCity : GameStateBase
                     _AddAwardItem(items, _GenUIItem((uint)scoreAward.WarriorAward, (uint)scoreAward.JobAwardNum));
 
             }
-            else if (MyPlayerInfo.Instance().JobType == (int)E_JOB_TYPE.Magician)
+            else if (MyPlayerInfo.Instance().JobType == (int)E_JOB_TYPE.MAGICIAN)
             {
                 // 排名奖励
                 if (rankAward != null)
@@ -644,7 +644,7 @@ public partial class GameStateCity : GameStateBase
 
 
             }
-            else if (MyPlayerInfo.Instance().JobType == (int)E_JOB_TYPE.Archer)
+            else if (MyPlayerInfo.Instance().JobType == (int)E_JOB_TYPE.ARCHER)
             {
                 // 排名奖励
                 if (rankAward != null)
@@ -655,7 +655,7 @@ public partial class GameStateCity : GameStateBase
 
 
             }
-            else if (MyPlayerInfo.Instance().JobType == (int)E_JOB_TYPE.Cike)
+            else if (MyPlayerInfo.Instance().JobType == (int)E_JOB_TYPE.CIKE)
             {
                 // 排名奖励
                 if (rankAward != null)

@@ -20,7 +20,7 @@ public partial class GameStateCity : GameStateBase
         {
             // do nothing
         }
-        else if (rst == ECopyTeamRstType.ECopyTeamCreate)
+        else if (rst == ECopyTeamRstType.ECopyTeamTeamCreated)
         {
             m_bInMatch = false;
         }
@@ -477,7 +477,7 @@ public partial class GameStateCity : GameStateBase
 
 		// Both a new team and queuing count as match started, and the local player is put in the
 		// first slot with their server-side power.
-		if (rst == ECopyTeamRstType.ECopyTeamCreate || rst == ECopyTeamRstType.ECopyTeamTeamQueuing)
+		if (rst == ECopyTeamRstType.ECopyTeamTeamCreated || rst == ECopyTeamRstType.ECopyTeamTeamQueuing)
 		{
 			GUIGlobalEvent.Instance().HandleOnSacredRuinsMatchResult(true);
 			CopyTeamInfoChg infoChg = new CopyTeamInfoChg();

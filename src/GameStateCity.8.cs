@@ -33,7 +33,7 @@ public partial class GameStateCity : GameStateBase
                     GUIGlobalEvent.Instance().SetMatchTeamWaitTime((int)countdownOfCopyStart);
                     ChatData chatData = new ChatData();
                     chatData.context = System.String.Empty;
-                    chatData.chatAdditionType = ProtoTable.EChatAdditionTypeMobile.E_ADDITION_JOIN_COPY;
+                    chatData.chatAdditionType = EChatAdditionTypeMobile.E_ADDITION_JOIN_COPY;
                     chatData.cci = new CliChatInfo();
                     chatData.cci.additionInfo1 = new CliChatInfo_JoinCopy
                     {

@@ -1374,7 +1374,7 @@ public class GameStatePlay : GameStateBase
             ComponentSingleton<MSGBoxUI>.Ins.Hide();
         }
 
-        MenuPlatform.Ins.CloseAndCacheMenus();
+        MenuPlatform.Ins.CloseAndCacheMenus(false);
         ActorManager.Instance().Clear();
         PlayerInfoManager.Instance().Clear();
 

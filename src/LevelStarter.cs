@@ -58,7 +58,7 @@ public class LevelStarter : MonoBehaviour
             Logger.LogWarning("Can not find LevelObjectManager in designWorks, create by code.");
         }
 
-        if (gameObject.GetComponent("Level") == null)
+        if (gameObject.GetComponent("_Level") == null)
         {
             _Level level = gameObject.AddComponent<_Level>();
             level.Config = cfg;

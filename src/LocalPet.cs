@@ -136,11 +136,10 @@ public class LocalPet : Pet, HybridControlInterface
 			// weird to reset a move state *here* !!!
 			ActorStateBase LocalActorState = null;
 			m_dictStates.TryGetValue(EActorState.Move, out LocalActorState);
-			// Only a PlayerStateMove is reset here, while manual mode resets any ActorStateMove;
-			// the cast assumes PlayerStateMove derives from ActorStateMove.
+			// Only a PlayerStateMove is reset here, while manual mode resets any ActorStateMove.
 			if (LocalActorState != null && LocalActorState is PlayerStateMove)
 			{
-				(LocalActorState as ActorStateMove).Reset();
+				(LocalActorState as PlayerStateMove).Reset();
 			}
 		}
 	}

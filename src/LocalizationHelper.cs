@@ -23,4 +23,29 @@ public static class LocalizationHelper
         }
         return new string(chars);
     }
+
+    /// <summary>
+    /// The voices are recorded in Chinese: other language versions play none.
+    /// </summary>
+    public static bool ForbidPlayVoice()
+    {
+        return LocalizationRectiflerBase.CurLocaliztionType != E_LocalizationType.Chinese;
+    }
+
+    /// <summary>
+    /// Chinese text takes no spaces, so the spaces of its table texts are dropped.
+    /// </summary>
+    public static bool IsReplaceSpaceToNull()
+    {
+        return LocalizationRectiflerBase.CurLocaliztionType == E_LocalizationType.Chinese;
+    }
+
+    /// <summary>
+    /// Breaks a label after every iCount characters for the Thai version; the languages of this
+    /// build (E_LocalizationType) keep it whole.
+    /// </summary>
+    public static string ThailandInsert(string text, int iCount)
+    {
+        return text;
+    }
 }

@@ -332,6 +332,32 @@ public partial class MsgHead {
 		}
 		return true;
 	}
+	public bool Read(byte[] inByteArray , int inLen , ref ItemInPurcharse outVal) {
+		this.Read(inByteArray , inLen , ref outVal.itemID);
+		this.Read(inByteArray , inLen , ref outVal.itemNum);
+		this.Read(inByteArray , inLen , ref outVal.itemLevel);
+		return true;
+	}
+	public bool Read(byte[] inByteArray , int inLen , ref ItemInPurcharse[] outVal) {
+		for ( int i = 0 ; i < outVal.Length ; i++ ) {
+			this.Read(inByteArray , inLen , ref outVal[i]);
+		}
+		return true;
+	}
+	public bool Write(ItemInPurcharse inVal) {
+		if( !this.Write(inVal.itemID) ) { return false; }
+		if( !this.Write(inVal.itemNum) ) { return false; }
+		if( !this.Write(inVal.itemLevel) ) { return false; }
+		return true;
+	}
+	public bool Write(ItemInPurcharse[] inVal) {
+		for ( int i = 0 ; i < inVal.Length ; i++ ) {
+			if( !this.Write(inVal[i]) ) {
+				return false;
+			}
+		}
+		return true;
+	}
 	public bool Read(byte[] inByteArray , int inLen , ref OperateActionTaskPurcharse outVal) {
 		this.Read(inByteArray , inLen , ref outVal.activityID);
 		this.Read(inByteArray , inLen , ref outVal.rechargeID);
@@ -429,6 +455,30 @@ public partial class MsgHead {
 		return true;
 	}
 	public bool Write(RoleVipLvData[] inVal) {
+		for ( int i = 0 ; i < inVal.Length ; i++ ) {
+			if( !this.Write(inVal[i]) ) {
+				return false;
+			}
+		}
+		return true;
+	}
+	public bool Read(byte[] inByteArray , int inLen , ref ScoopMineInfo outVal) {
+		this.Read(inByteArray , inLen , ref outVal.awardItemListInBasket);
+		this.Read(inByteArray , inLen , ref outVal.awardItemListOnFloor);
+		return true;
+	}
+	public bool Read(byte[] inByteArray , int inLen , ref ScoopMineInfo[] outVal) {
+		for ( int i = 0 ; i < outVal.Length ; i++ ) {
+			this.Read(inByteArray , inLen , ref outVal[i]);
+		}
+		return true;
+	}
+	public bool Write(ScoopMineInfo inVal) {
+		if( !this.Write(inVal.awardItemListInBasket) ) { return false; }
+		if( !this.Write(inVal.awardItemListOnFloor) ) { return false; }
+		return true;
+	}
+	public bool Write(ScoopMineInfo[] inVal) {
 		for ( int i = 0 ; i < inVal.Length ; i++ ) {
 			if( !this.Write(inVal[i]) ) {
 				return false;

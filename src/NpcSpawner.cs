@@ -47,7 +47,7 @@ public class NpcSpawner : MonoBehaviour
     {
         // Registers the spawner before spawning, so Spawn can later fill in its Npc under this
         // key.
-        TManager<NpcSpawner, Npc>.Instance().Add(this);
+        TManager<NpcSpawner, Npc>.Instance().Add(this, null);
 
         if (m_AutoSpawn)
         {

@@ -89,7 +89,7 @@ public class ShadowPlane : MonoBehaviour
         }
 
         //保持场景NPC的影子方向和NPC的法线垂直
-        if (m_OwnerActor != null && m_OwnerActor.IsInitialized && m_OwnerActor.ActorType == ActorTypes.Npc)
+        if (m_OwnerActor != null && m_OwnerActor.IsInitialized && m_OwnerActor.ActorType == EActorType.Npc)
         {
             // 6.3x 战场上特殊怪物normal矫正问题放在这里处理
             if (GameInfo.Instance().LevelType == ELevelType.City ||

@@ -169,17 +169,15 @@ public class SweepRewardUI : UILogicBase<SweepRewardUI>
 
             delta = new WaitForSeconds(0.08f);
 
-            // realIndex counts only non-empty items, so experience and gold continue the grid
-            // right after them. The items themselves are placed by their raw array index, so an
-            // empty entry leaves a gap.
+            // realIndex counts only non-empty items, so the items and then experience and gold
+            // fill the grid without gaps.
             int realIndex = 0;
             for (int i = 0; i < items.Length; i++)
             {
                 if (items[i] == null || items[i].itemType == 0)
                     continue;
 
-                realIndex++;
-                CreateRaidItem(i, items[i].itemType, items[i].itemLev, items[i].itemDurableOrNum, reward.template.gameObject, reward.parent);
+                CreateRaidItem(realIndex++, items[i].itemType, items[i].itemLev, items[i].itemDurableOrNum, reward.template.gameObject, reward.parent);
 
 
   

@@ -50,7 +50,7 @@ public static class TaskHelper
         // Below the required level no NPC is marked.
         if (MyPlayerInfo.Instance().Level >= cfg.NeedRoleLevel)
         {
-            foreach (Npc n in NpcSpawner.Instance().Dict.Values)
+            foreach (Npc n in TManager<NpcSpawner, Npc>.Instance().Dict.Values)
             {
                 if (n != null)
                 {
@@ -74,7 +74,7 @@ public static class TaskHelper
             return;
         }
         // Unlike the accept path this one has no level check and no null check on NPCs.
-        foreach (Npc n in NpcSpawner.Instance().Dict.Values)
+        foreach (Npc n in TManager<NpcSpawner, Npc>.Instance().Dict.Values)
         {
             if (n.NpcCfg.ID == cfg.SubmitNpcID)
             {

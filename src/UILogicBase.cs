@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -13,8 +12,6 @@ using UnityEngine;
 /// </summary>
 public abstract class UILogicBase<T> : MonoBehaviour, IMenu where T : UILogicBase<T>
 {
-    private const string CLICK_SUFFIX = "OnClick";
-
     /// <summary>
     /// The screen's view while it is loaded.
     /// </summary>
@@ -149,7 +146,7 @@ public abstract class UILogicBase<T> : MonoBehaviour, IMenu where T : UILogicBas
             }
             MenuPlatform.Ins.RegistModalScreen(gameObject, NeedModal, NeedInUIList);
             MenuPlatform.Ins.AddLogicDic(MyMenuType.ToString(), gameObject);
-            BindButtons();
+            GUIHelper.BindMenuButtons(uiCtrlObj, gameObject);
             InitMenuProc();
             InitGuideButtons();
         }
@@ -196,29 +193,6 @@ public abstract class UILogicBase<T> : MonoBehaviour, IMenu where T : UILogicBas
         MenuPlatform.Ins.RemoveLogicDic(MyMenuType.ToString());
         MenuPlatform.Ins.UnloadWindow(MyMenuType.ToString());
         uiCtrlObj = null;
-    }
-
-    /// <summary>
-    /// A click on a view object named X sends XOnClick (with the object) to the control object.
-    /// </summary>
-    private void BindButtons()
-    {
-        foreach (MethodInfo m in GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-        {
-            if (!m.Name.EndsWith(CLICK_SUFFIX) || m.Name.Length == CLICK_SUFFIX.Length || m.GetParameters().Length > 1)
-            {
-                continue;
-            }
-            string control = m.Name.Substring(0, m.Name.Length - CLICK_SUFFIX.Length);
-            string method = m.Name;
-            foreach (Transform t in uiCtrlObj.GetComponentsInChildren<Transform>(true))
-            {
-                if (t.name == control)
-                {
-                    UIEventListener.Get(t.gameObject).onClick += go => SendMessage(method, go, SendMessageOptions.DontRequireReceiver);
-                }
-            }
-        }
     }
 
     protected virtual void InitGuideButtons()

@@ -10,6 +10,10 @@ public class UIVisitor : MonoBehaviour
     public UISprite[] sprites;
     public UIButton[] buttons;
     public string indexStr = string.Empty;
+    /// <summary>
+    /// Where the element's VIP effect plays.
+    /// </summary>
+    public Transform vipParentTs;
     public ulong roleId;
 
     [SerializeField]

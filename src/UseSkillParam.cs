@@ -12,7 +12,7 @@ public class UseSkillParam
     public int iSkillID;
     public bool bExtra;
 
-    public UseSkillParam(int iSlot,Actor target,int iSection = 0,bool bSync = false)
+    public UseSkillParam(int iSlot,Actor target = null,int iSection = 0,bool bSync = false)
     {
         this.iSlotID = iSlot;
         this.iSection = iSection;

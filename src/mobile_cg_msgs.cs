@@ -2999,14 +2999,14 @@ public class CGMobileGetShopDetailInfoReq : MsgBase
     public const ushort wCmd = Constants.CG_MOBILE_GET_SHOP_DETAIL_INFO_REQ;
     public const bool isTCP = true;
     public uint nShopId;
-    public uint singleShop;
+    public bool singleShop;
     public uint[] shopList = new uint[10];
     public MsgHead msgHead = new MsgHead();
     public CGMobileGetShopDetailInfoReq()
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 68; }
+    public override ushort GetMsgLen() { return 65; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -3150,7 +3150,7 @@ public class CGMobileHurtInfo : MsgBase
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 46; }
+    public override ushort GetMsgLen() { return 44; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -3185,7 +3185,7 @@ public class CGMobileHurtInfoArray : MsgBase
             arrHurtInfo[i] = new MobileHurtInfo();
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 116; }
+    public override ushort GetMsgLen() { return 108; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -3749,13 +3749,13 @@ public class CGMobileRegionEndReq : MsgBase
     public const ushort wCmd = Constants.CG_MOBILE_REGION_END_REQ;
     public const bool isTCP = true;
     public ushort rgnID;
-    public uint resendFlag;
+    public bool resendFlag;
     public MsgHead msgHead = new MsgHead();
     public CGMobileRegionEndReq()
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 26; }
+    public override ushort GetMsgLen() { return 23; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()

@@ -72,8 +72,8 @@ public class AchievementParamStruct
 public class AchievementStruct
 {
     public int id;
-    public bool isRewarded;
-    public bool isEstablished;
+    public byte isRewarded;
+    public byte isEstablished;
 }
 
 public class ActionPoint_CSharp
@@ -376,11 +376,11 @@ public class EscortData
 {
     public int currentProgress;
     public uint currentEscortId;
-    public uint successTotalCount;
-    public long failTotalCount;
-    public long cancelTotalCount;
-    public uint crystalTotalCount;
-    public uint plunderCount;
+    public int successTotalCount;
+    public int failTotalCount;
+    public int cancelTotalCount;
+    public int crystalTotalCount;
+    public int plunderCount;
     public uint countLastResetTime;
     public uint progressLastResetTime;
     public bool progressRewardPickedInfos;
@@ -597,6 +597,13 @@ public class ItemInOpenValueableBoxReward
     public uint itemNum;
 }
 
+public class ItemInPurcharse
+{
+    public uint itemID;
+    public uint itemNum;
+    public int itemLevel;
+}
+
 public class ItemNotiInfo
 {
     public uint itemType;
@@ -663,7 +670,7 @@ public class MobileHurtInfo
     public uint defenderID;
     public int damage;
     public uint leftHp;
-    public int hitState;
+    public ushort hitState;
     public ushort hitDirection;
     public int infoFlag;
 
@@ -1025,8 +1032,14 @@ public class OperateActionTaskPurcharse
 {
     public int activityID;
     public int rechargeID;
-    public uint[] itemList = new uint[5];
+    public ItemInPurcharse[] itemList = new ItemInPurcharse[5];
     public uint needBlueCrystal;
+
+    public OperateActionTaskPurcharse()
+    {
+        for (int i = 0; i < 5; ++i)
+            itemList[i] = new ItemInPurcharse();
+    }
 }
 
 public class PetData
@@ -1400,14 +1413,26 @@ public class RoundValuableBoxForDailyTask
     public bool canRev;
 }
 
+public class ScoopMineInfo
+{
+    public uint[] awardItemListInBasket = new uint[3];
+    public uint[] awardItemListOnFloor = new uint[3];
+}
+
 public class ScoopMineSysStruct
 {
     public uint curMineStatus;
     public uint mineID;
-    public uint startTime;
-    public uint[] mine = new uint[10];
+    public int startTime;
+    public ScoopMineInfo[] mine = new ScoopMineInfo[11];
     public uint coinAndExp;
     public uint coinAndExpOnFloor;
+
+    public ScoopMineSysStruct()
+    {
+        for (int i = 0; i < 11; ++i)
+            mine[i] = new ScoopMineInfo();
+    }
 }
 
 public class ServerIdentity
@@ -1470,7 +1495,7 @@ public class SupplicationInfo
 public class TitleInMsg
 {
     public uint titleID;
-    public bool isHave;
+    public byte isHave;
 }
 
 public class TransSkillInfo

@@ -2440,7 +2440,7 @@ public class GCFriendBatchRecvAPRst : MsgBase
     public const ushort wCmd = Constants.GC_FRIEND_BATCH_RECV_AP_RST;
     public const bool isTCP = true;
     public uint errorCode;
-    public uint recvAPNum;
+    public int recvAPNum;
     public MsgHead msgHead = new MsgHead();
     public GCFriendBatchRecvAPRst()
     {
@@ -2501,7 +2501,7 @@ public class GCFriendRecvAPRst : MsgBase
     public const ushort wCmd = Constants.GC_FRIEND_RECV_AP_RST;
     public const bool isTCP = true;
     public uint errorCode;
-    public uint recvAPNum;
+    public int recvAPNum;
     public MsgHead msgHead = new MsgHead();
     public GCFriendRecvAPRst()
     {
@@ -3470,7 +3470,7 @@ public class GCGetOtherPlayerInfoInMC : MsgBase
     public const ushort wCmd = Constants.GC_GET_OTHER_PLAYERINFO_RST;
     public const bool isTCP = true;
     public RemotePlayerInfoForMC[] remotePlayerInfoList = new RemotePlayerInfoForMC[2];
-    public uint relationship;
+    public int[] relationship = new int[2];
     public MsgHead msgHead = new MsgHead();
     public GCGetOtherPlayerInfoInMC()
     {
@@ -3478,7 +3478,7 @@ public class GCGetOtherPlayerInfoInMC : MsgBase
             remotePlayerInfoList[i] = new RemotePlayerInfoForMC();
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 276; }
+    public override ushort GetMsgLen() { return 280; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -3503,13 +3503,13 @@ public class GCGetOtherPlayerInfoInMCEnd : MsgBase
 {
     public const ushort wCmd = Constants.GC_OTHER_PLAYEIINFO_END_RST;
     public const bool isTCP = true;
-    public uint end;
+    public bool end;
     public MsgHead msgHead = new MsgHead();
     public GCGetOtherPlayerInfoInMCEnd()
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 24; }
+    public override ushort GetMsgLen() { return 21; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -3712,7 +3712,7 @@ public class GCGetPurcharseLimitItem : MsgBase
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 79; }
+    public override ushort GetMsgLen() { return 119; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -3912,7 +3912,7 @@ public class GCGetSelfEscortInfoRst : MsgBase
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 82; }
+    public override ushort GetMsgLen() { return 74; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -4017,15 +4017,15 @@ public class GCGetSignGiftRes : MsgBase
 {
     public const ushort wCmd = Constants.GC_MOBILE_SIGNDAILY_GET_SIGNGIFT_RES;
     public const bool isTCP = true;
-    public uint alreadyReceiveBaseGift;
-    public uint alreadyReceiveVipGift;
-    public uint result;
+    public bool alreadyReceiveBaseGift;
+    public bool alreadyReceiveVipGift;
+    public int result;
     public MsgHead msgHead = new MsgHead();
     public GCGetSignGiftRes()
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 32; }
+    public override ushort GetMsgLen() { return 26; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -7272,7 +7272,7 @@ public class GCMobileHurtInfo : MsgBase
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 47; }
+    public override ushort GetMsgLen() { return 45; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -7308,7 +7308,7 @@ public class GCMobileHurtInfoArray : MsgBase
             arrHurtInfo[i] = new MobileHurtInfo();
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 244; }
+    public override ushort GetMsgLen() { return 224; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -7324,6 +7324,53 @@ public class GCMobileHurtInfoArray : MsgBase
         msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
         msgHead.Read(inByteArray, inLen, ref arrHurtInfo);
         msgHead.Read(inByteArray, inLen, ref attackerID);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class GCMobileIncopyCustomMsg : MsgBase
+{
+    public const ushort wCmd = Constants.GC_CUSTOM_MSG;
+    public const bool isTCP = true;
+    public uint cliMsgType;
+    public uint customArg1;
+    public uint customArg2;
+    public uint customArg3;
+    public PosInMsg_CSharp srcPos = new PosInMsg_CSharp();
+    public uint customArg4;
+    public PosInMsg_CSharp tgtPos = new PosInMsg_CSharp();
+    public MsgHead msgHead = new MsgHead();
+    public GCMobileIncopyCustomMsg()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 64; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(cliMsgType);
+        msgHead.Write(customArg1);
+        msgHead.Write(customArg2);
+        msgHead.Write(customArg3);
+        msgHead.Write(srcPos);
+        msgHead.Write(customArg4);
+        msgHead.Write(tgtPos);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref cliMsgType);
+        msgHead.Read(inByteArray, inLen, ref customArg1);
+        msgHead.Read(inByteArray, inLen, ref customArg2);
+        msgHead.Read(inByteArray, inLen, ref customArg3);
+        msgHead.Read(inByteArray, inLen, ref srcPos);
+        msgHead.Read(inByteArray, inLen, ref customArg4);
+        msgHead.Read(inByteArray, inLen, ref tgtPos);
         return true;
     }
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
@@ -9366,8 +9413,8 @@ public class GCMobileRoleActiveTitleRst : MsgBase
 {
     public const ushort wCmd = Constants.GC_MOBILE_ROLE_ACTIVETITLE_RST;
     public const bool isTCP = true;
-    public uint curTitleID;
-    public uint errorCode;
+    public int curTitleID;
+    public int errorCode;
     public MsgHead msgHead = new MsgHead();
     public GCMobileRoleActiveTitleRst()
     {
@@ -9398,7 +9445,7 @@ public class GCMobileRoleNewTitleNoti : MsgBase
 {
     public const ushort wCmd = Constants.GC_MOBILE_ROEL_NEWTITLE_NTF;
     public const bool isTCP = true;
-    public uint titleID;
+    public int titleID;
     public MsgHead msgHead = new MsgHead();
     public GCMobileRoleNewTitleNoti()
     {
@@ -9487,7 +9534,7 @@ public class GCMobileRoleTitleListRstEnd : MsgBase
 {
     public const ushort wCmd = Constants.GC_MOBILE_ROLE_TITLELIST_RST_END;
     public const bool isTCP = true;
-    public uint curTitleID;
+    public int curTitleID;
     public MsgHead msgHead = new MsgHead();
     public GCMobileRoleTitleListRstEnd()
     {
@@ -10998,15 +11045,15 @@ public class GCMobileVipPickRewardRst : MsgBase
 {
     public const ushort wCmd = Constants.GC_VIP_PICKREWARD_RST;
     public const bool isTCP = true;
-    public uint vipLevel;
-    public uint rst;
+    public byte vipLevel;
+    public int rst;
     public bool isDailyReward;
     public MsgHead msgHead = new MsgHead();
     public GCMobileVipPickRewardRst()
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 29; }
+    public override ushort GetMsgLen() { return 26; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -12296,10 +12343,10 @@ public class GCReceiveBagMark : MsgBase
 {
     public const ushort wCmd = Constants.GC_RECEIVE_BAG_MARK;
     public const bool isTCP = true;
-    public uint bagType;
-    public uint listLen;
-    public uint mark;
-    public uint unlockEndGrid_Normal;
+    public int bagType;
+    public int listLen;
+    public int mark;
+    public int unlockEndGrid_Normal;
     public MsgHead msgHead = new MsgHead();
     public GCReceiveBagMark()
     {
@@ -12741,7 +12788,7 @@ public class GCScoopMineSysRes : MsgBase
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 92; }
+    public override ushort GetMsgLen() { return 316; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -13119,7 +13166,7 @@ public class GCTitleInvalidNoti : MsgBase
 {
     public const ushort wCmd = Constants.GC_TITLE_INVALID_NOTI;
     public const bool isTCP = true;
-    public uint titleID;
+    public int titleID;
     public MsgHead msgHead = new MsgHead();
     public GCTitleInvalidNoti()
     {
@@ -13148,13 +13195,13 @@ public class GCTransInfoRst : MsgBase
 {
     public const ushort wCmd = Constants.GC_TRANS_INFO;
     public const bool isTCP = true;
-    public uint playerTransInfo;
+    public PlayerTransInfo playerTransInfo = new PlayerTransInfo();
     public MsgHead msgHead = new MsgHead();
     public GCTransInfoRst()
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 24; }
+    public override ushort GetMsgLen() { return 344; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -13899,21 +13946,27 @@ public class GC_Mobile_SystemBroadcast : MsgBase
     public const ushort wCmd = Constants.GC_SYSTEM_BROADCAST;
     public const bool isTCP = true;
     public uint reasonType;
-    public uint arg0;
+    public string arg0 = string.Empty;
+    public string arg1 = string.Empty;
+    public string arg2 = string.Empty;
+    public string arg3 = string.Empty;
     public ulong sendTime;
     public MsgHead msgHead = new MsgHead();
     public GC_Mobile_SystemBroadcast()
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 36; }
+    public override ushort GetMsgLen() { return 288; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
     {
         msgHead.SetHead(GetMsgLen(), wCmd);
         msgHead.Write(reasonType);
-        msgHead.Write(arg0);
+        msgHead.Write(64, arg0);
+        msgHead.Write(64, arg1);
+        msgHead.Write(64, arg2);
+        msgHead.Write(64, arg3);
         msgHead.Write(sendTime);
         return msgHead.innerBuf;
     }
@@ -13922,7 +13975,10 @@ public class GC_Mobile_SystemBroadcast : MsgBase
     {
         msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
         msgHead.Read(inByteArray, inLen, ref reasonType);
-        msgHead.Read(inByteArray, inLen, ref arg0);
+        msgHead.Read(inByteArray, inLen, 64, ref arg0);
+        msgHead.Read(inByteArray, inLen, 64, ref arg1);
+        msgHead.Read(inByteArray, inLen, 64, ref arg2);
+        msgHead.Read(inByteArray, inLen, 64, ref arg3);
         msgHead.Read(inByteArray, inLen, ref sendTime);
         return true;
     }

@@ -38,6 +38,14 @@ public class UIButton : UIWidgetContainer
         }
     }
 
+    /// <summary>
+    /// The stand-in's colour changes at once, so immediate changes nothing.
+    /// </summary>
+    public void UpdateColor(bool shouldBeEnabled, bool immediate)
+    {
+        UpdateColor(shouldBeEnabled);
+    }
+
     public void UpdateColor(bool shouldBeEnabled)
     {
         UIWidget w = GetComponent<UIWidget>();

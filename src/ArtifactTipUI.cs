@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The artifact tip of the ranking screen.
+/// </summary>
+public class ArtifactTipUI : MonoBehaviour
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The server's answer to an achievement reward claim.
+/// </summary>
+public enum EAchievementReturnCode
+{
+    Achievement_SUCCESS = 0,
+}

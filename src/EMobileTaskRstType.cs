@@ -1,0 +1,6 @@
+/// <summary>
+/// What happened to a task, as GCMobileTaskRst.rstType reports it.
+/// </summary>
+public enum EMobileTaskRstType
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Result of claiming an operation activity's gift (GCGetOperateOtherActionGiftRes.result).
+/// </summary>
+public enum EOperateActionRst
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The kind of rebirth screen.
+/// </summary>
+public enum E_RebornType
+{
+    Union = 1,
+}

@@ -1,0 +1,35 @@
+/// <summary>
+/// The UI's sounds; a member's name is the audio item it plays (GUISFXHelper.PlaySFX).
+/// </summary>
+public enum E_SfxType
+{
+    baoxiangdoudong,
+    chengjiu,
+    chongwu_jinengshengji,
+    chongwu_shengji,
+    chushou,
+    daoju,
+    emo_jiesuan_mianban,
+    emo_jiesuan_zhongjiang,
+    emo_jiesuan_zhuanpan,
+    jiangli_lingqu,
+    jiesuan_huanhu,
+    jiesuan_shengli,
+    jiesuan_shibai,
+    kaiqixingongneng,
+    laohuji,
+    mianbanshang,
+    mianbanxia,
+    paiweisaiqifu,
+    paiweisaivs,
+    qianchongta_lingjiang,
+    qijibaozang,
+    shuzitiaodong,
+    tanchuang,
+    tianshi_shouhushou,
+    xingxing,
+    xunbao_kaishi,
+    yaoqianshu,
+    zhuangbei,
+    zhuanpan,
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The currencies whose gains and spending are counted by reason.
+/// </summary>
+public enum E_StoreCurrency
+{
+    Gold,
+    RedCryStal,
+    BlueCryStal,
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The escort's progress bar.
+/// </summary>
+public class EscortRulerui : MonoBehaviour
+{
+}

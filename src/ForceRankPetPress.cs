@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The pet shown on the ranking screen.
+/// </summary>
+public class ForceRankPetPress : MonoBehaviour
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A platform friend who can be invited, in the friend ranking.
+/// </summary>
+public class FriendInviteListItem
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A slot of a bag.
+/// </summary>
+public class GUIBagItemSlot : GUIItemSlotBase
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The settings of a guardian (Guardian.Config).
+/// </summary>
+public class GuardianConfig
+{
+}

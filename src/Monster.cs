@@ -1,0 +1,226 @@
+using UnityEngine;
+
+/// <summary>
+/// A level's monster: made by a spawner from its MonsterConfig, it sleeps until a player comes near
+/// or targets it (FirstVisibled), then shows its HUD and fights on AI. Its HP may come from the
+/// server (InitCurrHP, InitMaxHP).
+/// </summary>
+public class Monster : Actor
+{
+    /// <summary>
+    /// Seconds between two AI decisions of a monster and the slots its AI casts from (0 to 3).
+    /// </summary>
+    private const float AI_THINK_TIME = 0.5f;
+    private const int AI_SKILL_SLOTS = 3;
+
+    public Monster()
+    {
+        m_eActorType = EActorType.Monster;
+        m_bUpdate = false;
+    }
+
+    public MonsterConfig MonsterCfg { get; set; }
+
+    public EMonsterType MonsterType
+    {
+        get { return MonsterCfg != null ? MonsterCfg.MonsterType : EMonsterType.Normal; }
+    }
+
+    public ESpecialMonsterType SpecialMonsterType { get; set; }
+
+    /// <summary>
+    /// HP given by the spawn (the server's); 0 or less keeps the HP from the properties.
+    /// </summary>
+    public int InitCurrHP { get; set; }
+
+    public int InitMaxHP { get; set; }
+
+    public MonsterSpawner Spawner { get; set; }
+
+    /// <summary>
+    /// The level region the monster belongs to, and its spawn mark.
+    /// </summary>
+    public int Region { get; set; }
+
+    public int Mark { get; set; }
+
+    /// <summary>
+    /// Where the monster was (re)spawned; it patrols around it.
+    /// </summary>
+    public Vector3 InitPosition { get; set; }
+
+    /// <summary>
+    /// While set the monster's AI stands still (a world boss during a quiz).
+    /// </summary>
+    public bool AIPaused { get; set; }
+
+    public bool HaveShowExcalmatory { get; set; }
+
+    public bool InQTE { get; set; }
+
+    /// <summary>
+    /// False while the monster waits in the MonsterPool.
+    /// </summary>
+    public bool IsInUse { get; set; }
+
+    /// <summary>
+    /// The model's own shader, kept while the death dissolve has replaced it.
+    /// </summary>
+    public string ShaderName { get; set; }
+
+    public int m_ActorConfigID
+    {
+        get { return m_ActorConfig != null ? m_ActorConfig.ID : 0; }
+    }
+
+    /// <summary>
+    /// (Re)starts the monster at its place: alive, full (or the spawn's) HP, no enemy, born again
+    /// (bReuse: taken from the pool).
+    /// </summary>
+    public void Init(bool bReuse)
+    {
+        if (!m_bInitialized)
+        {
+            _Init();
+        }
+        IsAlive = true;
+        IsInUse = true;
+        InQTE = false;
+        InitPosition = Position;
+        m_ActorData.Enemy = null;
+        if (InitMaxHP > 0)
+        {
+            m_ActorData.MaxHP = InitMaxHP;
+        }
+        m_ActorData.HP = InitCurrHP > 0 ? Mathf.Min(InitCurrHP, m_ActorData.MaxHP) : m_ActorData.MaxHP;
+        if (bReuse)
+        {
+            SetInputPaused(false);
+        }
+        ChangeState(EActorState.Born);
+    }
+
+    /// <summary>
+    /// Wakes the monster (once).
+    /// </summary>
+    public void FirstVisibled()
+    {
+        if (!m_bFirstVisibled)
+        {
+            _FirstVisibled();
+        }
+    }
+
+    protected override void _FirstVisibled()
+    {
+        base._FirstVisibled();
+        ShowBattleHUD();
+    }
+
+    /// <summary>
+    /// Puts the monster's bar over its head: a friend's (the player's side or under its control) or
+    /// an enemy's, framed as boss, elite or plain.
+    /// </summary>
+    public void ShowBattleHUD()
+    {
+        bool bFriend = m_LocalActorProxy != null || m_ActorData.TeamID == MyPlayerInfo.Instance().TeamID;
+        BattleHUDUI.E_HUDFrame_Type eFrame = BattleHUDUI.E_HUDFrame_Type.Normal;
+        if (m_LocalActorProxy != null)
+        {
+            eFrame = BattleHUDUI.E_HUDFrame_Type.Player;
+        }
+        else if (MonsterType == EMonsterType.Boss || MonsterType == EMonsterType.WorldBoss)
+        {
+            eFrame = BattleHUDUI.E_HUDFrame_Type.Boss;
+        }
+        else if (MonsterType == EMonsterType.Elite)
+        {
+            eFrame = BattleHUDUI.E_HUDFrame_Type.Elite;
+        }
+        else if (MonsterType == EMonsterType.EscortCar)
+        {
+            eFrame = BattleHUDUI.E_HUDFrame_Type.EscortDartCar;
+        }
+        GUIGlobalEvent.Instance().AddBattleHUD(Camera.main, HeadTransform, ID,
+            bFriend ? BattleHUDUI.E_HUDColor_Type.Friend : BattleHUDUI.E_HUDColor_Type.Enemy, eFrame,
+            MonsterCfg != null ? MonsterCfg.Name : string.Empty);
+    }
+
+    /// <summary>
+    /// Woken and not hidden: its death is worth the dissolve.
+    /// </summary>
+    public bool IsVisible()
+    {
+        return m_bFirstVisibled && !MeshHided && gameObject.activeInHierarchy;
+    }
+
+    public void ResetMoveState()
+    {
+        ActorStateMove move = GetState(EActorState.Move) as ActorStateMove;
+        if (move != null)
+        {
+            move.Reset();
+        }
+    }
+
+    /// <summary>
+    /// Reports to the server all the damage the monster took on this client, with its HP left.
+    /// </summary>
+    public void SendHurtRecord()
+    {
+        MobileHurtInfo info = new MobileHurtInfo();
+        info.defenderID = ID;
+        info.damage = m_HitHandler.BeHurtValueAccumulation;
+        info.leftHp = (uint)m_ActorData.HP;
+        info.hitState = (int)EHitState.NotEffected;
+        NetworkProxy.SendHurtInfo(ActorManager.Instance().LocalPlayer, info);
+    }
+
+    protected override void _Init()
+    {
+        if (m_ActorConfig == null && MonsterCfg != null)
+        {
+            m_ActorConfig = ActorConfigManager.Instance().GetActorConfig(MonsterCfg.ActorCfgID);
+        }
+        base._Init();
+    }
+
+    protected override void _InitProperty()
+    {
+        m_Property = new MonsterProperty(m_ActorConfig);
+        if (InitMaxHP > 0)
+        {
+            m_Property.setProperty(E_PROPERTY_ITEM_TYPE.BASE, E_PROPERTY.MAX_HP, InitMaxHP, true);
+        }
+    }
+
+    /// <summary>
+    /// Its AI, or the server's moves and casts when the server runs the level.
+    /// </summary>
+    protected override InputHandler _CreateInputHandler()
+    {
+        if (GameInfo.Instance().IsServerControl)
+        {
+            return new SynchronizerReceiver(this, transform);
+        }
+        return new AIInputHandler(this, m_ActorEvent, AI_THINK_TIME, AI_SKILL_SLOTS);
+    }
+
+    private void Start()
+    {
+        if (!m_bInitialized)
+        {
+            Init(false);
+        }
+    }
+
+    private void Update()
+    {
+        _Update();
+    }
+
+    private void FixedUpdate()
+    {
+        _FixedUpdate();
+    }
+}

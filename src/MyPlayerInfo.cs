@@ -1,0 +1,135 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The local player: the account it logged in with, its roles, and the selected role's data as the
+/// server sends it (role list, role detail) and the message handlers keep it up to date. Everybody
+/// reads it; the part every player has lives in PlayerInfo.
+/// </summary>
+public class MyPlayerInfo : PlayerInfo
+{
+    private static MyPlayerInfo ms_Instance;
+
+    public static MyPlayerInfo Instance()
+    {
+        if (ms_Instance == null)
+        {
+            ms_Instance = new MyPlayerInfo();
+        }
+        return ms_Instance;
+    }
+
+    public string Account = string.Empty;
+    public string MileTixUid = string.Empty;
+    public string QihooUid = string.Empty;
+
+    /// <summary>
+    /// The roles of the account, as the last role list named them.
+    /// </summary>
+    public List<BasicRoleInfo_CSharp> BasicRoleList = new List<BasicRoleInfo_CSharp>();
+
+    public int Exp;
+    public uint CurrHP;
+    public uint CurrMP;
+    public uint MaxHP;
+    public uint MaxMP;
+    public int m_Rage;
+    public int LeftPVPTimes;
+    public int TitleId;
+
+    /// <summary>
+    /// Action points bought today.
+    /// </summary>
+    public int addApTimes;
+
+    /// <summary>
+    /// The fight power the server last reported.
+    /// </summary>
+    public int ServerPower;
+
+    public AssetProperty MyAssetProperty;
+    public RoleArtifactStruct m_CurArtifact;
+    public uint m_CurrSale;
+    public WingData WingDataForActive = new WingData();
+    public List<Buff> Buffs;
+    public bool IsInCity;
+    public bool IsCompletedLocalPvp;
+
+    private bool m_bUIAnimationIsOpen = true;
+
+    private MyPlayerInfo()
+    {
+        GlobalEvent.Instance().OnRoleListRst += HandleOnRoleListRst;
+        GlobalEvent.Instance().OnRoleDetailInfoRcved += HandleOnRoleDetailInfoRcved;
+    }
+
+    /// <summary>
+    /// The fight power the client works out from the player's properties.
+    /// </summary>
+    public float Power
+    {
+        get { return PowerCalculator.CalculatePower(EActorType.Player, Property, Skills); }
+    }
+
+    /// <summary>
+    /// The player instance ID changes with each map entry; a reconnect names the latest one.
+    /// </summary>
+    public void SetID(uint uiID)
+    {
+        ID = uiID;
+        MComm.CommIns.SetPlayerInsID(uiID);
+    }
+
+    public bool hasRoleID(uint uiRoleID)
+    {
+        return BasicRoleList.Exists(role => role.roleID == uiRoleID);
+    }
+
+    public bool hasRoleName(string strName)
+    {
+        return BasicRoleList.Exists(role => role.roleName == strName);
+    }
+
+    public bool GetUIAnimationIsOpen()
+    {
+        return m_bUIAnimationIsOpen;
+    }
+
+    public void SetUIAnimationIsOpen(bool bOpen)
+    {
+        m_bUIAnimationIsOpen = bOpen;
+    }
+
+    private void HandleOnRoleListRst(int roleNum, BasicRoleInfo_CSharp[] roleList)
+    {
+        BasicRoleList = new List<BasicRoleInfo_CSharp>();
+        for (int i = 0; i < roleNum && i < roleList.Length; i++)
+        {
+            BasicRoleList.Add(roleList[i]);
+        }
+    }
+
+    /// <summary>
+    /// The selected role's detail: who it is, its level, HP/MP, experience, assets and counters.
+    /// </summary>
+    private void HandleOnRoleDetailInfoRcved(uint uiRoleID, DetailRoleInfo_CSharp detail)
+    {
+        BasicRoleInfo_CSharp basic = detail.basicInfo;
+        RoleID = basic.roleID;
+        Name = basic.roleName;
+        Level = (int)basic.roleLevel;
+        JobType = basic.roleClass;
+        JobID = JobConfigManager.Instance().GetJobIDByJobType((E_JOB_TYPE)basic.roleClass);
+        Exp = (int)detail.curExp;
+        CurrHP = detail.curHp;
+        CurrMP = detail.curMp;
+        MaxHP = detail.maxHp;
+        MaxMP = detail.maxMp;
+        LeftPVPTimes = (int)detail.leftPvpTimes;
+        CrystalGatherLeftTimes = detail.crystalGatherLeftTimes;
+        TitleId = (int)detail.curTitleID;
+        Entry = (int)detail.unionFightMemerIndex;
+        MyAssetProperty = new AssetProperty(detail);
+        Property = null;
+        UpdateActorProperty();
+    }
+}

@@ -1,0 +1,111 @@
+/// <summary>
+/// The player's pets as the server's pet info lists them, and which one fights (the active pet). The
+/// pet screen is one of the common menus.
+/// </summary>
+public class PetManager : ICommonManager
+{
+    static PetManager ms_instance;
+
+    DBPetInfo m_petInfo;
+    PetOneData m_activePet;
+
+    PetManager()
+    {
+        GlobalEvent.Instance().OnPetInfo += HandleOnPetInfo;
+    }
+
+    public static PetManager Instance()
+    {
+        if (ms_instance == null)
+        {
+            ms_instance = new PetManager();
+        }
+        return ms_instance;
+    }
+
+    /// <summary>
+    /// The fighting pet, or null when none fights.
+    /// </summary>
+    public PetOneData ActivePet
+    {
+        get { return m_activePet; }
+    }
+
+    public void OnEnter()
+    {
+        ComponentSingleton<PetUI>.Ins.Show();
+    }
+
+    public void OnExit()
+    {
+        ComponentSingleton<PetUI>.Ins.Hide(true);
+    }
+
+    public void OnReset()
+    {
+        m_petInfo = null;
+        m_activePet = null;
+    }
+
+    void HandleOnPetInfo(DBPetInfo petInfo)
+    {
+        m_petInfo = petInfo;
+        resetActiveIndex();
+    }
+
+    /// <summary>
+    /// Makes the active pet the one the server says fights again (after a fight that changed it).
+    /// </summary>
+    public void resetActiveIndex()
+    {
+        m_activePet = null;
+        if (m_petInfo == null || m_petInfo.fightingPet >= m_petInfo.pets.Length)
+        {
+            return;
+        }
+        PetData pet = m_petInfo.pets[m_petInfo.fightingPet];
+        if (pet == null || pet.petType == 0)
+        {
+            return;
+        }
+        PetOneData data = new PetOneData();
+        data.id = pet.petType;
+        data.uiIndex = (int)m_petInfo.fightingPet;
+        data.cfg = PetConfigManager.Instance().GetPetConfig(pet.petType);
+        data.evoLevel = pet.evolutionLevel;
+        data.maxHp = pet.petMaxHp;
+        data.currHp = pet.petMaxHp;
+        m_activePet = data;
+    }
+
+    /// <summary>
+    /// A pet's data at an evolution level (the evolution preview). The last argument is not read.
+    /// </summary>
+    public DragonData genDragonData(int uiIndex, uint cfgId, uint evolutionLevel, int reserve)
+    {
+        DragonData data = new DragonData();
+        data.uiIndex = uiIndex;
+        data.cfg = PetConfigManager.Instance().GetPetConfig(cfgId);
+        data.EvolutionLevel = evolutionLevel;
+        return data;
+    }
+
+    /// <summary>
+    /// How often a day the player may plunder pet souls: the count of the highest soul draw tier
+    /// whose level the player has reached.
+    /// </summary>
+    public static uint GetPlunderTotalTimes()
+    {
+        uint total = 0;
+        int level = MyPlayerInfo.Instance().Level;
+        for (uint i = 0; ; i++)
+        {
+            PetSoulDrawConfig cfg = PetConfigManager.Instance().GetPetSoulDrawConfig(i);
+            if (cfg == null || cfg.level_require_of_start > level)
+            {
+                return total;
+            }
+            total = cfg.plunder_count;
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// A slot of the arena ladder: the player in it, where the player's model shows and the VIP badge.
+/// </summary>
+public class QualifyVisitor : UIVisitor
+{
+    /// <summary>
+    /// The spot of the player's model (a UIModleView).
+    /// </summary>
+    public Transform roleTransform;
+    public Transform vipParentTs;
+
+    /// <summary>
+    /// Shows the VIP badge of the level (none at 0).
+    /// </summary>
+    public void SetVipLevel(byte vipLv)
+    {
+        vipParentTs.gameObject.SetActive(vipLv > 0);
+        if (vipLv == 0)
+        {
+            return;
+        }
+        VipImage img = vipParentTs.GetComponentInChildren<VipImage>(true);
+        if (img != null)
+        {
+            img.ChangeVipLevel(vipLv);
+        }
+        else
+        {
+            VipManager.Instance().CreateVipImage(vipParentTs.gameObject, vipLv, UIWidget.Pivot.Center, labels[0].depth, VipImage.Type.v);
+        }
+    }
+}

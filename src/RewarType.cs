@@ -1,0 +1,8 @@
+/// <summary>
+/// The reward screen's kind.
+/// </summary>
+public enum RewarType
+{
+    PVP = 0,
+    Escort = 1,
+}
