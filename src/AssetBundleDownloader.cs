@@ -613,6 +613,10 @@ public class AssetBundleDownloader : MonoBehaviour {
 	}
 	
 	public void addToPack(string url, E_LOADTYPE type, string desc, string needMd5, System.Action<object> callback = null, bool isForce = false, bool isFullUrl = false, string reurl = null) {
+		// With CSVHelper.LOCAL_MARK the tables are read from Resources, so the config pack is not fetched.
+		if(type == E_LOADTYPE.CFG_ZIP && CSVHelper.LOCAL_MARK){
+			return;
+		}
 		bool isScene = url.IndexOf("/scene/") > 0;
 		if(isScene == true){
 			if(m_loadedSceneList != null && m_loadedSceneList.Contains(url.ToLower())){

@@ -391,8 +391,7 @@ public class BagManager : ICommonManager
         {
             core *= 1 + levelup.base_attr_add;
         }
-        E_PROPERTY coreProp = EquipConfigManager.Instance().changeAttachAttrTypeToProp(item.Cfg.core_type);
-        prop.setProperty(coreProp, core);
+        prop.setProperty(item.Cfg.core_type, core);
         if (item.Attaches != null)
         {
             foreach (ItemAttach attach in item.Attaches)
@@ -401,8 +400,7 @@ public class BagManager : ICommonManager
                 {
                     continue;
                 }
-                E_PROPERTY attachProp = EquipConfigManager.Instance().changeAttachAttrTypeToProp(attach.attachType);
-                prop.setProperty(attachProp, prop.getProperty(attachProp) + UIItem.PropertyReal(item.Cfg, item.itemMsgRef, attach));
+                prop.setProperty(attach.attachType, prop.getProperty(attach.attachType) + UIItem.PropertyReal(item.Cfg, item.itemMsgRef, attach));
             }
         }
         item.Evaluation = (int)PowerCalculator.CalculateEvaluationPower(prop);

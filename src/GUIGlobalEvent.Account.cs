@@ -279,7 +279,7 @@ public partial class GUIGlobalEvent
     public delegate void AddPlayerBillboardHandler(Camera main, object headTransform, object unionName, object name, object arg4, object titleId);
     public event AddPlayerBillboardHandler OnAddPlayerBillboard;
 
-    public void BloodLevelTimeCountDown(uint nLeftTime, object handleOnTimerOver)
+    public void BloodLevelTimeCountDown(uint nLeftTime, Action handleOnTimerOver)
     {
         if (OnBloodLevelTimeCountDown != null)
         {
@@ -287,7 +287,7 @@ public partial class GUIGlobalEvent
         }
     }
 
-    public delegate void BloodLevelTimeCountDownHandler(uint nLeftTime, object handleOnTimerOver);
+    public delegate void BloodLevelTimeCountDownHandler(uint nLeftTime, Action handleOnTimerOver);
     public event BloodLevelTimeCountDownHandler OnBloodLevelTimeCountDown;
 
     public void BloodTimePause(bool arg0)

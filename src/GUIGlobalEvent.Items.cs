@@ -93,7 +93,7 @@ public partial class GUIGlobalEvent
     public delegate void RefreshBuyLimitDataHandler(UIItem[] arg0, int percent, int arg2, uint unitType, uint needBlueCrystal);
     public event RefreshBuyLimitDataHandler OnRefreshBuyLimitData;
 
-    public void RefreshDialogRewardItems(UIItem[] rewardItems, object getRewardCallback)
+    public void RefreshDialogRewardItems(UIItem[] rewardItems, Action getRewardCallback)
     {
         if (OnRefreshDialogRewardItems != null)
         {
@@ -101,7 +101,7 @@ public partial class GUIGlobalEvent
         }
     }
 
-    public delegate void RefreshDialogRewardItemsHandler(UIItem[] rewardItems, object getRewardCallback);
+    public delegate void RefreshDialogRewardItemsHandler(UIItem[] rewardItems, Action getRewardCallback);
     public event RefreshDialogRewardItemsHandler OnRefreshDialogRewardItems;
 
     public void SaleNotifyChangInBag()

@@ -768,15 +768,15 @@ public partial class GUIGlobalEvent
     public delegate void ShowChatDataHandler(ChatData data);
     public event ShowChatDataHandler OnShowChatData;
 
-    public void ShowMissionHUD()
+    public void ShowMissionHUD(UIMissionData data, Action guideCallBack)
     {
         if (OnShowMissionHUD != null)
         {
-            OnShowMissionHUD();
+            OnShowMissionHUD(data, guideCallBack);
         }
     }
 
-    public delegate void ShowMissionHUDHandler();
+    public delegate void ShowMissionHUDHandler(UIMissionData data, Action guideCallBack);
     public event ShowMissionHUDHandler OnShowMissionHUD;
 
     public void ShowNPCButtonBtn(bool arg0)

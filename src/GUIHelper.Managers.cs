@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -87,5 +88,49 @@ public static partial class GUIHelper
             default:
                 return E_ChatType.World;
         }
+    }
+
+    /// <summary>
+    /// Makes the table hold count rows (the rows kept in rows, numbered from 0 by their Index),
+    /// adding template copies or removing the last rows.
+    /// </summary>
+    public static void SetRowCount(UITableEX table, List<UIVisitor> rows, int count)
+    {
+        while (rows.Count > count)
+        {
+            table.Remove(rows[rows.Count - 1].transform);
+            rows.RemoveAt(rows.Count - 1);
+        }
+        while (rows.Count < count)
+        {
+            UIVisitor row = table.Add(string.Empty, true, false).GetComponent<UIVisitor>();
+            row.Index = rows.Count;
+            rows.Add(row);
+        }
+    }
+
+    /// <summary>
+    /// The row of a list that holds the clicked object (its button).
+    /// </summary>
+    public static int RowIndex(GameObject clicked)
+    {
+        return clicked.GetComponentInParent<UIVisitor>().Index;
+    }
+
+    /// <summary>
+    /// The titles' names, one a line (a title missing from the table is left out).
+    /// </summary>
+    public static string TitleNames(List<int> titleIds)
+    {
+        List<string> names = new List<string>();
+        foreach (int id in titleIds)
+        {
+            RoleTitleConfig cfg = RoleTitleConfigManager.Instance().Data.Find(x => x.id == id);
+            if (cfg != null)
+            {
+                names.Add(cfg.name);
+            }
+        }
+        return string.Join("\n", names);
     }
 }

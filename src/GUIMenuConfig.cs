@@ -340,6 +340,10 @@ public class GUIMenuConfig
         MenuShareInfo = 841,
         MenuRapidEquip = 842,
         MenuQTELate = 843,
+        // The actors' screens from 980.
+        MenuBattleHUD = 980,
+        MenuQTE = 981,
+        MenuWingPreview = 982,
         // The town screens (townUI) from 900.
         MenuActionPoint = 900,
         MenuActivity = 901,
@@ -365,7 +369,17 @@ public class GUIMenuConfig
         MenuUnionManorFight = 922,
         MenuUnionManorWaiting = 923,
         MenuWorldBoss = 924,
-        MenuRebornUI = 925
+        MenuRebornUI = 925,
+        // The managers' screens from 950.
+        MenuBuyLimit = 950,
+        MenuExchangeInMainUI = 951,
+        MenuRoleTitleBox = 952,
+        MenuRoleTitleHint = 953,
+        MenuSacredRuins = 954,
+        MenuSale = 955,
+        MenuSetting = 956,
+        MenuSignSys = 957,
+        MenuVipShow = 958
     }
 
     // Where each kind of window starts its panels' render queue: later kinds draw over earlier ones.

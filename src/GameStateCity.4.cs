@@ -296,7 +296,7 @@ public partial class GameStateCity : GameStateBase
         }
         else
         {
-            Helper.ShowOpMsg(1019001, WorldParConfigManager.Instance().getParConfig(39).parValue);
+            Helper.showOpMsg(1019001, WorldParConfigManager.Instance().getParConfig(39).parValue);
         }
     }
 

@@ -30,6 +30,7 @@ public class NpcConfigManager
             cfg.ID = int.Parse(sc["ID"]);
             cfg.Name = sc["Name"];
             cfg.ActorCfgID = int.Parse(sc["ActorCfgID"]);
+            cfg.DialogID = uint.Parse(sc["DialogID"]);
             // The screen is written as its E_UINameType number; 0 (Unknow) opens none.
             cfg.FunctionUI = (GUIMenuConfig.E_UINameType)int.Parse(sc["FunctionUI"]);
             cfg.FuncCondition = int.Parse(sc["FuncCondition"]);

@@ -733,7 +733,7 @@ public class TaskHandler : TSingleton<TaskHandler>
         // the needed level.
         if (config.parValue > MyPlayerInfo.Instance().Level)
         {
-            Helper.ShowOpMsg(1000005, config.parValue);
+            Helper.showOpMsg(1000005, config.parValue);
             return false;
         }
         return true;

@@ -4,6 +4,7 @@
 public enum TaskStatusForDailyTask
 {
     NoTask_DailyTask = 0,
+    AcceptTask_DailyTask = 1,
     CompleteTask_DailyTask = 2,
     RewardTaskGift_DailyTask = 3,
     AlreadyRevAward_DailyTask = 4,

@@ -3673,6 +3673,7 @@ public class UnionUI : UILogicBase<UnionUI>
 	float calDur = 0;
 
 	private UILabel lastLeftLabel;
+	private bool recalcTimeScale;
 
 	/// <summary>
 	/// 时间状态流程条
@@ -3727,9 +3728,16 @@ public class UnionUI : UILogicBase<UnionUI>
 		else
 		{
 			// When the server time is outside every known stage, the stage times are recomputed
-			// and the method recurses. It returns only once a stage matches.
+			// and the method runs once more. If that still matches no stage (or there is no
+			// config), the timeline stops.
+			if (recalcTimeScale)
+			{
+				return;
+			}
+			recalcTimeScale = true;
 			SetTimeScaleData();
 			SetTimeScale ();
+			recalcTimeScale = false;
 			return;
 		}
 

@@ -5629,7 +5629,7 @@ public class GCMobileCopyRebirthRst : MsgBase
 {
     public const ushort wCmd = Constants.GC_COPY_OBJECT_REBIRTH_RESULT;
     public const bool isTCP = true;
-    public uint rst;
+    public bool rst;
     public uint rebirthType;
     public uint playerID;
     public MsgHead msgHead = new MsgHead();
