@@ -25,7 +25,7 @@ public class DailyTaskInfo
     public int round;
     public uint alreadyUseCount;
     public int changeUseCountByAward;
-    public uint curGirdID;
+    public int curGirdID;
     public uint[] taskList;
     public DailyTaskStruct alreadyAcceptTask;
     public int maxUseCount;
@@ -48,7 +48,7 @@ public class DailyTaskInfo
 
     public void SetNewCurGridID(uint uiGridID)
     {
-        curGirdID = uiGridID;
+        curGirdID = (int)uiGridID;
     }
 
     /// <summary>
@@ -64,7 +64,7 @@ public class DailyTaskInfo
     /// </summary>
     public int GetCurRewardCount()
     {
-        return (int)curGirdID;
+        return curGirdID;
     }
 
     public DailyTaskStruct GetCurTask_ServerRef()

@@ -17,7 +17,7 @@ public class DailyTasksManager
     private static DailyTasksManager ms_Instance;
 
     private DailyTaskGridSpawn[] m_Grids = new DailyTaskGridSpawn[0];
-    private uint m_uiStartGrid;
+    private int m_iStartGrid;
     private int m_iBeginRound;
     private bool m_bWalking;
     private List<DailyTaskGridSpawn> m_listPath = new List<DailyTaskGridSpawn>();
@@ -48,7 +48,7 @@ public class DailyTasksManager
         Array.Sort(m_Grids, (a, b) => a.mIndex.CompareTo(b.mIndex));
         foreach (DailyTaskGridSpawn grid in m_Grids)
         {
-            grid.gridCfg = DailyTasksConfigManager.Instance().GetGridConfigForDailyTaskConfig((uint)grid.mIndex);
+            grid.gridCfg = DailyTasksConfigManager.Instance().GetGridConfigForDailyTaskConfig(grid.mIndex);
         }
     }
 
@@ -79,9 +79,9 @@ public class DailyTasksManager
         m_iBeginRound = iRound;
     }
 
-    public void SetStartGridIndex(uint uiGridID)
+    public void SetStartGridIndex(int iGridID)
     {
-        m_uiStartGrid = uiGridID;
+        m_iStartGrid = iGridID;
     }
 
     /// <summary>
@@ -92,8 +92,7 @@ public class DailyTasksManager
         m_listPath.Clear();
         for (int i = 1; i <= iSteps; i++)
         {
-            uint uiGrid = (uint)((m_uiStartGrid + i) % DailyTaskInfo.GRID_COUNT);
-            DailyTaskGridSpawn grid = _GetGrid(uiGrid);
+            DailyTaskGridSpawn grid = _GetGrid((m_iStartGrid + i) % DailyTaskInfo.GRID_COUNT);
             if (grid != null)
             {
                 m_listPath.Add(grid);
@@ -134,10 +133,10 @@ public class DailyTasksManager
     /// Raises the walk's end (GamePlayEvent.CustomEvnet) for the grid reached, noting a round begun
     /// since the throw.
     /// </summary>
-    public void HandleWalkingAfterRoll(uint uiGridID, int iEventID)
+    public void HandleWalkingAfterRoll(int iGridID, int iEventID)
     {
         LocalPlayer player = ActorManager.Instance().LocalPlayer;
-        DailyTaskGridSpawn grid = _GetGrid(uiGridID);
+        DailyTaskGridSpawn grid = _GetGrid(iGridID);
         if (player != null && grid != null)
         {
             player.OnTeleport(grid.transform.position);
@@ -166,9 +165,9 @@ public class DailyTasksManager
     /// A copy of the reached grid's task scroll flies to the task panel (DailyTasksUI); onEnd follows
     /// its flight. A grid without a scroll ends at once.
     /// </summary>
-    public void FlyMissionScroll(uint uiGridID, Action onEnd)
+    public void FlyMissionScroll(int iGridID, Action onEnd)
     {
-        DailyTaskGridSpawn grid = _GetGrid(uiGridID);
+        DailyTaskGridSpawn grid = _GetGrid(iGridID);
         if (grid == null || grid.transform.childCount == 0)
         {
             if (onEnd != null)
@@ -206,9 +205,9 @@ public class DailyTasksManager
     {
         DailyTaskGridSpawn grid = _GetGrid(DailyTaskInfo.Instance().curGirdID);
         Animation anim = grid != null ? grid.GetComponentInChildren<Animation>() : null;
-        if (anim != null)
+        if (anim != null && anim.clip != null)
         {
-            anim.Play();
+            anim.Play(anim.clip.name);
         }
     }
 
@@ -282,11 +281,11 @@ public class DailyTasksManager
         }
     }
 
-    DailyTaskGridSpawn _GetGrid(uint uiGridID)
+    DailyTaskGridSpawn _GetGrid(int iGridID)
     {
         foreach (DailyTaskGridSpawn grid in m_Grids)
         {
-            if (grid != null && grid.mIndex == uiGridID)
+            if (grid != null && grid.mIndex == iGridID)
             {
                 return grid;
             }

@@ -3,6 +3,8 @@
 /// </summary>
 public enum EStrCategory
 {
+    // Words shared by the screens.
+    Common,
     // Hints and questions shown inside levels.
     LevelHint,
     // Messages, hints and labels answering the player's operations and the screens' texts.

@@ -6,7 +6,8 @@ public enum E_WORLD_PAR
 {
     // Levels at which a system opens.
     UNION_OPEN = 401,
-    PET_NO_1 = 402,
+    // The pets' opening level, the parameter PopupUI reads as 3.
+    PET_NO_1 = 3,
     STREN_OPEN = 403,
     ASTROLOGY_OPEN = 404,
     CHALLENGE_OPEN = 405,

@@ -373,15 +373,15 @@ public partial class GUIGlobalEventHandler
     public delegate void RequestCreateUnionPlayerInfoHandler();
     public event RequestCreateUnionPlayerInfoHandler OnRequestCreateUnionPlayerInfo;
 
-    public void RequestQualifyCheckPlayerEquipment(bool arg0, int index, int arg2, int arg3)
+    public void RequestQualifyCheckPlayerEquipment(bool bMySelf, int index, ulong uid, uint robotDataId)
     {
         if (OnRequestQualifyCheckPlayerEquipment != null)
         {
-            OnRequestQualifyCheckPlayerEquipment(arg0, index, arg2, arg3);
+            OnRequestQualifyCheckPlayerEquipment(bMySelf, index, uid, robotDataId);
         }
     }
 
-    public delegate void RequestQualifyCheckPlayerEquipmentHandler(bool arg0, int index, int arg2, int arg3);
+    public delegate void RequestQualifyCheckPlayerEquipmentHandler(bool bMySelf, int index, ulong uid, uint robotDataId);
     public event RequestQualifyCheckPlayerEquipmentHandler OnRequestQualifyCheckPlayerEquipment;
 
     public void RequestRefreshSuitInfo(UIItem item, EquipmentInfos arg1)

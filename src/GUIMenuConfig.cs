@@ -332,7 +332,6 @@ public class GUIMenuConfig
         MenuTransSystemUI = 835,
         MenuUILoading = 836,
         MenuUnion = 837,
-        MenuHelp = 838,
         // The screens that the first commit calls but does not hold (uiA), from 838.
         MenuSkill = 838,
         MenuCommon = 839,
@@ -340,6 +339,8 @@ public class GUIMenuConfig
         MenuShareInfo = 841,
         MenuRapidEquip = 842,
         MenuQTELate = 843,
+        // The screens of group B that the first commit calls but does not hold (uiB), from 860.
+        MenuHelp = 860,
         // The actors' screens from 980.
         MenuBattleHUD = 980,
         MenuQTE = 981,

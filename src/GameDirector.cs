@@ -28,6 +28,16 @@ public class GameDirector : MonoBehaviour
 
     private List<ErrorLog> m_listErrorLog = new List<ErrorLog>();
 
+    /// <summary>
+    /// The game server of the server list that the client connected to; null until then.
+    /// </summary>
+    private ServerListItemConfig m_GameServer;
+
+    /// <summary>
+    /// Set once the server accepted a role: from then on a dropped link is reconnected.
+    /// </summary>
+    private bool m_bRoleSelected = false;
+
     public bool JoystickSimCursor { get; set; }
 
     public GameStateBase CurGameState
@@ -50,10 +60,44 @@ public class GameDirector : MonoBehaviour
         Logger.ms_bEnabled = Debug.isDebugBuild;
         gameObject.AddComponent<CatchException>();
         Logger.Log("GameDirector started", typeof(GameDirector));
+
+        // The server's first map switch after login (no town or level yet) starts the loading, and
+        // its acknowledgement of a loaded level ends the loading screen. The keepers of the
+        // server's quest, crystal land and boss ranking news listen from now on.
+        GlobalEvent.Instance().OnSwitchLevel += HandleOnSwitchLevel;
+        GlobalEvent.Instance().OnPlayerSceneLoadedAck += HandleOnPlayerSceneLoadedAck;
+        TaskInfo.Instance();
+        TSingleton<CrystalLandInfo>.Instance();
+        TSingleton<GlobalBossFightInfo>.Instance();
+
+        // The game server login: the RSA key is made on a worker thread meanwhile; each connect
+        // logs in with the server group's guest account (registering one first if there is none),
+        // then selects the role or creates one.
+        MComm.CommIns.BeginInitRsa();
+        GlobalEvent.Instance().OnInitCommRsa += HandleOnInitCommRsa;
+        GlobalEvent.Instance().OnRegisterAccountRst += HandleOnRegisterAccountRst;
+        GlobalEvent.Instance().OnRoleListRst += HandleOnRoleListRst;
+        GlobalEvent.Instance().OnCreateRoleRst += HandleOnCreateRoleRst;
+        GlobalEvent.Instance().OnRoleSelectRst += HandleOnRoleSelectRst;
+
+        // The download flow: the resource settings, then the channel, the shutdown notice, the
+        // version and the server list from the resource server. The tables ship in Resources.
+        CSVHelper.LOCAL_MARK = true;
+        gameObject.AddComponent<BackgroundLoadManager>();
+        gameObject.AddComponent<AssetBundleDownloader>().loadChannelData(OnRemoteResourcesLoaded);
+    }
+
+    /// <summary>
+    /// The download flow's end: the servers of the server list become the game's.
+    /// </summary>
+    private void OnRemoteResourcesLoaded(object param)
+    {
+        GameInfo.Instance().ServerList = AssetBundleDownloader.Instance().serverConfigList;
     }
 
     void Update()
     {
+        _UpdateNetwork();
         if (m_CurGameState != null)
         {
             m_CurGameState.Update();
@@ -62,6 +106,13 @@ public class GameDirector : MonoBehaviour
 
     void OnDestroy()
     {
+        GlobalEvent.Instance().OnSwitchLevel -= HandleOnSwitchLevel;
+        GlobalEvent.Instance().OnPlayerSceneLoadedAck -= HandleOnPlayerSceneLoadedAck;
+        GlobalEvent.Instance().OnInitCommRsa -= HandleOnInitCommRsa;
+        GlobalEvent.Instance().OnRegisterAccountRst -= HandleOnRegisterAccountRst;
+        GlobalEvent.Instance().OnRoleListRst -= HandleOnRoleListRst;
+        GlobalEvent.Instance().OnCreateRoleRst -= HandleOnCreateRoleRst;
+        GlobalEvent.Instance().OnRoleSelectRst -= HandleOnRoleSelectRst;
         if (m_CurGameState != null)
         {
             m_CurGameState.OnExit();
@@ -90,12 +141,130 @@ public class GameDirector : MonoBehaviour
         m_CurGameState.OnEnter(param);
     }
 
+    /// <summary>
+    /// The network's frame: connects to the server that GameInfo.ServerIndex names once the server
+    /// list and the RSA key are there, then pumps MComm and NetworkProxy. A link that drops after
+    /// a role was selected is reconnected.
+    /// </summary>
+    private void _UpdateNetwork()
+    {
+        if (m_GameServer == null && GameInfo.Instance().ServerList != null && MComm.CommIns.IsRSAInited)
+        {
+            m_GameServer = GameInfo.Instance().getServerWithIndex(GameInfo.Instance().ServerIndex);
+            if (m_GameServer != null)
+            {
+                MComm.CommIns.InitComm(m_GameServer.ip, m_GameServer.port, null);
+            }
+        }
+        MComm.CommIns.NetUpdate();
+        NetworkProxy.Update();
+        if (m_bRoleSelected && !m_bInRestart && !MComm.CommIns.IsConnected() && !TSingleton<Reconnector>.Instance().IsInConnect())
+        {
+            TSingleton<Reconnector>.Instance().Reconnect();
+        }
+    }
+
+    private void HandleOnInitCommRsa(byte[] commInfo, uint srvVersion, uint protoVersion)
+    {
+        string[] guest = LocalDataAccessor.getGuestAccPassByGroupId(m_GameServer.srvGroupID.ToString());
+        if (guest == null)
+        {
+            NetworkProxy.SendRegisterAccount();
+            return;
+        }
+        _Login(guest[0], guest[1]);
+    }
+
+    /// <summary>
+    /// A new guest account is kept for the server group and logged in with.
+    /// </summary>
+    private void HandleOnRegisterAccountRst(GCRegisterAccountRst rst)
+    {
+        if (!rst.registerSucc)
+        {
+            Logger.LogError("GameDirector: guest account registration failed");
+            return;
+        }
+        LocalDataAccessor.saveGuestAccPassByGroupId(m_GameServer.srvGroupID.ToString(), rst.account, rst.passwd);
+        _Login(rst.account, rst.passwd);
+    }
+
+    private void _Login(string strAccount, string strPassword)
+    {
+        MyPlayerInfo.Instance().Account = strAccount;
+        MComm.CommIns.StartLoginProcedure(strAccount, strPassword);
+    }
+
+    /// <summary>
+    /// The role that was playing is selected again (after a reconnect), else the first; an account
+    /// with no role creates one, and the server's next role list selects it.
+    /// </summary>
+    private void HandleOnRoleListRst(int roleNum, BasicRoleInfo_CSharp[] roleList)
+    {
+        if (roleNum <= 0)
+        {
+            NetworkProxy.SendCreateRole(RoleNameConfigManager.Instance().GetMaleNameByRandom(), E_JOB_TYPE.WARRIOR);
+            return;
+        }
+        BasicRoleInfo_CSharp role = roleList[0];
+        for (int i = 1; i < roleNum && i < roleList.Length; i++)
+        {
+            if (roleList[i].roleID == MyPlayerInfo.Instance().RoleID)
+            {
+                role = roleList[i];
+            }
+        }
+        NetworkProxy.SendSelectRole(role.roleID);
+    }
+
+    private void HandleOnCreateRoleRst(int createJob, string createRoleName, ulong roleDBID, int createRst)
+    {
+        if (createRst != 0)
+        {
+            Logger.LogError("GameDirector: creating role " + createRoleName + " failed: " + createRst);
+        }
+    }
+
+    private void HandleOnRoleSelectRst(uint selectRst, uint roleID)
+    {
+        if (selectRst != 0)
+        {
+            Logger.LogError("GameDirector: selecting role " + roleID + " failed: " + selectRst);
+            return;
+        }
+        m_bRoleSelected = true;
+    }
+
+    /// <summary>
+    /// The town and the levels load the next level themselves; before either (or while loading) the
+    /// director does.
+    /// </summary>
+    private void HandleOnSwitchLevel(int iLevelID)
+    {
+        if (m_CurGameState == null || m_CurGameState.GetGameState() == EGameState.Loading)
+        {
+            ChangeGameState(EGameState.Loading, iLevelID);
+        }
+    }
+
+    /// <summary>
+    /// The server has the loaded level: its loading screen goes.
+    /// </summary>
+    private void HandleOnPlayerSceneLoadedAck()
+    {
+        ComponentSingleton<LoadingUI>.Ins.Hide();
+    }
+
     private GameStateBase _CreateGameState(EGameState eState)
     {
         switch (eState)
         {
             case EGameState.Loading:
                 return new GameStateLoading();
+            case EGameState.City:
+                return new GameStateCity();
+            case EGameState.Play:
+                return new GameStatePlay();
         }
         return null;
     }

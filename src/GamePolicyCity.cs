@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The town: the local player at the town's entry, and the other players seen in town walking about
-/// it on their own.
+/// The town: the local player at the town's entry, and the other players seen in town standing
+/// about it.
 /// </summary>
 public class GamePolicyCity : GamePolicyBase
 {
@@ -18,14 +18,30 @@ public class GamePolicyCity : GamePolicyBase
     {
     }
 
+    /// <summary>
+    /// The town's other players (CityRemotePlayerInfoManager) stand about the town's entry, each in
+    /// its job's model.
+    /// </summary>
     public override void SpawnRemotePlayers()
     {
         foreach (CityRemotePlayerInfo info in CityRemotePlayerInfoManager.Instance().filterRemotePlayers())
         {
-            if (CityRemoteActorManager.Instance().GetRemotePlayer(info.ID) == null)
+            if (CityRemoteActorManager.Instance().GetRemotePlayer(info.ID) != null)
             {
-                ActorHelper.CreateRemotePlayer(info.ID, m_LevelConfig.Entry[0], Quaternion.identity, "AICityRemotePlayer");
+                continue;
             }
+            JobConfig job = JobConfigManager.Instance().GetJobConfigFromCSV(info.JobID);
+            ActorConfig actorCfg = job != null ? ActorConfigManager.Instance().GetActorConfig(job.ActorCfgID) : null;
+            Object pref = actorCfg != null ? PrefabCache.Instance().LoadPrefab(actorCfg.Prefab) : null;
+            GameObject go = pref != null ? Object.Instantiate(pref) as GameObject : new GameObject();
+            go.name = "AICityRemotePlayer";
+            go.transform.position = m_LevelConfig.Entry[0];
+            AICityRemotePlayer player = go.AddComponent<AICityRemotePlayer>();
+            player.ID = info.ID;
+            player.RoleID = info.RoleID;
+            player.JobCfg = job;
+            player.ActorCfg = actorCfg;
+            CityRemoteActorManager.Instance().AddRemotePlayer(player);
         }
     }
 }

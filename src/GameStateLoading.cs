@@ -1,7 +1,11 @@
 using UnityEngine;
+using System.Collections;
 
 /// <summary>
-/// Loading a level: entered with the level's ID by ChangeGameState(EGameState.Loading, levelID).
+/// Loading a level: entered with the level's ID by ChangeGameState(EGameState.Loading, levelID). It
+/// notes the level in GameInfo, shows the loading screen, loads the level's scene and adds its
+/// LevelStarter (which adds the level's objects), then hands over to the town (GameStateCity) or the
+/// level (GameStatePlay) with the level's config, and tells the server the level is loaded.
 /// </summary>
 public class GameStateLoading : GameStateBase
 {
@@ -21,5 +25,42 @@ public class GameStateLoading : GameStateBase
     {
         m_iLevelID = (int)param;
         Logger.Log("Loading level " + m_iLevelID, typeof(GameStateLoading));
+
+        LevelConfig cfg = LevelConfigManager.Instance().GetLevelConfig(m_iLevelID);
+        if (cfg == null)
+        {
+            Logger.LogError("Failed to find level config:" + m_iLevelID);
+            return;
+        }
+        GameInfo.Instance().LevelID = m_iLevelID;
+        GameInfo.Instance().LevelType = cfg.Type;
+
+        ComponentSingleton<LoadingUI>.Ins.Show();
+        GameDirector.Instance().StartCoroutine(_Load(cfg));
+    }
+
+    IEnumerator _Load(LevelConfig cfg)
+    {
+        yield return Application.LoadLevelAsync(cfg.Scene);
+        // Another level may have been asked for meanwhile; its own loading goes on.
+        if (GameDirector.Instance().CurGameState != this)
+        {
+            yield break;
+        }
+
+        GameObject level = new GameObject("Level");
+        level.AddComponent<LevelStarter>().Init();
+
+        if (cfg.Type == ELevelType.City)
+        {
+            ComponentSingleton<LoadingUI>.Ins.Hide();
+            GameDirector.Instance().ChangeGameState(EGameState.City, cfg);
+        }
+        else
+        {
+            // The loading screen stays until the server acknowledges the loaded level.
+            GameDirector.Instance().ChangeGameState(EGameState.Play, cfg);
+        }
+        NetworkProxy.SendCopyLoadingComplete();
     }
 }

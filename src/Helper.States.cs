@@ -28,11 +28,12 @@ public static partial class Helper
     }
 
     /// <summary>
-    /// Shows the operation's message in a box with an OK button.
+    /// Shows the operation's message in a box with an OK button (the ID as a text ID or as the
+    /// server's result code).
     /// </summary>
-    public static void showOpMsg(int iOpID, params object[] args)
+    public static void showOpMsg(long lOpID, params object[] args)
     {
-        ShowMsgBoxDirectly(_OpText(iOpID, args));
+        ShowMsgBoxDirectly(_OpText((int)lOpID, args));
     }
 
     public static void showOpMsgWithOK(int iOpID, Action onOK)

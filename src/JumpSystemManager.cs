@@ -15,18 +15,20 @@ public class JumpSystemManager : ComponentSingleton<JumpSystemManager>
 
     /// <summary>
     /// Subscribes to menu-open notifications so a pending jump can call into the menu once it
-    /// exists.
+    /// exists, and to the jumps the play guide asks for.
     /// </summary>
     protected override void Init()
     {
         base.Init();
         GUIGlobalEventHandler.Instance().OnRevieceOpenMenuEnum += this.HandleOnRevieceOpenMenuEnum;
+        GlobalEvent.Instance().OnJumpSystem += this.JumpSystem;
     }
 
     protected override void OnDestroy()
     {
         base.OnDestroy();    
         GUIGlobalEventHandler.Instance().OnRevieceOpenMenuEnum -= this.HandleOnRevieceOpenMenuEnum;
+        GlobalEvent.Instance().OnJumpSystem -= this.JumpSystem;
     }
 
     /// <summary>

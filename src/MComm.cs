@@ -1207,15 +1207,25 @@ public class MComm
                 return;
             }
 
-            int rcvedLen = m_testSocket.EndReceive(_iar);
+            // A reset or closed socket fails the receive; that is a drop like a zero-byte read.
+            int rcvedLen = 0;
+            try
+            {
+                rcvedLen = m_testSocket.EndReceive(_iar);
+            }
+            catch (System.Exception exc)
+            {
+                TmpSetGuiText("recv failed with " + exc.Message);
+            }
 
             // Zero bytes means the peer closed the connection; the status drops so the next
-            // TryConnect can reconnect when auto-reconnect is on, though the buffer is still
-            // compacted and a receive reposted.
+            // TryConnect can reconnect when auto-reconnect is on. No receive is posted on the
+            // closed socket.
             if (rcvedLen == 0)
             {
                 TmpSetGuiText("srv disconnected");
                 m_connStatus = EConnStatus.DisConnected;
+                return;
             }
 
             m_rcvBufEnd += rcvedLen;
@@ -1279,7 +1289,17 @@ public class MComm
                 return;
             }
 
-            int sndLen = m_testSocket.EndSend(_iar);
+            int sndLen = 0;
+            try
+            {
+                sndLen = m_testSocket.EndSend(_iar);
+            }
+            catch (System.Exception exc)
+            {
+                TmpSetGuiText("send failed with " + exc.Message);
+                m_connStatus = EConnStatus.DisConnected;
+                return;
+            }
             // A send may be partial; advancing the begin offset by the bytes actually sent and
             // posting again sends the rest.
             m_sendBufBegin += sndLen;

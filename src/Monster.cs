@@ -163,6 +163,38 @@ public class Monster : Actor
         }
     }
 
+    public override void SubtractHP(Actor attacker, int iDamage, int iHP = -1, ECriticalType eCrit = ECriticalType.None)
+    {
+        int iLastHP = m_ActorData.HP;
+        base.SubtractHP(attacker, iDamage, iHP, eCrit);
+        _RefreshMiddleHp(iLastHP);
+    }
+
+    public override void SubtractHPSync(Actor attacker, int iDamage, int iHP = -1, ECriticalType eCrit = ECriticalType.None)
+    {
+        int iLastHP = m_ActorData.HP;
+        base.SubtractHPSync(attacker, iDamage, iHP, eCrit);
+        _RefreshMiddleHp(iLastHP);
+    }
+
+    public override void AddHP(int iHP)
+    {
+        int iLastHP = m_ActorData.HP;
+        base.AddHP(iHP);
+        _RefreshMiddleHp(iLastHP);
+    }
+
+    /// <summary>
+    /// A boss's HP shows on the bar at the top of the battle screen.
+    /// </summary>
+    private void _RefreshMiddleHp(int iLastHP)
+    {
+        if (MonsterCfg != null && (MonsterType == EMonsterType.Boss || MonsterType == EMonsterType.WorldBoss))
+        {
+            GUIGlobalEvent.Instance().RefreshMiddleHp(ID, iLastHP, m_ActorData.HP, m_ActorData.MaxHP, MonsterCfg.Name, MonsterCfg.Level, MonsterType);
+        }
+    }
+
     /// <summary>
     /// Reports to the server all the damage the monster took on this client, with its HP left.
     /// </summary>

@@ -89,7 +89,8 @@ public class MonsterSpawner : MonoBehaviour
     }
 
     /// <summary>
-    /// Makes a monster of the config (a pooled one of the same model if there is one): its ID, team,
+    /// Makes a monster of the config (a pooled one of the same model if there is one, an empty object
+    /// when its model is not loaded): its ID, team,
     /// region, mark and HP (-1: its config's). bSync tells the other players of the copy.
     /// </summary>
     public static Monster SpawnMonster(int iCfgID, uint uiInstID, Vector3 pos, Quaternion rot, int iTeam, int iRegion,
@@ -113,12 +114,8 @@ public class MonsterSpawner : MonoBehaviour
         {
             string[] prefStrArray = actorCfg.Prefab.Split('/');
             Object pref = PrefabCache.Instance().LoadPrefab(prefStrArray[prefStrArray.Length - 1], E_LOADASSET_TYPE.MONSTER);
-            GameObject go = pref != null ? Object.Instantiate(pref, pos, rot) as GameObject : null;
-            if (go == null)
-            {
-                Logger.LogError("Failed to find prefab:" + actorCfg.Prefab);
-                return null;
-            }
+            GameObject go = pref != null ? Object.Instantiate(pref, pos, rot) as GameObject : new GameObject();
+            go.name = monsterCfg.Name;
             monster = go.AddComponent<Monster>();
         }
         monster.transform.parent = null;

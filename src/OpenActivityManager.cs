@@ -48,8 +48,12 @@ public class OpenActivityManager
         SendGetOperationActionTaskInfoReq();
     }
 
+    /// <summary>
+    /// The main screen's exchange takes the replies, so it is made first.
+    /// </summary>
     public void SendGetOperationActionTaskInfoReq()
     {
+        ExchangeInMainUIManager.Instance();
         NetworkProxy.GetOperationActionTaskInfoReq();
     }
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// A player's model shown in a menu (ranking, trial of the brave, wing preview): made from the job's
-/// actor, it goes to the menu through GUIGlobalEvent.CreateRoleModle with the id the menu gave.
+/// actor (an empty object when its model is not loaded), it goes to the menu through GUIGlobalEvent.CreateRoleModle with the id the menu gave.
 /// </summary>
 public class RoleDisplay
 {
@@ -23,14 +23,9 @@ public class RoleDisplay
             Logger.LogWarning("RoleDisplay: no actor for job " + iJobID);
             return;
         }
-        string[] prefStrArray = actorCfg.Prefab.Split('/');
-        Object pref = PrefabCache.Instance().LoadPrefab(prefStrArray[prefStrArray.Length - 1]);
-        GameObject go = pref != null ? Object.Instantiate(pref, cfg.position, Quaternion.identity) as GameObject : null;
-        if (go == null)
-        {
-            Logger.LogWarning("RoleDisplay: failed to find prefab " + actorCfg.Prefab);
-            return;
-        }
+        Object pref = PrefabCache.Instance().LoadPrefab(actorCfg.Prefab);
+        GameObject go = pref != null ? Object.Instantiate(pref) as GameObject : new GameObject();
+        go.transform.position = cfg.position;
         m_Actor = go.AddComponent<Actor>();
         m_Actor.ActorCfg = actorCfg;
         m_Actor.PlayerType = EPlayerType.LocalUI;

@@ -45,9 +45,12 @@ public class SacredRuinsUI : UILogicBase<SacredRuinsUI>
         GUIGlobalEventHandler.Instance().RequestSacredRuinsGetOpenStatus();
     }
 
+    /// <summary>
+    /// The time the ruins stay open (or take to open).
+    /// </summary>
     void SetOpenStatus(ECrossBattleStatusType type, uint seconds)
     {
-        m_accessor.m_status.text = type + " " + GUIHelper.ConvertTimeToString(seconds);
+        m_accessor.m_status.text = GUIHelper.ConvertTimeToString(seconds);
         m_accessor.m_matchBtn.isEnabled = m_matchEnabled && type == ECrossBattleStatusType.ECBST_OPENING;
     }
 
@@ -65,7 +68,6 @@ public class SacredRuinsUI : UILogicBase<SacredRuinsUI>
     {
         GUIHelper.SetRowCount(m_accessor.m_team, m_rows, m_rows.Count + 1);
         UIVisitor row = m_rows[m_rows.Count - 1];
-        row.roleId = info.roleUID;
         row.labels[0].text = info.roleName;
         row.labels[1].text = "Lv" + info.roleLevel;
     }

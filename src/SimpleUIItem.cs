@@ -95,15 +95,14 @@ public class SimpleUIItem : DragItemBase
     /// </summary>
     public GameObject GetLineVFXGo(Transform parent, bool above, bool playAnim)
     {
-        int depth = above ? int.MinValue : int.MaxValue;
+        int depth = 0;
         foreach (UIWidget w in parent.GetComponentsInChildren<UIWidget>(true))
         {
             depth = above ? Mathf.Max(depth, w.depth + 1) : Mathf.Min(depth, w.depth - 1);
         }
         GameObject go = NGUITools.AddChild(parent.gameObject);
         go.name = LINE_VFX_NAME;
-        UISprite sprite = go.AddComponent<UISprite>();
-        sprite.depth = depth == int.MinValue || depth == int.MaxValue ? 0 : depth;
+        go.AddComponent<UISprite>().depth = depth;
         go.AddComponent<UISpriteAnimation>();
         SetLineVFXGo(go, playAnim);
         return go;

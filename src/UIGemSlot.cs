@@ -16,4 +16,10 @@ public class UIGemSlot
 	 public ItemConfig cfg{
 	 	get;set;
 	 }
+	 public UIAtlas GetGemAtlas(){
+	 	return cfg != null ? UIAtlasManager.Ins.GetAtlas(cfg.icon_atlas) : null;
+	 }
+	 public string GetGemIconName(){
+	 	return cfg != null ? cfg.icon : string.Empty;
+	 }
 }

@@ -389,17 +389,17 @@ public class VariantManager : ICommonManager
     }
 
     /// <summary>
-    /// Both stores are keyed by RoleID, so the actor is looked up first to turn the ID into a
-    /// RoleID; unknown actors are ignored.
+    /// The waiting store is keyed by the actor ID and the variant list by RoleID, so the actor is
+    /// looked up first to turn the ID into a RoleID; unknown actors are ignored.
     /// </summary>
     private void HandleOnLocalPvpPlayerDisappear(uint uiPlayerID, bool bServer)
     {
         Actor pActor = ActorManager.Instance().FindActor(uiPlayerID);
         if (pActor == null)
             return;
-        if (m_ddVariantlist.ContainsKey(pActor.RoleID))
+        if (m_ddVariantlist.ContainsKey(uiPlayerID))
         {
-            m_ddVariantlist.Remove(pActor.RoleID);
+            m_ddVariantlist.Remove(uiPlayerID);
         }
         if (m_VariantList.Get(pActor.RoleID) != null)
             m_VariantList.Remove(pActor.RoleID);
@@ -554,9 +554,9 @@ public class VariantManager : ICommonManager
         }
         else
         {
-            if (m_ddVariantlist.ContainsKey(pActor.RoleID))
+            if (m_ddVariantlist.ContainsKey(uiID))
             {
-                m_ddVariantlist.Remove(pActor.RoleID);
+                m_ddVariantlist.Remove(uiID);
             }
         }
         // With isCD false the local button is reset with a 1 second cooldown whether or not an

@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// The running level: its config, its logic (the level's reactable, run by a Reactor on this object
-/// once the level states see the level started), the blackboard that logic and the level rules share,
+/// The running level: its config, its logic (run by a Reactor on this object once the level states see
+/// the level started), the blackboard that logic and the level rules share,
 /// the region the players have reached, and the camera and level-object helpers the rules call.
 /// LevelStarter adds it to the level object.
 /// </summary>
@@ -98,11 +98,10 @@ public class _Level : MonoBehaviour
         if (m_Reactor == null)
         {
             m_Reactor = gameObject.AddComponent<Reactor>();
-            m_Reactor.reactable = Config.Reactable;
             GamePlayEvent.Instance().OnRegionEndRst += HandleOnRegionEndRst;
         }
+        m_Reactor.enabled = true;
         m_Reactor.logicPause = GameInfo.Instance().IsServerControl && !GameInfo.Instance().AIController;
-        m_Reactor.Run();
     }
 
     public void StopReactor()

@@ -2034,7 +2034,7 @@ public class GCEnterAbyssLevelRes : MsgBase
 {
     public const ushort wCmd = Constants.GC_MOBILE_ENTER_DEPTH_MAP_RES;
     public const bool isTCP = true;
-    public uint result;
+    public int result;
     public uint buff;
     public MsgHead msgHead = new MsgHead();
     public GCEnterAbyssLevelRes()
@@ -2374,14 +2374,14 @@ public class GCExeMobileExchangeItemRes : MsgBase
     public const ushort wCmd = Constants.GC_MOBILE_EXECUTE_EXCHANGE_ITEM_RES;
     public const bool isTCP = true;
     public uint result;
-    public uint activityID;
-    public uint alreadyRevNum;
+    public ushort activityID;
+    public ushort alreadyRevNum;
     public MsgHead msgHead = new MsgHead();
     public GCExeMobileExchangeItemRes()
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 32; }
+    public override ushort GetMsgLen() { return 28; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -5105,7 +5105,7 @@ public class GCMobileAddFullTowerEnergyRes : MsgBase
 {
     public const ushort wCmd = Constants.GC_ADD_FULL_TOWER_ENERGY_RES;
     public const bool isTCP = true;
-    public uint result;
+    public int result;
     public MsgHead msgHead = new MsgHead();
     public GCMobileAddFullTowerEnergyRes()
     {
@@ -5430,7 +5430,7 @@ public class GCMobileCliNotifyEventRst : MsgBase
     public const bool isTCP = true;
     public uint eventType;
     public uint eventMark;
-    public uint eventParam;
+    public string eventParam = string.Empty;
     public MsgHead msgHead = new MsgHead();
     public GCMobileCliNotifyEventRst()
     {
@@ -5444,7 +5444,7 @@ public class GCMobileCliNotifyEventRst : MsgBase
         msgHead.SetHead(GetMsgLen(), wCmd);
         msgHead.Write(eventType);
         msgHead.Write(eventMark);
-        msgHead.Write(eventParam);
+        msgHead.Write(32, eventParam);
         return msgHead.innerBuf;
     }
 
@@ -5453,7 +5453,7 @@ public class GCMobileCliNotifyEventRst : MsgBase
         msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
         msgHead.Read(inByteArray, inLen, ref eventType);
         msgHead.Read(inByteArray, inLen, ref eventMark);
-        msgHead.Read(inByteArray, inLen, ref eventParam);
+        msgHead.Read(inByteArray, inLen, 32, ref eventParam);
         return true;
     }
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
@@ -5637,7 +5637,7 @@ public class GCMobileCopyRebirthRst : MsgBase
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 32; }
+    public override ushort GetMsgLen() { return 29; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -6902,8 +6902,8 @@ public class GCMobileGetOnlineRewardRst : MsgBase
 {
     public const ushort wCmd = Constants.GC_ONLINE_REWARD_GET_RST;
     public const bool isTCP = true;
-    public uint errCode;
-    public uint newStep;
+    public int errCode;
+    public int newStep;
     public uint newLeftTime;
     public MsgHead msgHead = new MsgHead();
     public GCMobileGetOnlineRewardRst()
@@ -12520,7 +12520,7 @@ public class GCRefreshAbyssLevelRes : MsgBase
 {
     public const ushort wCmd = Constants.GC_MOBILE_REFRESHLEVEL_RES;
     public const bool isTCP = true;
-    public uint result;
+    public int result;
     public MsgHead msgHead = new MsgHead();
     public GCRefreshAbyssLevelRes()
     {

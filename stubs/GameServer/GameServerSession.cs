@@ -167,6 +167,17 @@ internal class GameServerSession
                 RandomNumberGenerator.Fill(randStr.randStr2);
                 Send(randStr);
                 break;
+            case CGRegisterAccountReq.wCmd:
+                // A new guest account, as a client without one asks for.
+                CGRegisterAccountReq register = new CGRegisterAccountReq();
+                register.FromByteArray(buf, 0, buf.Length);
+                GCRegisterAccountRst registerRst = new GCRegisterAccountRst();
+                registerRst.regType = register.regType;
+                registerRst.registerSucc = true;
+                registerRst.account = "guest" + m_server.NewID();
+                registerRst.passwd = Convert.ToHexString(RandomNumberGenerator.GetBytes(6));
+                Send(registerRst);
+                break;
             case CGChkStr.wCmd:
                 GCOnlineRst onlineRst = new GCOnlineRst();
                 onlineRst.timeZone = (int)TimeZoneInfo.Local.BaseUtcOffset.TotalHours;

@@ -1,4 +1,4 @@
-// Engine stand-in: the scene's render settings, meshes, skinned renderers, particle systems, light probes
+// Engine stand-in: the scene's render settings, lightmaps, meshes, skinned renderers, particle systems, light probes
 // and sound sources. Nothing is drawn or heard (art and sound stay blank); they hold what the game sets.
 // Not the Unity engine itself.
 namespace UnityEngine
@@ -22,11 +22,25 @@ namespace UnityEngine
             fogColor = new Color(0.5f, 0.5f, 0.5f, 1f);
             fogStartDistance = 0f;
             fogEndDistance = 300f;
+            LightmapSettings.lightmaps = new LightmapData[0];
+            LightmapSettings.lightProbes = null;
         }
     }
 
     public class LightProbes : Object
     {
+    }
+
+    public class LightmapData
+    {
+        public Texture2D lightmapFar;
+    }
+
+    // The scene's lightmaps and light probes as the game sets them.
+    public static class LightmapSettings
+    {
+        public static LightmapData[] lightmaps = new LightmapData[0];
+        public static LightProbes lightProbes;
     }
 
     public class Mesh : Object

@@ -45,6 +45,15 @@ public class UIScrollView : MonoBehaviour
         panel.MoveContent(new Vector3(0f, panel.AreaMin.y - bounds.min.y, 0f));
     }
 
+    // A turn of the mouse wheel: moves the content along y by delta times the area's height.
+    public void Scroll(float delta)
+    {
+        if (enabled && gameObject.activeInHierarchy)
+        {
+            panel.MoveContent(new Vector3(0f, delta * Screen.height, 0f));
+        }
+    }
+
     // Brings the content back within the area along y; true when it had to move.
     public bool KengDieRestrictVertical()
     {
