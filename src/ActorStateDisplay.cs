@@ -33,9 +33,9 @@ public class ActorStateDisplay : ActorStateBase
         if (!base.CanChangeToState(eState, param))
             return false;
 
-        // param is expected to be a DisplayParam.
+        // A DisplayParam may force the change; the state's own return to Move passes none.
         DisplayParam pm = param as DisplayParam;
-        if (pm.force) return true;
+        if (pm != null && pm.force) return true;
 
 
 
@@ -72,9 +72,13 @@ public class ActorStateDisplay : ActorStateBase
             m_fStateElapsed += Time.deltaTime;
             if (m_fStateElapsed >= m_AnimProxy.GetAnimLength())
             {
-                // With no idle animation, the state returns to Move after the show finishes.
+                // With no idle animation, the state returns to Move after the show finishes. It
+                // leaves Show first, since Show refuses a change that is not forced.
                 if (string.IsNullOrEmpty(m_param.idleanim))
+                {
+                    m_state = EState.Idle;
                     ChangeState(EActorState.Move);
+                }
                 else
                 {
                     m_state = EState.Idle;

@@ -62,6 +62,7 @@ public class ActorStateGather : ActorStateBase
 
         m_fStateElapsed = 0;
         m_bFinished = false;
+        m_bBreak = false;
 
         m_AnimProxy.PlayAnimation("collect", true, 0.1f);
 

@@ -148,11 +148,14 @@ public partial class GUIGlobalEvent
 
     public event PetSkillTipDelegate OnPetSkillTipDelegate;
 
-    public void RefreshBlueCrystal(string blue)
+    /// <summary>
+    /// The screens show the amount as text.
+    /// </summary>
+    public void RefreshBlueCrystal(uint blue)
     {
         if (OnRefreshBlueCrystal != null)
         {
-            OnRefreshBlueCrystal(blue);
+            OnRefreshBlueCrystal(blue.ToString());
         }
     }
 
@@ -160,7 +163,7 @@ public partial class GUIGlobalEvent
 
     public event RefreshBlueCrystalHandler OnRefreshBlueCrystal;
 
-    public void RefreshExp(int curExp, int maxExp, bool showAddExpEffect)
+    public void RefreshExp(int curExp, int maxExp, bool showAddExpEffect = false)
     {
         if (OnRefreshExp != null)
         {
@@ -172,11 +175,14 @@ public partial class GUIGlobalEvent
 
     public event RefreshExpHandler OnRefreshExp;
 
-    public void RefreshRedCrystal(string red)
+    /// <summary>
+    /// The screens show the amount as text.
+    /// </summary>
+    public void RefreshRedCrystal(uint red)
     {
         if (OnRefreshRedCrystal != null)
         {
-            OnRefreshRedCrystal(red);
+            OnRefreshRedCrystal(red.ToString());
         }
     }
 

@@ -124,11 +124,14 @@ public partial class GUIGlobalEvent
 
     public event RefreshActionPointHandler OnRefreshActionPoint;
 
-    public void RefreshCoin(string coin)
+    /// <summary>
+    /// The screens show the amount as text.
+    /// </summary>
+    public void RefreshCoin(long coin)
     {
         if (OnRefreshCoin != null)
         {
-            OnRefreshCoin(coin);
+            OnRefreshCoin(coin.ToString());
         }
     }
 

@@ -56,9 +56,13 @@ public class GamePayManager
         return rechargeID < m_rechargeList.Count ? m_rechargeList[(int)rechargeID] : null;
     }
 
+    /// <summary>
+    /// Asks for the recharge state and the recharge list (the offers look their cards up in it).
+    /// </summary>
     public void GetRechargeSysInfo()
     {
         NetworkProxy.SendMsg(new CGGetRechargeSysInfoReq(), true, false);
+        getRechargeList();
     }
 
     /// <summary>
@@ -109,6 +113,5 @@ public class GamePayManager
         IAPHelper.Ins.removeReceipt(IAPHelper.Ins.recentOrderId, m_transactionId);
         m_transactionId = string.Empty;
         GetRechargeSysInfo();
-        getRechargeList();
     }
 }

@@ -169,7 +169,6 @@ public class GamePolicyBase
         {
             ActorManager.Instance().RemovePetByMaster(player);
             ActorManager.Instance().RemoveRemotePlayer(uiPlayerID);
-            Object.Destroy(player.gameObject);
         }
     }
 

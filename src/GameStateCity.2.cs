@@ -344,6 +344,10 @@ public partial class GameStateCity : GameStateBase
         GlobalEvent.Instance().OnGetOtherPlayerInfoMCEnd -= HandleOnGetOtherPlayerInfoMCEnd;
         GlobalEvent.Instance().OnEquipReady -= HandleOnEquipReady;
         GlobalEvent.Instance().OnUpdatePlayerFightNum -= HandleOnUpdatePlayerFightNum;
+        GlobalEvent.Instance().OnFindUnionNameByUnionIDRes -= HandleOnFindUnionNameByUnionIDRes;
+        GUIGlobalEvent.Instance().OnRefreshQualifyHonor -= refeshqualifyhonor;
+        GUIGlobalEvent.Instance().OnRefreshPVPMedal -= PvprefreshPVPMedal;
+        GlobalEvent.Instance().OnBuyMallGoodsRst -= HandleOnBuyMallGoodsRst;
 		GlobalEvent.Instance ().OnAddActionPointByCrystal -= HandleOnAddActionPointByCrystal;
         UnRegistDailyTasks_ServerEvent();
 
@@ -353,6 +357,7 @@ public partial class GameStateCity : GameStateBase
         GamePlayEvent.Instance().OnAddExp -= HandleOnAddExp;
         GamePlayEvent.Instance().OnLevelUp -= HandleOnLevelUp;
         GamePlayEvent.Instance().OnAddMoney -= HandleOnAddMoney;
+        GamePlayEvent.Instance().OnAddKnowledge -= HandleOnAddKnowledge;
         GamePlayEvent.Instance().OnPlayerInited -= HandleOnPlayerInited;
         GUIGlobalEventHandler.Instance().OnOpenCommonSystemMenu -= HandleOnOpenCommonAndBagMenu;
         GUIGlobalEventHandler.Instance().OnOpenMapLevelMenu -= HandleOnOpenMapLevelMenu;
@@ -363,6 +368,7 @@ public partial class GameStateCity : GameStateBase
         GUIGlobalEventHandler.Instance().OnAddActionPoint -= HandleOnAddActionPoint;
         GUIGlobalEventHandler.Instance().OnActionPointConfirmDelegate -= OnActionPointConfirm;
         GUIGlobalEventHandler.Instance().OnActionPointCancelDelegate -= OnActionPointCancel;
+        GUIGlobalEventHandler.Instance().OnOpenChatMenu -= GameStateCity_OnOpenChatMenu;
         GlobalEvent.Instance().OnUnionBossInfoRst -= HandleOnUnionBossInfoMainUI;
         GlobalEvent.Instance().OnUnionFightQuickEntryRst -= HandleOnUnionFightQuickEntryRst;
         GUIGlobalEventHandler.Instance().OnQuickEnterUnionFight -= HandleOnUnionBossFight;

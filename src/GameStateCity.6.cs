@@ -227,14 +227,14 @@ public partial class GameStateCity : GameStateBase
                         smss.startTime,
                         buffLeftTime);
 
-                    m_bagNums = itemlist.Count;
+                    m_bagNums = allitemlist.Count;
                     if (smss.coinAndExpOnFloor > 0)
                     {
                         m_isExcess = true;
                     }
-                    foreach (int curitemid in OnFlooritemlist.Keys)
+                    foreach (int curitemid in allOnFlooritemlist.Keys)
                     {
-                        if (!itemlist.ContainsKey(curitemid))
+                        if (!allitemlist.ContainsKey(curitemid))
                         {
                             m_bagNums++;
                         }
@@ -435,7 +435,7 @@ public partial class GameStateCity : GameStateBase
 
         isAutoShowMatchUI = false;
 
-        if (m_bInPVPMatch)
+        if (m_bInMatch)
         {
             return;
         }

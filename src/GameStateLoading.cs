@@ -5,7 +5,7 @@ using System.Collections;
 /// Loading a level: entered with the level's ID by ChangeGameState(EGameState.Loading, levelID). It
 /// notes the level in GameInfo, shows the loading screen, loads the level's scene and adds its
 /// LevelStarter (which adds the level's objects), then hands over to the town (GameStateCity) or the
-/// level (GameStatePlay) with the level's config, and tells the server the level is loaded.
+/// level (GameStatePlay) with the level's config; the server is told when a copy is loaded.
 /// </summary>
 public class GameStateLoading : GameStateBase
 {
@@ -50,6 +50,11 @@ public class GameStateLoading : GameStateBase
 
         GameObject level = new GameObject("Level");
         level.AddComponent<LevelStarter>().Init();
+        if (cfg.Type != ELevelType.City)
+        {
+            // The battle statistics that the combat counts into and the solo report reads.
+            level.AddComponent<LevelStatistics>();
+        }
 
         if (cfg.Type == ELevelType.City)
         {
@@ -58,9 +63,13 @@ public class GameStateLoading : GameStateBase
         }
         else
         {
-            // The loading screen stays until the server acknowledges the loaded level.
+            // The loading screen stays until the server acknowledges the loaded copy; an auto-PVP
+            // duel is the client's alone.
             GameDirector.Instance().ChangeGameState(EGameState.Play, cfg);
+            if (cfg.Type != ELevelType.AutoPVP)
+            {
+                NetworkProxy.SendCopyLoadingComplete();
+            }
         }
-        NetworkProxy.SendCopyLoadingComplete();
     }
 }

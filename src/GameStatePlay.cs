@@ -1347,8 +1347,10 @@ public class GameStatePlay : GameStateBase
         GamePlayEvent.Instance().OnSyncMPChange -= HandleOnSyncMPChange;
         GamePlayEvent.Instance().OnAddMoney -= HandleOnAddMoney;
         GamePlayEvent.Instance().OnTimeOutPickableItems -= HandleOnTimeOutPickableItems;
+        GamePlayEvent.Instance().OnRefreshReviveCoin -= HandleOnRefreshReviveCoin;
 
         GamePlayEvent.Instance().OnSyncPlayerMove -= HandleOnSyncPlayerMove;
+        GamePlayEvent.Instance().OnCopyMoveInfoCheckRstHandler -= HandleOnCopyMoveInfoCheckRstHandler;
         GamePlayEvent.Instance().OnSyncUseSkill -= HandleOnSyncUseSkill;
         GamePlayEvent.Instance().OnSyncHurtInfo -= HandleOnSyncHurtInfo;
         GamePlayEvent.Instance().OnSyncSelectEnemy -= HandleOnSyncSelectEnemy;

@@ -102,9 +102,9 @@ public static partial class Helper
     /// <summary>
     /// The server's standard time (seconds since 1970 in the server's zone) as a date.
     /// </summary>
-    public static DateTime StandardTimeToDateTime(uint uiTime)
+    public static DateTime StandardTimeToDateTime(ulong ulTime)
     {
-        return GameInfo.Instance().CurTimeZone.AddSeconds(uiTime);
+        return GameInfo.Instance().CurTimeZone.AddSeconds(ulTime);
     }
 
     /// <summary>

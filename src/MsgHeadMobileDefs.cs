@@ -145,6 +145,9 @@ public partial class MsgHead {
 		return true;
 	}
 	public bool Read(byte[] inByteArray , int inLen , ref BroadcastInOpenValueableBox outVal) {
+		this.Read(inByteArray , inLen , 26 , ref outVal.roleName);
+		this.Read(inByteArray , inLen , ref outVal.itemID);
+		this.Read(inByteArray , inLen , ref outVal.itemNum);
 		return true;
 	}
 	public bool Read(byte[] inByteArray , int inLen , ref BroadcastInOpenValueableBox[] outVal) {
@@ -154,6 +157,9 @@ public partial class MsgHead {
 		return true;
 	}
 	public bool Write(BroadcastInOpenValueableBox inVal) {
+		if( !this.Write(26 , inVal.roleName) ) { return false; }
+		if( !this.Write(inVal.itemID) ) { return false; }
+		if( !this.Write(inVal.itemNum) ) { return false; }
 		return true;
 	}
 	public bool Write(BroadcastInOpenValueableBox[] inVal) {

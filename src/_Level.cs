@@ -161,14 +161,11 @@ public class _Level : MonoBehaviour
     public IEnumerator AddBoolValue(string strName, bool bValue)
     {
         yield return null;
-        if (!m_BlackBoard.AddBoolValue(strName, bValue))
-        {
-            m_BlackBoard.SetBoolValue(strName, bValue);
-        }
+        m_BlackBoard.AddBoolValue(strName, bValue);
     }
 
     /// <summary>
-    /// Removes the level's actors spawned with the mark (the walls and guards a level opens up).
+    /// Removes the level's monsters spawned with the mark (the walls and guards a level opens up).
     /// </summary>
     public IEnumerator RemoveGameObject(int iMark)
     {
@@ -178,14 +175,6 @@ public class _Level : MonoBehaviour
             if (monster.Mark == iMark)
             {
                 ActorManager.Instance().RemoveMonster(monster.ID);
-                Destroy(monster.gameObject);
-            }
-        }
-        foreach (Npc npc in ActorManager.Instance().Npcs.Values)
-        {
-            if (npc.Mark == iMark)
-            {
-                Destroy(npc.gameObject);
             }
         }
     }

@@ -173,6 +173,9 @@ public class BranchTaskInfo
 
 public class BroadcastInOpenValueableBox
 {
+    public string roleName = string.Empty;
+    public uint itemID;
+    public uint itemNum;
 }
 
 public class BroadcastInfo_CSharp
@@ -301,19 +304,17 @@ public class DailyTaskList
 {
     public uint levelYesterday;
     public uint nextResetDailyTaskTime;
-    public uint round;
+    public int round;
     public uint alreadyUseCount;
-    public uint changeUseCountByAward;
-    public uint curGirdID;
-    public DailyTaskStruct[] taskList = new DailyTaskStruct[10];
-    public uint alreadyAcceptTask;
+    public int changeUseCountByAward;
+    public int curGirdID;
+    public uint[] taskList = new uint[24];
+    public DailyTaskStruct alreadyAcceptTask = new DailyTaskStruct();
     public uint addUseCountByVIP;
     public RoundValuableBoxForDailyTask[] roundValuableBox = new RoundValuableBoxForDailyTask[5];
 
     public DailyTaskList()
     {
-        for (int i = 0; i < 10; ++i)
-            taskList[i] = new DailyTaskStruct();
         for (int i = 0; i < 5; ++i)
             roundValuableBox[i] = new RoundValuableBoxForDailyTask();
     }
@@ -323,7 +324,7 @@ public class DailyTaskStruct
 {
     public uint taskID;
     public ushort challengeNum;
-    public uint curTaskStatus;
+    public int curTaskStatus;
 }
 
 public class DetailRoleInfo_CSharp
@@ -1563,7 +1564,7 @@ public class WingData
 {
     public bool isActivate;
     public bool isShow;
-    public uint wingType;
+    public ushort wingType;
     public uint costSoul;
     public uint currentLevelFailReturnSoul;
     public uint currentLevelFailCount;

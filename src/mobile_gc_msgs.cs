@@ -2961,7 +2961,7 @@ public class GCGetDailyTaskListRes : MsgBase
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 161; }
+    public override ushort GetMsgLen() { return 163; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -3678,23 +3678,26 @@ public class GCGetPlunderEscortInfoRst : MsgBase
 {
     public const ushort wCmd = Constants.GC_PLUNNDER_ESCORT_INFO_RST;
     public const bool isTCP = true;
+    public uint escortId;
     public MsgHead msgHead = new MsgHead();
     public GCGetPlunderEscortInfoRst()
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 20; }
+    public override ushort GetMsgLen() { return 24; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
     {
         msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(escortId);
         return msgHead.innerBuf;
     }
 
     public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
     {
         msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref escortId);
         return true;
     }
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
@@ -5436,7 +5439,7 @@ public class GCMobileCliNotifyEventRst : MsgBase
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 32; }
+    public override ushort GetMsgLen() { return 60; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -11088,7 +11091,7 @@ public class GCMobileWingActivateRst : MsgBase
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 50; }
+    public override ushort GetMsgLen() { return 48; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -11124,7 +11127,7 @@ public class GCMobileWingInfo : MsgBase
             wingInfo[i] = new WingData();
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 244; }
+    public override ushort GetMsgLen() { return 224; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -11581,7 +11584,7 @@ public class GCOpenValueableBoxBroadcastRes : MsgBase
             broadcastList[i] = new BroadcastInOpenValueableBox();
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 20; }
+    public override ushort GetMsgLen() { return 360; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()

@@ -3,14 +3,14 @@
 /// </summary>
 public struct stLine
 {
-    public int m_iLine;
-    public string m_strName;
-    public ELineState m_eState;
+    public int ID;
+    public string Name;
+    public ELineState State;
 
-    public stLine(int iLine, string strName, ELineState eState)
+    public stLine(int iID, string strName, ELineState eState)
     {
-        m_iLine = iLine;
-        m_strName = strName;
-        m_eState = eState;
+        ID = iID;
+        Name = strName;
+        State = eState;
     }
 }
