@@ -152,7 +152,7 @@ public static class ActorHelper
         if (ms_LevelExp == null)
         {
             ms_LevelExp = new Dictionary<int, int>();
-            foreach (SingleContent sc in CSVHelper.ReadConfigFromCSV(LEVEL_EXP_CSV, false))
+            foreach (SingleContent sc in CSVHelper.ReadConfigFromCSV(LEVEL_EXP_CSV))
             {
                 ms_LevelExp[int.Parse(sc["Level"])] = int.Parse(sc["Exp"]);
             }

@@ -654,4 +654,7 @@ public static class Constants
     public const ushort CG_MOBILE_GET_WORLD_BOSS_LIST_REQ = 1203;
     public const ushort CG_MOBILE_JOIN_WORLD_BOSS_FIGHT_REQ = 1204;
     public const ushort CG_MOBILE_REPLY_WORLD_BOSS_QUESTION = 1205;
+    public const ushort CG_CLEAN_BAG_NEW_REQ = 1206;
+    public const ushort CG_GET_PLAYER_LEVEL_STATE_REQ = 1207;
+    public const ushort CG_MOBILE_BUY_MALL_GOODS_REQ = 1208;
 }

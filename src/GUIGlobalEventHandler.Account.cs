@@ -292,6 +292,14 @@ public partial class GUIGlobalEventHandler
 
     public event SendInvitePlayerDelegate OnSendInvitePlayer;
 
+    public void SetShowPlayer(bool on)
+    {
+        if (RequestSetShowPlayer != null)
+        {
+            RequestSetShowPlayer(on);
+        }
+    }
+
     public delegate void RequestSetShowPlayerHandler(bool on);
 
     public event RequestSetShowPlayerHandler RequestSetShowPlayer;

@@ -592,17 +592,49 @@ public partial class GUIGlobalEventHandler
 
     public event openRoutineTasksUIDelegate OnopenRoutineTasksUI;
 
+    public void SetMusic(bool on)
+    {
+        if (RequestSetMusic != null)
+        {
+            RequestSetMusic(on);
+        }
+    }
+
     public delegate void RequestSetMusicHandler(bool on);
 
     public event RequestSetMusicHandler RequestSetMusic;
+
+    public void SetQuality(bool on)
+    {
+        if (RequestSetQuality != null)
+        {
+            RequestSetQuality(on);
+        }
+    }
 
     public delegate void RequestSetQualityHandler(bool on);
 
     public event RequestSetQualityHandler RequestSetQuality;
 
+    public void SetSound(bool on)
+    {
+        if (RequestSetSound != null)
+        {
+            RequestSetSound(on);
+        }
+    }
+
     public delegate void RequestSetSoundHandler(bool on);
 
     public event RequestSetSoundHandler RequestSetSound;
+
+    public void SetVoice(bool on)
+    {
+        if (RequestSetVoice != null)
+        {
+            RequestSetVoice(on);
+        }
+    }
 
     public delegate void RequestSetVoiceHandler(bool on);
 

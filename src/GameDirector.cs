@@ -88,11 +88,13 @@ public class GameDirector : MonoBehaviour
     }
 
     /// <summary>
-    /// The download flow's end: the servers of the server list become the game's.
+    /// The download flow's end: the servers of the server list become the game's, and the login
+    /// notices it fetched are shown.
     /// </summary>
     private void OnRemoteResourcesLoaded(object param)
     {
         GameInfo.Instance().ServerList = AssetBundleDownloader.Instance().serverConfigList;
+        NoticeManager.Instance().parseNotice();
     }
 
     void Update()
@@ -142,15 +144,21 @@ public class GameDirector : MonoBehaviour
     }
 
     /// <summary>
-    /// The network's frame: connects to the server that GameInfo.ServerIndex names once the server
-    /// list and the RSA key are there, then pumps MComm and NetworkProxy. A link that drops after
-    /// a role was selected is reconnected.
+    /// The network's frame: connects to the game server once the server list and the RSA key are
+    /// there, then pumps MComm and NetworkProxy. A link that drops after a role was selected is
+    /// reconnected.
     /// </summary>
     private void _UpdateNetwork()
     {
-        if (m_GameServer == null && GameInfo.Instance().ServerList != null && MComm.CommIns.IsRSAInited)
+        GameInfo info = GameInfo.Instance();
+        if (m_GameServer == null && info.ServerList != null && info.ServerList.Length > 0 && MComm.CommIns.IsRSAInited)
         {
-            m_GameServer = GameInfo.Instance().getServerWithIndex(GameInfo.Instance().ServerIndex);
+            // The server the player chose last time (server_idx), else the list's last one.
+            if (info.ServerIndex <= 0)
+            {
+                info.ServerIndex = PlayerPrefs.GetInt(E_LOCAL_DATA.server_idx.ToString(), info.ServerList[info.ServerList.Length - 1].index);
+            }
+            m_GameServer = info.getServerWithIndex(info.ServerIndex);
             if (m_GameServer != null)
             {
                 MComm.CommIns.InitComm(m_GameServer.ip, m_GameServer.port, null);

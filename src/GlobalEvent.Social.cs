@@ -553,7 +553,7 @@ public partial class GlobalEvent
     public delegate void GlobalEventNtfHandler(uint eventType, uint globalEventId);
     public event GlobalEventNtfHandler OnGlobalEventNtf;
 
-    public void JumpSystem(int jumpSystemId, object exitPlayGuide)
+    public void JumpSystem(int jumpSystemId, Action exitPlayGuide)
     {
         if (OnJumpSystem != null)
         {
@@ -561,7 +561,7 @@ public partial class GlobalEvent
         }
     }
 
-    public delegate void JumpSystemHandler(int jumpSystemId, object exitPlayGuide);
+    public delegate void JumpSystemHandler(int jumpSystemId, Action exitPlayGuide);
     public event JumpSystemHandler OnJumpSystem;
 
     public void MobileSupplicateResult(GCMobileSupplicateRst msg)

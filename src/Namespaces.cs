@@ -16,6 +16,7 @@ namespace Instance.Sequence { }
 namespace JaldeLio { }
 namespace MapObject { }
 namespace Messages { }
+namespace Messages.ة_淬皿 { }
 namespace Module.Log { }
 namespace Network { }
 namespace NetworkState.Level { }

@@ -17,7 +17,7 @@ public class RemotePlayer : Actor
     /// <summary>
     /// The info of the player; a clone uses its master's.
     /// </summary>
-    protected PlayerInfo Info
+    private PlayerInfo Info
     {
         get { return PlayerInfoManager.Instance().GetPlayerInfo(CloneMaster != null ? CloneMaster.ID : ID); }
     }
@@ -75,7 +75,7 @@ public class RemotePlayer : Actor
     /// <summary>
     /// Its bar: a friend's or an enemy's by team, named after the player.
     /// </summary>
-    protected void _ShowBattleHUD()
+    private void _ShowBattleHUD()
     {
         PlayerInfo info = Info;
         bool bFriend = m_ActorData.TeamID == MyPlayerInfo.Instance().TeamID;

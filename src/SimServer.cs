@@ -28,7 +28,11 @@ public class SimServer
 
     public void HandleMsg(MsgBase msg)
     {
-        if (msg is CGMobileRegionEndReq)
+        if (msg is CGMobileCopyLoadingComplete)
+        {
+            _Reply(new GCPlayerSceneLoadedAck());
+        }
+        else if (msg is CGMobileRegionEndReq)
         {
             CGMobileRegionEndReq req = (CGMobileRegionEndReq)msg;
             GCMobileRegionEndRst rst = new GCMobileRegionEndRst();

@@ -529,6 +529,32 @@ public class CGChat : MsgBase
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
 }
 
+public class CGCleanBagNewReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_CLEAN_BAG_NEW_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGCleanBagNewReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
 public class CGClientPlayerInitComplete : MsgBase
 {
     public const ushort wCmd = Constants.CG_CLIENT_PLAYER_INIT_COMPLETE;
@@ -1370,6 +1396,32 @@ public class CGGetOtherPlayerInfoInMC : MsgBase
     {
         msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
         msgHead.Read(inByteArray, inLen, ref playerLevel);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGGetPlayerLevelStateReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_GET_PLAYER_LEVEL_STATE_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGGetPlayerLevelStateReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
         return true;
     }
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
@@ -2260,6 +2312,41 @@ public class CGMobileBossQTEResult : MsgBase
         msgHead.Read(inByteArray, inLen, ref bossTypeID);
         msgHead.Read(inByteArray, inLen, ref qteResult);
         msgHead.Read(inByteArray, inLen, ref qteScritchScreenTimes);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileBuyMallGoodsReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_BUY_MALL_GOODS_REQ;
+    public const bool isTCP = true;
+    public uint goodsId;
+    public uint goodsCount;
+    public bool autoBuyGoods;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileBuyMallGoodsReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 29; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(goodsId);
+        msgHead.Write(goodsCount);
+        msgHead.Write(autoBuyGoods);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref goodsId);
+        msgHead.Read(inByteArray, inLen, ref goodsCount);
+        msgHead.Read(inByteArray, inLen, ref autoBuyGoods);
         return true;
     }
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }

@@ -8735,9 +8735,9 @@ public class GCMobilePvpInfoRst : MsgBase
     public bool hasMatchPrize;
     public uint lastMatchSeasonStartTime;
     public uint lastMatchSeasonEndTime;
-    public uint lastMatchSectionID;
+    public int lastMatchSectionID;
     public PvpScoreInfoOfRole lastMatchInfo = new PvpScoreInfoOfRole();
-    public uint scoreRank;
+    public int scoreRank;
     public uint scoreMatchTimeLeft;
     public MsgHead msgHead = new MsgHead();
     public GCMobilePvpInfoRst()

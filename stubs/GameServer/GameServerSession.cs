@@ -190,6 +190,10 @@ internal class GameServerSession
             case CGSelectRole.wCmd:
                 _OnSelectRole(buf);
                 break;
+            case CGMobileCopyLoadingComplete.wCmd:
+                // The client has its level loaded: the server takes note, which ends the loading.
+                Send(new GCPlayerSceneLoadedAck());
+                break;
             case CGKeepAlive.wCmd:
                 // SC_MSG_ID.SCB_KEEP_ALIVE is the keep-alive itself: it goes back as it came.
                 lock (m_sendLock)
