@@ -33,7 +33,7 @@ public class Actor : MonoBehaviour
     private EActorState m_eState = EActorState.Unknow;
 
     protected EActorType m_eActorType;
-    protected EPlayerType m_ePlayerType;
+    protected EPlayerType m_ePlayerType = EPlayerType.None;
 
     /// <summary>
     /// Empty child at the top of the model: the HUD, billboards and head effects follow it.
@@ -500,6 +500,11 @@ public class Actor : MonoBehaviour
         if (m_CurrState != null)
         {
             m_CurrState.Update();
+        }
+        // The state may have taken the actor out of the level (a dead monster's body is gone).
+        if (this == null)
+        {
+            return;
         }
         m_Locomotion.Update();
 

@@ -326,15 +326,15 @@ public partial class GUIGlobalEvent
     public delegate void EnterInviteTeamMenuHandler(object arg0);
     public event EnterInviteTeamMenuHandler OnEnterInviteTeamMenu;
 
-    public void EscortObjChangeNtf(int arg0, int arg1)
+    public void EscortObjChangeNtf(float goblinsHPRate, float carriageHPRate)
     {
         if (OnEscortObjChangeNtf != null)
         {
-            OnEscortObjChangeNtf(arg0, arg1);
+            OnEscortObjChangeNtf(goblinsHPRate, carriageHPRate);
         }
     }
 
-    public delegate void EscortObjChangeNtfHandler(int arg0, int arg1);
+    public delegate void EscortObjChangeNtfHandler(float goblinsHPRate, float carriageHPRate);
     public event EscortObjChangeNtfHandler OnEscortObjChangeNtf;
 
     public void GetCanBePlunderListRst(Dictionary<ulong, CanBePlunderEscort> canbeplunderlist)
@@ -491,15 +491,15 @@ public partial class GUIGlobalEvent
     public delegate void HandleOnSacredRuinsOpenStatusHandler(ECrossBattleStatusType type, uint seconds);
     public event HandleOnSacredRuinsOpenStatusHandler OnHandleOnSacredRuinsOpenStatus;
 
-    public void HandleOnSacredRuinsShowScore(int arg0, int arg1)
+    public void HandleOnSacredRuinsShowScore(uint blueTeamScore, uint redTeamScore)
     {
         if (OnHandleOnSacredRuinsShowScore != null)
         {
-            OnHandleOnSacredRuinsShowScore(arg0, arg1);
+            OnHandleOnSacredRuinsShowScore(blueTeamScore, redTeamScore);
         }
     }
 
-    public delegate void HandleOnSacredRuinsShowScoreHandler(int arg0, int arg1);
+    public delegate void HandleOnSacredRuinsShowScoreHandler(uint blueTeamScore, uint redTeamScore);
     public event HandleOnSacredRuinsShowScoreHandler OnHandleOnSacredRuinsShowScore;
 
     public void HideCollectInCrystalLand(Transform transform)

@@ -262,7 +262,7 @@ public class MainBattleUI : UILogicBase<MainBattleUI>
         }
     }
 
-    private void ShowScore(int blueScore, int redScore)
+    private void ShowScore(uint blueScore, uint redScore)
     {
         m_accessor.m_ScoreLabel.text = blueScore + " : " + redScore;
     }

@@ -5,6 +5,7 @@ using UnityEngine;
 /// or targets it (FirstVisibled), then shows its HUD and fights on AI. Its HP may come from the
 /// server (InitCurrHP, InitMaxHP).
 /// </summary>
+[RequireComponent(typeof(NavMeshAgent))]
 public class Monster : Actor
 {
     /// <summary>
@@ -215,6 +216,19 @@ public class Monster : Actor
             m_ActorConfig = ActorConfigManager.Instance().GetActorConfig(MonsterCfg.ActorCfgID);
         }
         base._Init();
+    }
+
+    /// <summary>
+    /// The skills its AI casts are its config's, the basic attack first.
+    /// </summary>
+    protected override void _InitActorData()
+    {
+        base._InitActorData();
+        uint[] arrSkills = MonsterCfg != null ? MonsterCfg.Skills : null;
+        for (int i = 0; arrSkills != null && i < arrSkills.Length && i < ActorData.SKILL_SLOT_NUM; ++i)
+        {
+            m_ActorData.SkillSlots[i] = arrSkills[i];
+        }
     }
 
     protected override void _InitProperty()

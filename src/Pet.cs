@@ -5,6 +5,7 @@ using UnityEngine;
 /// evolution, plus what its master's gear gives pets); it fights on its master's team with its
 /// basic attack and its config's skills, and follows its master when there is nothing to fight.
 /// </summary>
+[RequireComponent(typeof(NavMeshAgent))]
 public class Pet : Actor
 {
     public Pet()

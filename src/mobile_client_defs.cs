@@ -1325,7 +1325,7 @@ public class RemotePlayerInfoForMC
     public uint playerTeamNum;
     public uint[] playerEquipSkill = new uint[4];
     public RemotePlayerEquipInfoForMC[] playerEquip = new RemotePlayerEquipInfoForMC[8];
-    public uint wingType;
+    public ushort wingType;
     public uint guardianType;
     public uint unionID;
     public uint vip;

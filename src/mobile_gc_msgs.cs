@@ -3478,7 +3478,7 @@ public class GCGetOtherPlayerInfoInMC : MsgBase
             remotePlayerInfoList[i] = new RemotePlayerInfoForMC();
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 280; }
+    public override ushort GetMsgLen() { return 276; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
