@@ -1,6 +1,6 @@
 /// <summary>
-/// The kind of a level (LevelConfig.Type), written as its number in the level table; each kind has its own
-/// game policy (GameStatePlay._CreateGamePolicy). Unknow is the value outside any level.
+/// The kind of a level (LevelConfig.Type), written as its number in the level table; each kind has
+/// its own game policy (GameStatePlay._CreateGamePolicy). Unknow is the value outside any level.
 /// </summary>
 public enum ELevelType
 {

@@ -767,13 +767,13 @@ public class GameStatePlay : GameStateBase
 
     void HandleOnSwitchLevel(int iLevelID)
     {
-        Logger.LogError("测试tester------HandleOnSwitchLevel.  iLevelID(1) ： " + iLevelID);
+        Logger.Log("测试tester------HandleOnSwitchLevel.  iLevelID(1) ： " + iLevelID);
         // A level switch during reconnect is ignored, and nothing retries it.
         if (TSingleton<Reconnector>.Instance().IsInConnect())
         {
             return;
         }
-        Logger.LogError("测试tester------HandleOnSwitchLevel.  iLevelID(2) ： " + iLevelID);
+        Logger.Log("测试tester------HandleOnSwitchLevel.  iLevelID(2) ： " + iLevelID);
 
         GameDirector.Instance().ChangeGameState(EGameState.Loading, iLevelID);
     }

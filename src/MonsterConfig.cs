@@ -1,6 +1,6 @@
 /// <summary>
 /// One monster of the monster table (MonsterConfigManager): its name, rank and level, its actor
-/// model, the experience it gives and the QTE its boss fight plays.
+/// model, the experience it gives, its skills and the QTE its boss fight plays.
 /// </summary>
 public class MonsterConfig
 {
@@ -16,4 +16,8 @@ public class MonsterConfig
     public bool Isitem;
     public float RingScale;
     public int QteID;
+    /// <summary>
+    /// The skills its AI casts, the basic attack first.
+    /// </summary>
+    public uint[] Skills;
 }

@@ -36,6 +36,7 @@ public class MonsterConfigManager
             cfg.Isitem = sc["Isitem"] == "1";
             cfg.RingScale = float.Parse(sc["RingScale"]);
             cfg.QteID = int.Parse(sc["QteID"]);
+            cfg.Skills = CSVHelper.ArrayDataConvertToUint(CSVHelper.ConvertToArrayData(sc["Skills"]));
             m_Dict[cfg.ID] = cfg;
         }
     }

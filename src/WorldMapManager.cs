@@ -145,7 +145,8 @@ public class WorldMapManager
     /// </summary>
     public bool CheckLevelIsOpen(int levelID)
     {
-        WorldMapConfig wmc = WorldMapConfigManager.Instance().FindWorldMapCfgByLevelID(levelID);
+        WorldMapConfig[] wmcs = WorldMapConfigManager.Instance().FindWorldMapCfgByLevelID(levelID);
+        WorldMapConfig wmc = wmcs.Length > 0 ? wmcs[0] : null;
         PlayerLevelStruct state = wmc != null ? GetLevelState(wmc.ID) : null;
         return state != null && state.levelLock == 0;
     }
@@ -174,7 +175,8 @@ public class WorldMapManager
     /// </summary>
     public void HandleWipeOutLevel(int levelID, int count, ELevelType levelType, EMobileCopyDiffcult diffcult)
     {
-        WorldMapConfig wmc = WorldMapConfigManager.Instance().FindWorldMapCfgByLevelID(levelID);
+        WorldMapConfig[] wmcs = WorldMapConfigManager.Instance().FindWorldMapCfgByLevelID(levelID);
+        WorldMapConfig wmc = wmcs.Length > 0 ? wmcs[0] : null;
         m_sweepMapId = wmc != null ? wmc.ID : 0;
         m_sweepCount = count;
         m_sweepResults.Clear();

@@ -11,7 +11,7 @@ namespace UnityEngine
         public const float FrameTime = 1f / 30f;
 
         public static float timeScale = 1f;
-        public static float fixedDeltaTime = 0.02f;
+        public static float fixedDeltaTime = FrameTime;
         public static float maximumDeltaTime = 0.333f;
 
         public static float deltaTime { get; private set; }
