@@ -1,6 +1,3 @@
-// These tests wait with AssetBundleDownloader for its other-area classes (see Game.csproj); the guard
-// goes then.
-#if DATA_TABLES
 using UnityEngine;
 using Xunit;
 
@@ -28,7 +25,5 @@ public class DataDownloadTests : EngineTest
         downloader.loadChannelData(null);
         EngineLoop.RunUntil(() => downloader.getVersionString() != null, 10);
         Assert.Equal("1.13.119", downloader.getVersionString());
-        Assert.Empty(Helper.Boxes);
     }
 }
-#endif

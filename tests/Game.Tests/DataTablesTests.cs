@@ -1,6 +1,3 @@
-// These tests wait with CSVHelper for AssetBundleDownloader to come into the build (see Game.csproj);
-// the guard goes then.
-#if DATA_TABLES
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -99,4 +96,3 @@ public class DataTablesTests : EngineTest
         Assert.Null(TaskConfigManager.Instance().GetTaskConfig(99));
     }
 }
-#endif

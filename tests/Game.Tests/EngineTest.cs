@@ -33,10 +33,22 @@ public abstract class EngineTest : IDisposable
         return director;
     }
 
+    // Runs frames at a pace that lets the sockets' threads answer, until the condition holds.
+    protected static bool RunUntil(Func<bool> condition, int maxFrames = 600)
+    {
+        for (int i = 0; i < maxFrames && !condition(); i++)
+        {
+            EngineLoop.RunFrame();
+            System.Threading.Thread.Sleep(2);
+        }
+        return condition();
+    }
+
     public virtual void Dispose()
     {
         Application.logMessageReceived -= OnLog;
         EngineLoop.Reset();
+        MComm.CommIns.ResetCommStat();
         Assert.Empty(m_Exceptions);
     }
 }

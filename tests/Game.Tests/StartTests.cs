@@ -4,20 +4,32 @@ using Xunit;
 public class StartTests : EngineTest
 {
     [Fact]
-    public void DirectorStartsAndItsStateChangeGoesThroughLoading()
+    public void ProgramStartsLogsInAndEntersTheTownThroughLoading()
     {
-        GameDirector director = StartDirector();
-        Assert.True(GameDirector.Instance());
-        Assert.NotNull(director.GetComponent<CatchException>());
+        GameServer server = new GameServer();
+        server.Start();
+        try
+        {
+            System.Collections.Generic.List<string> changes = new System.Collections.Generic.List<string>();
+            Application.logMessageReceived += (condition, stack, type) =>
+            {
+                if (condition.Contains("ChangeGameState"))
+                {
+                    changes.Add(condition.Substring(condition.IndexOf("ChangeGameState")));
+                }
+            };
+            GameDirector director = StartDirector();
+            Assert.True(GameDirector.Instance());
+            Assert.NotNull(director.GetComponent<CatchException>());
 
-        director.ChangeGameState(EGameState.Loading, 1401);
-        EngineLoop.RunFrames(3);
-
-        GameStateLoading loading = Assert.IsType<GameStateLoading>(director.CurGameState);
-        Assert.Equal(1401, loading.LevelID);
-
-        Object.Destroy(director.gameObject);
-        EngineLoop.RunFrame();
-        Assert.False(GameDirector.Instance());
+            Assert.True(RunUntil(() => director.CurGameState is GameStateCity));
+            Assert.Equal(new[] { "ChangeGameState None -> Loading", "ChangeGameState Loading -> City" }, changes.ToArray());
+            Assert.Equal(server.TownLevelID, GameInfo.Instance().LevelID);
+            Assert.Equal("127.0.0.1", GameInfo.Instance().ServerList[0].ip);
+        }
+        finally
+        {
+            server.Stop();
+        }
     }
 }
