@@ -37,7 +37,7 @@ public class ActionPointUI : UILogicBase<ActionPointUI>
     /// <summary>
     /// A null content means no further purchase is configured: the text is cleared.
     /// </summary>
-    private void SetActionPointUIInit(object addApTimes, string content, object cost_crystal, object add_ap)
+    private void SetActionPointUIInit(int addApTimes, string content, long cost_crystal, int add_ap)
     {
         m_accessor.m_ContentLabel.text = content ?? string.Empty;
         m_accessor.m_BuyTimesLabel.text = addApTimes.ToString();

@@ -63,7 +63,7 @@ public class ArenaUI : UILogicBase<ArenaUI>
         }
     }
 
-    private void RefreshPVPArenaInfo(int minParticipationLevel, ushort curScore, int medal, uint winNum, uint lostNum, object leftPVPTimes, int maxPVPTimes, int honor)
+    private void RefreshPVPArenaInfo(int minParticipationLevel, ushort curScore, int medal, uint winNum, uint lostNum, int leftPVPTimes, int maxPVPTimes, int honor)
     {
         m_accessor.m_ScoreLabel.text = curScore.ToString();
         m_accessor.m_MedalLabel.text = medal.ToString();
@@ -84,13 +84,13 @@ public class ArenaUI : UILogicBase<ArenaUI>
         return (total == 0 ? 0 : winNum * 100 / total) + "%";
     }
 
-    private void RefreshHeroInfo(E_JOB_TYPE job, object name, object level)
+    private void RefreshHeroInfo(E_JOB_TYPE job, string name, int level)
     {
         m_accessor.m_HeroNameLabel.text = name.ToString();
         m_accessor.m_HeroLevelLabel.text = level.ToString();
     }
 
-    private void RefreshFightForce(object serverPower)
+    private void RefreshFightForce(int serverPower)
     {
         m_accessor.m_FightForceLabel.text = serverPower.ToString();
     }

@@ -133,7 +133,7 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
     /// <summary>
     /// A fighter's HUD over its head (one per ID: a second call restyles it).
     /// </summary>
-    private void AddBattleHUD(Camera gameCamera, object headTransform, object id, object colorType, object frameType, object name)
+    private void AddBattleHUD(Camera gameCamera, Transform headTransform, uint id, BattleHUDUI.E_HUDColor_Type colorType, BattleHUDUI.E_HUDFrame_Type frameType, string name)
     {
         uint uiID = (uint)id;
         HUDElement element;
@@ -151,7 +151,7 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
         element.SetViewType(eColor == E_HUDColor_Type.Enemy || eColor == E_HUDColor_Type.EnemyPet || eColor == E_HUDColor_Type.Red ? Color.red : Color.green);
     }
 
-    private void DeleteBattleHUD(object id, object headTransform)
+    private void DeleteBattleHUD(uint id, Transform headTransform)
     {
         HUDElement element;
         if (m_HUDs.TryGetValue((uint)id, out element))
@@ -165,7 +165,7 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
         }
     }
 
-    private void RefreshBattleHPslider(object headTransform, int iHP, int iMaxHP)
+    private void RefreshBattleHPslider(Transform headTransform, int iHP, int iMaxHP)
     {
         foreach (HUDElement element in m_HUDs.Values)
         {
@@ -189,7 +189,7 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
         }
     }
 
-    private void ShowBattleRoleDB(Camera gameCamera, object headTransform, object type)
+    private void ShowBattleRoleDB(Camera gameCamera, Transform headTransform, EBattleRoleDB type)
     {
         Transform head = (Transform)headTransform;
         BattleHUDUIHurt hurt;
@@ -205,7 +205,7 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
 
     // Warnings ========================================================
 
-    private void SetPlayerLowMp(Camera gameCamera, object transform)
+    private void SetPlayerLowMp(Camera gameCamera, Transform transform)
     {
         GameObject go = NGUITools.AddChild(m_accessor.m_PlayerHpRoot.gameObject, m_accessor.LowMpTemplate);
         go.SetActive(true);
@@ -222,7 +222,7 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
     /// <summary>
     /// The red edge of low HP pulses, faster at the quick speed.
     /// </summary>
-    private void HpWarnning(bool bShow, object speed)
+    private void HpWarnning(bool bShow, BattleHUDUI.E_HPWarningSpeed speed)
     {
         Transform blood = m_accessor.m_bloodVFX;
         blood.gameObject.SetActive(bShow);
@@ -264,7 +264,7 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
     /// <summary>
     /// One more hit in the combo; the count shows while hits come within the limit.
     /// </summary>
-    private void AddComobo(object comboLimit)
+    private void AddComobo(float comboLimit)
     {
         m_iCombo++;
         m_fComboEndTime = Time.time + (float)comboLimit;
@@ -286,7 +286,7 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
     /// <summary>
     /// The boss bar at the top goes from iLastHP to iCurHP (0: the boss is down).
     /// </summary>
-    private void RefreshMiddleHp(object id, int iLastHP, int iCurHP, object maxHP, object name, object level, object monsterType)
+    private void RefreshMiddleHp(uint id, int iLastHP, int iCurHP, int maxHP, string name, int level, EMonsterType monsterType)
     {
         BossSpecialHP bossHp = m_accessor.m_bossHp;
         if (iCurHP > 0)

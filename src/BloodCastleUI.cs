@@ -47,13 +47,13 @@ public class BloodCastleUI : UILogicBase<BloodCastleUI>
         m_accessor.m_MaxScoreLabel.text = maxScore.ToString();
     }
 
-    private void RefreshHeroInfo(E_JOB_TYPE job, object name, object level)
+    private void RefreshHeroInfo(E_JOB_TYPE job, string name, int level)
     {
         m_accessor.m_HeroNameLabel.text = name.ToString();
         m_accessor.m_HeroLevelLabel.text = level.ToString();
     }
 
-    private void RefreshFightForce(object serverPower)
+    private void RefreshFightForce(int serverPower)
     {
         m_accessor.m_FightForceLabel.text = serverPower.ToString();
     }

@@ -268,15 +268,15 @@ public partial class GUIGlobalEvent
 
     public event TotalLoginInfoDelegate OnTotalLoginInfoDelegate;
 
-    public void AddPlayerBillboard(Camera main, object headTransform, object unionName, object name, object arg4, object titleId)
+    public void AddPlayerBillboard(Camera main, Transform headTransform, string unionName, string name, string vipSprite, uint titleId)
     {
         if (OnAddPlayerBillboard != null)
         {
-            OnAddPlayerBillboard(main, headTransform, unionName, name, arg4, titleId);
+            OnAddPlayerBillboard(main, headTransform, unionName, name, vipSprite, titleId);
         }
     }
 
-    public delegate void AddPlayerBillboardHandler(Camera main, object headTransform, object unionName, object name, object arg4, object titleId);
+    public delegate void AddPlayerBillboardHandler(Camera main, Transform headTransform, string unionName, string name, string vipSprite, uint titleId);
     public event AddPlayerBillboardHandler OnAddPlayerBillboard;
 
     public void BloodLevelTimeCountDown(uint nLeftTime, Action handleOnTimerOver)
@@ -290,15 +290,15 @@ public partial class GUIGlobalEvent
     public delegate void BloodLevelTimeCountDownHandler(uint nLeftTime, Action handleOnTimerOver);
     public event BloodLevelTimeCountDownHandler OnBloodLevelTimeCountDown;
 
-    public void BloodTimePause(bool arg0)
+    public void BloodTimePause(bool pause)
     {
         if (OnBloodTimePause != null)
         {
-            OnBloodTimePause(arg0);
+            OnBloodTimePause(pause);
         }
     }
 
-    public delegate void BloodTimePauseHandler(bool arg0);
+    public delegate void BloodTimePauseHandler(bool pause);
     public event BloodTimePauseHandler OnBloodTimePause;
 
     public void BroadcastWorldBossStatus(uint currOpenBossid, int currWorldBossState, ulong currCdtime)
@@ -312,7 +312,7 @@ public partial class GUIGlobalEvent
     public delegate void BroadcastWorldBossStatusHandler(uint currOpenBossid, int currWorldBossState, ulong currCdtime);
     public event BroadcastWorldBossStatusHandler OnBroadcastWorldBossStatus;
 
-    public void ClickCommonBtn(object strengthen, bool arg1)
+    public void ClickCommonBtn(CommonUI.EButtonType strengthen, bool arg1)
     {
         if (OnClickCommonBtn != null)
         {
@@ -320,7 +320,7 @@ public partial class GUIGlobalEvent
         }
     }
 
-    public delegate void ClickCommonBtnHandler(object strengthen, bool arg1);
+    public delegate void ClickCommonBtnHandler(CommonUI.EButtonType strengthen, bool arg1);
     public event ClickCommonBtnHandler OnClickCommonBtn;
 
     public void GetPlayerShopDetailInfo(SaleShopData shopData)
@@ -378,15 +378,15 @@ public partial class GUIGlobalEvent
     public delegate void HandleSacredRuinsMatchPlayerEndHandler(CopyTeamInfoChg infoChg);
     public event HandleSacredRuinsMatchPlayerEndHandler OnHandleSacredRuinsMatchPlayerEnd;
 
-    public void MatchPlayerEnd(int arg0, string roleName, ushort roleLevel, E_JOB_TYPE arg3, bool bMatchOrInvite, object arg5, string roleOpenID, ulong roleUID)
+    public void MatchPlayerEnd(int index, string roleName, ushort roleLevel, E_JOB_TYPE job, bool bMatchOrInvite, object arg5, string roleOpenID, ulong roleUID)
     {
         if (OnMatchPlayerEnd != null)
         {
-            OnMatchPlayerEnd(arg0, roleName, roleLevel, arg3, bMatchOrInvite, arg5, roleOpenID, roleUID);
+            OnMatchPlayerEnd(index, roleName, roleLevel, job, bMatchOrInvite, arg5, roleOpenID, roleUID);
         }
     }
 
-    public delegate void MatchPlayerEndHandler(int arg0, string roleName, ushort roleLevel, E_JOB_TYPE arg3, bool bMatchOrInvite, object arg5, string roleOpenID, ulong roleUID);
+    public delegate void MatchPlayerEndHandler(int index, string roleName, ushort roleLevel, E_JOB_TYPE job, bool bMatchOrInvite, object arg5, string roleOpenID, ulong roleUID);
     public event MatchPlayerEndHandler OnMatchPlayerEnd;
 
     public void MonsterNearInfo(string strHint)
@@ -400,15 +400,15 @@ public partial class GUIGlobalEvent
     public delegate void MonsterNearInfoHandler(string strHint);
     public event MonsterNearInfoHandler OnMonsterNearInfo;
 
-    public void NoticeActionPointTime(uint arg0)
+    public void NoticeActionPointTime(uint seconds)
     {
         if (OnNoticeActionPointTime != null)
         {
-            OnNoticeActionPointTime(arg0);
+            OnNoticeActionPointTime(seconds);
         }
     }
 
-    public delegate void NoticeActionPointTimeHandler(uint arg0);
+    public delegate void NoticeActionPointTimeHandler(uint seconds);
     public event NoticeActionPointTimeHandler OnNoticeActionPointTime;
 
     public void OpenValueableBoxBroadcast(BroadcastInOpenValueableBox[] broadcastList)
@@ -422,48 +422,48 @@ public partial class GUIGlobalEvent
     public delegate void OpenValueableBoxBroadcastHandler(BroadcastInOpenValueableBox[] broadcastList);
     public event OpenValueableBoxBroadcastHandler OnOpenValueableBoxBroadcast;
 
-    public void RefreshDialogInfo(DialogSection ds, bool bIsLastSection, float arg2, int arg3, bool arg4)
+    public void RefreshDialogInfo(DialogSection ds, bool bIsLastSection, float fWaitTime, int iPerChar, bool bWriterEffect)
     {
         if (OnRefreshDialogInfo != null)
         {
-            OnRefreshDialogInfo(ds, bIsLastSection, arg2, arg3, arg4);
+            OnRefreshDialogInfo(ds, bIsLastSection, fWaitTime, iPerChar, bWriterEffect);
         }
     }
 
-    public delegate void RefreshDialogInfoHandler(DialogSection ds, bool bIsLastSection, float arg2, int arg3, bool arg4);
+    public delegate void RefreshDialogInfoHandler(DialogSection ds, bool bIsLastSection, float fWaitTime, int iPerChar, bool bWriterEffect);
     public event RefreshDialogInfoHandler OnRefreshDialogInfo;
 
-    public void RefreshExchangeInMainUIInfo(ushort tag, List<OpenActivityManager.ConvertItemDetail> arg1)
+    public void RefreshExchangeInMainUIInfo(ushort tag, List<OpenActivityManager.ConvertItemDetail> list)
     {
         if (OnRefreshExchangeInMainUIInfo != null)
         {
-            OnRefreshExchangeInMainUIInfo(tag, arg1);
+            OnRefreshExchangeInMainUIInfo(tag, list);
         }
     }
 
-    public delegate void RefreshExchangeInMainUIInfoHandler(ushort tag, List<OpenActivityManager.ConvertItemDetail> arg1);
+    public delegate void RefreshExchangeInMainUIInfoHandler(ushort tag, List<OpenActivityManager.ConvertItemDetail> list);
     public event RefreshExchangeInMainUIInfoHandler OnRefreshExchangeInMainUIInfo;
 
-    public void RefreshHeroInfo(E_JOB_TYPE arg0, object name, object level)
+    public void RefreshHeroInfo(E_JOB_TYPE job, string name, int level)
     {
         if (OnRefreshHeroInfo != null)
         {
-            OnRefreshHeroInfo(arg0, name, level);
+            OnRefreshHeroInfo(job, name, level);
         }
     }
 
-    public delegate void RefreshHeroInfoHandler(E_JOB_TYPE arg0, object name, object level);
+    public delegate void RefreshHeroInfoHandler(E_JOB_TYPE job, string name, int level);
     public event RefreshHeroInfoHandler OnRefreshHeroInfo;
 
-    public void RefreshLocalPvpRivalHeroInfo(E_JOB_TYPE arg0, string roleName, ushort roleLevel, int arg3, uint winNum, uint lostNum, ushort curScore)
+    public void RefreshLocalPvpRivalHeroInfo(E_JOB_TYPE job, string roleName, ushort roleLevel, int fightForce, uint winNum, uint lostNum, ushort curScore)
     {
         if (OnRefreshLocalPvpRivalHeroInfo != null)
         {
-            OnRefreshLocalPvpRivalHeroInfo(arg0, roleName, roleLevel, arg3, winNum, lostNum, curScore);
+            OnRefreshLocalPvpRivalHeroInfo(job, roleName, roleLevel, fightForce, winNum, lostNum, curScore);
         }
     }
 
-    public delegate void RefreshLocalPvpRivalHeroInfoHandler(E_JOB_TYPE arg0, string roleName, ushort roleLevel, int arg3, uint winNum, uint lostNum, ushort curScore);
+    public delegate void RefreshLocalPvpRivalHeroInfoHandler(E_JOB_TYPE job, string roleName, ushort roleLevel, int fightForce, uint winNum, uint lostNum, ushort curScore);
     public event RefreshLocalPvpRivalHeroInfoHandler OnRefreshLocalPvpRivalHeroInfo;
 
     public void RefreshLocalPvpSelfInfo(uint ingroupPvpWinTimes, ushort ingroupPvpLeftTimes)
@@ -477,15 +477,15 @@ public partial class GUIGlobalEvent
     public delegate void RefreshLocalPvpSelfInfoHandler(uint ingroupPvpWinTimes, ushort ingroupPvpLeftTimes);
     public event RefreshLocalPvpSelfInfoHandler OnRefreshLocalPvpSelfInfo;
 
-    public void RefreshMineUIInfo(object noStatus_Mine, int creMineNum, int curGoldCount, int curExpCount, int arg4, int arg5, Dictionary<int, int> inBagRewar, Dictionary<int, int> arg7, int arg8, int buffLeftTime)
+    public void RefreshMineUIInfo(CurMineStatus noStatus_Mine, int creMineNum, int curGoldCount, int curExpCount, int floorGold, int floorExp, Dictionary<int, int> inBagRewar, Dictionary<int, int> onFloorRewar, int startTime, int buffLeftTime)
     {
         if (OnRefreshMineUIInfo != null)
         {
-            OnRefreshMineUIInfo(noStatus_Mine, creMineNum, curGoldCount, curExpCount, arg4, arg5, inBagRewar, arg7, arg8, buffLeftTime);
+            OnRefreshMineUIInfo(noStatus_Mine, creMineNum, curGoldCount, curExpCount, floorGold, floorExp, inBagRewar, onFloorRewar, startTime, buffLeftTime);
         }
     }
 
-    public delegate void RefreshMineUIInfoHandler(object noStatus_Mine, int creMineNum, int curGoldCount, int curExpCount, int arg4, int arg5, Dictionary<int, int> inBagRewar, Dictionary<int, int> arg7, int arg8, int buffLeftTime);
+    public delegate void RefreshMineUIInfoHandler(CurMineStatus noStatus_Mine, int creMineNum, int curGoldCount, int curExpCount, int floorGold, int floorExp, Dictionary<int, int> inBagRewar, Dictionary<int, int> onFloorRewar, int startTime, int buffLeftTime);
     public event RefreshMineUIInfoHandler OnRefreshMineUIInfo;
 
     public void RefreshOnlineTime(int onlineRewardStage, int time)
@@ -499,37 +499,37 @@ public partial class GUIGlobalEvent
     public delegate void RefreshOnlineTimeHandler(int onlineRewardStage, int time);
     public event RefreshOnlineTimeHandler OnRefreshOnlineTime;
 
-    public void RefreshPVPArenaInfo(int minParticipationLevel, ushort curScore, int arg2, uint winNum, uint lostNum, object leftPVPTimes, int arg6, int arg7)
+    public void RefreshPVPArenaInfo(int minParticipationLevel, ushort curScore, int medal, uint winNum, uint lostNum, int leftPVPTimes, int maxPVPTimes, int honor)
     {
         if (OnRefreshPVPArenaInfo != null)
         {
-            OnRefreshPVPArenaInfo(minParticipationLevel, curScore, arg2, winNum, lostNum, leftPVPTimes, arg6, arg7);
+            OnRefreshPVPArenaInfo(minParticipationLevel, curScore, medal, winNum, lostNum, leftPVPTimes, maxPVPTimes, honor);
         }
     }
 
-    public delegate void RefreshPVPArenaInfoHandler(int minParticipationLevel, ushort curScore, int arg2, uint winNum, uint lostNum, object leftPVPTimes, int arg6, int arg7);
+    public delegate void RefreshPVPArenaInfoHandler(int minParticipationLevel, ushort curScore, int medal, uint winNum, uint lostNum, int leftPVPTimes, int maxPVPTimes, int honor);
     public event RefreshPVPArenaInfoHandler OnRefreshPVPArenaInfo;
 
-    public void RefreshPVPClearingTime(int arg0, int arg1)
+    public void RefreshPVPClearingTime(int mode, int seconds)
     {
         if (OnRefreshPVPClearingTime != null)
         {
-            OnRefreshPVPClearingTime(arg0, arg1);
+            OnRefreshPVPClearingTime(mode, seconds);
         }
     }
 
-    public delegate void RefreshPVPClearingTimeHandler(int arg0, int arg1);
+    public delegate void RefreshPVPClearingTimeHandler(int mode, int seconds);
     public event RefreshPVPClearingTimeHandler OnRefreshPVPClearingTime;
 
-    public void RefreshPVPRibalHeroInfo(E_JOB_TYPE arg0, string roleName, ushort roleLevel, int arg3, uint winNum, uint lostNum, ushort curScore)
+    public void RefreshPVPRibalHeroInfo(E_JOB_TYPE job, string roleName, ushort roleLevel, int fightForce, uint winNum, uint lostNum, ushort curScore)
     {
         if (OnRefreshPVPRibalHeroInfo != null)
         {
-            OnRefreshPVPRibalHeroInfo(arg0, roleName, roleLevel, arg3, winNum, lostNum, curScore);
+            OnRefreshPVPRibalHeroInfo(job, roleName, roleLevel, fightForce, winNum, lostNum, curScore);
         }
     }
 
-    public delegate void RefreshPVPRibalHeroInfoHandler(E_JOB_TYPE arg0, string roleName, ushort roleLevel, int arg3, uint winNum, uint lostNum, ushort curScore);
+    public delegate void RefreshPVPRibalHeroInfoHandler(E_JOB_TYPE job, string roleName, ushort roleLevel, int fightForce, uint winNum, uint lostNum, ushort curScore);
     public event RefreshPVPRibalHeroInfoHandler OnRefreshPVPRibalHeroInfo;
 
     public void RefreshVIPInfo(uint vipLevel)
@@ -543,7 +543,7 @@ public partial class GUIGlobalEvent
     public delegate void RefreshVIPInfoHandler(uint vipLevel);
     public event RefreshVIPInfoHandler OnRefreshVIPInfo;
 
-    public void SetAddSacredRuinsPlayerTag(object headTransform, object sacredRuinsGroupType)
+    public void SetAddSacredRuinsPlayerTag(Transform headTransform, ECrossBattleGroupType sacredRuinsGroupType)
     {
         if (OnSetAddSacredRuinsPlayerTag != null)
         {
@@ -551,40 +551,40 @@ public partial class GUIGlobalEvent
         }
     }
 
-    public delegate void SetAddSacredRuinsPlayerTagHandler(object headTransform, object sacredRuinsGroupType);
+    public delegate void SetAddSacredRuinsPlayerTagHandler(Transform headTransform, ECrossBattleGroupType sacredRuinsGroupType);
     public event SetAddSacredRuinsPlayerTagHandler OnSetAddSacredRuinsPlayerTag;
 
-    public void SetBossFairlureInfo(object DUNGEON, LevelFailureUI.BossFailureData failureData)
+    public void SetBossFairlureInfo(LevelFailureUI.EType type, LevelFailureUI.BossFailureData failureData)
     {
         if (OnSetBossFairlureInfo != null)
         {
-            OnSetBossFairlureInfo(DUNGEON, failureData);
+            OnSetBossFairlureInfo(type, failureData);
         }
     }
 
-    public delegate void SetBossFairlureInfoHandler(object DUNGEON, LevelFailureUI.BossFailureData failureData);
+    public delegate void SetBossFairlureInfoHandler(LevelFailureUI.EType type, LevelFailureUI.BossFailureData failureData);
     public event SetBossFairlureInfoHandler OnSetBossFairlureInfo;
 
-    public void SetCrystalLandInfo(List<stLine> listLine, stLine arg1)
+    public void SetCrystalLandInfo(List<stLine> listLine, stLine selectedLine)
     {
         if (OnSetCrystalLandInfo != null)
         {
-            OnSetCrystalLandInfo(listLine, arg1);
+            OnSetCrystalLandInfo(listLine, selectedLine);
         }
     }
 
-    public delegate void SetCrystalLandInfoHandler(List<stLine> listLine, stLine arg1);
+    public delegate void SetCrystalLandInfoHandler(List<stLine> listLine, stLine selectedLine);
     public event SetCrystalLandInfoHandler OnSetCrystalLandInfo;
 
-    public void SetCrystalLandLeftTime(int arg0)
+    public void SetCrystalLandLeftTime(int leftTimes)
     {
         if (OnSetCrystalLandLeftTime != null)
         {
-            OnSetCrystalLandLeftTime(arg0);
+            OnSetCrystalLandLeftTime(leftTimes);
         }
     }
 
-    public delegate void SetCrystalLandLeftTimeHandler(int arg0);
+    public delegate void SetCrystalLandLeftTimeHandler(int leftTimes);
     public event SetCrystalLandLeftTimeHandler OnSetCrystalLandLeftTime;
 
     public void SetDevilSquareAddChallengeTime(int sec)
@@ -598,15 +598,15 @@ public partial class GUIGlobalEvent
     public delegate void SetDevilSquareAddChallengeTimeHandler(int sec);
     public event SetDevilSquareAddChallengeTimeHandler OnSetDevilSquareAddChallengeTime;
 
-    public void SetDevilSquareChallengeTimes(int arg0, int arg1, int iDefeatWave)
+    public void SetDevilSquareChallengeTimes(int leftTimes, int maxTimes, int iDefeatWave)
     {
         if (OnSetDevilSquareChallengeTimes != null)
         {
-            OnSetDevilSquareChallengeTimes(arg0, arg1, iDefeatWave);
+            OnSetDevilSquareChallengeTimes(leftTimes, maxTimes, iDefeatWave);
         }
     }
 
-    public delegate void SetDevilSquareChallengeTimesHandler(int arg0, int arg1, int iDefeatWave);
+    public delegate void SetDevilSquareChallengeTimesHandler(int leftTimes, int maxTimes, int iDefeatWave);
     public event SetDevilSquareChallengeTimesHandler OnSetDevilSquareChallengeTimes;
 
     public void SetLocalPvpRankEquipInfo(int i, UIItem[] itenData, uint guardianType, int wingType)
@@ -620,29 +620,29 @@ public partial class GUIGlobalEvent
     public delegate void SetLocalPvpRankEquipInfoHandler(int i, UIItem[] itenData, uint guardianType, int wingType);
     public event SetLocalPvpRankEquipInfoHandler OnSetLocalPvpRankEquipInfo;
 
-    public void SetMatchTeamWaitTime(int arg0)
+    public void SetMatchTeamWaitTime(int seconds)
     {
         if (OnSetMatchTeamWaitTime != null)
         {
-            OnSetMatchTeamWaitTime(arg0);
+            OnSetMatchTeamWaitTime(seconds);
         }
     }
 
-    public delegate void SetMatchTeamWaitTimeHandler(int arg0);
+    public delegate void SetMatchTeamWaitTimeHandler(int seconds);
     public event SetMatchTeamWaitTimeHandler OnSetMatchTeamWaitTime;
 
-    public void SetPlayerLowMp(Camera main, object transform)
+    public void SetPlayerLowMp(Camera gameCamera, Transform transform)
     {
         if (OnSetPlayerLowMp != null)
         {
-            OnSetPlayerLowMp(main, transform);
+            OnSetPlayerLowMp(gameCamera, transform);
         }
     }
 
-    public delegate void SetPlayerLowMpHandler(Camera main, object transform);
+    public delegate void SetPlayerLowMpHandler(Camera gameCamera, Transform transform);
     public event SetPlayerLowMpHandler OnSetPlayerLowMp;
 
-    public void SetQTELeftTime(object QTETime)
+    public void SetQTELeftTime(float QTETime)
     {
         if (OnSetQTELeftTime != null)
         {
@@ -650,18 +650,18 @@ public partial class GUIGlobalEvent
         }
     }
 
-    public delegate void SetQTELeftTimeHandler(object QTETime);
+    public delegate void SetQTELeftTimeHandler(float QTETime);
     public event SetQTELeftTimeHandler OnSetQTELeftTime;
 
-    public void SetRefreshVipBasicInfo(uint curTotalCharge, uint dialogRecharge, string totalChargeStr, bool isMaxVip, uint vipLevel, uint arg5)
+    public void SetRefreshVipBasicInfo(uint curTotalCharge, uint dialogRecharge, string totalChargeStr, bool isMaxVip, uint vipLevel, uint nextLevel)
     {
         if (OnSetRefreshVipBasicInfo != null)
         {
-            OnSetRefreshVipBasicInfo(curTotalCharge, dialogRecharge, totalChargeStr, isMaxVip, vipLevel, arg5);
+            OnSetRefreshVipBasicInfo(curTotalCharge, dialogRecharge, totalChargeStr, isMaxVip, vipLevel, nextLevel);
         }
     }
 
-    public delegate void SetRefreshVipBasicInfoHandler(uint curTotalCharge, uint dialogRecharge, string totalChargeStr, bool isMaxVip, uint vipLevel, uint arg5);
+    public delegate void SetRefreshVipBasicInfoHandler(uint curTotalCharge, uint dialogRecharge, string totalChargeStr, bool isMaxVip, uint vipLevel, uint nextLevel);
     public event SetRefreshVipBasicInfoHandler OnSetRefreshVipBasicInfo;
 
     public void SetRoleTitleInfo(List<TitleInMsg> dataList, int selelctTitleId)
@@ -708,26 +708,26 @@ public partial class GUIGlobalEvent
     public delegate void SetSignUIInfoHandler(SignDailySys obj, List<SignSysConfig> cfgData);
     public event SetSignUIInfoHandler OnSetSignUIInfo;
 
-    public void ShowBattleRoleDB(Camera main, object headTransform, object immune)
+    public void ShowBattleRoleDB(Camera gameCamera, Transform headTransform, EBattleRoleDB type)
     {
         if (OnShowBattleRoleDB != null)
         {
-            OnShowBattleRoleDB(main, headTransform, immune);
+            OnShowBattleRoleDB(gameCamera, headTransform, type);
         }
     }
 
-    public delegate void ShowBattleRoleDBHandler(Camera main, object headTransform, object immune);
+    public delegate void ShowBattleRoleDBHandler(Camera gameCamera, Transform headTransform, EBattleRoleDB type);
     public event ShowBattleRoleDBHandler OnShowBattleRoleDB;
 
-    public void ShowLevelTimer(uint iLeftTIme, object dungeonBoss)
+    public void ShowLevelTimer(uint iLeftTIme, ELevelType levelType)
     {
         if (OnShowLevelTimer != null)
         {
-            OnShowLevelTimer(iLeftTIme, dungeonBoss);
+            OnShowLevelTimer(iLeftTIme, levelType);
         }
     }
 
-    public delegate void ShowLevelTimerHandler(uint iLeftTIme, object dungeonBoss);
+    public delegate void ShowLevelTimerHandler(uint iLeftTIme, ELevelType levelType);
     public event ShowLevelTimerHandler OnShowLevelTimer;
 
     public void ShowSacredRuinsLeftTime(uint nCountDown)

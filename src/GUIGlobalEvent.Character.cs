@@ -220,7 +220,7 @@ public partial class GUIGlobalEvent
 
     public event UnLockDragonRstHandler OnUnLockDragonRst;
 
-    public void FightEvaluationOpenSystem(object REFINED)
+    public void FightEvaluationOpenSystem(E_FIGHTEVALUATION_TYPE REFINED)
     {
         if (OnFightEvaluationOpenSystem != null)
         {
@@ -228,21 +228,21 @@ public partial class GUIGlobalEvent
         }
     }
 
-    public delegate void FightEvaluationOpenSystemHandler(object REFINED);
+    public delegate void FightEvaluationOpenSystemHandler(E_FIGHTEVALUATION_TYPE REFINED);
     public event FightEvaluationOpenSystemHandler OnFightEvaluationOpenSystem;
 
-    public void RefershFightResultData(bool bWin, string unionName, int arg2, string unionName2, int arg4)
+    public void RefershFightResultData(bool bWin, string unionName, int score, string unionName2, int score2)
     {
         if (OnRefershFightResultData != null)
         {
-            OnRefershFightResultData(bWin, unionName, arg2, unionName2, arg4);
+            OnRefershFightResultData(bWin, unionName, score, unionName2, score2);
         }
     }
 
-    public delegate void RefershFightResultDataHandler(bool bWin, string unionName, int arg2, string unionName2, int arg4);
+    public delegate void RefershFightResultDataHandler(bool bWin, string unionName, int score, string unionName2, int score2);
     public event RefershFightResultDataHandler OnRefershFightResultData;
 
-    public void RefreshFightForce(object serverPower)
+    public void RefreshFightForce(int serverPower)
     {
         if (OnRefreshFightForce != null)
         {
@@ -250,7 +250,7 @@ public partial class GUIGlobalEvent
         }
     }
 
-    public delegate void RefreshFightForceHandler(object serverPower);
+    public delegate void RefreshFightForceHandler(int serverPower);
     public event RefreshFightForceHandler OnRefreshFightForce;
 
     public void SetBattlePetHeadInfoState(bool arg0)
@@ -286,15 +286,15 @@ public partial class GUIGlobalEvent
     public delegate void SetWingPreviewCoolDownHandler(double cooldown);
     public event SetWingPreviewCoolDownHandler OnSetWingPreviewCoolDown;
 
-    public void SetWingPreviewPropertyDes(object arg0, string[] des, float[] val)
+    public void SetWingPreviewPropertyDes(string title, string[] des, float[] val)
     {
         if (OnSetWingPreviewPropertyDes != null)
         {
-            OnSetWingPreviewPropertyDes(arg0, des, val);
+            OnSetWingPreviewPropertyDes(title, des, val);
         }
     }
 
-    public delegate void SetWingPreviewPropertyDesHandler(object arg0, string[] des, float[] val);
+    public delegate void SetWingPreviewPropertyDesHandler(string title, string[] des, float[] val);
     public event SetWingPreviewPropertyDesHandler OnSetWingPreviewPropertyDes;
 
     public void setVariantBtnCD(int arg0, int arg1)

@@ -249,18 +249,18 @@ public partial class GUIGlobalEvent
     public delegate void ActiveLevelStarCounterHandler(bool arg0);
     public event ActiveLevelStarCounterHandler OnActiveLevelStarCounter;
 
-    public void AddDropHint(Camera main, Transform tsHint, ulong arg2, bool arg3, E_UI_ITEMS_QUALITY arg4, string strName)
+    public void AddDropHint(Camera gameCamera, Transform tsHint, ulong uid, bool bEquip, E_UI_ITEMS_QUALITY eQuality, string strName)
     {
         if (OnAddDropHint != null)
         {
-            OnAddDropHint(main, tsHint, arg2, arg3, arg4, strName);
+            OnAddDropHint(gameCamera, tsHint, uid, bEquip, eQuality, strName);
         }
     }
 
-    public delegate void AddDropHintHandler(Camera main, Transform tsHint, ulong arg2, bool arg3, E_UI_ITEMS_QUALITY arg4, string strName);
+    public delegate void AddDropHintHandler(Camera gameCamera, Transform tsHint, ulong uid, bool bEquip, E_UI_ITEMS_QUALITY eQuality, string strName);
     public event AddDropHintHandler OnAddDropHint;
 
-    public void AddMiniMapMonster(object transform, MinMapCtrl.E_Actor_Type arg1)
+    public void AddMiniMapMonster(Transform transform, MinMapCtrl.E_Actor_Type arg1)
     {
         if (OnAddMiniMapMonster != null)
         {
@@ -268,7 +268,7 @@ public partial class GUIGlobalEvent
         }
     }
 
-    public delegate void AddMiniMapMonsterHandler(object transform, MinMapCtrl.E_Actor_Type arg1);
+    public delegate void AddMiniMapMonsterHandler(Transform transform, MinMapCtrl.E_Actor_Type arg1);
     public event AddMiniMapMonsterHandler OnAddMiniMapMonster;
 
     public void BloodupdateAddAcquaredExp(int currExp, int levelMonstersExpSum)
@@ -282,7 +282,7 @@ public partial class GUIGlobalEvent
     public delegate void BloodupdateAddAcquaredExpHandler(int currExp, int levelMonstersExpSum);
     public event BloodupdateAddAcquaredExpHandler OnBloodupdateAddAcquaredExp;
 
-    public void BloodyCastleMonsterDie(object position)
+    public void BloodyCastleMonsterDie(Vector3 position)
     {
         if (OnBloodyCastleMonsterDie != null)
         {
@@ -290,18 +290,18 @@ public partial class GUIGlobalEvent
         }
     }
 
-    public delegate void BloodyCastleMonsterDieHandler(object position);
+    public delegate void BloodyCastleMonsterDieHandler(Vector3 position);
     public event BloodyCastleMonsterDieHandler OnBloodyCastleMonsterDie;
 
-    public void BloodyCastleRewardD(int[] monstescount, int currExp, int arg2, int arg3, int arg4, int ngra, uint[] exps, uint[] golds, uint[] items, uint[] itemNums, byte[] flipCardIndices)
+    public void BloodyCastleRewardD(int[] monstescount, int currExp, int creditsExp, int credits, int flipNum, int ngra, uint[] exps, uint[] golds, uint[] items, uint[] itemNums, byte[] flipCardIndices)
     {
         if (OnBloodyCastleRewardD != null)
         {
-            OnBloodyCastleRewardD(monstescount, currExp, arg2, arg3, arg4, ngra, exps, golds, items, itemNums, flipCardIndices);
+            OnBloodyCastleRewardD(monstescount, currExp, creditsExp, credits, flipNum, ngra, exps, golds, items, itemNums, flipCardIndices);
         }
     }
 
-    public delegate void BloodyCastleRewardDHandler(int[] monstescount, int currExp, int arg2, int arg3, int arg4, int ngra, uint[] exps, uint[] golds, uint[] items, uint[] itemNums, byte[] flipCardIndices);
+    public delegate void BloodyCastleRewardDHandler(int[] monstescount, int currExp, int creditsExp, int credits, int flipNum, int ngra, uint[] exps, uint[] golds, uint[] items, uint[] itemNums, byte[] flipCardIndices);
     public event BloodyCastleRewardDHandler OnBloodyCastleRewardD;
 
     public void CancelSelectEscortRst()
@@ -315,15 +315,15 @@ public partial class GUIGlobalEvent
     public delegate void CancelSelectEscortRstHandler();
     public event CancelSelectEscortRstHandler OnCancelSelectEscortRst;
 
-    public void EnterInviteTeamMenu(object arg0)
+    public void EnterInviteTeamMenu(string copyName)
     {
         if (OnEnterInviteTeamMenu != null)
         {
-            OnEnterInviteTeamMenu(arg0);
+            OnEnterInviteTeamMenu(copyName);
         }
     }
 
-    public delegate void EnterInviteTeamMenuHandler(object arg0);
+    public delegate void EnterInviteTeamMenuHandler(string copyName);
     public event EnterInviteTeamMenuHandler OnEnterInviteTeamMenu;
 
     public void EscortObjChangeNtf(float goblinsHPRate, float carriageHPRate)
@@ -403,18 +403,18 @@ public partial class GUIGlobalEvent
     public delegate void GlobalCastleDateUpdateHandler();
     public event GlobalCastleDateUpdateHandler OnGlobalCastleDateUpdate;
 
-    public void HandleOnAddSacredRuinsMinMapPoint(object roleID, object self, object x, object z)
+    public void HandleOnAddSacredRuinsMinMapPoint(ulong roleID, MainBattleUI.E_MinMapPointType pointType, float x, float z)
     {
         if (OnHandleOnAddSacredRuinsMinMapPoint != null)
         {
-            OnHandleOnAddSacredRuinsMinMapPoint(roleID, self, x, z);
+            OnHandleOnAddSacredRuinsMinMapPoint(roleID, pointType, x, z);
         }
     }
 
-    public delegate void HandleOnAddSacredRuinsMinMapPointHandler(object roleID, object self, object x, object z);
+    public delegate void HandleOnAddSacredRuinsMinMapPointHandler(ulong roleID, MainBattleUI.E_MinMapPointType pointType, float x, float z);
     public event HandleOnAddSacredRuinsMinMapPointHandler OnHandleOnAddSacredRuinsMinMapPoint;
 
-    public void HandleOnDeleteSacredRuinsMinMapPoint(object roleID)
+    public void HandleOnDeleteSacredRuinsMinMapPoint(ulong roleID)
     {
         if (OnHandleOnDeleteSacredRuinsMinMapPoint != null)
         {
@@ -422,7 +422,7 @@ public partial class GUIGlobalEvent
         }
     }
 
-    public delegate void HandleOnDeleteSacredRuinsMinMapPointHandler(object roleID);
+    public delegate void HandleOnDeleteSacredRuinsMinMapPointHandler(ulong roleID);
     public event HandleOnDeleteSacredRuinsMinMapPointHandler OnHandleOnDeleteSacredRuinsMinMapPoint;
 
     public void HandleOnSacredRuinsBattleStatistic(int selfGroupResult, CrossBattleEndRewardItem[] winRewards, CrossBattleEndRewardItem[] loseRewards)
@@ -458,26 +458,26 @@ public partial class GUIGlobalEvent
     public delegate void HandleOnSacredRuinsLeftTipsHandler(int arg0);
     public event HandleOnSacredRuinsLeftTipsHandler OnHandleOnSacredRuinsLeftTips;
 
-    public void HandleOnSacredRuinsMatchResult(bool arg0)
+    public void HandleOnSacredRuinsMatchResult(bool matching)
     {
         if (OnHandleOnSacredRuinsMatchResult != null)
         {
-            OnHandleOnSacredRuinsMatchResult(arg0);
+            OnHandleOnSacredRuinsMatchResult(matching);
         }
     }
 
-    public delegate void HandleOnSacredRuinsMatchResultHandler(bool arg0);
+    public delegate void HandleOnSacredRuinsMatchResultHandler(bool matching);
     public event HandleOnSacredRuinsMatchResultHandler OnHandleOnSacredRuinsMatchResult;
 
-    public void HandleOnSacredRuinsMinMapUpdate(object roleID, object x, object z, Quaternion arg3)
+    public void HandleOnSacredRuinsMinMapUpdate(ulong roleID, float x, float z, Quaternion rotation)
     {
         if (OnHandleOnSacredRuinsMinMapUpdate != null)
         {
-            OnHandleOnSacredRuinsMinMapUpdate(roleID, x, z, arg3);
+            OnHandleOnSacredRuinsMinMapUpdate(roleID, x, z, rotation);
         }
     }
 
-    public delegate void HandleOnSacredRuinsMinMapUpdateHandler(object roleID, object x, object z, Quaternion arg3);
+    public delegate void HandleOnSacredRuinsMinMapUpdateHandler(ulong roleID, float x, float z, Quaternion rotation);
     public event HandleOnSacredRuinsMinMapUpdateHandler OnHandleOnSacredRuinsMinMapUpdate;
 
     public void HandleOnSacredRuinsOpenStatus(ECrossBattleStatusType type, uint seconds)
@@ -612,26 +612,26 @@ public partial class GUIGlobalEvent
     public delegate void RefreshBloodCastleCanceMatchHandler();
     public event RefreshBloodCastleCanceMatchHandler OnRefreshBloodCastleCanceMatch;
 
-    public void RefreshBloodCastleStartMatch(Action arg0)
+    public void RefreshBloodCastleStartMatch(Action onMatchPanelShown)
     {
         if (OnRefreshBloodCastleStartMatch != null)
         {
-            OnRefreshBloodCastleStartMatch(arg0);
+            OnRefreshBloodCastleStartMatch(onMatchPanelShown);
         }
     }
 
-    public delegate void RefreshBloodCastleStartMatchHandler(Action arg0);
+    public delegate void RefreshBloodCastleStartMatchHandler(Action onMatchPanelShown);
     public event RefreshBloodCastleStartMatchHandler OnRefreshBloodCastleStartMatch;
 
-    public void RefreshBloodyCastleMatchResult(int arg0, BloodyCastleMatchPlayerInfo[] matchPlayers, bool isFinal, int arg3)
+    public void RefreshBloodyCastleMatchResult(int matchPlayerNum, BloodyCastleMatchPlayerInfo[] matchPlayers, bool isFinal, int beginTimestamp)
     {
         if (OnRefreshBloodyCastleMatchResult != null)
         {
-            OnRefreshBloodyCastleMatchResult(arg0, matchPlayers, isFinal, arg3);
+            OnRefreshBloodyCastleMatchResult(matchPlayerNum, matchPlayers, isFinal, beginTimestamp);
         }
     }
 
-    public delegate void RefreshBloodyCastleMatchResultHandler(int arg0, BloodyCastleMatchPlayerInfo[] matchPlayers, bool isFinal, int arg3);
+    public delegate void RefreshBloodyCastleMatchResultHandler(int matchPlayerNum, BloodyCastleMatchPlayerInfo[] matchPlayers, bool isFinal, int beginTimestamp);
     public event RefreshBloodyCastleMatchResultHandler OnRefreshBloodyCastleMatchResult;
 
     public void RefreshBuffDrop(UIItem buffItem, Vector3 buffRewardFlyTarget)
@@ -656,15 +656,15 @@ public partial class GUIGlobalEvent
     public delegate void RefreshBuffWorldBossHandler(WorldBossBuff[] arrBuffs, WorldBossBuffCost cost, bool bSucceed);
     public event RefreshBuffWorldBossHandler OnRefreshBuffWorldBoss;
 
-    public void RefreshCastleInfe(int arg0, int arg1, uint maxScore)
+    public void RefreshCastleInfe(int leftTimes, int maxTimes, uint maxScore)
     {
         if (OnRefreshCastleInfe != null)
         {
-            OnRefreshCastleInfe(arg0, arg1, maxScore);
+            OnRefreshCastleInfe(leftTimes, maxTimes, maxScore);
         }
     }
 
-    public delegate void RefreshCastleInfeHandler(int arg0, int arg1, uint maxScore);
+    public delegate void RefreshCastleInfeHandler(int leftTimes, int maxTimes, uint maxScore);
     public event RefreshCastleInfeHandler OnRefreshCastleInfe;
 
     public void RefreshCurTowerLayer(int iCurrFloor, int arg1, bool arg2)
@@ -711,37 +711,37 @@ public partial class GUIGlobalEvent
     public delegate void RefreshTowerDatasHandler(UITowerData towerData);
     public event RefreshTowerDatasHandler OnRefreshTowerDatas;
 
-    public void RefreshTowerEnergyPoint(int arg0, int arg1)
+    public void RefreshTowerEnergyPoint(int energy, int maxEnergy)
     {
         if (OnRefreshTowerEnergyPoint != null)
         {
-            OnRefreshTowerEnergyPoint(arg0, arg1);
+            OnRefreshTowerEnergyPoint(energy, maxEnergy);
         }
     }
 
-    public delegate void RefreshTowerEnergyPointHandler(int arg0, int arg1);
+    public delegate void RefreshTowerEnergyPointHandler(int energy, int maxEnergy);
     public event RefreshTowerEnergyPointHandler OnRefreshTowerEnergyPoint;
 
-    public void RefreshTowerOwnPVEData(int arg0, int arg1, int pveCoinNum, int pveExpsNum)
+    public void RefreshTowerOwnPVEData(int oneKeyRewardFloor, int lastPVEFloor, int pveCoinNum, int pveExpsNum)
     {
         if (OnRefreshTowerOwnPVEData != null)
         {
-            OnRefreshTowerOwnPVEData(arg0, arg1, pveCoinNum, pveExpsNum);
+            OnRefreshTowerOwnPVEData(oneKeyRewardFloor, lastPVEFloor, pveCoinNum, pveExpsNum);
         }
     }
 
-    public delegate void RefreshTowerOwnPVEDataHandler(int arg0, int arg1, int pveCoinNum, int pveExpsNum);
+    public delegate void RefreshTowerOwnPVEDataHandler(int oneKeyRewardFloor, int lastPVEFloor, int pveCoinNum, int pveExpsNum);
     public event RefreshTowerOwnPVEDataHandler OnRefreshTowerOwnPVEData;
 
-    public void RefreshTowerVipBtns(int arg0, int arg1, int arg2)
+    public void RefreshTowerVipBtns(int vipLevel, int cost2x, int cost3x)
     {
         if (OnRefreshTowerVipBtns != null)
         {
-            OnRefreshTowerVipBtns(arg0, arg1, arg2);
+            OnRefreshTowerVipBtns(vipLevel, cost2x, cost3x);
         }
     }
 
-    public delegate void RefreshTowerVipBtnsHandler(int arg0, int arg1, int arg2);
+    public delegate void RefreshTowerVipBtnsHandler(int vipLevel, int cost2x, int cost3x);
     public event RefreshTowerVipBtnsHandler OnRefreshTowerVipBtns;
 
     public void RefreshWorldBossCorrectQuestionCount(int iRightCount)
@@ -755,18 +755,18 @@ public partial class GUIGlobalEvent
     public delegate void RefreshWorldBossCorrectQuestionCountHandler(int iRightCount);
     public event RefreshWorldBossCorrectQuestionCountHandler OnRefreshWorldBossCorrectQuestionCount;
 
-    public void RemoveDropHint(ulong arg0)
+    public void RemoveDropHint(ulong uid)
     {
         if (OnRemoveDropHint != null)
         {
-            OnRemoveDropHint(arg0);
+            OnRemoveDropHint(uid);
         }
     }
 
-    public delegate void RemoveDropHintHandler(ulong arg0);
+    public delegate void RemoveDropHintHandler(ulong uid);
     public event RemoveDropHintHandler OnRemoveDropHint;
 
-    public void RemoveMiniMapMonster(object transform)
+    public void RemoveMiniMapMonster(Transform transform)
     {
         if (OnRemoveMiniMapMonster != null)
         {
@@ -774,7 +774,7 @@ public partial class GUIGlobalEvent
         }
     }
 
-    public delegate void RemoveMiniMapMonsterHandler(object transform);
+    public delegate void RemoveMiniMapMonsterHandler(Transform transform);
     public event RemoveMiniMapMonsterHandler OnRemoveMiniMapMonster;
 
     public void SelectEscortRst(uint escortid)
@@ -821,7 +821,7 @@ public partial class GUIGlobalEvent
     public delegate void SetDevilSquareForMainUIDataHandler(string strHint, int arg1);
     public event SetDevilSquareForMainUIDataHandler OnSetDevilSquareForMainUIData;
 
-    public void SetMiniMap(object ID, object arg1)
+    public void SetMiniMap(int ID, object arg1)
     {
         if (OnSetMiniMap != null)
         {
@@ -829,10 +829,10 @@ public partial class GUIGlobalEvent
         }
     }
 
-    public delegate void SetMiniMapHandler(object ID, object arg1);
+    public delegate void SetMiniMapHandler(int ID, object arg1);
     public event SetMiniMapHandler OnSetMiniMap;
 
-    public void SetSacredRuinsHit(string notice, object background, object voice)
+    public void SetSacredRuinsHit(string notice, string background, string voice)
     {
         if (OnSetSacredRuinsHit != null)
         {
@@ -840,7 +840,7 @@ public partial class GUIGlobalEvent
         }
     }
 
-    public delegate void SetSacredRuinsHitHandler(string notice, object background, object voice);
+    public delegate void SetSacredRuinsHitHandler(string notice, string background, string voice);
     public event SetSacredRuinsHitHandler OnSetSacredRuinsHit;
 
     public void SetSkillPointTip(int remainPoint)

@@ -60,15 +60,15 @@ public partial class GUIGlobalEvent
     public delegate void InitEquipDisplayHandler(UIItem[] arg0);
     public event InitEquipDisplayHandler OnInitEquipDisplay;
 
-    public void ModifyShopName(bool arg0, string newName)
+    public void ModifyShopName(bool rst, string newName)
     {
         if (OnModifyShopName != null)
         {
-            OnModifyShopName(arg0, newName);
+            OnModifyShopName(rst, newName);
         }
     }
 
-    public delegate void ModifyShopNameHandler(bool arg0, string newName);
+    public delegate void ModifyShopNameHandler(bool rst, string newName);
     public event ModifyShopNameHandler OnModifyShopName;
 
     public void RapidEquipSetButtonActive(bool arg0)
@@ -82,15 +82,15 @@ public partial class GUIGlobalEvent
     public delegate void RapidEquipSetButtonActiveHandler(bool arg0);
     public event RapidEquipSetButtonActiveHandler OnRapidEquipSetButtonActive;
 
-    public void RefreshBuyLimitData(UIItem[] arg0, int percent, int arg2, uint unitType, uint needBlueCrystal)
+    public void RefreshBuyLimitData(UIItem[] items, int percent, int price, uint unitType, uint needBlueCrystal)
     {
         if (OnRefreshBuyLimitData != null)
         {
-            OnRefreshBuyLimitData(arg0, percent, arg2, unitType, needBlueCrystal);
+            OnRefreshBuyLimitData(items, percent, price, unitType, needBlueCrystal);
         }
     }
 
-    public delegate void RefreshBuyLimitDataHandler(UIItem[] arg0, int percent, int arg2, uint unitType, uint needBlueCrystal);
+    public delegate void RefreshBuyLimitDataHandler(UIItem[] items, int percent, int price, uint unitType, uint needBlueCrystal);
     public event RefreshBuyLimitDataHandler OnRefreshBuyLimitData;
 
     public void RefreshDialogRewardItems(UIItem[] rewardItems, Action getRewardCallback)

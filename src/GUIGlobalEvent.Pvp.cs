@@ -208,15 +208,15 @@ public partial class GUIGlobalEvent
 
     public event SetQualifyWinDatasHandler OnSetQualifyWinDatas;
 
-    public void AcitveQualifyBtn(bool arg0)
+    public void AcitveQualifyBtn(bool active)
     {
         if (OnAcitveQualifyBtn != null)
         {
-            OnAcitveQualifyBtn(arg0);
+            OnAcitveQualifyBtn(active);
         }
     }
 
-    public delegate void AcitveQualifyBtnHandler(bool arg0);
+    public delegate void AcitveQualifyBtnHandler(bool active);
     public event AcitveQualifyBtnHandler OnAcitveQualifyBtn;
 
     public void GetMineRankCallBack()
@@ -230,15 +230,15 @@ public partial class GUIGlobalEvent
     public delegate void GetMineRankCallBackHandler();
     public event GetMineRankCallBackHandler OnGetMineRankCallBack;
 
-    public void LocalPvpMatchEnd(bool arg0)
+    public void LocalPvpMatchEnd(bool matched)
     {
         if (OnLocalPvpMatchEnd != null)
         {
-            OnLocalPvpMatchEnd(arg0);
+            OnLocalPvpMatchEnd(matched);
         }
     }
 
-    public delegate void LocalPvpMatchEndHandler(bool arg0);
+    public delegate void LocalPvpMatchEndHandler(bool matched);
     public event LocalPvpMatchEndHandler OnLocalPvpMatchEnd;
 
     public void RefreshPVPCancelMatch()
@@ -252,26 +252,26 @@ public partial class GUIGlobalEvent
     public delegate void RefreshPVPCancelMatchHandler();
     public event RefreshPVPCancelMatchHandler OnRefreshPVPCancelMatch;
 
-    public void RefreshPVPMatchEnd(bool arg0, string roleOpenID)
+    public void RefreshPVPMatchEnd(bool matched, string roleOpenID)
     {
         if (OnRefreshPVPMatchEnd != null)
         {
-            OnRefreshPVPMatchEnd(arg0, roleOpenID);
+            OnRefreshPVPMatchEnd(matched, roleOpenID);
         }
     }
 
-    public delegate void RefreshPVPMatchEndHandler(bool arg0, string roleOpenID);
+    public delegate void RefreshPVPMatchEndHandler(bool matched, string roleOpenID);
     public event RefreshPVPMatchEndHandler OnRefreshPVPMatchEnd;
 
-    public void RefreshPVPPrizes(string title, string content, UIItem[] arg2, object PVP)
+    public void RefreshPVPPrizes(string title, string content, UIItem[] items, RewarType type)
     {
         if (OnRefreshPVPPrizes != null)
         {
-            OnRefreshPVPPrizes(title, content, arg2, PVP);
+            OnRefreshPVPPrizes(title, content, items, type);
         }
     }
 
-    public delegate void RefreshPVPPrizesHandler(string title, string content, UIItem[] arg2, object PVP);
+    public delegate void RefreshPVPPrizesHandler(string title, string content, UIItem[] items, RewarType type);
     public event RefreshPVPPrizesHandler OnRefreshPVPPrizes;
 
     public void RefreshPVPStartMatch()
@@ -285,15 +285,15 @@ public partial class GUIGlobalEvent
     public delegate void RefreshPVPStartMatchHandler();
     public event RefreshPVPStartMatchHandler OnRefreshPVPStartMatch;
 
-    public void RefreshTowerOwnPVPData(int arg0, object arg1, uint arg2, object arg3, int PVPRewardItem, int arg5)
+    public void RefreshTowerOwnPVPData(int occupyFloor, long remainTime, uint challengeTimes, long protectTime, int PVPRewardItem, int alreadyGetRes)
     {
         if (OnRefreshTowerOwnPVPData != null)
         {
-            OnRefreshTowerOwnPVPData(arg0, arg1, arg2, arg3, PVPRewardItem, arg5);
+            OnRefreshTowerOwnPVPData(occupyFloor, remainTime, challengeTimes, protectTime, PVPRewardItem, alreadyGetRes);
         }
     }
 
-    public delegate void RefreshTowerOwnPVPDataHandler(int arg0, object arg1, uint arg2, object arg3, int PVPRewardItem, int arg5);
+    public delegate void RefreshTowerOwnPVPDataHandler(int occupyFloor, long remainTime, uint challengeTimes, long protectTime, int PVPRewardItem, int alreadyGetRes);
     public event RefreshTowerOwnPVPDataHandler OnRefreshTowerOwnPVPData;
 
     public void SetRefreshPVPRanks(PvpRankInfoEle[] temp)

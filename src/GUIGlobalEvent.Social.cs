@@ -367,48 +367,48 @@ public partial class GUIGlobalEvent
 
     public event UILoadingHideCallbackHandler OnUILoadingHideCallback;
 
-    public void ActiveEXButton(bool arg0)
+    public void ActiveEXButton(bool active)
     {
         if (OnActiveEXButton != null)
         {
-            OnActiveEXButton(arg0);
+            OnActiveEXButton(active);
         }
     }
 
-    public delegate void ActiveEXButtonHandler(bool arg0);
+    public delegate void ActiveEXButtonHandler(bool active);
     public event ActiveEXButtonHandler OnActiveEXButton;
 
-    public void AddBattleHUD(Camera main, object headTransform, object ID, object arg3, object pet, object name)
+    public void AddBattleHUD(Camera gameCamera, Transform headTransform, uint id, BattleHUDUI.E_HUDColor_Type colorType, BattleHUDUI.E_HUDFrame_Type frameType, string name)
     {
         if (OnAddBattleHUD != null)
         {
-            OnAddBattleHUD(main, headTransform, ID, arg3, pet, name);
+            OnAddBattleHUD(gameCamera, headTransform, id, colorType, frameType, name);
         }
     }
 
-    public delegate void AddBattleHUDHandler(Camera main, object headTransform, object ID, object arg3, object pet, object name);
+    public delegate void AddBattleHUDHandler(Camera gameCamera, Transform headTransform, uint id, BattleHUDUI.E_HUDColor_Type colorType, BattleHUDUI.E_HUDFrame_Type frameType, string name);
     public event AddBattleHUDHandler OnAddBattleHUD;
 
-    public void AddComobo(object COMBO_LIMIT)
+    public void AddComobo(float comboLimit)
     {
         if (OnAddComobo != null)
         {
-            OnAddComobo(COMBO_LIMIT);
+            OnAddComobo(comboLimit);
         }
     }
 
-    public delegate void AddComoboHandler(object COMBO_LIMIT);
+    public delegate void AddComoboHandler(float comboLimit);
     public event AddComoboHandler OnAddComobo;
 
-    public void DeleteBattleHUD(object ID, object headTransform)
+    public void DeleteBattleHUD(uint id, Transform headTransform)
     {
         if (OnDeleteBattleHUD != null)
         {
-            OnDeleteBattleHUD(ID, headTransform);
+            OnDeleteBattleHUD(id, headTransform);
         }
     }
 
-    public delegate void DeleteBattleHUDHandler(object ID, object headTransform);
+    public delegate void DeleteBattleHUDHandler(uint id, Transform headTransform);
     public event DeleteBattleHUDHandler OnDeleteBattleHUD;
 
     public void DisactiveCancelTMBtn()
@@ -422,15 +422,15 @@ public partial class GUIGlobalEvent
     public delegate void DisactiveCancelTMBtnHandler();
     public event DisactiveCancelTMBtnHandler OnDisactiveCancelTMBtn;
 
-    public void EscorPolicyshowResult(EscortResultType arg0, uint currentEscortId, string remotePlayerName, E_JOB_TYPE remotePlayerJob, bool isLooting)
+    public void EscorPolicyshowResult(EscortResultType result, uint currentEscortId, string remotePlayerName, E_JOB_TYPE remotePlayerJob, bool isLooting)
     {
         if (OnEscorPolicyshowResult != null)
         {
-            OnEscorPolicyshowResult(arg0, currentEscortId, remotePlayerName, remotePlayerJob, isLooting);
+            OnEscorPolicyshowResult(result, currentEscortId, remotePlayerName, remotePlayerJob, isLooting);
         }
     }
 
-    public delegate void EscorPolicyshowResultHandler(EscortResultType arg0, uint currentEscortId, string remotePlayerName, E_JOB_TYPE remotePlayerJob, bool isLooting);
+    public delegate void EscorPolicyshowResultHandler(EscortResultType result, uint currentEscortId, string remotePlayerName, E_JOB_TYPE remotePlayerJob, bool isLooting);
     public event EscorPolicyshowResultHandler OnEscorPolicyshowResult;
 
     public void GetBranchTaskRst(BranchTaskInfo tasksInfo)
@@ -452,48 +452,48 @@ public partial class GUIGlobalEvent
     public delegate bool GetDialogBtnIsShowHandler();
     public event GetDialogBtnIsShowHandler OnGetDialogBtnIsShow;
 
-    public void GetValueableBoxRes(ItemInOpenValueableBoxReward[] arg0)
+    public void GetValueableBoxRes(ItemInOpenValueableBoxReward[] reward)
     {
         if (OnGetValueableBoxRes != null)
         {
-            OnGetValueableBoxRes(arg0);
+            OnGetValueableBoxRes(reward);
         }
     }
 
-    public delegate void GetValueableBoxResHandler(ItemInOpenValueableBoxReward[] arg0);
+    public delegate void GetValueableBoxResHandler(ItemInOpenValueableBoxReward[] reward);
     public event GetValueableBoxResHandler OnGetValueableBoxRes;
 
-    public void HideInveiteChat(object bigWorldID, int arg1)
+    public void HideInveiteChat(int bigWorldID, int teamID)
     {
         if (OnHideInveiteChat != null)
         {
-            OnHideInveiteChat(bigWorldID, arg1);
+            OnHideInveiteChat(bigWorldID, teamID);
         }
     }
 
-    public delegate void HideInveiteChatHandler(object bigWorldID, int arg1);
+    public delegate void HideInveiteChatHandler(int bigWorldID, int teamID);
     public event HideInveiteChatHandler OnHideInveiteChat;
 
-    public void HpWarnning(bool arg0, object slow)
+    public void HpWarnning(bool bShow, BattleHUDUI.E_HPWarningSpeed speed)
     {
         if (OnHpWarnning != null)
         {
-            OnHpWarnning(arg0, slow);
+            OnHpWarnning(bShow, speed);
         }
     }
 
-    public delegate void HpWarnningHandler(bool arg0, object slow);
+    public delegate void HpWarnningHandler(bool bShow, BattleHUDUI.E_HPWarningSpeed speed);
     public event HpWarnningHandler OnHpWarnning;
 
-    public void OpenDungeonUI(bool isUnionOwner, int arg1, int arg2, string ownerUnionName, bool isKindomBossOpening, List<DungeonBossData> dungeonBossList, bool arg6, int arg7)
+    public void OpenDungeonUI(bool isUnionOwner, int selfUnionID, int ownerUnionID, string ownerUnionName, bool isKindomBossOpening, List<DungeonBossData> dungeonBossList, bool isUnionBoss, int selfUnionMoney)
     {
         if (OnOpenDungeonUI != null)
         {
-            OnOpenDungeonUI(isUnionOwner, arg1, arg2, ownerUnionName, isKindomBossOpening, dungeonBossList, arg6, arg7);
+            OnOpenDungeonUI(isUnionOwner, selfUnionID, ownerUnionID, ownerUnionName, isKindomBossOpening, dungeonBossList, isUnionBoss, selfUnionMoney);
         }
     }
 
-    public delegate void OpenDungeonUIHandler(bool isUnionOwner, int arg1, int arg2, string ownerUnionName, bool isKindomBossOpening, List<DungeonBossData> dungeonBossList, bool arg6, int arg7);
+    public delegate void OpenDungeonUIHandler(bool isUnionOwner, int selfUnionID, int ownerUnionID, string ownerUnionName, bool isKindomBossOpening, List<DungeonBossData> dungeonBossList, bool isUnionBoss, int selfUnionMoney);
     public event OpenDungeonUIHandler OnOpenDungeonUI;
 
     public void OpenValueableBoxInfoRes(uint[] nextClickTime, ushort[] todayOpenTimes)
@@ -507,7 +507,7 @@ public partial class GUIGlobalEvent
     public delegate void OpenValueableBoxInfoResHandler(uint[] nextClickTime, ushort[] todayOpenTimes);
     public event OpenValueableBoxInfoResHandler OnOpenValueableBoxInfoRes;
 
-    public void PlayEXFVXAnimation(object headTransform)
+    public void PlayEXFVXAnimation(Transform headTransform)
     {
         if (OnPlayEXFVXAnimation != null)
         {
@@ -515,7 +515,7 @@ public partial class GUIGlobalEvent
         }
     }
 
-    public delegate void PlayEXFVXAnimationHandler(object headTransform);
+    public delegate void PlayEXFVXAnimationHandler(Transform headTransform);
     public event PlayEXFVXAnimationHandler OnPlayEXFVXAnimation;
 
     public void PopupRedTip(bool arg0)
@@ -540,26 +540,26 @@ public partial class GUIGlobalEvent
     public delegate void RefreshAchievementListHandler(AchievementItem[] uiItemArr);
     public event RefreshAchievementListHandler OnRefreshAchievementList;
 
-    public void RefreshAchievementitem(AchievementItem itm, int arg1)
+    public void RefreshAchievementitem(AchievementItem itm, int index)
     {
         if (OnRefreshAchievementitem != null)
         {
-            OnRefreshAchievementitem(itm, arg1);
+            OnRefreshAchievementitem(itm, index);
         }
     }
 
-    public delegate void RefreshAchievementitemHandler(AchievementItem itm, int arg1);
+    public delegate void RefreshAchievementitemHandler(AchievementItem itm, int index);
     public event RefreshAchievementitemHandler OnRefreshAchievementitem;
 
-    public void RefreshBattleHPslider(object headTransform, int arg1, int arg2)
+    public void RefreshBattleHPslider(Transform headTransform, int iHP, int iMaxHP)
     {
         if (OnRefreshBattleHPslider != null)
         {
-            OnRefreshBattleHPslider(headTransform, arg1, arg2);
+            OnRefreshBattleHPslider(headTransform, iHP, iMaxHP);
         }
     }
 
-    public delegate void RefreshBattleHPsliderHandler(object headTransform, int arg1, int arg2);
+    public delegate void RefreshBattleHPsliderHandler(Transform headTransform, int iHP, int iMaxHP);
     public event RefreshBattleHPsliderHandler OnRefreshBattleHPslider;
 
     public void RefreshDailyTasksStep(string empty)
@@ -573,15 +573,15 @@ public partial class GUIGlobalEvent
     public delegate void RefreshDailyTasksStepHandler(string empty);
     public event RefreshDailyTasksStepHandler OnRefreshDailyTasksStep;
 
-    public void RefreshEXFillAmount(object rage, int arg1)
+    public void RefreshEXFillAmount(int rage, int maxRage)
     {
         if (OnRefreshEXFillAmount != null)
         {
-            OnRefreshEXFillAmount(rage, arg1);
+            OnRefreshEXFillAmount(rage, maxRage);
         }
     }
 
-    public delegate void RefreshEXFillAmountHandler(object rage, int arg1);
+    public delegate void RefreshEXFillAmountHandler(int rage, int maxRage);
     public event RefreshEXFillAmountHandler OnRefreshEXFillAmount;
 
     public void RefreshKnowledge(uint arg0)
@@ -595,26 +595,26 @@ public partial class GUIGlobalEvent
     public delegate void RefreshKnowledgeHandler(uint arg0);
     public event RefreshKnowledgeHandler OnRefreshKnowledge;
 
-    public void RefreshLoadingSlider(float arg0)
+    public void RefreshLoadingSlider(float percent)
     {
         if (OnRefreshLoadingSlider != null)
         {
-            OnRefreshLoadingSlider(arg0);
+            OnRefreshLoadingSlider(percent);
         }
     }
 
-    public delegate void RefreshLoadingSliderHandler(float arg0);
+    public delegate void RefreshLoadingSliderHandler(float percent);
     public event RefreshLoadingSliderHandler OnRefreshLoadingSlider;
 
-    public void RefreshMiddleHp(object ID, int arg1, int arg2, object maxHP, object name, object level, object monsterType)
+    public void RefreshMiddleHp(uint id, int iLastHP, int iCurHP, int maxHP, string name, int level, EMonsterType monsterType)
     {
         if (OnRefreshMiddleHp != null)
         {
-            OnRefreshMiddleHp(ID, arg1, arg2, maxHP, name, level, monsterType);
+            OnRefreshMiddleHp(id, iLastHP, iCurHP, maxHP, name, level, monsterType);
         }
     }
 
-    public delegate void RefreshMiddleHpHandler(object ID, int arg1, int arg2, object maxHP, object name, object level, object monsterType);
+    public delegate void RefreshMiddleHpHandler(uint id, int iLastHP, int iCurHP, int maxHP, string name, int level, EMonsterType monsterType);
     public event RefreshMiddleHpHandler OnRefreshMiddleHp;
 
     public void ResetComobo()
@@ -628,18 +628,18 @@ public partial class GUIGlobalEvent
     public delegate void ResetComoboHandler();
     public event ResetComoboHandler OnResetComobo;
 
-    public void RoutineMissionTip(bool arg0)
+    public void RoutineMissionTip(bool show)
     {
         if (OnRoutineMissionTip != null)
         {
-            OnRoutineMissionTip(arg0);
+            OnRoutineMissionTip(show);
         }
     }
 
-    public delegate void RoutineMissionTipHandler(bool arg0);
+    public delegate void RoutineMissionTipHandler(bool show);
     public event RoutineMissionTipHandler OnRoutineMissionTip;
 
-    public void SetActionPointUIInit(object addApTimes, string content, object cost_crystal, object add_ap)
+    public void SetActionPointUIInit(int addApTimes, string content, long cost_crystal, int add_ap)
     {
         if (OnSetActionPointUIInit != null)
         {
@@ -647,18 +647,18 @@ public partial class GUIGlobalEvent
         }
     }
 
-    public delegate void SetActionPointUIInitHandler(object addApTimes, string content, object cost_crystal, object add_ap);
+    public delegate void SetActionPointUIInitHandler(int addApTimes, string content, long cost_crystal, int add_ap);
     public event SetActionPointUIInitHandler OnSetActionPointUIInit;
 
-    public void SetActionPointUIRecover(int arg0, int arg1)
+    public void SetActionPointUIRecover(int nextAddOneApTime, int fullTime)
     {
         if (OnSetActionPointUIRecover != null)
         {
-            OnSetActionPointUIRecover(arg0, arg1);
+            OnSetActionPointUIRecover(nextAddOneApTime, fullTime);
         }
     }
 
-    public delegate void SetActionPointUIRecoverHandler(int arg0, int arg1);
+    public delegate void SetActionPointUIRecoverHandler(int nextAddOneApTime, int fullTime);
     public event SetActionPointUIRecoverHandler OnSetActionPointUIRecover;
 
     public void SetArtQualityToggle(bool bArt)
@@ -672,15 +672,15 @@ public partial class GUIGlobalEvent
     public delegate void SetArtQualityToggleHandler(bool bArt);
     public event SetArtQualityToggleHandler OnSetArtQualityToggle;
 
-    public void SetAutoBtnState(bool arg0, E_AutoBattle_Type autoFightType)
+    public void SetAutoBtnState(bool show, E_AutoBattle_Type autoFightType)
     {
         if (OnSetAutoBtnState != null)
         {
-            OnSetAutoBtnState(arg0, autoFightType);
+            OnSetAutoBtnState(show, autoFightType);
         }
     }
 
-    public delegate void SetAutoBtnStateHandler(bool arg0, E_AutoBattle_Type autoFightType);
+    public delegate void SetAutoBtnStateHandler(bool show, E_AutoBattle_Type autoFightType);
     public event SetAutoBtnStateHandler OnSetAutoBtnState;
 
     public void SetBattleHit(string strTipTemp)
@@ -705,7 +705,7 @@ public partial class GUIGlobalEvent
     public delegate void SetMusicToggleHandler(bool bMusic);
     public event SetMusicToggleHandler OnSetMusicToggle;
 
-    public void SetRedPointTip(bool arg0, object variant)
+    public void SetRedPointTip(bool arg0, CommonUI.EButtonType variant)
     {
         if (OnSetRedPointTip != null)
         {
@@ -713,7 +713,7 @@ public partial class GUIGlobalEvent
         }
     }
 
-    public delegate void SetRedPointTipHandler(bool arg0, object variant);
+    public delegate void SetRedPointTipHandler(bool arg0, CommonUI.EButtonType variant);
     public event SetRedPointTipHandler OnSetRedPointTip;
 
     public void SetRefreshDetailVip(int targetLevel, uint getRewards, uint getDailyRewards, int dailyStartVip)
@@ -782,15 +782,15 @@ public partial class GUIGlobalEvent
     public delegate void ShowMissionHUDHandler(UIMissionData data, Action guideCallBack);
     public event ShowMissionHUDHandler OnShowMissionHUD;
 
-    public void ShowNPCButtonBtn(bool arg0)
+    public void ShowNPCButtonBtn(bool show)
     {
         if (OnShowNPCButtonBtn != null)
         {
-            OnShowNPCButtonBtn(arg0);
+            OnShowNPCButtonBtn(show);
         }
     }
 
-    public delegate void ShowNPCButtonBtnHandler(bool arg0);
+    public delegate void ShowNPCButtonBtnHandler(bool show);
     public event ShowNPCButtonBtnHandler OnShowNPCButtonBtn;
 
     public void ShowTidyPackTip(bool arg0)

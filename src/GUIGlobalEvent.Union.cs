@@ -412,26 +412,26 @@ public partial class GUIGlobalEvent
 
     public event UnionShopTipHandler OnUnionShopTip;
 
-    public void InitJoinManorFightUnions(string arg0, string arg1, PlayerInfo[] arg2, PlayerInfo[] arg3, uint fightStartCountdown)
+    public void InitJoinManorFightUnions(string firstUnion, string secondUnion, PlayerInfo[] firstPlayers, PlayerInfo[] secondPlayers, uint fightStartCountdown)
     {
         if (OnInitJoinManorFightUnions != null)
         {
-            OnInitJoinManorFightUnions(arg0, arg1, arg2, arg3, fightStartCountdown);
+            OnInitJoinManorFightUnions(firstUnion, secondUnion, firstPlayers, secondPlayers, fightStartCountdown);
         }
     }
 
-    public delegate void InitJoinManorFightUnionsHandler(string arg0, string arg1, PlayerInfo[] arg2, PlayerInfo[] arg3, uint fightStartCountdown);
+    public delegate void InitJoinManorFightUnionsHandler(string firstUnion, string secondUnion, PlayerInfo[] firstPlayers, PlayerInfo[] secondPlayers, uint fightStartCountdown);
     public event InitJoinManorFightUnionsHandler OnInitJoinManorFightUnions;
 
-    public void RefreshUnionBossQuickEnter(int arg0, object arg1)
+    public void RefreshUnionBossQuickEnter(int leftTime, MainUI.E_QUICK_ENTER_TYPE type)
     {
         if (OnRefreshUnionBossQuickEnter != null)
         {
-            OnRefreshUnionBossQuickEnter(arg0, arg1);
+            OnRefreshUnionBossQuickEnter(leftTime, type);
         }
     }
 
-    public delegate void RefreshUnionBossQuickEnterHandler(int arg0, object arg1);
+    public delegate void RefreshUnionBossQuickEnterHandler(int leftTime, MainUI.E_QUICK_ENTER_TYPE type);
     public event RefreshUnionBossQuickEnterHandler OnRefreshUnionBossQuickEnter;
 
     public void RefreshUnionFightQuickEnter(int leftTime)

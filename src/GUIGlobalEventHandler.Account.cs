@@ -436,15 +436,15 @@ public partial class GUIGlobalEventHandler
     public delegate void SetCloseTotalLoginUIHandler();
     public event SetCloseTotalLoginUIHandler OnSetCloseTotalLoginUI;
 
-    public void SetRequestTotalLoginGift(uint ID)
+    public void SetRequestTotalLoginGift(uint id)
     {
         if (OnSetRequestTotalLoginGift != null)
         {
-            OnSetRequestTotalLoginGift(ID);
+            OnSetRequestTotalLoginGift(id);
         }
     }
 
-    public delegate void SetRequestTotalLoginGiftHandler(uint ID);
+    public delegate void SetRequestTotalLoginGiftHandler(uint id);
     public event SetRequestTotalLoginGiftHandler OnSetRequestTotalLoginGift;
 
     public void SetShowTottalLoginModel(int index)

@@ -179,7 +179,7 @@ public partial class GUIGlobalEventHandler
     public delegate void PetShowEvolutionSortHandler(DragonData curSelectedData);
     public event PetShowEvolutionSortHandler OnPetShowEvolutionSort;
 
-    public void RequestExtractDragonSoulChip(object unkown)
+    public void RequestExtractDragonSoulChip(E_DragonSoulType unkown)
     {
         if (OnRequestExtractDragonSoulChip != null)
         {
@@ -187,10 +187,10 @@ public partial class GUIGlobalEventHandler
         }
     }
 
-    public delegate void RequestExtractDragonSoulChipHandler(object unkown);
+    public delegate void RequestExtractDragonSoulChipHandler(E_DragonSoulType unkown);
     public event RequestExtractDragonSoulChipHandler OnRequestExtractDragonSoulChip;
 
-    public void RequestQuickRobPetSoul(object unkown)
+    public void RequestQuickRobPetSoul(E_DragonSoulType unkown)
     {
         if (OnRequestQuickRobPetSoul != null)
         {
@@ -198,7 +198,7 @@ public partial class GUIGlobalEventHandler
         }
     }
 
-    public delegate void RequestQuickRobPetSoulHandler(object unkown);
+    public delegate void RequestQuickRobPetSoulHandler(E_DragonSoulType unkown);
     public event RequestQuickRobPetSoulHandler OnRequestQuickRobPetSoul;
 
     public void RequestRefreshDragonSoulChip()
@@ -212,7 +212,7 @@ public partial class GUIGlobalEventHandler
     public delegate void RequestRefreshDragonSoulChipHandler();
     public event RequestRefreshDragonSoulChipHandler OnRequestRefreshDragonSoulChip;
 
-    public void RequestSynthesisDragonSoul(object unkown)
+    public void RequestSynthesisDragonSoul(E_DragonSoulType unkown)
     {
         if (OnRequestSynthesisDragonSoul != null)
         {
@@ -220,10 +220,10 @@ public partial class GUIGlobalEventHandler
         }
     }
 
-    public delegate void RequestSynthesisDragonSoulHandler(object unkown);
+    public delegate void RequestSynthesisDragonSoulHandler(E_DragonSoulType unkown);
     public event RequestSynthesisDragonSoulHandler OnRequestSynthesisDragonSoul;
 
-    public void RequestUnLockDragon(object petData)
+    public void RequestUnLockDragon(DragonData petData)
     {
         if (OnRequestUnLockDragon != null)
         {
@@ -231,10 +231,10 @@ public partial class GUIGlobalEventHandler
         }
     }
 
-    public delegate void RequestUnLockDragonHandler(object petData);
+    public delegate void RequestUnLockDragonHandler(DragonData petData);
     public event RequestUnLockDragonHandler OnRequestUnLockDragon;
 
-    public void RequestUnlockDragonSoulChip(object unkown)
+    public void RequestUnlockDragonSoulChip(E_DragonSoulType unkown)
     {
         if (OnRequestUnlockDragonSoulChip != null)
         {
@@ -242,6 +242,6 @@ public partial class GUIGlobalEventHandler
         }
     }
 
-    public delegate void RequestUnlockDragonSoulChipHandler(object unkown);
+    public delegate void RequestUnlockDragonSoulChipHandler(E_DragonSoulType unkown);
     public event RequestUnlockDragonSoulChipHandler OnRequestUnlockDragonSoulChip;
 }

@@ -336,7 +336,7 @@ public partial class GUIGlobalEventHandler
     public delegate void RequestUnionDonateRecordsHandler();
     public event RequestUnionDonateRecordsHandler OnRequestUnionDonateRecords;
 
-    public void RequestUnionFixDeclaration(object value)
+    public void RequestUnionFixDeclaration(string value)
     {
         if (OnRequestUnionFixDeclaration != null)
         {
@@ -344,7 +344,7 @@ public partial class GUIGlobalEventHandler
         }
     }
 
-    public delegate void RequestUnionFixDeclarationHandler(object value);
+    public delegate void RequestUnionFixDeclarationHandler(string value);
     public event RequestUnionFixDeclarationHandler OnRequestUnionFixDeclaration;
 
     public void RequestUnionInvite()

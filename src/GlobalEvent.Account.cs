@@ -768,7 +768,7 @@ public partial class GlobalEvent
     public delegate void SetFightingSelfInfoHandler(uint selfRank);
     public event SetFightingSelfInfoHandler OnSetFightingSelfInfo;
 
-    public void SetFightingTargetInfo(uint roleRank, RemotePlayerInfo remoteInfo, RemotePlayerArtifactSignetList signetList, object force)
+    public void SetFightingTargetInfo(uint roleRank, RemotePlayerInfo remoteInfo, RemotePlayerArtifactSignetList signetList, ForceRankManager.EType force)
     {
         if (OnSetFightingTargetInfo != null)
         {
@@ -776,7 +776,7 @@ public partial class GlobalEvent
         }
     }
 
-    public delegate void SetFightingTargetInfoHandler(uint roleRank, RemotePlayerInfo remoteInfo, RemotePlayerArtifactSignetList signetList, object force);
+    public delegate void SetFightingTargetInfoHandler(uint roleRank, RemotePlayerInfo remoteInfo, RemotePlayerArtifactSignetList signetList, ForceRankManager.EType force);
     public event SetFightingTargetInfoHandler OnSetFightingTargetInfo;
 
     public void SetGCGetLoginSevenGiftStatusRes(uint result)
@@ -834,15 +834,15 @@ public partial class GlobalEvent
     public delegate void SetRcvHeartTimesHandler(uint usedTimes, uint totalTimes);
     public event SetRcvHeartTimesHandler OnSetRcvHeartTimes;
 
-    public void SetRequestTotalLoginGiftRst(ELoginSevenDaysRst arg0)
+    public void SetRequestTotalLoginGiftRst(ELoginSevenDaysRst rst)
     {
         if (OnSetRequestTotalLoginGiftRst != null)
         {
-            OnSetRequestTotalLoginGiftRst(arg0);
+            OnSetRequestTotalLoginGiftRst(rst);
         }
     }
 
-    public delegate void SetRequestTotalLoginGiftRstHandler(ELoginSevenDaysRst arg0);
+    public delegate void SetRequestTotalLoginGiftRstHandler(ELoginSevenDaysRst rst);
     public event SetRequestTotalLoginGiftRstHandler OnSetRequestTotalLoginGiftRst;
 
     public void SetRewardToReachLevelInfo(RewardToReachLevel[] info)

@@ -466,15 +466,15 @@ public partial class GlobalEvent
     public delegate void ReceiveBagItemListHandler(uint bagType, ItemInMsg_CSharp[] itemList, uint arg2, uint arg3, uint listNumber, uint mark);
     public event ReceiveBagItemListHandler OnReceiveBagItemList;
 
-    public void ReceiveBagMark(int arg0, int arg1, int arg2, int arg3)
+    public void ReceiveBagMark(int bagType, int listLen, int mark, int unlockEndGridNormal)
     {
         if (OnReceiveBagMark != null)
         {
-            OnReceiveBagMark(arg0, arg1, arg2, arg3);
+            OnReceiveBagMark(bagType, listLen, mark, unlockEndGridNormal);
         }
     }
 
-    public delegate void ReceiveBagMarkHandler(int arg0, int arg1, int arg2, int arg3);
+    public delegate void ReceiveBagMarkHandler(int bagType, int listLen, int mark, int unlockEndGridNormal);
     public event ReceiveBagMarkHandler OnReceiveBagMark;
 
     public void SetCrstalConvertBuyRst(GCBlueBuyRedCrystalRst msg)

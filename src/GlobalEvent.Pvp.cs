@@ -341,7 +341,7 @@ public partial class GlobalEvent
     public delegate void SetGCMobileLevelRankListRstHandler(uint pageIndex, LevelRankListItem[] items, bool isEnd);
     public event SetGCMobileLevelRankListRstHandler OnSetGCMobileLevelRankListRst;
 
-    public void SetGCMobileLevelRankListTargetInfoRst(uint roleRank, RemotePlayerInfo remoteInfo, RemotePlayerArtifactSignetList signetList, object level)
+    public void SetGCMobileLevelRankListTargetInfoRst(uint roleRank, RemotePlayerInfo remoteInfo, RemotePlayerArtifactSignetList signetList, ForceRankManager.EType level)
     {
         if (OnSetGCMobileLevelRankListTargetInfoRst != null)
         {
@@ -349,7 +349,7 @@ public partial class GlobalEvent
         }
     }
 
-    public delegate void SetGCMobileLevelRankListTargetInfoRstHandler(uint roleRank, RemotePlayerInfo remoteInfo, RemotePlayerArtifactSignetList signetList, object level);
+    public delegate void SetGCMobileLevelRankListTargetInfoRstHandler(uint roleRank, RemotePlayerInfo remoteInfo, RemotePlayerArtifactSignetList signetList, ForceRankManager.EType level);
     public event SetGCMobileLevelRankListTargetInfoRstHandler OnSetGCMobileLevelRankListTargetInfoRst;
 
     public void SetGCMobileNewRankListRst(uint rankListType, uint pageIndex, NewRankListItemStruct[] items, bool isEnd)

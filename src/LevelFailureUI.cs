@@ -43,7 +43,7 @@ public class LevelFailureUI : UILogicBase<LevelFailureUI>
         base.DestroyMenuProc();
     }
 
-    private void SetBossFairlureInfo(object type, BossFailureData failureData)
+    private void SetBossFairlureInfo(LevelFailureUI.EType type, LevelFailureUI.BossFailureData failureData)
     {
         m_accessor.m_RankLabel.text = failureData.rank.ToString();
         m_accessor.m_HurtRewardLabel.text = failureData.hurtReward.ToString();

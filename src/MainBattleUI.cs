@@ -206,7 +206,7 @@ public class MainBattleUI : UILogicBase<MainBattleUI>
         GUIHelper.ShowActive(m_accessor.m_EXBtn, active);
     }
 
-    private void RefreshEXFillAmount(object rage, int maxRage)
+    private void RefreshEXFillAmount(int rage, int maxRage)
     {
         m_accessor.m_EXFill.fillAmount = Mathf.Clamp01(Convert.ToSingle(rage) / maxRage);
     }
@@ -220,7 +220,7 @@ public class MainBattleUI : UILogicBase<MainBattleUI>
         }
     }
 
-    private void ShowLevelTimer(uint leftTime, object levelType)
+    private void ShowLevelTimer(uint leftTime, ELevelType levelType)
     {
         TimeCoolDown tcd = TimeCoolDown.Begin(m_accessor.m_LevelTimeLabel.gameObject, leftTime);
         tcd.mTimeType = TimeCoolDown.TimeType.FormatTimeSpanMS;
@@ -276,7 +276,7 @@ public class MainBattleUI : UILogicBase<MainBattleUI>
     /// <summary>
     /// A point of the given kind for the role or item, at its world x and z.
     /// </summary>
-    private void AddMinMapPoint(object id, object pointType, object x, object z)
+    private void AddMinMapPoint(ulong id, MainBattleUI.E_MinMapPointType pointType, float x, float z)
     {
         DeleteMinMapPoint(id);
         GameObject template = m_accessor.m_MinMapPointTemplates[(int)(E_MinMapPointType)pointType];
@@ -286,7 +286,7 @@ public class MainBattleUI : UILogicBase<MainBattleUI>
         UpdateMinMapPoint(id, x, z, Quaternion.identity);
     }
 
-    private void UpdateMinMapPoint(object id, object x, object z, Quaternion rotation)
+    private void UpdateMinMapPoint(ulong id, float x, float z, Quaternion rotation)
     {
         Transform point;
         if (m_minMapPoints.TryGetValue(id, out point))
@@ -296,7 +296,7 @@ public class MainBattleUI : UILogicBase<MainBattleUI>
         }
     }
 
-    private void DeleteMinMapPoint(object id)
+    private void DeleteMinMapPoint(ulong id)
     {
         Transform point;
         if (m_minMapPoints.TryGetValue(id, out point))

@@ -149,13 +149,13 @@ public class MainUI : UILogicBase<MainUI>
         }
     }
 
-    private void RefreshHeroInfo(E_JOB_TYPE job, object name, object level)
+    private void RefreshHeroInfo(E_JOB_TYPE job, string name, int level)
     {
         m_accessor.m_NameLabel.text = name.ToString();
         m_accessor.m_LevelLabel.text = level.ToString();
     }
 
-    private void RefreshFightForce(object serverPower)
+    private void RefreshFightForce(int serverPower)
     {
         m_accessor.m_FightForceLabel.text = serverPower.ToString();
     }
@@ -186,7 +186,7 @@ public class MainUI : UILogicBase<MainUI>
     /// <summary>
     /// The union boss (or dungeon boss) entry shows while its fight has time left.
     /// </summary>
-    private void RefreshUnionBossQuickEnter(int leftTime, object type)
+    private void RefreshUnionBossQuickEnter(int leftTime, MainUI.E_QUICK_ENTER_TYPE type)
     {
         m_quickEnterType = (E_QUICK_ENTER_TYPE)type;
         ShowTimedEntry(m_accessor.m_UnionBossQuickBtn, m_accessor.m_UnionBossQuickTimeLabel, leftTime);

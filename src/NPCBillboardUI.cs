@@ -67,7 +67,7 @@ public class NPCBillboardUI : UILogicBase<NPCBillboardUI>
         m_npcBillboards.Add(npcID, element);
     }
 
-    private void AddPlayerBillboard(Camera main, object headTransform, object unionName, object name, object vipSprite, object titleId)
+    private void AddPlayerBillboard(Camera main, Transform headTransform, string unionName, string name, string vipSprite, uint titleId)
     {
         UIVisitor visitor = GetOrAddBillboard(m_accessor.playerNameTemplate, main, (Transform)headTransform);
         visitor.labels[0].text = (string)name;
@@ -75,7 +75,7 @@ public class NPCBillboardUI : UILogicBase<NPCBillboardUI>
         visitor.sprites[0].spriteName = (string)vipSprite;
     }
 
-    private void AddSacredRuinsPlayerTag(object headTransform, object sacredRuinsGroupType)
+    private void AddSacredRuinsPlayerTag(Transform headTransform, ECrossBattleGroupType sacredRuinsGroupType)
     {
         UIVisitor visitor = GetOrAddBillboard(m_accessor.NpcTagTemplate, Camera.main, (Transform)headTransform);
         bool mySide = (ECrossBattleGroupType)sacredRuinsGroupType == MyPlayerInfo.Instance().SacredRuinsGroupType;

@@ -135,7 +135,7 @@ public class QTEUI : UILogicBase<QTEUI>
         }
     }
 
-    private void SetQTELeftTime(object qteTime)
+    private void SetQTELeftTime(float qteTime)
     {
         if (m_accessor == null)
         {

@@ -38,7 +38,7 @@ public class RewarUI : UILogicBase<RewarUI>
     /// <summary>
     /// A PVP award drops the button action an escort award may have left.
     /// </summary>
-    private void RefreshPrizes(string title, string content, UIItem[] items, object type)
+    private void RefreshPrizes(string title, string content, UIItem[] items, RewarType type)
     {
         if ((RewarType)type == RewarType.PVP)
         {

@@ -29,8 +29,7 @@ public class ScoopMineUI : UILogicBase<ScoopMineUI>
         base.DestroyMenuProc();
     }
 
-    private void RefreshMineUIInfo(object status, int creMineNum, int gold, int exp, int floorGold, int floorExp,
-        Dictionary<int, int> inBagRewar, Dictionary<int, int> onFloorRewar, int startTime, int buffLeftTime)
+    private void RefreshMineUIInfo(CurMineStatus status, int creMineNum, int gold, int exp, int floorGold, int floorExp, Dictionary<int, int> inBagRewar, Dictionary<int, int> onFloorRewar, int startTime, int buffLeftTime)
     {
         bool scooping = (CurMineStatus)status == CurMineStatus.Scooping_Mine;
         GUIHelper.ShowActive(m_accessor.m_StartBtn, !scooping);

@@ -103,7 +103,7 @@ public class TeamMatchUI : UILogicBase<TeamMatchUI>
         Hide(true);
     }
 
-    private void EnterInviteTeamMenu(object copyName)
+    private void EnterInviteTeamMenu(string copyName)
     {
         ShowMatching(false);
         m_accessor.m_CopyNameLabel.text = (string)copyName;
@@ -153,7 +153,7 @@ public class TeamMatchUI : UILogicBase<TeamMatchUI>
         GUIGlobalEventHandler.Instance().CheckTeamMatchJoin_CopyQueues();
     }
 
-    private void HideInveiteChat(object bigWorldID, int teamID)
+    private void HideInveiteChat(int bigWorldID, int teamID)
     {
         foreach (KeyValuePair<Transform, CliChatInfo_JoinCopy> pair in m_invites)
         {

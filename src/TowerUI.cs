@@ -109,7 +109,7 @@ public class TowerUI : UILogicBase<TowerUI>
     /// <summary>
     /// Floor 0 means the player holds no floor.
     /// </summary>
-    private void RefreshTowerOwnPVPData(int occupyFloor, object remainTime, uint challengeTimes, object protectTime, int rewardItem, int alreadyGetRes)
+    private void RefreshTowerOwnPVPData(int occupyFloor, long remainTime, uint challengeTimes, long protectTime, int rewardItem, int alreadyGetRes)
     {
         m_accessor.m_PVPLayer.text = occupyFloor.ToString();
         m_accessor.m_PVPChallengeTime.text = challengeTimes.ToString();

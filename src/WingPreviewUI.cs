@@ -30,7 +30,7 @@ public class WingPreviewUI : UILogicBase<WingPreviewUI>
         base.DestroyMenuProc();
     }
 
-    private void SetPropertyDes(object title, string[] des, float[] val)
+    private void SetPropertyDes(string title, string[] des, float[] val)
     {
         m_accessor.m_TitleLabel.text = (string)title;
         for (int i = 0; i < m_accessor.m_PropertyLabels.Length; ++i)
