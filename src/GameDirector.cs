@@ -69,6 +69,12 @@ public class GameDirector : MonoBehaviour
         TaskInfo.Instance();
         TSingleton<CrystalLandInfo>.Instance();
         TSingleton<GlobalBossFightInfo>.Instance();
+        // The keepers of the player's bag, pets, union, VIP and titles hear the server from the login on.
+        BagManager.Instance();
+        PetManager.Instance();
+        UnionManager.Instance();
+        VipManager.Instance();
+        RoleTitleManager.Instance();
 
         // The game server login: the RSA key is made on a worker thread meanwhile; each connect
         // logs in with the server group's guest account (registering one first if there is none),
