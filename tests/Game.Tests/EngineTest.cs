@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -13,7 +14,33 @@ public abstract class EngineTest : IDisposable
     protected EngineTest()
     {
         EngineLoop.Reset();
+        ReleaseGameSingletons();
         Application.logMessageReceived += OnLog;
+    }
+
+    // A fresh program for each test: the game's singletons (a static field holding an instance of its
+    // own class, and TSingleton<T>) are let go, so the hubs and managers start over.
+    static void ReleaseGameSingletons()
+    {
+        const BindingFlags flags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        foreach (Type t in typeof(GameDirector).Assembly.GetTypes())
+        {
+            if (t.IsGenericTypeDefinition)
+            {
+                continue;
+            }
+            foreach (FieldInfo f in t.GetFields(flags))
+            {
+                if (f.FieldType == t && !f.IsInitOnly && !f.IsLiteral && !t.IsValueType)
+                {
+                    f.SetValue(null, null);
+                }
+            }
+            if (t.IsClass && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null && !typeof(UnityEngine.Object).IsAssignableFrom(t))
+            {
+                typeof(TSingleton<>).MakeGenericType(t).GetMethod("Release").Invoke(null, null);
+            }
+        }
     }
 
     void OnLog(string condition, string stackTrace, LogType type)
