@@ -1,8 +1,10 @@
 // Game server stand-in: the game server's plain stand-in, with no game rules. It listens on
 // 127.0.0.1, frames messages with the 20-byte header through the game's own message classes,
 // answers the handshake, the login challenge, role creation and selection and keep-alives, can
-// switch a session to the encrypted framing and can push any message to its clients.
+// switch a session to the encrypted framing and can push any message to its clients. Its UDP side
+// (UdpPort, the port a pushed SCUdpInfo names) sends every datagram back to where it came from.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
@@ -17,7 +19,13 @@ public class GameServer
     /// </summary>
     public int TownLevelID = 1401;
 
+    /// <summary>
+    /// Every message the clients sent, decrypted, in the order it came.
+    /// </summary>
+    public readonly ConcurrentQueue<byte[]> Received = new ConcurrentQueue<byte[]>();
+
     private TcpListener m_listener;
+    private UdpClient m_udp;
     private Thread m_acceptThread;
     private readonly List<GameServerSession> m_sessions = new List<GameServerSession>();
     private readonly Dictionary<string, List<BasicRoleInfo_CSharp>> m_roles = new Dictionary<string, List<BasicRoleInfo_CSharp>>();
@@ -33,16 +41,32 @@ public class GameServer
         get { return ((IPEndPoint)m_listener.LocalEndpoint).Port; }
     }
 
+    public int UdpPort
+    {
+        get { return ((IPEndPoint)m_udp.Client.LocalEndPoint).Port; }
+    }
+
     public void Start()
     {
         m_listener.Start();
         m_acceptThread = new Thread(_AcceptLoop) { IsBackground = true };
         m_acceptThread.Start();
+        m_udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+        new Thread(_UdpEchoLoop) { IsBackground = true }.Start(m_udp);
     }
 
     public void Stop()
     {
         m_listener.Stop();
+        m_udp.Close();
+        Drop();
+    }
+
+    /// <summary>
+    /// Closes every client's connection, as a dropped link does; new ones are still taken.
+    /// </summary>
+    public void Drop()
+    {
         foreach (GameServerSession session in _Sessions())
         {
             session.Close();
@@ -104,6 +128,27 @@ public class GameServer
         lock (m_sessions)
         {
             return new List<GameServerSession>(m_sessions);
+        }
+    }
+
+    private void _UdpEchoLoop(object udpClient)
+    {
+        UdpClient udp = (UdpClient)udpClient;
+        IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+        try
+        {
+            while (true)
+            {
+                byte[] datagram = udp.Receive(ref from);
+                udp.Send(datagram, datagram.Length, from);
+            }
+        }
+        catch (SocketException)
+        {
+            // The server stopped.
+        }
+        catch (ObjectDisposedException)
+        {
         }
     }
 

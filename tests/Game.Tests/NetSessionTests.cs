@@ -1,0 +1,223 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The program against the game server stand-in: each test starts it on a free port and points the
+// server list at it before the program dials (the RSA key takes the program a second).
+public abstract class NetTest : EngineTest
+{
+    protected readonly GameServer m_Server = new GameServer(0);
+
+    protected NetTest()
+    {
+        // NetworkProxy's queues are static: what an earlier test left waiting goes.
+        NetworkProxy.Reset();
+        m_Server.Start();
+    }
+
+    public override void Dispose()
+    {
+        m_Server.Stop();
+        base.Dispose();
+    }
+
+    protected GameDirector StartProgram()
+    {
+        GameDirector director = StartDirector();
+        Assert.True(RunUntil(() => GameInfo.Instance().ServerList != null));
+        Assert.False(MComm.CommIns.IsRSAInited);
+        foreach (ServerListItemConfig server in GameInfo.Instance().ServerList)
+        {
+            server.port = m_Server.Port;
+        }
+        return director;
+    }
+
+    protected GameDirector EnterTown()
+    {
+        GameDirector director = StartProgram();
+        Assert.True(RunUntil(() => director.CurGameState is GameStateCity));
+        return director;
+    }
+
+    // The messages of type T that the clients sent, decoded.
+    protected List<T> Got<T>() where T : MsgBase, new()
+    {
+        ushort cmd = (ushort)typeof(T).GetField("wCmd").GetValue(null);
+        List<T> list = new List<T>();
+        foreach (byte[] bytes in m_Server.Received.Where(b => BitConverter.ToUInt16(b, 2) == cmd))
+        {
+            T msg = new T();
+            msg.FromByteArray(bytes, 0, bytes.Length);
+            list.Add(msg);
+        }
+        return list;
+    }
+
+    protected static bool Loading()
+    {
+        return ComponentSingleton<UILoadingUI>.Ins.IsShowAndActive();
+    }
+}
+
+public class NetSessionTests : NetTest
+{
+    [Fact]
+    public void HandshakeSendsThePublicKeyAndRaisesTheServersVersions()
+    {
+        List<uint> versions = new List<uint>();
+        StartProgram();
+        GlobalEvent.Instance().OnInitCommRsa += (commInfo, srvVersion, protoVersion) => versions.Add(srvVersion);
+
+        Assert.True(RunUntil(() => versions.Count > 0));
+        CGInitCommRsa init = Got<CGInitCommRsa>().Single();
+        Assert.Equal(2016061601u, init.protoVersion);
+        Assert.Equal(0u, init.reconnPrePlayerID);
+        Assert.Contains(init.publicKey, b => b != 0);
+        Assert.Equal(new uint[] { 1 }, versions);
+        Assert.True(MComm.CommIns.IsConnected());
+    }
+
+    [Fact]
+    public void LoginAnswersTheChallengeWithTheSaltedHashOfTheKeptGuestPassword()
+    {
+        StartProgram();
+        string group = GameInfo.Instance().ServerList.Last().srvGroupID.ToString();
+        LocalDataAccessor.saveGuestAccPassByGroupId(group, "tester", "secret");
+        Assert.True(RunUntil(() => Got<CGChkStr>().Count == 1));
+        Assert.Empty(Got<CGRegisterAccountReq>());
+        Assert.Equal("tester", Got<CGAccount>().Single().playerAccount);
+
+        // The server's challenge: the player's ID and two random strings.
+        GCRandStr rand = new GCRandStr { playerID = 4321 };
+        rand.randStr1[0] = 7;
+        rand.randStr2[0] = 9;
+        m_Server.Push(rand);
+        Assert.True(RunUntil(() => Got<CGChkStr>().Count == 2));
+
+        string hashed = null;
+        byte[] expected = null;
+        MsgHead.hash_passwd("tester", "secret", ref hashed);
+        MsgHead.SimpleCrypt(System.Text.Encoding.ASCII.GetBytes(hashed), rand.randStr1, rand.randStr2, ref expected);
+        Assert.Equal(expected, Got<CGChkStr>()[1].chkStr.Take(expected.Length));
+        Assert.Equal(4321u, MyPlayerInfo.Instance().ID);
+    }
+
+    [Fact]
+    public void NoRoleMakesAWarriorThatIsSelectedAndALaterListSelectsThePlayingRoleAgain()
+    {
+        EnterTown();
+        CGCreateRole create = Got<CGCreateRole>().Single();
+        Assert.Equal((int)E_JOB_TYPE.WARRIOR, create.createJob);
+        Assert.NotEmpty(create.createRoleName);
+        ulong role = Got<CGSelectRole>().Single().roleID;
+        Assert.Equal(role, MyPlayerInfo.Instance().RoleID);
+        Assert.Equal(create.createRoleName, MyPlayerInfo.Instance().Name);
+
+        GCRoleList list = new GCRoleList { roleNum = 2 };
+        list.roleList[0] = new BasicRoleInfo_CSharp { roleID = 5 };
+        list.roleList[1] = new BasicRoleInfo_CSharp { roleID = (uint)role };
+        m_Server.Push(list);
+        Assert.True(RunUntil(() => Got<CGSelectRole>().Count == 2));
+        Assert.Equal(role, Got<CGSelectRole>()[1].roleID);
+    }
+
+    [Fact]
+    public void KeepAliveGoesOutAgainAfterItsEchoAndTheRoundTripIsThePing()
+    {
+        StartProgram();
+        Assert.True(RunUntil(() => Got<CGKeepAlive>().Count == 2, 3000));
+        uint ping = 0, connTimes = 0;
+        Assert.Equal(MComm.EConnStatus.Connected, MComm.CommIns.GetConnStatus(ref ping, ref connTimes));
+        Assert.InRange(ping, 0u, 500u);
+        Assert.Equal(1u, connTimes);
+    }
+
+    [Fact]
+    public void ServerClockRunsOnFromTheServersTickAndDateWhichMsgHandlersNeverSee()
+    {
+        EnterTown();
+        ComponentSingleton<UILoadingUI>.Ins.Show();
+        DateTime date = new DateTime(2030, 1, 1, 12, 0, 0, DateTimeKind.Utc);
+        m_Server.Push(new GCTimeAdjust { srvTick = 5000000 });
+        m_Server.Push(new GCTimeBiasInfo { srvTick = 5000000, srvTime = (uint)new DateTimeOffset(date).ToUnixTimeSeconds() });
+
+        Assert.True(RunUntil(() => Math.Abs((MComm.CommIns.GetSrvTime().ToUniversalTime() - date).TotalSeconds) < 5));
+        uint tick = 0;
+        Assert.True(MComm.CommIns.GetSrvTick(ref tick));
+        Assert.InRange(tick, 5000000u, 5005000u);
+        Assert.True(Loading());
+    }
+
+    [Fact]
+    public void AfterTheSwitchToEncryptionMessagesGoBothWaysAndKeepAlivesGoOn()
+    {
+        EnterTown();
+        List<int> online = new List<int>();
+        GlobalEvent.Instance().OnOnlineRst += (onlineRst, timeZone) => online.Add(timeZone);
+        m_Server.SwitchToEncrypted();
+        int keepAlives = Got<CGKeepAlive>().Count;
+
+        m_Server.Push(new GCOnlineRst { timeZone = 8 });
+        NetworkProxy.SendChat("hello");
+        Assert.True(RunUntil(() => Got<CGChat>().Count == 1 && online.Count == 1 && Got<CGKeepAlive>().Count > keepAlives, 3000));
+        Assert.Equal("hello", Got<CGChat>()[0].chatCont);
+        Assert.Equal(8, online[0]);
+        Assert.True(MComm.CommIns.IsConnected());
+    }
+
+    [Fact]
+    public void ADroppedLinkIsDialedAgainTheRoleReselectedAndTheHeldBackRequestsResent()
+    {
+        EnterTown();
+        uint player = MyPlayerInfo.Instance().ID;
+        ulong role = Got<CGSelectRole>().Single().roleID;
+        m_Server.Drop();
+        Assert.True(RunUntil(() => TSingleton<Reconnector>.Instance().IsInConnect()));
+        Assert.True(Loading());
+        NetworkProxy.SendChat("held");
+        NetworkProxy.sendGetBranchTaskReq();
+
+        Assert.True(RunUntil(() => !TSingleton<Reconnector>.Instance().IsInConnect()));
+        Assert.Equal(player, Got<CGInitCommRsa>()[1].reconnPrePlayerID);
+        Assert.Equal(role, Got<CGSelectRole>()[1].roleID);
+        Assert.True(RunUntil(() => Got<CGChat>().Count == 1));
+        Assert.Equal("held", Got<CGChat>()[0].chatCont);
+        Assert.Empty(Got<CGGetBranchTaskReq>());
+    }
+
+    [Fact]
+    public void ARequestShowsTheSpinnerUntilAnAnswerOtherThanTheFrequentOnes()
+    {
+        EnterTown();
+        m_Server.Push(new GCOnlineRst());
+        Assert.True(RunUntil(() => !Loading()));
+        NetworkProxy.SendCGTransInfoReq();
+        Assert.True(Loading());
+
+        m_Server.Push(new GCChat());
+        m_Server.Push(new GC_Mobile_SystemBroadcast());
+        EngineLoop.RunFrames(30);
+        Assert.True(Loading());
+        m_Server.Push(new GCOnlineRst());
+        Assert.True(RunUntil(() => !Loading()));
+    }
+
+    [Fact]
+    public void ASafeRequestWithoutItsAnswerTimesOutAfterThreeSecondsOfGameTime()
+    {
+        EnterTown();
+        List<uint> timeouts = new List<uint>();
+        NetworkProxy.SendCGTaransToIllusion(id => timeouts.Add(id));
+        NetworkProxy.SendCGTaransToIllusion(id => timeouts.Add(id));
+        m_Server.Push(new GCTransToIllusion());
+        int start = Time.frameCount;
+
+        Assert.True(RunUntil(() => timeouts.Count > 0, 200));
+        Assert.InRange(Time.frameCount - start, 88, 95);
+        EngineLoop.RunFrames(100);
+        Assert.Equal(new uint[] { CGTransToIllusion.wCmd }, timeouts);
+    }
+}
