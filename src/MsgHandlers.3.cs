@@ -817,9 +817,8 @@ public partial class MsgHandlers
         string strUdpSrvIP;
         strUdpSrvIP = Temp3.ToString();
 		
-        // The port is also swapped from network order; a port above 32767 comes out as a negative
-        // short.
-        short port = System.Net.IPAddress.NetworkToHostOrder((short)getMsg.udpSrvPort);
+        // The port is also swapped from network order.
+        ushort port = (ushort)System.Net.IPAddress.NetworkToHostOrder((short)getMsg.udpSrvPort);
 		inMComm.m_udpTgtID = getMsg.udpSelfSrvID;
         uint udpCheckInfo = getMsg.udpSelfCheckInfo;
 		

@@ -83,11 +83,10 @@ public class SynchronizerSender
             Quaternion q = Quaternion.LookRotation( m_Direction );
             q.ToAngleAxis( out fAngle, out vAxis );
 
-            if( vAxis.y < 0 )
-                fAngle = 360 - fAngle;
-
             fSpeed = m_NavMeshAgent.speed;
         }
+        if( vAxis.y < 0 )
+            fAngle = 360 - fAngle;
 
         if( _ShouldSendMoveOp( fAngle ) )
         {

@@ -220,4 +220,104 @@ public class NetSessionTests : NetTest
         EngineLoop.RunFrames(100);
         Assert.Equal(new uint[] { CGTransToIllusion.wCmd }, timeouts);
     }
+
+    [Fact]
+    public void TheServersUdpInfoOpensAUdpChannelWhoseDatagramsAreDispatched()
+    {
+        EnterTown();
+        List<int> online = new List<int>();
+        GlobalEvent.Instance().OnOnlineRst += (onlineRst, timeZone) => online.Add(timeZone);
+        SCUdpInfo info = new SCUdpInfo { udpSelfSrvID = 9 };
+        info.udpSrvIP = BitConverter.ToUInt32(System.Net.IPAddress.Loopback.GetAddressBytes(), 0);
+        info.udpSrvPort = (ushort)System.Net.IPAddress.HostToNetworkOrder((short)m_Server.UdpPort);
+        m_Server.Push(info);
+        Assert.True(RunUntil(() => MComm.CommIns.m_asynchUdp != null));
+        Assert.Equal(9u, MComm.CommIns.m_udpTgtID);
+
+        // The way MComm.SendMsg hands on a message that is not TCP; the server's UDP side echoes it.
+        GCOnlineRst msg = new GCOnlineRst { timeZone = 3 };
+        Assert.True(MComm.CommIns.m_asynchUdp.SendMsg(msg.GetBytes(), msg.GetMsgLen()));
+        Assert.True(RunUntil(() => online.Count == 1));
+        Assert.Equal(3, online[0]);
+    }
+
+    static LocalPlayer SpawnHero(GameServer server)
+    {
+        // The equipment's bag page makes the town spawn the player's hero.
+        server.Push(new GCReceiveBagItemList { bagType = (uint)BagType.EquipBlob });
+        Assert.True(RunUntil(() => ActorManager.Instance().LocalPlayer != null));
+        return ActorManager.Instance().LocalPlayer;
+    }
+
+    [Fact]
+    public void TheHerosMovesGoToTheServerAndARemotePlayerFollowsItsSyncedMoves()
+    {
+        EnterTown();
+        LocalPlayer hero = SpawnHero(m_Server);
+        GameInfo.Instance().IsSolo = false;
+        // Standing, facing west: the longest interval sends the spot and the heading anyway.
+        hero.TargetRotation = hero.transform.rotation = Quaternion.LookRotation(Vector3.left);
+        Assert.True(RunUntil(() => Got<CGMobileMoveInfo>().Count > 0, 40));
+        CGMobileMoveInfo move = Got<CGMobileMoveInfo>()[0];
+        Assert.Equal((int)(hero.Position.z * 100), move.moveInfo.stPt.vecZ);
+        Assert.Equal(49151, move.moveInfo.direction);
+        Assert.Equal(0, move.moveInfo.speed);
+
+        RemotePlayerInfo info = new RemotePlayerInfo { playerID = 777, roleUID = 5, playerRoleJob = (uint)E_JOB_TYPE.WARRIOR };
+        PlayerInfoManager.Instance().AddRemotePlayerInfo(info);
+        ActorHelper.CreateRemotePlayer(777, Vector3.zero, Quaternion.identity);
+        RemotePlayer other = ActorManager.Instance().GetRemotePlayer(777);
+        EngineLoop.RunFrames(5);
+        other.ActorEvent.SyncMove(new Vector3(3, 0, 0), 90, 0);
+        EngineLoop.RunFrames(60);
+        Assert.InRange(other.Position.x, 2.5f, 3.5f);
+        other.ActorEvent.SyncMove(new Vector3(50, 0, 0), 90, 0);
+        EngineLoop.RunFrame();
+        Assert.Equal(50f, other.Position.x, 1);
+    }
+
+    [Fact]
+    public void EffectsOfAFrameArePackedSixteenToAMessageAndALoneOneGoesAsItIs()
+    {
+        EnterTown();
+        LocalPlayer hero = SpawnHero(m_Server);
+        GameInfo.Instance().IsServerControl = true;
+        new GameObject("Level").AddComponent<LevelStatistics>();
+        EngineLoop.RunFrame();
+        for (int i = 0; i < 17; i++)
+        {
+            NetworkProxy.SendNewLogicEffectReq(hero.ID, hero.ID, 10001, 1, 2);
+        }
+        Assert.True(RunUntil(() => Got<CGNewLogicEffectReq>().Count == 1));
+
+        CGNewLogicEffectArrayReq pack = Got<CGNewLogicEffectArrayReq>().Single();
+        Assert.Equal(16u, pack.effectNum);
+        Assert.Equal(hero.ID, pack.effectInfos[15].skillUserID);
+        Assert.Equal(10001, pack.effectInfos[15].skillTypeID);
+        Assert.Equal(2, pack.effectInfos[15].hitDirection);
+        Assert.Equal(hero.ID, Got<CGNewLogicEffectReq>()[0].effectInfo.targeterID);
+    }
+
+    [Fact]
+    public void ClientSpaceFromTheServerSetsTheSwitchesAndAChangedSwitchSavesTheWholeBlock()
+    {
+        EnterTown();
+        ClientSpaceInfo space = TSingleton<ClientSpaceInfo>.Instance();
+        GCClientSpaceRst rst = new GCClientSpaceRst();
+        rst.cliData.cliSpace[(int)EClientSpacePos.Inited] = 1;
+        rst.cliData.cliSpace[(int)EClientSpacePos.MusicEnabled] = 1;
+        rst.cliData.cliSpace[(int)EClientSpacePos.GuideAchieved] = 1;
+        rst.cliData.cliSpace[(int)EClientSpacePos.IsCompletedLocalPvp] = 1;
+        m_Server.Push(rst);
+        Assert.True(RunUntil(() => MyPlayerInfo.Instance().IsCompletedLocalPvp));
+        bool sound;
+        space.Get(EClientSpacePos.SFXEnabled, out sound);
+        Assert.False(sound);
+        Assert.Equal(1, PlayerPrefs.GetInt(MyPlayerInfo.Instance().RoleID + "_guide"));
+        Assert.Empty(Got<CGClientSpaceSaveReq>());
+
+        GUIGlobalEventHandler.Instance().SetSound(true);
+        Assert.True(RunUntil(() => Got<CGClientSpaceSaveReq>().Count == 1));
+        Assert.Equal(new byte[] { 1, 1, 0, 1, 0, 0, 1, 0 }, Got<CGClientSpaceSaveReq>()[0].cliData.cliSpace.Take(8));
+    }
 }
