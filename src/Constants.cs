@@ -1,6 +1,7 @@
 /// <summary>
 /// Command ids of the protocol, one table for both ends. Ids the first commit names keep their
-/// values; MsgHandlers.HandleMsg switches on the GC ids.
+/// values; MsgHandlers.HandleMsg switches on the GC ids. A daily-task request and its answer share
+/// an id (GameStateCity waits on the request's id and asks for the task list with 0x359).
 /// </summary>
 public static class Constants
 {
@@ -246,7 +247,7 @@ public static class Constants
     public const ushort GC_PICK_ITEM_UP_REWARD_RES = 2230;
     public const ushort GC_REFRESH_COPY_LEVEL_STATUS_RES = 2231;
     public const ushort GC_ADD_COPY_LEVEL_CHALLENGE_RES = 2232;
-    public const ushort GC_GET_DAILY_TASK_LIST_RES = 2233;
+    public const ushort GC_GET_DAILY_TASK_LIST_RES = 0x359;
     public const ushort GC_NOTICE_CLI_DAILY_TASK_COMPLETE = 2234;
     public const ushort GC_ADD_ACTIONPOINT_TIMING = 2235;
     public const ushort GC_GET_ADD_SIXTY_ACTION_POINT_TIME_RES = 2236;
@@ -447,10 +448,10 @@ public static class Constants
     public const ushort GC_MOBILE_UNION_BOSS_FIGHTING_HP_CHG = 2430;
     public const ushort GC_TIME_BIAS_INFO = 2431;
 
-    public const ushort CG_ABANDON_TASK_REQ = 1001;
+    public const ushort CG_ABANDON_TASK_REQ = GC_ABANDON_TASK_RES;
     public const ushort CG_ADD_ACTION_POINT_BY_CRYSTAL = 1002;
     public const ushort CG_ADD_ACTION_POINT_TIMING = 1003;
-    public const ushort CG_ADD_DICE_COUNT_REQ = 1004;
+    public const ushort CG_ADD_DICE_COUNT_REQ = GC_ADD_DICE_COUNT_RES;
     public const ushort CG_ADD_FRIEND_REQ = 1005;
     public const ushort CG_ADD_PVP_CHALLENGE_NUM = 1006;
     public const ushort CG_AGREE_FRIEND_REQ = 1007;
@@ -468,12 +469,12 @@ public static class Constants
     public const ushort CG_CLIENT_PLAYER_INIT_COMPLETE = 1019;
     public const ushort CG_CLIENT_SPACE_SAVE_REQ = 1020;
     public const ushort CG_COMPLETE_FLOOR_REQ = 1021;
-    public const ushort CG_COMPLETE_TASK_RN_REQ = 1022;
+    public const ushort CG_COMPLETE_TASK_RN_REQ = GC_COMPLETE_TASK_RANDOM_AWARD_RES;
     public const ushort CG_CROSS_BATTLE_PLAYER_OP_REQ = 1023;
     public const ushort CG_CROSS_BATTLE_STATUS_REQ = 1024;
     public const ushort CG_CRYSTAL_GATHER_OP_REQ = 1025;
     public const ushort CG_DEL_FRIEND_REQ = 1026;
-    public const ushort CG_DICE_REQ = 1027;
+    public const ushort CG_DICE_REQ = GC_DO_DICE_RES;
     public const ushort CG_ENTER_ABYSS_LEVEL_REQ = 1028;
     public const ushort CG_ESCORT_USE_INVINCIBLE_REQ = 1029;
     public const ushort CG_EXE_MOBILE_EXCHANGE_ITEM_REQ = 1030;
@@ -485,7 +486,7 @@ public static class Constants
     public const ushort CG_GET_BLUE_BUY_RED_CRYSTAL_INFO_REQ = 1036;
     public const ushort CG_GET_BRANCH_TASK_REQ = 1037;
     public const ushort CG_GET_CAN_BE_PLUNDER_LIST_REQ = 1038;
-    public const ushort CG_GET_DAILY_TASK_LIST_REQ = 1039;
+    public const ushort CG_GET_DAILY_TASK_LIST_REQ = GC_GET_DAILY_TASK_LIST_RES;
     public const ushort CG_GET_FRIEND_DETAIL_INFO_REQ = 1040;
     public const ushort CG_GET_FRIEND_LIST_REQ = 1041;
     public const ushort CG_GET_FRIEND_RECV_AP_INFO_REQ = 1042;
@@ -497,16 +498,16 @@ public static class Constants
     public const ushort CG_GET_OTHER_PLAYER_INFO_IN_MC = 1048;
     public const ushort CG_GET_PLUNDER_ESCORT_INFO_REQ = 1049;
     public const ushort CG_GET_PURCHARSE_LIMIT_ITEM = 1050;
-    public const ushort CG_GET_RAND_GRID_AWARD_REQ = 1051;
+    public const ushort CG_GET_RAND_GRID_AWARD_REQ = GC_RAND_GRID_AWARD_RES;
     public const ushort CG_GET_RECHARGE_LIST_REQ = 1052;
     public const ushort CG_GET_RECHARGE_SYS_INFO_REQ = 1053;
     public const ushort CG_GET_REWARD_TO_REACH_LEVEL_INFO = 1054;
     public const ushort CG_GET_SELF_ESCORT_INFO_REQ = 1055;
     public const ushort CG_GET_SIGN_DAILY_SYS_INFO_REQ = 1056;
     public const ushort CG_GET_SIGN_GIFT_REQ = 1057;
-    public const ushort CG_GET_TASK_GIFT_FOR_DAILYTASK_REQ = 1058;
+    public const ushort CG_GET_TASK_GIFT_FOR_DAILYTASK_REQ = GC_GET_TASK_GIFT_FOR_DAILYTASK;
     public const ushort CG_GET_TOWER_INFO_REQ = 1059;
-    public const ushort CG_GET_VALUABLE_BOX_IN_DAILY_BOX_REQ = 1060;
+    public const ushort CG_GET_VALUABLE_BOX_IN_DAILY_BOX_REQ = GC_GET_VALUABLE_IN_DAILY_BOX_RES;
     public const ushort CG_GOLDEN_HALL_INFO_REQ = 1061;
     public const ushort CG_GOLDEN_HALL_THUNDER_INFO_REQ = 1062;
     public const ushort CG_GOLDEN_HALL_USE_THUNDER_REQ = 1063;

@@ -320,4 +320,19 @@ public class NetSessionTests : NetTest
         Assert.True(RunUntil(() => Got<CGClientSpaceSaveReq>().Count == 1));
         Assert.Equal(new byte[] { 1, 1, 0, 1, 0, 0, 1, 0 }, Got<CGClientSpaceSaveReq>()[0].cliData.cliSpace.Take(8));
     }
+
+    [Fact]
+    public void ADailyTaskListAskedWithoutAnAnswerLiftsTheAnimationBlockAfterSixSeconds()
+    {
+        EnterTown();
+        MyPlayerInfo.Instance().Level = 15;
+        MenuPlatform.Ins.ActiveAnimationBlock(true);
+        GUIGlobalEventHandler.Instance().OpenDailyTasksMenu();
+        Assert.True(RunUntil(() => Got<CGGetDailyTaskListReq>().Count == 1));
+
+        EngineLoop.RunFrames(170);
+        Assert.True(MenuPlatform.Ins.m_UIAnimationBlock.gameObject.activeSelf);
+        EngineLoop.RunFrames(15);
+        Assert.False(MenuPlatform.Ins.m_UIAnimationBlock.gameObject.activeSelf);
+    }
 }
