@@ -335,4 +335,29 @@ public class NetSessionTests : NetTest
         EngineLoop.RunFrames(15);
         Assert.False(MenuPlatform.Ins.m_UIAnimationBlock.gameObject.activeSelf);
     }
+
+    [Fact]
+    public void OfflineTheSimServerAnswersALevelsRequestsWhileForcedOnesStillGoToTheSocket()
+    {
+        EnterTown();
+        List<string> overtime = new List<string>();
+        Application.logMessageReceived += (condition, stack, type) =>
+        {
+            if (condition.Contains("msgID"))
+            {
+                overtime.Add(condition);
+            }
+        };
+        List<int> regions = new List<int>();
+        GamePlayEvent.Instance().OnRegionEndRst += (bSucceed, iRegion) => regions.Add(bSucceed ? iRegion : -1);
+        MComm.CommIns.UseSimServer = true;
+
+        NetworkProxy.SendRegionEnd(3);
+        Assert.Equal(new[] { 3 }, regions);
+        NetworkProxy.Send5StarReq();
+        Assert.True(RunUntil(() => Got<CGMobile5StarReq>().Count == 1));
+        EngineLoop.RunFrames(100);
+        Assert.Empty(overtime);
+        Assert.Empty(Got<CGMobileRegionEndReq>());
+    }
 }
