@@ -189,6 +189,22 @@ public class NetSessionTests : NetTest
     }
 
     [Fact]
+    public void AKickAskingForAReconnectDialsAgainWithoutTheSpinnerAndKeepsTheRole()
+    {
+        EnterTown();
+        uint player = MyPlayerInfo.Instance().ID;
+        ulong role = Got<CGSelectRole>().Single().roleID;
+        m_Server.Push(new GCPlayerKicked { kickReason = "need_reconn" });
+        Assert.True(RunUntil(() => TSingleton<Reconnector>.Instance().IsInConnect()));
+        Assert.False(Loading());
+
+        Assert.True(RunUntil(() => Got<CGSelectRole>().Count == 2 && !TSingleton<Reconnector>.Instance().IsInConnect()));
+        Assert.Equal(player, Got<CGInitCommRsa>()[1].reconnPrePlayerID);
+        Assert.Equal(role, Got<CGSelectRole>()[1].roleID);
+        Assert.True(MComm.CommIns.IsConnected());
+    }
+
+    [Fact]
     public void ARequestShowsTheSpinnerUntilAnAnswerOtherThanTheFrequentOnes()
     {
         EnterTown();
