@@ -76,6 +76,7 @@ public abstract class EngineTest : IDisposable
         Application.logMessageReceived -= OnLog;
         EngineLoop.Reset();
         MComm.CommIns.ResetCommStat();
+        NetworkProxy.Reset();
         Assert.Empty(m_Exceptions);
     }
 }
