@@ -59,6 +59,8 @@ public class GameDirector : MonoBehaviour
         DontDestroyOnLoad(gameObject);
         Logger.ms_bEnabled = Debug.isDebugBuild;
         gameObject.AddComponent<CatchException>();
+        // The Android back key: back through the screens opened, or the question to quit.
+        gameObject.AddComponent<BackFunctionCrtl>();
         Logger.Log("GameDirector started", typeof(GameDirector));
 
         // The server's first map switch after login (no town or level yet) starts the loading, and

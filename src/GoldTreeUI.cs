@@ -68,7 +68,7 @@ public class GoldTreeUI : UILogicBase<GoldTreeUI>
             {
                 // -- 如果活动在进行中
 
-                System.TimeSpan timeSpan = Helper.StandardTimeToDateTime(basicInfo.endTime) - Helper.StandardTimeToDateTime(basicInfo.startTime);
+                System.TimeSpan timeSpan = Helper.StandardTimeToDateTime(basicInfo.endTime) - GameInfo.Instance().CurrentTime;
                 string leftStr = GUIHelper.ParseStringTable(1050481);
                 if (timeSpan.Days > 0)
                     leftStr += timeSpan.Days + GUIHelper.ParseStringTable(1050206);

@@ -188,6 +188,8 @@ public class MenuPlatform : MonoBehaviour
 				GameObject.DontDestroyOnLoad(go);
 				m_instance = go.GetComponent<MenuPlatform>();
 				m_instance.m_MenuStage = m_instance.m_MenuCamera.transform.parent;
+				// A tap on the modal blocker goes to the top window (OnModalClick).
+				UIEventListener.Get(m_instance.ModalGO).onClick += delegate { m_instance.OnModalClick(); };
 
 				// The joystick must exist before touch events and the hidden state are set up.
 				// ActiveEasyJoystick does nothing while m_gameJoystick is null.

@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// The screens of group A are opened the way their code opens them and read and tapped through their
+// views, as the UI camera would reach them.
+public abstract class UiATest : EngineTest
+{
+    protected UiATest() { Application.logMessageReceived += (c, st, t) => { if (t == LogType.Exception) Console.WriteLine("EXC " + c + "\n" + st); }; } // DEBUG
+    // The window of the screen while it shows, else null.
+    protected static Transform View<T>() where T : UILogicBase<T>
+    {
+        GameObject view = ComponentSingleton<T>.Ins.GetWinObj();
+        return view != null && view.activeInHierarchy ? view.transform : null;
+    }
+
+    protected static string Text(Transform view, string path)
+    {
+        return view.Find(path).GetComponent<UILabel>().text;
+    }
+
+    // A tap reaches only a shown object whose collider (if it has one) is on.
+    protected static void Tap(Transform view, string path)
+    {
+        Tap(view.Find(path).gameObject);
+    }
+
+    protected static void Tap(GameObject go)
+    {
+        Collider col = go.GetComponent<Collider>();
+        if (go.activeInHierarchy && (col == null || col.enabled))
+        {
+            go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        }
+        EngineLoop.RunFrame();
+    }
+
+    // A server message, handed on where MComm hands on what it receives.
+    protected static void Feed(MsgBase msg)
+    {
+        byte[] bytes = msg.GetBytes();
+        MsgHandlers.HandleMsg(MComm.CommIns, BitConverter.ToUInt16(bytes, 2), msg.GetMsgLen(), bytes, 0);
+    }
+
+    protected static void Wait(float seconds)
+    {
+        EngineLoop.RunFrames((int)(seconds * 30f) + 1);
+    }
+}
+
+public class UiAFrameworkTests : UiATest
+{
+    [Fact]
+    public void StartShowsTheWaitScreenForItsRequestsAndAnnouncesEachScreenThatOpens()
+    {
+        GameServer server = new GameServer();
+        server.Start();
+        try
+        {
+            List<GUIMenuConfig.E_UINameType> opened = new List<GUIMenuConfig.E_UINameType>();
+            GUIGlobalEventHandler.Instance().OnRevieceOpenMenuEnum += opened.Add;
+            List<string> missing = new List<string>();
+            Application.logMessageReceived += (condition, stack, type) =>
+            {
+                if (condition.Contains("MenuUILoading can't find"))
+                {
+                    missing.Add(condition);
+                }
+            };
+            GameDirector director = StartDirector();
+            Assert.True(RunUntil(() => director.CurGameState is GameStateCity));
+
+            Assert.Contains(GUIMenuConfig.E_UINameType.MenuUILoading, opened);
+            Assert.Empty(missing);
+            // The town's requests are out (the stand-in answers few of them): an answer takes it away.
+            Assert.True(ComponentSingleton<UILoadingUI>.Ins.IsShowAndActive());
+            server.Push(new GCGetBlueBuyRedCrystalInfoRst());
+            Assert.True(RunUntil(() => !ComponentSingleton<UILoadingUI>.Ins.IsShowAndActive()));
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
+
+    [Fact]
+    public void MenuPlatformStacksWindowsBehindTheModalCachesReopensAndClosesThem()
+    {
+        MenuPlatform platform = MenuPlatform.Ins;
+        GoldTreeManager.Instance().OnEnter();
+        CrystalConvertManager.Instance().OnEnter();
+        Transform tree = View<GoldTreeUI>();
+        Transform crystal = View<CrystalConvertUI>();
+        Assert.Same(platform.GUIRoot, tree.parent);
+        Assert.Equal("MenuGoldTree", tree.name);
+        Assert.Equal(-20f, tree.localPosition.z);
+        Assert.Equal(-40f, crystal.localPosition.z);
+        Assert.Equal(-38f, platform.ModalDepth);
+        Assert.Equal(1, crystal.GetComponent<UIPanel>().depth);
+        Assert.True(platform.CheckMenuIsOpen(GUIMenuConfig.E_UINameType.MenuCrystalConvert));
+
+        platform.CloseAndCacheMenus(true);
+        Assert.Null(View<GoldTreeUI>());
+        Assert.Null(View<CrystalConvertUI>());
+        Assert.True(ComponentSingleton<GoldTreeUI>.Ins.IsShow);
+        platform.OpenAllCacheMenus();
+        Assert.NotNull(View<GoldTreeUI>());
+        Assert.NotNull(View<CrystalConvertUI>());
+
+        platform.CloseAndCacheMenus(false);
+        Assert.False(ComponentSingleton<GoldTreeUI>.Ins.IsShow);
+        Assert.False(ComponentSingleton<CrystalConvertUI>.Ins.IsShow);
+        Assert.Null(platform.GetMenuLogic(GUIMenuConfig.E_UINameType.MenuGoldTree));
+        Assert.Equal(0f, platform.ModalDepth);
+        EngineLoop.RunFrame();
+        Assert.Equal(0, platform.GUIRoot.childCount);
+    }
+
+    [Fact]
+    public void BackKeyClosesTheTopScreenThenTheOneBelowThenAsksToQuit()
+    {
+        StartDirector();
+        GoldTreeManager.Instance().OnEnter();
+        CrystalConvertManager.Instance().OnEnter();
+
+        PressBack();
+        Assert.Null(View<CrystalConvertUI>());
+        Assert.NotNull(View<GoldTreeUI>());
+        PressBack();
+        Assert.False(ComponentSingleton<GoldTreeUI>.Ins.IsShow);
+        Assert.False(ComponentSingleton<MSGBoxUI>.Ins.IsShow);
+        PressBack();
+        Assert.NotNull(View<MSGBoxUI>());
+    }
+
+    static void PressBack()
+    {
+        Input.SetKey(KeyCode.Escape, true);
+        EngineLoop.RunFrame();
+        Input.SetKey(KeyCode.Escape, false);
+        EngineLoop.RunFrame();
+    }
+}
