@@ -368,6 +368,8 @@ public class CommonUIManager
             GUIGlobalEventHandler.Instance().OnOpenBagMenu -= this.HandleOnOpenBagMenu;
             GUIGlobalEventHandler.Instance().OnOpenForgingMenu -= this.HandleOnOpenForgingMenu;
             GUIGlobalEventHandler.Instance().OnOpenMainMenu -= this.HandleOnOpenMainMenu;
+            GUIGlobalEventHandler.Instance().OnOpenSkillMenu -= this.HandleOnOpenSkillMenu;
+            GUIGlobalEventHandler.Instance().OnOpenEquipTemple -= this.HandleOnOpenEquipTemple;
             GUIGlobalEventHandler.Instance().OnOpenConsignment -= this.HandleOnOpenConsignment;
             GUIGlobalEventHandler.Instance().OnOpenAstrologyMenu -= this.HandleOnOpenAstrologyMenu;
             GUIGlobalEventHandler.Instance().OnOpenDradonMenu -= this.HandleOnOpenPetMenu;

@@ -422,6 +422,7 @@ public class GetItemUI : UILogicBase<GetItemUI>
                 m_accessor.m_textElement.labels[0].alpha = 1f;
                 GUIHelper.ShowActive(m_accessor.m_textElement.mTrans, true);
                 str = value.msg;
+                m_accessor.m_textElement.labels[0].text = str;
                 StartCoroutine(PlayForceOrTextAnim(false));
             }
         }

@@ -8,6 +8,26 @@ using Xunit;
 public abstract class UiATest : EngineTest
 {
     protected UiATest() { Application.logMessageReceived += (c, st, t) => { if (t == LogType.Exception) Console.WriteLine("EXC " + c + "\n" + st); }; } // DEBUG
+    protected GameServer m_Server;
+
+    // The program's start through the login into the town, as a player is when the screens open.
+    protected void EnterTown()
+    {
+        m_Server = new GameServer();
+        m_Server.Start();
+        GameDirector director = StartDirector();
+        Assert.True(RunUntil(() => director.CurGameState is GameStateCity));
+    }
+
+    public override void Dispose()
+    {
+        if (m_Server != null)
+        {
+            m_Server.Stop();
+        }
+        base.Dispose();
+    }
+
     // The window of the screen while it shows, else null.
     protected static Transform View<T>() where T : UILogicBase<T>
     {
@@ -140,5 +160,32 @@ public class UiAFrameworkTests : UiATest
         EngineLoop.RunFrame();
         Input.SetKey(KeyCode.Escape, false);
         EngineLoop.RunFrame();
+    }
+}
+
+public class UiACommonMenuTests : UiATest
+{
+    [Fact]
+    public void CommonMenuSwitchesSubSystemsAndItsEndLeavesNoneListening()
+    {
+        EnterTown();
+        Helper.QuickOpenMenu(E_COMMON_UI.BAG);
+        Assert.NotNull(View<CommonUI>());
+        Assert.NotNull(View<BagUI>());
+        Assert.Equal(E_COMMON_UI.BAG, CommonUIManager.Instance().CurCommonType);
+
+        GUIGlobalEventHandler.Instance().OpenSkillMenu();
+        Assert.False(ComponentSingleton<BagUI>.Ins.IsShow);
+        Assert.NotNull(View<SkillUI>());
+        Assert.Same(SkillManager.Instance(), CommonUIManager.Instance().CurManager);
+
+        GUIGlobalEventHandler.Instance().OpenMainMenu();
+        Assert.False(ComponentSingleton<SkillUI>.Ins.IsShow);
+        Assert.False(ComponentSingleton<CommonUI>.Ins.IsShow);
+        Assert.Null(CommonUIManager.Instance().CurManager);
+        GUIGlobalEventHandler.Instance().OpenSkillMenu();
+        GUIGlobalEventHandler.Instance().OpenEquipTemple();
+        Assert.False(ComponentSingleton<SkillUI>.Ins.IsShow);
+        Assert.Null(CommonUIManager.Instance().CurManager);
     }
 }

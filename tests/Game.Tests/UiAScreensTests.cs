@@ -104,4 +104,95 @@ public class UiAScreensTests : UiATest
         Tap(view, "Close");
         Assert.False(ComponentSingleton<CrystalConvertUI>.Ins.IsShow);
     }
+
+    [Fact]
+    public void MessageBoxShowsItsTextRunsTheChosenButtonAndRemembersDontAskAgain()
+    {
+        MSGBoxUI box = ComponentSingleton<MSGBoxUI>.Ins;
+        int ok = 0, cancel = 0;
+        box.CreateMsgBox(MSGBoxUI.MSGTYPE.OK_AND_CANCEL, "Leave?");
+        box.delegateOnOK = () => ok++;
+        box.delegateOnCancel = () => cancel++;
+        Transform view = View<MSGBoxUI>();
+        Assert.Equal("Leave?", Text(view, "m_MSGLabel"));
+        Assert.False(view.Find("m_toggle").gameObject.activeSelf);
+        Tap(view, "CancelBtn");
+        Assert.Equal(new[] { 0, 1 }, new[] { ok, cancel });
+        Assert.False(box.IsShow);
+
+        box.delegateOnOK = () => ok++;
+        box.CreateMsgBox(MSGBoxUI.MSGTYPE.ONLY_OK, "Buy it?", "uiA.buy");
+        view = View<MSGBoxUI>();
+        Assert.False(view.Find("CancelBtn").gameObject.activeSelf);
+        Tap(view, "m_toggle");
+        Tap(view, "ConfirmBtn");
+        Assert.Equal(1, ok);
+        Assert.True(MSGBoxUI.IsIgnore("uiA.buy"));
+
+        box.delegateOnOK = () => ok++;
+        box.CreateMsgBox(MSGBoxUI.MSGTYPE.ONLY_OK, "Buy it?", "uiA.buy");
+        Assert.False(box.IsShow);
+        Assert.Equal(2, ok);
+    }
+
+    // A move of an item got from a stall into the bag, as the server reports it.
+    static GCMoveItemResponse ItemGot(ushort itemType, uint count)
+    {
+        GCMoveItemResponse msg = new GCMoveItemResponse();
+        msg.response = 37000;
+        msg.rgnSrc = 5;
+        msg.itemSrc.itemType = itemType;
+        msg.itemSrc.itemDurableOrNum = count;
+        return msg;
+    }
+
+    // The bubbles now showing, by their text.
+    static List<string> Bubbles(Transform view)
+    {
+        List<string> shown = new List<string>();
+        foreach (Transform t in view)
+        {
+            UIVisitor v = t.GetComponent<UIVisitor>();
+            if (t.name.StartsWith("Icon(") && t.gameObject.activeSelf)
+            {
+                shown.Add(v.labels[0].text);
+            }
+        }
+        return shown;
+    }
+
+    [Fact]
+    public void GetItemQueuesBubblesOfItemsGotAndPlaysThemOneAfterAnother()
+    {
+        Feed(ItemGot(5001, 3));
+        Feed(ItemGot(5002, 1));
+        Transform view = View<GetItemUI>();
+        Wait(0.1f);
+        Assert.Equal(new[] { "Iron Sword  x3" }, Bubbles(view));
+        Wait(0.6f);
+        Assert.Equal(new[] { "Leather Armor  x1" }, Bubbles(view));
+        Wait(0.6f);
+        Assert.Empty(Bubbles(view));
+
+        ComponentSingleton<GetItemUI>.Ins.IsSkipQueue = true;
+        Feed(ItemGot(5001, 1));
+        Wait(0.2f);
+        Assert.Empty(Bubbles(view));
+    }
+
+    [Fact]
+    public void GetItemCountsAPowerChangeWithItsArrowThenShowsATextNotice()
+    {
+        GetItemUI ui = ComponentSingleton<GetItemUI>.Ins;
+        ui.AddForceQueue(1500, 1200);
+        ui.AddForceQueue(0, 0, "Power sealed");
+        Transform view = View<GetItemUI>();
+        Wait(1f);
+        Assert.Equal("300", Text(view, "Force/Number"));
+        Assert.Equal("hongsejiantou", view.Find("Force/Arrow").GetComponent<UISprite>().spriteName);
+        Assert.False(view.Find("Notice").gameObject.activeSelf);
+        Wait(1f);
+        Assert.True(view.Find("Notice").gameObject.activeSelf);
+        Assert.Equal("Power sealed", Text(view, "Notice/Label"));
+    }
 }
