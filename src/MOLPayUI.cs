@@ -75,8 +75,8 @@ public class MOLPayUI : UILogicBase<MOLPayUI>
         m_UIAccessor.m_itemScrollView.depth = uiPanel.depth + 1;
         m_UIAccessor.m_HintPanel.depth = uiPanel.depth + 2;
         SetyChannelBtn();
-        // ChooseChannel returns early when the channel maps to the current m_MOLTYPE, so the first
-        // channel does not fill the list while m_MOLTYPE is still at its default.
+        // No channel is chosen yet, so the first channel fills the list even when it is the default.
+        m_MOLTYPE = 0;
         ChooseChannel(m_UIAccessor.m_listChannels[0]);
     }
 

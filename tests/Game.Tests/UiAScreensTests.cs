@@ -195,4 +195,84 @@ public class UiAScreensTests : UiATest
         Assert.True(view.Find("Notice").gameObject.activeSelf);
         Assert.Equal("Power sealed", Text(view, "Notice/Label"));
     }
+
+    [Fact]
+    public void AchievementPopupShowsEachAchievementReachedInTurnThenCloses()
+    {
+        AchievementManager.Instance();
+        Feed(new GCMobileAchievementChangeRst { id = 3001, isEstablished = 1 });
+        Feed(new GCMobileAchievementChangeRst { id = 3002, isEstablished = 1 });
+        Transform view = View<ACPopupUI>();
+        Assert.Equal("[ffd700]Abyss Walker[-]", Text(view, "m_lblName"));
+        Assert.Equal("ac_abyss", view.Find("m_icon").GetComponent<UISprite>().spriteName);
+        Wait(2.5f);
+        Assert.Equal("[ffd700]Abyss Master[-]", Text(view, "m_lblName"));
+        Wait(2.5f);
+        Assert.False(ComponentSingleton<ACPopupUI>.Ins.IsShow);
+    }
+
+    [Fact]
+    public void VictoryScreenCountsItsRowsListsTheDropsAndATapOnTheBackgroundTakesTheRewards()
+    {
+        int takes = 0;
+        GUIGlobalEventHandler.Instance().OnLevelClearingGetRewards += () => takes++;
+        UIItem drop = new UIItem();
+        drop.Cfg = ItemConfigManager.Instance().GetItemConfigFromCSV(5003);
+        drop.Count = 2;
+        ComponentSingleton<LevelClearingUI>.Ins.Show();
+        GUIGlobalEvent.Instance().SetLevelClearingDatas(new LevelPVEClearingData
+        {
+            type = LevelClearingUI.E_LevelType.PVE, starCount = 2, clearedTime = 95, maxHit = 35, coin = 1200, exp = 300, dropItems = new[] { drop }
+        });
+        Wait(1f);
+        Tap(MenuPlatform.Ins.ModalGO);
+        Assert.Equal(0, takes);
+
+        Wait(7f);
+        Transform view = View<LevelClearingUI>();
+        Assert.Equal(new[] { true, true, false }, Array.ConvertAll(view.Find("Stars").GetComponentsInChildren<UIVisitor>(), v => v.sprites[0].gameObject.activeSelf));
+        Assert.Equal("01:35", Text(view, "m_clearedTimeLabel"));
+        Assert.Equal("35", Text(view, "m_maxHit_Label"));
+        Assert.Equal("1200", Text(view, "m_rewards_coin_label"));
+        Assert.Equal("300", Text(view, "m_rewards_exp_label"));
+        Assert.Equal("Healing Potion", Text(view, "Box/Drops/0/Name"));
+        Assert.Equal("2", Text(view, "Box/Drops/0/Count"));
+        Tap(MenuPlatform.Ins.ModalGO);
+        Assert.Equal(1, takes);
+    }
+
+    [Fact]
+    public void PrepaidCardTopUpSendsTheCardAndOnlyTheServersAnswerEndsIt()
+    {
+        EnterTown();
+        MenuPlatform.Ins.Show("MOLPayUI");
+        Transform view = View<MOLPayUI>();
+        Assert.Equal("120 diamonds", Text(view, "Items/List/0/MOLDesInfo"));
+        Assert.Equal("100 THB", Text(view, "Items/List/0/Money"));
+        Assert.True(view.Find("Channels/0/Selected").gameObject.activeSelf);
+
+        Tap(view, "Items/List/0/Button");
+        Assert.True(view.Find("Inputs/AccountPSW").gameObject.activeSelf);
+        Tap(view, "Inputs/OkButton");
+        view.Find("Inputs/AccountName").GetComponent<UIInput>().value = "MOL-0001";
+        view.Find("Inputs/AccountPSW").GetComponent<UIInput>().value = "7788";
+        Tap(view, "Inputs/OkButton");
+        CGMolRechargeReq req = null;
+        Assert.True(RunUntil(() => (req = m_Server.Received<CGMolRechargeReq>()) != null, 200));
+        Assert.Equal("MOL-0001", req.molCardNo);
+        Assert.Equal("7788", req.molCardPassword);
+        Assert.Equal(100u, req.money);
+        Assert.Equal((int)MOLTYPE.DtacHappy, req.molCardType);
+        Wait(1f);
+        Assert.True(view.Find("Inputs").gameObject.activeSelf);
+
+        m_Server.Push(new GCMolRechargeRst { errorCode = 3, errorMsg = "The card was used." });
+        Assert.True(RunUntil(() => View<MSGBoxUI>() != null, 200));
+        Assert.Equal("The card was used.", Text(View<MSGBoxUI>(), "m_MSGLabel"));
+        Assert.True(view.Find("Inputs").gameObject.activeSelf);
+        m_Server.Push(new GCMolRechargeRst());
+        Assert.True(RunUntil(() => !view.Find("Inputs").gameObject.activeSelf, 200));
+        Tap(view, "ExitBtn");
+        Assert.Null(View<MOLPayUI>());
+    }
 }
