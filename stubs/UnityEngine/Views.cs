@@ -13,8 +13,8 @@
 // objects at those paths below it ('.' is the object itself; a path that names no object makes one). A
 // reference field (GameObject, Transform or a component) that the view leaves unnamed gets a blank child
 // named after the field, holding a component of the field's type, as the editor's wiring would give it;
-// an array or list field left unnamed gets an empty one. Lines starting with '#'
-// are comments. The art stays blank.
+// an array or list field left unnamed gets an empty one, and a field of a plain [Serializable] class
+// its default values. Lines starting with '#' are comments. The art stays blank.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -108,6 +108,16 @@ namespace UnityEngine
                         f.SetValue(c, IsList(f.FieldType) ? Empty(f.FieldType) : Placeholder(c.gameObject, f.Name, f.FieldType));
                     }
                 }
+                // A field of a plain serializable class holds its default values, as the editor saves it.
+                foreach (FieldInfo f in SerializedFields(c.GetType()))
+                {
+                    Type t = f.FieldType;
+                    if (t.IsClass && t.IsSerializable && !t.IsGenericType && !typeof(Object).IsAssignableFrom(t) && !IsList(t) && t != typeof(string)
+                        && t.GetConstructor(Type.EmptyTypes) != null && f.GetValue(c) == null)
+                    {
+                        f.SetValue(c, Activator.CreateInstance(t));
+                    }
+                }
             }
             return root;
         }
@@ -150,12 +160,23 @@ namespace UnityEngine
         // The fields the editor shows and wires: public or [SerializeField], not hidden, of the behaviour's own types.
         static IEnumerable<FieldInfo> ReferenceFields(Type type)
         {
+            foreach (FieldInfo f in SerializedFields(type))
+            {
+                if (IsReference(ElementType(f.FieldType)))
+                {
+                    yield return f;
+                }
+            }
+        }
+
+        static IEnumerable<FieldInfo> SerializedFields(Type type)
+        {
             for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsDefined(typeof(HideInInspector), false)
-                        && !f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsInitOnly && IsReference(ElementType(f.FieldType)))
+                        && !f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsInitOnly)
                     {
                         yield return f;
                     }

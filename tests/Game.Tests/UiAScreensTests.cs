@@ -275,4 +275,98 @@ public class UiAScreensTests : UiATest
         Tap(view, "ExitBtn");
         Assert.Null(View<MOLPayUI>());
     }
+
+    [Fact]
+    public void AutoDuelShowsBothPlayersPlaysTheFightAndCallsBackWithTheLoserDown()
+    {
+        int ends = 0;
+        ComponentSingleton<AutoPVPUI>.Ins.Show();
+        GUIGlobalEvent.Instance().InitPVPPlayerInfos(E_JOB_TYPE.MAGICIAN, "Me", E_JOB_TYPE.WARRIOR, "Foe");
+        GUIGlobalEvent.Instance().AutoPVPEnd(true, () => ends++);
+        Transform view = View<AutoPVPUI>();
+        Assert.Equal("Me", Text(view, "Left/Name"));
+        Assert.Equal("Foe", Text(view, "Right/Name"));
+        Assert.Equal("fashi", view.Find("Left/Icon").GetComponent<UISprite>().spriteName);
+        Assert.Equal("zhanshi", view.Find("Right/Hit/Icon").GetComponent<UISprite>().spriteName);
+
+        Wait(2.5f);
+        Assert.Equal(0, ends);
+        Wait(0.6f);
+        Assert.Equal(1, ends);
+        Assert.False(view.Find("Right").gameObject.activeSelf);
+        Assert.True(view.Find("Left").gameObject.activeSelf);
+
+        ComponentSingleton<AutoPVPUI>.Ins.Hide(true);
+        GUIGlobalEvent.Instance().InitPVPPlayerInfos(E_JOB_TYPE.MAGICIAN, "Me", E_JOB_TYPE.WARRIOR, "Foe");
+    }
+
+    // The "won" marks on the wheel's slots.
+    static List<int> Marked(Transform view)
+    {
+        List<int> marked = new List<int>();
+        for (int i = 0; i < 16; i++)
+        {
+            if (view.Find("LotteryUI/Wheel/" + i + "/IsGetTemplate(Clone)") != null)
+            {
+                marked.Add(i);
+            }
+        }
+        return marked;
+    }
+
+    [Fact]
+    public void DevilSquareDrawSpinsToEachPrizeWonMarksItAndListsTheWinnings()
+    {
+        DevilSquareManager manager = TSingleton<DevilSquareManager>.Instance();
+        manager.EnterLottery();
+        GCMobileDevilSquareFightRewardRst rewards = new GCMobileDevilSquareFightRewardRst { defeatWaves = 2 };
+        rewards.rewards[0] = new DevilSquareRewardInfo { reward = 65535, rewardNum = 5000 };
+        rewards.rewards[1] = new DevilSquareRewardInfo { reward = 5003, rewardNum = 3 };
+        rewards.rewards[2] = new DevilSquareRewardInfo { reward = 5001, rewardNum = 1 };
+        manager.SetLotteryReward(rewards);
+        Transform view = View<DevilSquareLotteryUI>();
+        Assert.Equal("2", Text(view, "LotTimesLabel"));
+        Assert.Equal("5,000", Text(view, "LotteryUI/Wheel/0/CountLabel"));
+        Assert.True(view.Find("LotteryUI/Wheel/2").gameObject.activeSelf);
+        Assert.False(view.Find("LotteryUI/Wheel/3").gameObject.activeSelf);
+
+        Tap(view, "LotteryUI/OnceLottery");
+        Assert.False(view.Find("LotteryUI/AllLottery").GetComponent<Collider>().enabled);
+        Wait(5f);
+        Assert.Equal(new[] { 0 }, Marked(view));
+        Assert.Equal("1", Text(view, "LotTimesLabel"));
+
+        Tap(view, "LotteryUI/AllLottery");
+        Wait(5f);
+        Assert.Equal(new[] { 0, 1 }, Marked(view));
+        Assert.True(view.Find("RstUI").gameObject.activeSelf);
+        Assert.Equal("5,000", Text(view, "RstUI/Rows/0/textLabel"));
+        Assert.Equal("3", Text(view, "RstUI/Rows/1/textLabel"));
+        Assert.False(view.Find("RstUI/Rows/2").gameObject.activeSelf);
+
+        Tap(view, "RstUI/ConfirmInRst");
+        Assert.False(ComponentSingleton<DevilSquareLotteryUI>.Ins.IsShow);
+    }
+
+    [Fact]
+    public void FightEvaluationRatesEachSystemAndARowOpensItsSystem()
+    {
+        EnterTown();
+        E_FIGHTEVALUATION_TYPE opened = 0;
+        GUIGlobalEvent.Instance().OnFightEvaluationOpenSystem += type => opened = type;
+        MenuPlatform.Ins.Show("FightEvaluationUI");
+        Transform view = View<FightEvaluationUI>();
+        Transform rows = view.Find("List/Rows");
+        Assert.Equal(new[] { "Strengthen", "Pet", "Wing" }, new[] { Text(rows, "0/Name"), Text(rows, "1/Name"), Text(rows, "2/Name") });
+        Assert.Equal("Not active yet.", Text(rows, "1/Locked"));
+        GUIGlobalEvent.Instance().FightingDefeatRes(87);
+        Assert.Equal(new[] { "8", "7" }, Array.ConvertAll(view.Find("DefeatRate").GetComponentsInChildren<UISprite>(), d => d.spriteName));
+
+        Wait(3f);
+        Tap(rows, "2/Go");
+        Assert.False(ComponentSingleton<FightEvaluationUI>.Ins.IsShow);
+        Assert.Equal(E_FIGHTEVALUATION_TYPE.WING, opened);
+        Assert.Equal(E_COMMON_UI.BAG, CommonUIManager.Instance().CurCommonType);
+        Assert.NotNull(View<BagUI>());
+    }
 }
