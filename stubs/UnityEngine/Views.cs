@@ -10,7 +10,8 @@
 //       ConfirmBtn: UIButton BoxCollider
 //
 // A line "field = Path, Path..." under an object sets a reference field of its components to the
-// objects at those paths below it ('.' is the object itself; a path that names no object makes one). A
+// objects at those paths below it ('.' is the object itself; a path that names no object makes one);
+// "field = value" sets a number, text or enum field. A
 // reference field (GameObject, Transform or a component) that the view leaves unnamed gets a blank child
 // named after the field, holding a component of the field's type, as the editor's wiring would give it;
 // an array or list field left unnamed gets an empty one, and a field of a plain [Serializable] class
@@ -240,7 +241,7 @@ namespace UnityEngine
             foreach (Component c in owner.GetComponents<Component>())
             {
                 FieldInfo f = null;
-                foreach (FieldInfo candidate in ReferenceFields(c.GetType()))
+                foreach (FieldInfo candidate in SerializedFields(c.GetType()))
                 {
                     if (candidate.Name == field)
                     {
@@ -250,6 +251,12 @@ namespace UnityEngine
                 if (f == null)
                 {
                     continue;
+                }
+                if (!IsReference(ElementType(f.FieldType)))
+                {
+                    string value = paths[0].Trim();
+                    f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value) : Convert.ChangeType(value, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                    return;
                 }
                 if (!IsList(f.FieldType))
                 {

@@ -369,4 +369,60 @@ public class UiAScreensTests : UiATest
         Assert.Equal(E_COMMON_UI.BAG, CommonUIManager.Instance().CurCommonType);
         Assert.NotNull(View<BagUI>());
     }
+
+    [Fact]
+    public void GrowthRewardsFillEachTabFromItsDataSwitchTabsAndClaimWhatIsDue()
+    {
+        EnterTown();
+        int opens = 0;
+        List<EDailyMsToggle> tabs = new List<EDailyMsToggle>();
+        List<uint> claims = new List<uint>();
+        GUIGlobalEventHandler.Instance().OnExcuteOpenDailyMissionUI += () => opens++;
+        GUIGlobalEventHandler.Instance().OnSetDailyMissionUIToggle += tabs.Add;
+        GUIGlobalEventHandler.Instance().OnGetReachLevelReward += claims.Add;
+        GUIGlobalEventHandler.Instance().OnGetActionPoint += id => claims.Add(100 + id);
+        DailyMissionManager.Instance().OnEnter();
+        Assert.Equal(1, opens);
+        Assert.Equal(new[] { EDailyMsToggle.Level }, tabs);
+
+        GUIGlobalEvent.Instance().SetReachLevelInfo(new List<ReachLevelConfig>
+        {
+            new ReachLevelConfig { ID = 1, needLevel = 1, Item1ID = 65535, Item1Num = 1000 },
+            new ReachLevelConfig { ID = 2, needLevel = 20, Item1ID = 5001, Item1Num = 1 },
+        });
+        Transform view = View<DailyMissionUI>();
+        Transform level = view.Find("Lists/Level");
+        DailyMissionItem due = level.GetChild(0).GetComponent<DailyMissionItem>();
+        DailyMissionItem locked = level.GetChild(1).GetComponent<DailyMissionItem>();
+        Assert.Equal("Level 1 reached", due.titleLabel.text);
+        Assert.Equal("1,000", due.itemParent.GetComponentInChildren<DailyMissionItemDetail>().countLabel.text);
+        Assert.Equal("Reach level 20", locked.titleLabel.text);
+        Tap(locked.rewardButton.gameObject);
+        Tap(due.rewardButton.gameObject);
+        Assert.Empty(claims);
+        Assert.NotNull(View<MSGBoxUI>());
+        Tap(View<MSGBoxUI>(), "ConfirmBtn");
+        Feed(new GCReceiveBagMark { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
+        Tap(due.rewardButton.gameObject);
+        Assert.Equal(new uint[] { 1 }, claims);
+
+        Tap(view, "Tabs/ActionPoint");
+        Assert.Equal(new[] { EDailyMsToggle.Level, EDailyMsToggle.ActionPoint }, tabs);
+        Assert.False(level.gameObject.activeSelf);
+        Assert.True(view.Find("Lists/ActionPoint").gameObject.activeSelf);
+        GUIGlobalEvent.Instance().SetDailyMissionActionPoint(new List<DailyMissionActionPoint>
+        {
+            new DailyMissionActionPoint { index = 1, ap = 50, des = "Lunch" },
+        });
+        GUIGlobalEventHandler.Instance().DailyMissionApTip(true, 1);
+        Assert.Equal("1", view.Find("Tabs/ActionPoint").GetComponent<DailyMissionRadio>().tipLabel.text);
+        DailyMissionItem lunch = view.Find("Lists/ActionPoint").GetChild(0).GetComponent<DailyMissionItem>();
+        Assert.Equal("Lunch", lunch.titleLabel.text);
+        Tap(lunch.rewardButton.gameObject);
+        Assert.Equal(new uint[] { 1, 101 }, claims);
+
+        Tap(view, "Close");
+        Assert.False(ComponentSingleton<DailyMissionUI>.Ins.IsShow);
+        GUIGlobalEventHandler.Instance().DailyMissionApTip(true, 0);
+    }
 }
