@@ -163,7 +163,7 @@ public partial class GUIGlobalEvent
 
     public event RefreshDailyTasksFixedAwardHandler OnRefreshDailyTasksFixedAward;
 
-    public void RefreshDailyTasksStepNum(string stepInfo)
+    public void RefreshDailyTasksStep(string stepInfo)
     {
         if (OnRefreshDailyTasksStepNum != null)
         {
@@ -561,17 +561,6 @@ public partial class GUIGlobalEvent
 
     public delegate void RefreshBattleHPsliderHandler(Transform headTransform, int iHP, int iMaxHP);
     public event RefreshBattleHPsliderHandler OnRefreshBattleHPslider;
-
-    public void RefreshDailyTasksStep(string empty)
-    {
-        if (OnRefreshDailyTasksStep != null)
-        {
-            OnRefreshDailyTasksStep(empty);
-        }
-    }
-
-    public delegate void RefreshDailyTasksStepHandler(string empty);
-    public event RefreshDailyTasksStepHandler OnRefreshDailyTasksStep;
 
     public void RefreshEXFillAmount(int rage, int maxRage)
     {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -424,5 +425,87 @@ public class UiAScreensTests : UiATest
         Tap(view, "Close");
         Assert.False(ComponentSingleton<DailyMissionUI>.Ins.IsShow);
         GUIGlobalEventHandler.Instance().DailyMissionApTip(true, 0);
+    }
+
+    // The board's requests and events as the town hears them.
+    static List<string> DailyTaskRequests()
+    {
+        List<string> asked = new List<string>();
+        GUIGlobalEventHandler h = GUIGlobalEventHandler.Instance();
+        h.OnBeginDice += () => asked.Add("dice");
+        h.OnEndDiceEndCallBack += () => asked.Add("walk");
+        h.OnUseAddDiceItem += () => asked.Add("add dice");
+        h.OnGetBoxAwardDailyTask += i => asked.Add("chest " + i);
+        h.OnRequestGetTaskGiftByDailyTask += () => asked.Add("gift");
+        h.OnRequestCompleteTaskRN += () => asked.Add("complete");
+        h.OnRequestAbandonTask += () => asked.Add("abandon");
+        h.OnCloseDailyTasksMenu += () => asked.Add("close");
+        return asked;
+    }
+
+    [Fact]
+    public void DailyTasksDialRollsToTheDiceAndADueChestIsTakenByATap()
+    {
+        List<string> asked = DailyTaskRequests();
+        ComponentSingleton<DailyTasksUI>.Ins.Show();
+        GUIGlobalEvent ev = GUIGlobalEvent.Instance();
+        ev.RefreshExp(120, 400, false);
+        ev.SetDailyTaskProgress(2, 6, null);
+        ev.SetRewardBoxState(0, E_DailyTask_RewardBoxState.CanGet);
+        ev.SetRewardBoxState(1, E_DailyTask_RewardBoxState.Close);
+        ev.SetDailyTaskRemainCount(3, 5);
+        Transform view = View<DailyTasksUI>();
+        Assert.Equal("120/400", Text(view, "Mission/Exp/m_label"));
+        Assert.Equal(2f / 6f, view.Find("m_leftSlider").GetComponent<UISlider>().value, 3);
+        Assert.Equal("3/5", Text(view, "m_remainCountLabel"));
+        Assert.Equal("ChestsGold_Open", view.Find("Chests/chests_0/Box").GetComponent<UISprite>().spriteName);
+        Tap(view, "ExitMenuBtn");
+        Assert.Empty(asked);
+
+        Wait(2f);
+        Tap(view, "Dial/BeginRollBtn");
+        Tap(view, "Dial/UseAddDiceBtn");
+        ev.DiceEnd(4);
+        Wait(3f);
+        Assert.Equal("4", Text(view, "m_point_NumLabel"));
+        Assert.Equal(180f, view.Find("Dial/Roll").eulerAngles.z, 1);
+        Tap(view, "Chests/chests_1");
+        Tap(view, "Chests/chests_0");
+        view.Find("Chests/chests_1").SendMessage("OnPress", true);
+        Assert.Equal(new[] { "Healing Potion", "Iron Sword" }, new[] { Text(view, "m_RewardTip/Items/Award_0/Name"), Text(view, "m_RewardTip/Items/Award_1/Name") });
+        Assert.Equal("3", Text(view, "m_RewardTip/Items/Award_0/Count"));
+        Tap(view, "ExitMenuBtn");
+        Assert.Equal(new[] { "dice", "add dice", "walk", "chest 0", "close" }, asked);
+    }
+
+    [Fact]
+    public void DailyTasksTaskPanelShowsItsRewardsForTheCellAndTheRandomGridRollsToItsAward()
+    {
+        List<string> asked = DailyTaskRequests();
+        DailyTaskInfo.Instance().levelYesterday = 20;
+        ComponentSingleton<DailyTasksUI>.Ins.Show();
+        GUIGlobalEvent ev = GUIGlobalEvent.Instance();
+        ev.RefreshDailyTask_GetReward(new DailyTaskStruct { taskID = 1, challengeNum = 1 }, 3);
+        Transform view = View<DailyTasksUI>();
+        Transform awards = view.Find("Mission/Awards");
+        Assert.Equal(new[] { "Experience 700", "Gold 1200", "Healing Potion 1" }, new[] { 0, 1, 2 }.Select(i => Text(awards, "DTAward_" + i + "/Name") + " " + Text(awards, "DTAward_" + i + "/Count")));
+        Wait(2f);
+        Tap(view, "Mission/GoToMissionBtn");
+        Tap(view, "Mission/CompleteMissionBtn");
+        Tap(view, "Mission/AbandonMissionBtn");
+        ev.RefreshDailyTasksStep("3");
+        Assert.Equal("3", Text(view, "m_numLabel"));
+
+        int done = 0;
+        ev.RefreshDailyTasksFixedAward(520, 320);
+        ev.SetDailyTaskRadomAward(DailyTasksConfigManager.Instance().GetRandGridForDailyTaskConfigs()[1], 2, () => done++);
+        Assert.False(view.Find("Random/ConfirmBtn").GetComponent<Collider>().enabled);
+        Wait(8f);
+        Assert.Equal("520", Text(view, "m_random_Coin"));
+        Assert.Equal("Walk 2 steps", Text(view, "m_radomAwardMsg"));
+        Tap(view, "Random/ConfirmBtn");
+        Tap(view, "Random/ConfirmBtn");
+        Assert.Equal(1, done);
+        Assert.Equal(new[] { "gift", "complete", "abandon" }, asked);
     }
 }
