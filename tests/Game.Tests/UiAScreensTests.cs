@@ -508,4 +508,62 @@ public class UiAScreensTests : UiATest
         Assert.Equal(1, done);
         Assert.Equal(new[] { "gift", "complete", "abandon" }, asked);
     }
+
+    [Fact]
+    public void GuideStepPointsAtItsButtonAndTheButtonsTapAdvancesItOnce()
+    {
+        NewbieUI guide = ComponentSingleton<NewbieUI>.Ins;
+        Assert.False(guide.CreateArrowBox(new NewbieParms { targetName = "ConvertBtn" }));
+        Wait(4.5f);
+        Assert.False(guide.IsShowAndActive());
+
+        CrystalConvertManager.Instance().OnEnter();
+        Feed(new GCGetBlueBuyRedCrystalInfoRst { attID = 7, costBlueCrystal = 100, willGetRedCrystal = 30 });
+        int steps = 0, converts = 0;
+        GUIGlobalEventHandler.Instance().OnSetCrystalConvertRequest += () => converts++;
+        BoxCollider target = View<CrystalConvertUI>().Find("ConvertBtn").GetComponent<BoxCollider>();
+        Assert.True(guide.CreateArrowBox(new NewbieParms
+        {
+            curMenuType = GUIMenuConfig.E_UINameType.MenuCrystalConvert, targetName = "ConvertBtn", clickType = NewbieUI.E_ClickType.Button,
+            operaionMode = NewbieUI.E_OperationMode.Click, dir = NewbieUI.E_ArrowDir.LeftUp, msg = "Trade here", callback = () => steps++,
+        }));
+        EngineLoop.RunFrame();
+        Transform view = View<NewbieUI>();
+        Assert.Equal("Trade here", Text(view, "m_arrowlabel"));
+        Assert.Equal(view.localPosition.z, target.center.z);
+        view.Find("Modal").SendMessage("OnPress", true);
+        Assert.Equal(0, steps);
+        Tap(target.gameObject);
+        Tap(target.gameObject);
+        Assert.Equal(new[] { 1, 2 }, new[] { steps, converts });
+
+        guide.Hide(true);
+        Assert.Equal(0f, target.center.z);
+        Tap(target.gameObject);
+        Assert.Equal(new[] { 1, 3 }, new[] { steps, converts });
+    }
+
+    [Fact]
+    public void AnywhereGuideStepAdvancesOnAPressAndTheNewFunctionBannerEndsWithItsCallback()
+    {
+        NewbieUI guide = ComponentSingleton<NewbieUI>.Ins;
+        GameObject target = new GameObject("GuideTarget");
+        int steps = 0, banners = 0;
+        Assert.True(guide.CreateArrowBox(new NewbieParms { targetName = "GuideTarget", size = new Vector2(100f, 50f), msg = "Look", callback = () => steps++ }));
+        EngineLoop.RunFrame();
+        Transform view = View<NewbieUI>();
+        Assert.Equal(120, view.Find("m_ButtonFrame").GetComponent<UISprite>().width);
+        view.Find("Modal").SendMessage("OnPress", true);
+        view.Find("Modal").SendMessage("OnPress", true);
+        Assert.Equal(1, steps);
+
+        guide.Hide(true);
+        guide.PlayOpenFunctionAnim(() => banners++);
+        guide.PlayOpenFunctionAnim(() => banners++);
+        Wait(0.7f);
+        Assert.Equal("New function open", Text(View<NewbieUI>(), "m_activeGNLabel"));
+        Wait(1f);
+        Assert.Equal(1, banners);
+        Assert.Null(View<NewbieUI>());
+    }
 }
