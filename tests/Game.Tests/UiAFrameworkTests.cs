@@ -7,7 +7,6 @@ using Xunit;
 // views, as the UI camera would reach them.
 public abstract class UiATest : EngineTest
 {
-    protected UiATest() { Application.logMessageReceived += (c, st, t) => { if (t == LogType.Exception) Console.WriteLine("EXC " + c + "\n" + st); }; } // DEBUG
     protected GameServer m_Server;
 
     // The program's start through the login into the town, as a player is when the screens open.
@@ -152,6 +151,31 @@ public class UiAFrameworkTests : UiATest
         Assert.False(ComponentSingleton<MSGBoxUI>.Ins.IsShow);
         PressBack();
         Assert.NotNull(View<MSGBoxUI>());
+    }
+
+    [Fact]
+    public void BackKeyAfterTheTopScreenClosedItselfClosesTheOneBelow()
+    {
+        StartDirector();
+        GoldTreeManager.Instance().OnEnter();
+        CrystalConvertManager.Instance().OnEnter();
+        Tap(View<CrystalConvertUI>(), "Close");
+
+        PressBack();
+        Assert.False(ComponentSingleton<GoldTreeUI>.Ins.IsShow);
+        Assert.False(ComponentSingleton<MSGBoxUI>.Ins.IsShow);
+    }
+
+    [Fact]
+    public void JumpOpensItsScreenAndSendsItTheJumpsMethodOnceTheScreenAnnouncesItself()
+    {
+        StartDirector();
+        int converts = 0;
+        GUIGlobalEventHandler.Instance().OnSetCrystalConvertRequest += () => converts++;
+        ComponentSingleton<JumpSystemManager>.Ins.JumpSystem(2, null);
+        Assert.NotNull(View<CrystalConvertUI>());
+        Wait(0.5f);
+        Assert.Equal(1, converts);
     }
 
     static void PressBack()
