@@ -427,6 +427,47 @@ public class UiAScreensTests : UiATest
         GUIGlobalEventHandler.Instance().DailyMissionApTip(true, 0);
     }
 
+    [Fact]
+    public void GrowthRewardsOtherTabsListTheirRowsAndEachClaimsByItsOwnRequest()
+    {
+        EnterTown();
+        Feed(new GCReceiveBagMark { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
+        List<string> claims = new List<string>();
+        GUIGlobalEventHandler h = GUIGlobalEventHandler.Instance();
+        h.OnGetReward += id => claims.Add("rank " + id);
+        h.OnGetStrengthReward += id => claims.Add("strength " + id);
+        h.OnGetFightReward += id => claims.Add("fight " + id);
+        h.OnGetTowerReward += id => claims.Add("tower " + id);
+        DailyMissionManager.Instance().OnEnter();
+        GUIGlobalEvent ev = GUIGlobalEvent.Instance();
+        ev.SetDailyMission(5, new QualifyingGlobalRewardConfig { SuperRobotName = "Top 10", RewardType1 = 1, Reward1Num = 800 }, EDailyMissionState.NewData);
+        ev.SetDailyMission(6, new QualifyingGlobalRewardConfig { SuperRobotName = "Top 50", RewardType1 = 1, Reward1Num = 300 }, EDailyMissionState.NewData);
+        ev.SetDailyMission(5, null, EDailyMissionState.Delete);
+        ev.SetStrengthReward(new List<ForgingEquipConfig>
+        {
+            new ForgingEquipConfig { ID = 1, ForgingGrade = 5, Item1ID = 5001, Item1Num = 1 },
+            new ForgingEquipConfig { ID = 2, ForgingGrade = 10, Item1ID = 5002, Item1Num = 1 },
+        }, 7);
+        ev.DailyMissionReachFightNum(new List<ReachFightNumConfig> { new ReachFightNumConfig { ID = 3, FightNum = 10, CanBeGet = true, Item1ID = 65535, Item1Num = 100 } });
+        ev.DailyMissionReachTower(new List<ReachTowerConfig> { new ReachTowerConfig { ID = 4, TowerNum = 20, Item1ID = 65535, Item1Num = 100 } }, 25);
+        ev.SetDailyMissionInnerTips(EDailyMsToggle.TowerNum, 1);
+
+        Transform view = View<DailyMissionUI>();
+        Assert.Equal("1", view.Find("Tabs/TowerNum").GetComponent<DailyMissionRadio>().tipLabel.text);
+        Assert.False(view.Find("Lists/StrengthReward").GetChild(1).GetComponent<DailyMissionItem>().rewardButton.gameObject.activeSelf);
+        foreach (string tab in new[] { "Rank", "StrengthReward", "FightNum", "TowerNum" })
+        {
+            Tap(view, "Tabs/" + tab);
+            Transform list = view.Find("Lists/" + tab);
+            Assert.True(list.gameObject.activeSelf);
+            foreach (DailyMissionItem row in list.GetComponentsInChildren<DailyMissionItem>())
+            {
+                Tap(row.rewardButton.gameObject);
+            }
+        }
+        Assert.Equal(new[] { "rank 6", "strength 1", "fight 3", "tower 4" }, claims);
+    }
+
     // The board's requests and events as the town hears them.
     static List<string> DailyTaskRequests()
     {
