@@ -127,6 +127,10 @@ public class UiAFrameworkTests : UiATest
         Assert.NotNull(View<GoldTreeUI>());
         Assert.NotNull(View<CrystalConvertUI>());
 
+        platform.Hide("CrystalConvertUI");
+        Assert.False(ComponentSingleton<CrystalConvertUI>.Ins.IsShow);
+        Assert.Equal(-18f, platform.ModalDepth);
+
         platform.CloseAndCacheMenus(false);
         Assert.False(ComponentSingleton<GoldTreeUI>.Ins.IsShow);
         Assert.False(ComponentSingleton<CrystalConvertUI>.Ins.IsShow);
