@@ -1,8 +1,9 @@
 // Game server stand-in: the game server's plain stand-in, with no game rules. It listens on
 // 127.0.0.1, frames messages with the 20-byte header through the game's own message classes,
 // answers the handshake, the login challenge, role creation and selection and keep-alives, can
-// switch a session to the encrypted framing and can push any message to its clients. Its UDP side
-// (UdpPort, the port a pushed SCUdpInfo names) sends every datagram back to where it came from.
+// switch a session to the encrypted framing, can push any message to its clients and keeps what
+// they sent. Its UDP side (UdpPort, the port a pushed SCUdpInfo names) sends every datagram back to
+// where it came from.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -20,9 +21,14 @@ public class GameServer
     public int TownLevelID = 1401;
 
     /// <summary>
+    /// The level a new role starts at.
+    /// </summary>
+    public uint RoleLevel = 1;
+
+    /// <summary>
     /// Every message the clients sent, decrypted, in the order it came.
     /// </summary>
-    public readonly ConcurrentQueue<byte[]> Received = new ConcurrentQueue<byte[]>();
+    public readonly ConcurrentQueue<byte[]> AllReceived = new ConcurrentQueue<byte[]>();
 
     private TcpListener m_listener;
     private UdpClient m_udp;
@@ -113,6 +119,29 @@ public class GameServer
         {
             session.SwitchToEncrypted();
         }
+    }
+
+    /// <summary>
+    /// The last message of type T that a client sent, or null.
+    /// </summary>
+    public T Received<T>() where T : MsgBase, new()
+    {
+        ushort cmd = (ushort)typeof(T).GetField("wCmd").GetValue(null);
+        T found = null;
+        foreach (byte[] bytes in AllReceived)
+        {
+            if (BitConverter.ToUInt16(bytes, 2) == cmd)
+            {
+                found = new T();
+                found.FromByteArray(bytes, 0, bytes.Length);
+            }
+        }
+        return found;
+    }
+
+    internal void Record(byte[] msg)
+    {
+        AllReceived.Enqueue(msg);
     }
 
     internal uint NewID()

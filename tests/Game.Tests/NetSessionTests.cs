@@ -47,7 +47,7 @@ public abstract class NetTest : EngineTest
     {
         ushort cmd = (ushort)typeof(T).GetField("wCmd").GetValue(null);
         List<T> list = new List<T>();
-        foreach (byte[] bytes in m_Server.Received.Where(b => BitConverter.ToUInt16(b, 2) == cmd))
+        foreach (byte[] bytes in m_Server.AllReceived.Where(b => BitConverter.ToUInt16(b, 2) == cmd))
         {
             T msg = new T();
             msg.FromByteArray(bytes, 0, bytes.Length);
