@@ -12,7 +12,7 @@ public class DataTablesTests : EngineTest
         Assert.Equal("500", rows[0]["FloorRewardCoin"]);
         Assert.Null(rows[0]["NoSuchColumn"]);
         // Full-width braces and semicolons read as the plain ones.
-        Assert.Equal(new[] { 201, 202 }, CSVHelper.ArrayDataConvertToInt(CSVHelper.ConvertToArrayData(rows[1]["MonsterIDWave1"])));
+        Assert.Equal(new[] { 2, 1 }, CSVHelper.ArrayDataConvertToInt(CSVHelper.ConvertToArrayData(rows[1]["MonsterIDWave1"])));
         Assert.Equal(new[] { "{Rock;1;0;0;2}", "{Tree;0;1;0;3}" }, CSVHelper.ConvertToArrayData(rows[0]["ObjectColorOffset"]));
 
         // A table read without a notes row keeps its first line.
@@ -26,14 +26,15 @@ public class DataTablesTests : EngineTest
     public void TowerFloorsHoldTheirWavesRewardsAndColours()
     {
         TowerFloorConfig floor = TowerConfig.Instance().GetFloorConfig(1);
-        Assert.Equal(102, floor.GetMainMonsterID());
-        Assert.Equal(new[] { 3001, 0, 0, 65535, 65530 }, floor.PVERewardItems);
+        Assert.Equal(2, floor.GetMainMonsterID());
+        Assert.Equal(new[] { 5003, 0, 0, 65535, 65530 }, floor.PVERewardItems);
         Assert.Equal(500, floor.PVERewardNums[3]);
         Assert.Equal(new Vector4(0.5f, 0.25f, 0f, 1f), floor.ColorOffset);
         Assert.Equal(3f, floor.ObjColorOffset["Tree (Instance)"].FinalScale);
         Assert.Equal(40, floor.PVP3xCost);
 
-        Assert.Equal(203, TowerConfig.Instance().GetFloorConfig(2).GetMainMonsterID());
+        // The main monster is the last one of the last wave that has monsters.
+        Assert.Equal(2, TowerConfig.Instance().GetFloorConfig(2).GetMainMonsterID());
         Assert.Null(TowerConfig.Instance().GetFloorConfig(9));
     }
 
@@ -69,6 +70,12 @@ public class DataTablesTests : EngineTest
         Assert.Equal(4f, pets.getEvolutionConfig(1, 1).hp_base);
         Assert.Equal(new Vector4(0f, 1f, 0f, 1f), pets.getEvolutionConfig(1, 1).FlowColor);
         Assert.Equal(new Vector4(1f, 2f, 3f, 4f), pets.getEvolutionConfig(0, 0).Param);
+
+        // A pet takes its stats from its row and its speed from its model's actor config.
+        PetProperty property = new PetProperty(pets.GetPetConfig(101), null, null);
+        Assert.Equal(200f, property.getFinalProperty(E_PROPERTY.MAX_HP));
+        Assert.Equal(6f, property.getFinalProperty(E_PROPERTY.SPEED));
+        Assert.NotNull(SkillConfigManager.Instance().GetSkillConfig(pets.GetPetConfig(101).attack_id));
     }
 
     [Fact]
@@ -86,7 +93,7 @@ public class DataTablesTests : EngineTest
     }
 
     [Fact]
-    public void QuestsStartAtTheOneWithoutAPredecessor()
+    public void QuestsAndAchievementsChainFromTheRowWithoutAPredecessor()
     {
         TaskConfig first = TaskConfigManager.Instance().GetFirstTask();
         Assert.Equal(10u, first.ID);
@@ -94,5 +101,55 @@ public class DataTablesTests : EngineTest
         Assert.Equal(-1, first.OpenBigWorldID);
         Assert.Equal(ETaskCondType.EMobileTaskCondKillMonster, TaskConfigManager.Instance().GetTaskConfig(11).TaskType);
         Assert.Null(TaskConfigManager.Instance().GetTaskConfig(99));
+
+        AchievementConfigManager achievements = AchievementConfigManager.Instance();
+        Assert.Equal(new[] { 3001, 3101 }, System.Array.ConvertAll(achievements.getGroupedList(), a => a.id));
+        Assert.Equal(3001, achievements.getConfig(3002).prevId);
+        Assert.Equal(3001, achievements.getConfig(3002).headId);
+        Assert.Equal(1, achievements.getHeadIdIndex(3101));
+        Assert.Equal(-1, achievements.getHeadIdIndex(3002));
+    }
+
+    [Fact]
+    public void RowsAreFiledByKindAndHiddenRowsLeftOut()
+    {
+        UnionBossConfigManager bosses = UnionBossConfigManager.Instance();
+        Assert.Equal(new[] { 1 }, bosses.UnionBossList.ConvertAll(b => b.ID).ToArray());
+        Assert.Equal(new[] { 2, 3 }, bosses.DungeonBossList.ConvertAll(b => b.ID).ToArray());
+        Assert.Equal(2, bosses.GetUnionBossCfg(3).PreID);
+        Assert.Null(bosses.GetUnionBossCfg(9));
+
+        Assert.Equal(new[] { 1, 2 }, RoleTitleConfigManager.Instance().Data.ConvertAll(t => t.id).ToArray());
+
+        // Rows of one guide topic add its entries; scales are written in percent.
+        PlayGuideConfig guide = System.Array.Find(TSingleton<PlayGuideConfigManager>.Instance().mAllPlayGuides, g => g.ID == 1);
+        Assert.Equal(0.8f, guide.scale);
+        Assert.Equal(new[] { 1, 2 }, guide.subConfigs.ConvertAll(c => c.subID).ToArray());
+        Assert.Equal(1, guide.subConfigs[0].playguideLinks[0].jumpsystemId);
+        Assert.Null(guide.subConfigs[1].playguideLinks[0]);
+        Assert.Equal(0.5f, TowerBuffConfigManager.Instance().GetTowerBuffConfig(2).Rate1);
+    }
+
+    [Fact]
+    public void LookupsFindTheRangeTheJobOrTheLevel()
+    {
+        PVPAwardConfigManager awards = TSingleton<PVPAwardConfigManager>.Instance();
+        Assert.Equal(5, awards.GetRankAwardConfig(1, 10).JobAwardNum);
+        Assert.Null(awards.GetRankAwardConfig(1, 11));
+        Assert.Equal(500, awards.GetScoreAwardConfig(1, 1000).CommonAwardNum1);
+        Assert.Null(awards.GetScoreAwardConfig(2, 1000));
+
+        Assert.False(ForbidenWordsConfigManager.Instance().Filter("I am the Admin"));
+        Assert.True(ForbidenWordsConfigManager.Instance().Filter("I am a player"));
+
+        Assert.Equal(2, WorldMapConfigManager.Instance().FindWorldMapCfgByLevelID(1002)[0].ID);
+        Assert.Equal(3, JobConfigManager.Instance().GetJobIDByJobType(E_JOB_TYPE.ARCHER));
+        Assert.Equal(1602, LevelConfigManager.Instance().GetLevelConfigByLevelType(ELevelType.DungeonBoss).ID);
+
+        // Every monster has its basic attack.
+        foreach (int id in new[] { 1, 2 })
+        {
+            Assert.NotNull(SkillConfigManager.Instance().GetSkillConfig(MonsterConfigManager.Instance().GetMonsterConfigFromCSV(id).Skills[0]));
+        }
     }
 }
