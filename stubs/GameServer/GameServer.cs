@@ -3,6 +3,7 @@
 // answers the handshake, the login challenge, role creation and selection and keep-alives, can
 // switch a session to the encrypted framing and can push any message to its clients.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
@@ -16,6 +17,11 @@ public class GameServer
     /// The level a selected role is switched to (the town).
     /// </summary>
     public int TownLevelID = 1401;
+
+    /// <summary>
+    /// Every message the clients sent, decrypted, in the order it came.
+    /// </summary>
+    public readonly ConcurrentQueue<byte[]> Received = new ConcurrentQueue<byte[]>();
 
     private TcpListener m_listener;
     private Thread m_acceptThread;

@@ -145,6 +145,7 @@ internal class GameServerSession
             Buffer.BlockCopy(m_rcvBuf, pos, msg, 0, pkgLen);
         }
         pos += pkgLen;
+        m_server.Received.Enqueue(msg);
         _Handle(BitConverter.ToUInt16(msg, 2), msg);
         return true;
     }

@@ -75,6 +75,16 @@ public class DataLocalizationTests : EngineTest
     }
 
     [Fact]
+    public void TextsAreFoundByCategoryAndIdAndFilledWithTheirValues()
+    {
+        Assert.Equal("Correct!", StringTable.GetString(EStrCategory.LevelHint, 1101));
+        Assert.Equal("Leave the level?", StringTable.GetString(EStrCategory.Common, 10));
+        Assert.Equal("You need 3 free bag slots. Clean the bag?", GUIHelper.ParseStringTable(1004030, 3));
+        // An ID of another category is not there.
+        Assert.Equal(string.Empty, StringTable.GetString(EStrCategory.Common, 1101));
+    }
+
+    [Fact]
     public void GuestAccountsAreKeptPerGroupReplacedAndCleared()
     {
         Assert.Null(LocalDataAccessor.getGuestAccPassByGroupId("1"));
