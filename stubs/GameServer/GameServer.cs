@@ -1,7 +1,8 @@
 // Game server stand-in: the game server's plain stand-in, with no game rules. It listens on
 // 127.0.0.1, frames messages with the 20-byte header through the game's own message classes,
 // answers the handshake, the login challenge, role creation and selection and keep-alives, can
-// switch a session to the encrypted framing and can push any message to its clients.
+// switch a session to the encrypted framing, can push any message to its clients and keeps what
+// they sent.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -21,6 +22,7 @@ public class GameServer
     private Thread m_acceptThread;
     private readonly List<GameServerSession> m_sessions = new List<GameServerSession>();
     private readonly Dictionary<string, List<BasicRoleInfo_CSharp>> m_roles = new Dictionary<string, List<BasicRoleInfo_CSharp>>();
+    private readonly List<byte[]> m_received = new List<byte[]>();
     private uint m_nextID = 10000;
 
     public GameServer(int port = DEFAULT_PORT)
@@ -69,6 +71,36 @@ public class GameServer
         foreach (GameServerSession session in _Sessions())
         {
             session.SwitchToEncrypted();
+        }
+    }
+
+    /// <summary>
+    /// The messages of type T that the clients have sent so far, oldest first.
+    /// </summary>
+    public List<T> Received<T>() where T : MsgBase, new()
+    {
+        ushort cmd = (ushort)typeof(T).GetField("wCmd").GetValue(null);
+        List<T> msgs = new List<T>();
+        lock (m_received)
+        {
+            foreach (byte[] buf in m_received)
+            {
+                if (BitConverter.ToUInt16(buf, 2) == cmd)
+                {
+                    T msg = new T();
+                    msg.FromByteArray(buf, 0, buf.Length);
+                    msgs.Add(msg);
+                }
+            }
+        }
+        return msgs;
+    }
+
+    internal void Record(byte[] buf)
+    {
+        lock (m_received)
+        {
+            m_received.Add(buf);
         }
     }
 

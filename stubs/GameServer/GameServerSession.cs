@@ -151,6 +151,7 @@ internal class GameServerSession
 
     private void _Handle(ushort cmd, byte[] buf)
     {
+        m_server.Record(buf);
         switch (cmd)
         {
             case CGInitCommRsa.wCmd:

@@ -1,0 +1,57 @@
+using UnityEngine;
+using Xunit;
+
+public class ManagersAchievementTests : ManagersTestBase
+{
+    static GCMobileAchievementListPageDataRst Page(params int[] idEstablishedRewarded)
+    {
+        GCMobileAchievementListPageDataRst page = new GCMobileAchievementListPageDataRst();
+        page.page.itemNum = (uint)(idEstablishedRewarded.Length / 3);
+        for (int i = 0; i < page.page.itemNum; i++)
+        {
+            page.page.achievementListPage[i].id = idEstablishedRewarded[i * 3];
+            page.page.achievementListPage[i].isEstablished = (byte)idEstablishedRewarded[i * 3 + 1];
+            page.page.achievementListPage[i].isRewarded = (byte)idEstablishedRewarded[i * 3 + 2];
+        }
+        return page;
+    }
+
+    [Fact]
+    public void ListShowsOnTheScreenARewardIsClaimedAndANewAchievementPopsUp()
+    {
+        EnterTown();
+        AchievementManager.Instance().OnEnter();
+        Sent<CGMobileAchievementListReq>();
+
+        Feed(new GCMobileAchievementListPageBeginRst());
+        Feed(Page(3001, 1, 0));
+        Feed(new GCMobileAchievementListPageEndRst());
+        Sent<CGMobileAchievementParamListReq>();
+        GCMobileAchievementParamListPageDataRst param = new GCMobileAchievementParamListPageDataRst();
+        param.page.achievementParamListPage[0].condition = 1;
+        param.page.achievementParamListPage[0].param = 1;
+        Feed(new GCMobileAchievementParamListPageBeginRst());
+        Feed(param);
+        Feed(new GCMobileAchievementParamListPageEndRst());
+
+        AChievementAccessor screen = AChievementUI.Ins.GetWinObj().GetComponent<AChievementAccessor>();
+        UIVisitor[] rows = screen.m_list.GetComponentsInChildren<UIVisitor>();
+        // The combo chain belongs to another job than the warrior's: the screen leaves it out.
+        Assert.Single(rows);
+        Assert.Equal("[ffd700]Abyss Walker[-]", rows[0].labels[0].text);
+        Assert.Equal("1", rows[0].labels[1].text);
+        Assert.True(rows[0].buttons[0].gameObject.activeSelf);
+
+        Click(rows[0].buttons[0]);
+        Assert.Equal(3001, Sent<CGMobileAchievementGetRewardReq>()[0].id);
+        Feed(new GCMobileAchievementGetRewardRst { id = 3001, reward = 65535, rewardNum = 1 });
+        Assert.Equal("[ffd700]Abyss Master[-]", rows[0].labels[0].text);
+        Assert.False(rows[0].buttons[0].gameObject.activeSelf);
+
+        AchievementManager.Instance().OnExit();
+        Feed(new GCMobileAchievementChangeRst { id = 3002, isEstablished = 1 });
+        Assert.Equal("[ffd700]Abyss Master[-]", ACPopupUI.Ins.m_accessor.m_lblName.text);
+        EngineLoop.RunFrames(80);
+        Assert.False(ACPopupUI.Ins.IsShow);
+    }
+}
