@@ -5534,13 +5534,13 @@ public class CGRefreshAbyssLevelReq : MsgBase
     public const ushort wCmd = Constants.CG_REFRESH_ABYSS_LEVEL_REQ;
     public const bool isTCP = true;
     public bool first;
-    public uint[] newLevelID = new uint[10];
+    public uint[] newLevelID = new uint[16];
     public MsgHead msgHead = new MsgHead();
     public CGRefreshAbyssLevelReq()
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 61; }
+    public override ushort GetMsgLen() { return 85; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()

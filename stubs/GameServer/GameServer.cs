@@ -18,12 +18,17 @@ public class GameServer
     /// </summary>
     public int TownLevelID = 1401;
 
+    /// <summary>
+    /// The level a new role starts at.
+    /// </summary>
+    public uint RoleLevel = 1;
+
     private TcpListener m_listener;
     private Thread m_acceptThread;
     private readonly List<GameServerSession> m_sessions = new List<GameServerSession>();
     private readonly Dictionary<string, List<BasicRoleInfo_CSharp>> m_roles = new Dictionary<string, List<BasicRoleInfo_CSharp>>();
-    private readonly List<byte[]> m_received = new List<byte[]>();
     private uint m_nextID = 10000;
+    private readonly List<byte[]> m_received = new List<byte[]>();
 
     public GameServer(int port = DEFAULT_PORT)
     {
@@ -75,32 +80,31 @@ public class GameServer
     }
 
     /// <summary>
-    /// The messages of type T that the clients have sent so far, oldest first.
+    /// The last message of type T that a client sent, or null.
     /// </summary>
-    public List<T> Received<T>() where T : MsgBase, new()
+    public T Received<T>() where T : MsgBase, new()
     {
         ushort cmd = (ushort)typeof(T).GetField("wCmd").GetValue(null);
-        List<T> msgs = new List<T>();
         lock (m_received)
         {
-            foreach (byte[] buf in m_received)
+            for (int i = m_received.Count - 1; i >= 0; --i)
             {
-                if (BitConverter.ToUInt16(buf, 2) == cmd)
+                if (BitConverter.ToUInt16(m_received[i], 2) == cmd)
                 {
                     T msg = new T();
-                    msg.FromByteArray(buf, 0, buf.Length);
-                    msgs.Add(msg);
+                    msg.FromByteArray(m_received[i], 0, m_received[i].Length);
+                    return msg;
                 }
             }
         }
-        return msgs;
+        return null;
     }
 
-    internal void Record(byte[] buf)
+    internal void Record(byte[] msg)
     {
         lock (m_received)
         {
-            m_received.Add(buf);
+            m_received.Add(msg);
         }
     }
 

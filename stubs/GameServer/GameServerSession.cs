@@ -145,13 +145,13 @@ internal class GameServerSession
             Buffer.BlockCopy(m_rcvBuf, pos, msg, 0, pkgLen);
         }
         pos += pkgLen;
+        m_server.Record(msg);
         _Handle(BitConverter.ToUInt16(msg, 2), msg);
         return true;
     }
 
     private void _Handle(ushort cmd, byte[] buf)
     {
-        m_server.Record(buf);
         switch (cmd)
         {
             case CGInitCommRsa.wCmd:
@@ -280,7 +280,7 @@ internal class GameServerSession
                 role.roleName = req.createRoleName;
                 role.roleClass = req.createJob;
                 role.roleID = m_server.NewID();
-                role.roleLevel = 1;
+                role.roleLevel = m_server.RoleLevel;
                 roles.Add(role);
                 rst.roleDBID = role.roleID;
             }

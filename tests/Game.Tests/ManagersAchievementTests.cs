@@ -43,7 +43,7 @@ public class ManagersAchievementTests : ManagersTestBase
         Assert.True(rows[0].buttons[0].gameObject.activeSelf);
 
         Click(rows[0].buttons[0]);
-        Assert.Equal(3001, Sent<CGMobileAchievementGetRewardReq>()[0].id);
+        Assert.Equal(3001, Sent<CGMobileAchievementGetRewardReq>().id);
         Feed(new GCMobileAchievementGetRewardRst { id = 3001, reward = 65535, rewardNum = 1 });
         Assert.Equal("[ffd700]Abyss Master[-]", rows[0].labels[0].text);
         Assert.False(rows[0].buttons[0].gameObject.activeSelf);

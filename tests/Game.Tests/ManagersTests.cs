@@ -36,13 +36,18 @@ public abstract class ManagersTestBase : EngineTest
         MsgHandlers.HandleMsg(MComm.CommIns, BitConverter.ToUInt16(bytes, 2), msg.GetMsgLen(), bytes, 0);
     }
 
-    // The requests of type T that reach the server, once there are at least count of them.
-    protected List<T> Sent<T>(int count = 1) where T : MsgBase, new()
+    // The last request of type T that reaches the server, once there is one other than before.
+    protected T Sent<T>(T before = null) where T : MsgBase, new()
     {
-        RunUntil(() => m_server.Received<T>().Count >= count, 300);
-        List<T> sent = m_server.Received<T>();
-        Assert.True(sent.Count >= count, typeof(T).Name + " sent " + sent.Count + " times");
-        return sent;
+        T msg = null;
+        RunUntil(() => (msg = m_server.Received<T>()) != null && (before == null || Seq(msg) != Seq(before)), 300);
+        Assert.True(msg != null && (before == null || Seq(msg) != Seq(before)), typeof(T).Name + " not sent");
+        return msg;
+    }
+
+    static uint Seq(MsgBase msg)
+    {
+        return ((MsgHead)msg.GetType().GetField("msgHead").GetValue(msg)).msgSeq;
     }
 
     protected static void Click(Component button)
