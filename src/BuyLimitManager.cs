@@ -40,8 +40,10 @@ public class BuyLimitManager : ICommonManager
 	private void MainUIOpen()
 	{
 		// This replays the last known button state each time the main screen opens, because the
-		// offer reply can arrive earlier.
+		// offer reply can arrive earlier. An offer that came while the main screen was away is
+		// applied now.
 		GUIGlobalEvent.Instance().ShowBuyLimitBtnInMainUI(m_showBtnInMainUI);
+		CheckAndDelayOpenButLimitUI();
 	}
 
 	private void OnGetPurcharseLimiItem(string tagName, OperateActionTaskPurcharse msg, bool isFirstDayLogIn)

@@ -205,20 +205,20 @@ public class CGAppStorePayReceipt : MsgBase
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 52; }
+    public override ushort GetMsgLen() { return 276; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
     {
         msgHead.SetHead(GetMsgLen(), wCmd);
-        msgHead.Write(32, receipt);
+        msgHead.Write(256, receipt);
         return msgHead.innerBuf;
     }
 
     public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
     {
         msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
-        msgHead.Read(inByteArray, inLen, 32, ref receipt);
+        msgHead.Read(inByteArray, inLen, 256, ref receipt);
         return true;
     }
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
