@@ -125,4 +125,40 @@ public class ManagersShopTests : ManagersTestBase
         IAPHelper.Ins.removeReceipt("o2", string.Empty);
         Assert.Equal(string.Empty, PlayerPrefs.GetString("receipts"));
     }
+
+    [Fact]
+    public void MainScreenExchangeListsTheTagsExchangesAndAClaimCountsUp()
+    {
+        EnterTown();
+        // Reaching the exchange's level asks for the exchanges.
+        Feed(new GCPlayerLevelUp { playerID = MyPlayerInfo.Instance().ID, curLevel = 25 });
+        Sent<CGGetOperationActionTaskInfoReq>();
+        GCReceiveBagItemList bag = new GCReceiveBagItemList { bagType = 2 };
+        bag.itemList[0].itemType = 5003;
+        bag.itemList[0].itemDurableOrNum = 3;
+        Feed(bag);
+        // Activity 1 is of the main screen's tag, 2 of another; 99 has no exchange row.
+        GCMobileExchangeItemRes settings = new GCMobileExchangeItemRes();
+        settings.baseInfo[0].activityID = 1;
+        settings.baseInfo[1].activityID = 2;
+        settings.baseInfo[2].activityID = 99;
+        Feed(settings);
+        GCMobileExchangeInfoInPlayerRes progress = new GCMobileExchangeInfoInPlayerRes();
+        progress.transitionItemInfoInPlayer[0].activityID = 1;
+        progress.transitionItemInfoInPlayer[0].already_rev_num = 2;
+        Feed(progress);
+        Feed(new GCGetOperationActionTaskInfoEndRes { end = true });
+
+        ExchangeInMainUIManager.Instance().OnEnter();
+        UIVisitor[] rows = ExchangeInMainUI.Ins.GetWinObj().GetComponent<ExchangeInMainUIAccessor>().m_list.GetComponentsInChildren<UIVisitor>();
+        Assert.Single(rows);
+        Assert.EndsWith("(3)", rows[0].labels[0].text);
+        Assert.Equal("2/5", rows[0].labels[2].text);
+        Assert.True(rows[0].buttons[0].gameObject.activeSelf);
+
+        Click(rows[0].buttons[0]);
+        Assert.Equal(1, Sent<CGExeMobileExchangeItemReq>().activityID);
+        Feed(new GCExeMobileExchangeItemRes { activityID = 1, alreadyRevNum = 3 });
+        Assert.Equal("3/5", rows[0].labels[2].text);
+    }
 }
