@@ -6,7 +6,8 @@ using UnityEngine;
 /// Base of a screen's logic. The logic lives on its control object (ComponentSingleton); Show loads the
 /// screen's view by its menu type through MenuPlatform (under the GUI root, as uiCtrlObj), registers
 /// the screen with MenuPlatform's window stack (so InitMenuProc may still set its own depths), ties each
-/// button named X to the screen's XOnClick, runs InitMenuProc and tells the back key. Hide() only hides
+/// button named X to the screen's XOnClick, runs InitMenuProc and tells the back key and those who wait
+/// for the menu to open (GUIGlobalEventHandler.RevieceOpenMenuEnum). Hide() only hides
 /// the view (Show brings it back and runs OnShowActive); Hide(true) destroys it, runs DestroyMenuProc and
 /// unregisters the screen.
 /// </summary>
@@ -161,6 +162,7 @@ public abstract class UILogicBase<T> : MonoBehaviour, IMenu where T : UILogicBas
             MenuPlatform.Ins.CheckCameraMark();
         }
         AndroidBackMenuManager.Instance().OpenMenuNotify(MyMenuType, gameObject);
+        GUIGlobalEventHandler.Instance().RevieceOpenMenuEnum(MyMenuType);
     }
 
     public void Hide()

@@ -586,7 +586,7 @@ public class VipManager : ICommonManager
         }
 
         int lastIdCount = _roleIdsOfLength - data.Count;
-        if (data.Count < _roleIdsOfLength)
+        if (data.Count > 0 && data.Count < _roleIdsOfLength)
         {
             for (int i = 0; i < lastIdCount; i++)
             {

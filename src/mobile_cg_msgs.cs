@@ -5376,13 +5376,13 @@ public class CGQueryRoleVipLvReq : MsgBase
 {
     public const ushort wCmd = Constants.CG_QUERY_ROLE_VIP_LV_REQ;
     public const bool isTCP = true;
-    public ulong[] roleUIDs = new ulong[20];
+    public ulong[] roleUIDs = new ulong[10];
     public MsgHead msgHead = new MsgHead();
     public CGQueryRoleVipLvReq()
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 180; }
+    public override ushort GetMsgLen() { return 100; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()

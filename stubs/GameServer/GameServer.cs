@@ -40,9 +40,28 @@ public class GameServer
         get { return ((IPEndPoint)m_listener.LocalEndpoint).Port; }
     }
 
+    /// <summary>
+    /// A port that another server of this machine holds is waited for (up to two minutes), so that
+    /// test runs of several checkouts take turns.
+    /// </summary>
     public void Start()
     {
-        m_listener.Start();
+        for (int i = 0; ; i++)
+        {
+            try
+            {
+                m_listener.Start();
+                break;
+            }
+            catch (SocketException e)
+            {
+                if (e.SocketErrorCode != SocketError.AddressAlreadyInUse || i >= 1200)
+                {
+                    throw;
+                }
+                Thread.Sleep(100);
+            }
+        }
         m_acceptThread = new Thread(_AcceptLoop) { IsBackground = true };
         m_acceptThread.Start();
     }

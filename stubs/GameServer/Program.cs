@@ -8,8 +8,7 @@ public static class Program
         int port = args.Length > 0 ? int.Parse(args[0]) : GameServer.DEFAULT_PORT;
         GameServer server = new GameServer(port);
         server.Start();
-        Console.WriteLine("game server stand-in listening on 127.0.0.1:" + server.Port + ", Enter stops it");
-        Console.ReadLine();
-        server.Stop();
+        Console.WriteLine("game server stand-in listening on 127.0.0.1:" + server.Port + ", Ctrl+C stops it");
+        System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
     }
 }

@@ -12,20 +12,8 @@ public abstract class ManagersTestBase : EngineTest
     // Logs in and enters the town as the program does.
     protected void EnterTown()
     {
-        // Other test runs on this machine may hold the port for a while.
-        for (int i = 0; m_server == null; i++)
-        {
-            try
-            {
-                m_server = new GameServer();
-                m_server.Start();
-            }
-            catch (System.Net.Sockets.SocketException) when (i < 100)
-            {
-                m_server = null;
-                System.Threading.Thread.Sleep(100);
-            }
-        }
+        m_server = new GameServer();
+        m_server.Start();
         GameDirector director = StartDirector();
         Assert.True(RunUntil(() => director.CurGameState is GameStateCity));
     }
@@ -45,7 +33,7 @@ public abstract class ManagersTestBase : EngineTest
         return msg;
     }
 
-    static uint Seq(MsgBase msg)
+    protected static uint Seq(MsgBase msg)
     {
         return ((MsgHead)msg.GetType().GetField("msgHead").GetValue(msg)).msgSeq;
     }
