@@ -75,6 +75,8 @@ public class GameDirector : MonoBehaviour
         UnionManager.Instance();
         VipManager.Instance();
         RoleTitleManager.Instance();
+        // The chat keeps what arrives while its window is closed, and plays the announcements.
+        MUChatManager.Instance();
 
         // The game server login: the RSA key is made on a worker thread meanwhile; each connect
         // logs in with the server group's guest account (registering one first if there is none),

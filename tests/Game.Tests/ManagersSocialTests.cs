@@ -30,4 +30,65 @@ public class ManagersSocialTests : ManagersTestBase
         Assert.False(VipUI.Ins.IsShowAndActive());
         Assert.True(AChievementUI.Ins.IsShowAndActive());
     }
+
+    static GCChat Chat(string from, EChatTypeMobile channel, string text)
+    {
+        return new GCChat { sourcePlayerName = from, sourcePlayerID = 9, chatType = (uint)channel, chatCont = text, errorCode = 31000 };
+    }
+
+    [Fact]
+    public void ChatKeepsWhatCameWhileClosedSendsOnItsChannelAndAnnouncesBroadcasts()
+    {
+        EnterTown();
+        Feed(Chat("Ann", EChatTypeMobile.E_CHAT_TYPE_WORLD, "hello"));
+        Feed(Chat("Bob", EChatTypeMobile.E_CHAT_TYPE_UNION, "guild"));
+        Click(MainUI.Ins.GetWinObj().transform.Find("ChatBtn"));
+        Transform chat = ChatUI.Ins.GetWinObj().transform;
+        ChatAccessor screen = chat.GetComponent<ChatAccessor>();
+        Assert.Equal("Ann: hello\n", screen.m_MessagesLabel.text);
+
+        screen.m_Input.value = "hi all";
+        Click(chat.Find("ChatPanel/SendBtn"));
+        CGChat sent = Sent<CGChat>();
+        Assert.Equal("hi all", sent.chatCont);
+        Assert.Equal((int)EChatTypeMobile.E_CHAT_TYPE_WORLD, sent.chatType);
+        Assert.Equal(MyPlayerInfo.Instance().Name, sent.srcName);
+
+        Click(chat.Find("ChatPanel/UnionBtn"));
+        Assert.Equal("Bob: guild\n", screen.m_MessagesLabel.text);
+        screen.m_Input.value = "union hi";
+        Click(chat.Find("ChatPanel/SendBtn"));
+        Assert.Equal((int)EChatTypeMobile.E_CHAT_TYPE_UNION, Sent(sent).chatType);
+
+        // Broadcast 1 of mail_mobile: "{0} reached level {1}!" goes on the bar after the world
+        // message it shows, and into the chat.
+        Feed(new GC_Mobile_SystemBroadcast { reasonType = 1, arg0 = "Ann", arg1 = "30" });
+        Assert.Equal("hello", AnnouncementUI.Ins.GetWinObj().GetComponentInChildren<UILabel>().text);
+        EngineLoop.RunFrames(151);
+        Assert.Equal("Ann reached level 30!", AnnouncementUI.Ins.GetWinObj().GetComponentInChildren<UILabel>().text);
+        Assert.EndsWith("Ann reached level 30!\n", screen.m_MessagesLabel.text);
+    }
+
+    [Fact]
+    public void ALockedChatHoldsPlainMessagesUntilItEndsAndAChannelKeepsItsLastTen()
+    {
+        EnterTown();
+        Feed(new GCMobileLockChatLeftTimeRst { leftTime = 1 });
+        GUIGlobalEventHandler.Instance().SendChatInfo(new ChatData { type = E_ChatType.World, context = "spam" });
+        EngineLoop.RunFrames(10);
+        Assert.Null(m_server.Received<CGChat>());
+        ChatData join = new ChatData { type = E_ChatType.World, chatAdditionType = EChatAdditionTypeMobile.E_ADDITION_JOIN_COPY, cci = new CliChatInfo() };
+        GUIGlobalEventHandler.Instance().SendChatInfo(join);
+        CGChat sent = Sent<CGChat>();
+        EngineLoop.RunFrames(30);
+        GUIGlobalEventHandler.Instance().SendChatInfo(new ChatData { type = E_ChatType.World, context = "free" });
+        Assert.Equal("free", Sent(sent).chatCont);
+
+        for (int i = 1; i <= 12; i++)
+        {
+            Feed(Chat("Ann", EChatTypeMobile.E_CHAT_TYPE_WORLD, i.ToString()));
+        }
+        GUIGlobalEventHandler.Instance().OpenChatMenu();
+        Assert.StartsWith("Ann: 3\n", ChatUI.Ins.GetWinObj().GetComponent<ChatAccessor>().m_MessagesLabel.text);
+    }
 }
