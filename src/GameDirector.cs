@@ -169,6 +169,10 @@ public class GameDirector : MonoBehaviour
             m_GameServer = info.getServerWithIndex(info.ServerIndex);
             if (m_GameServer != null)
             {
+                // The chosen server's notice board, and its activities with their pictures (the
+                // town shows them), are fetched.
+                AssetBundleDownloader.Instance().loadActivityFile(info.ServerIndex);
+                AssetBundleDownloader.Instance().loadNoticeFile(info.ServerIndex, param => NoticeManager.Instance().parseNotice());
                 MComm.CommIns.InitComm(m_GameServer.ip, m_GameServer.port, null);
             }
         }

@@ -617,7 +617,7 @@ public class NoticeManager{
             }
 
             // Paths are added in the same order as arrayActPic, so the index of each path matches
-            // the list before the pinned swap.
+            // the list's.
             arrayFilePath.Add(loadPath + activityPicItem.pic);
             picCount++;
 
@@ -637,13 +637,15 @@ public class NoticeManager{
         if (picCount > 0)
         {
             m_activityPicList = arrayActPic.ToArray();
-            // After this swap, m_activityPicList and arrayFilePath no longer share slot order for
-            // the two swapped items.
+            // The paths are swapped with the items, so the pictures load in the list's order.
             if (m_picTopIdx > 0)
             {
                 ActivityPicItem tmp = m_activityPicList[m_picTopIdx];
                 m_activityPicList[m_picTopIdx] = m_activityPicList[0];
                 m_activityPicList[0] = tmp;
+                string tmpPath = arrayFilePath[m_picTopIdx];
+                arrayFilePath[m_picTopIdx] = arrayFilePath[0];
+                arrayFilePath[0] = tmpPath;
             }
             // The two texture arrays are sized from the counts. Example: 5 pictures with 2 action
             // pictures gives 3 activity slots and 2 notice slots.
@@ -774,6 +776,9 @@ public class NoticeManager{
                 ActivityPicItem tmp = m_activityPicList[m_picTopIdx];
                 m_activityPicList[m_picTopIdx] = m_activityPicList[0];
                 m_activityPicList[0] = tmp;
+                string tmpPath = arrayFilePath[m_picTopIdx];
+                arrayFilePath[m_picTopIdx] = arrayFilePath[0];
+                arrayFilePath[0] = tmpPath;
             }
             m_picActivityList = new PopupDataTexture[picCount - picActionCount];
             m_picNoticeList = new PopupDataTexture[picActionCount];
