@@ -91,4 +91,43 @@ public class ManagersSocialTests : ManagersTestBase
         GUIGlobalEventHandler.Instance().OpenChatMenu();
         Assert.StartsWith("Ann: 3\n", ChatUI.Ins.GetWinObj().GetComponent<ChatAccessor>().m_MessagesLabel.text);
     }
+
+    [Fact]
+    public void TitlesAreListedOwnedFirstOneIsWornWithItsBonusAndNewAndExpiredOnesAreNoticed()
+    {
+        EnterTown();
+        Helper.QuickOpenMenu(E_COMMON_UI.ROLETITLE);
+        Sent<CGMobileRoleTitleListReq>();
+        GCMobileRoleTitleListRst list = new GCMobileRoleTitleListRst { validNum = 2 };
+        list.titleList[0].titleID = 2;
+        list.titleList[1].titleID = 1;
+        list.titleList[1].isHave = 1;
+        Feed(new GCMobileRoleTitleListRstBegin());
+        Feed(list);
+        Feed(new GCMobileRoleTitleListRstEnd());
+
+        RoleTitleAccessor screen = RoleTitleUI.Ins.GetWinObj().GetComponent<RoleTitleAccessor>();
+        UIVisitor[] rows = screen.m_list.GetComponentsInChildren<UIVisitor>();
+        Assert.Equal(new[] { "Novice", "Champion" }, System.Array.ConvertAll(rows, r => r.labels[0].text));
+        Assert.True(rows[0].buttons[0].gameObject.activeSelf);
+        Assert.False(rows[1].buttons[0].gameObject.activeSelf);
+
+        Click(rows[0].buttons[0]);
+        CGMobileRoleActiveTitleReq wear = Sent<CGMobileRoleActiveTitleReq>();
+        Assert.Equal(1, wear.titleID);
+        Assert.Equal(1, wear.isActive);
+        Feed(new GCMobileRoleActiveTitleRst { curTitleID = 1 });
+        Assert.Equal("Novice", screen.m_curTitle.text);
+        Assert.True(rows[0].sprites[1].enabled);
+        PlayerProperty property = MyPlayerInfo.Instance().Property;
+        Assert.Equal(10f, property.getScaleProperty(E_PROPERTY_ITEM_TYPE.SCALE_ROLE_TITLE, E_PROPERTY.ATK));
+
+        // In the town a new title is shown at once; an expired worn one is taken off with its bonus.
+        Feed(new GCMobileRoleNewTitleNoti { titleID = 2 });
+        Assert.Equal("Champion", RoleTitleBoxUI.Ins.GetWinObj().GetComponentInChildren<UILabel>().text);
+        Feed(new GCTitleInvalidNoti { titleID = 1 });
+        Assert.Equal("Novice", RoleTitleHintUI.Ins.GetWinObj().GetComponentInChildren<UILabel>().text);
+        Assert.Equal(0, MyPlayerInfo.Instance().TitleId);
+        Assert.Equal(0f, property.getScaleProperty(E_PROPERTY_ITEM_TYPE.SCALE_ROLE_TITLE, E_PROPERTY.ATK));
+    }
 }
