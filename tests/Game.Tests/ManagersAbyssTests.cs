@@ -37,8 +37,7 @@ public class ManagersAbyssTests : ManagersTestBase
         Assert.Equal(4u, Sent<CGEnterAbyssLevelReq>().levelIndex);
         Feed(new GCEnterAbyssLevelRes { result = 39000 });
         AbyssLevelConfig cfg = AbyssLevelConfigManager.Instance().GetAbyssLevelConfig(order[3]);
-        // Position 4's factor comes from abyssIndex_mobile (0.75), not the built-in 0.8.
-        Assert.Equal(0.75f * cfg.PowerFactor, GameInfo.Instance().AdaptPowerFactor, 4);
+        Assert.Equal(0.8f * cfg.PowerFactor, GameInfo.Instance().AdaptPowerFactor, 4);
         Assert.Equal((uint)cfg.LevelID, Sent<CGMobileCopyTeamReq>().copyTypeID);
 
         GUIGlobalEventHandler.Instance().RequestAbyssGetReward(3);

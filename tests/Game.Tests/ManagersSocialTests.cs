@@ -12,21 +12,21 @@ public class ManagersSocialTests : ManagersTestBase
         vip.vipData.vipLevel = 1;
         Feed(vip);
 
-        // Jump 2 opens the VIP screen, then turns its page (NextBtnOnClick) once the screen is open.
-        GUIGlobalEventHandler.Instance().PlayGuideJumpSystem(2);
+        // Jump 4 opens the VIP screen, then turns its page (NextBtnOnClick) once the screen is open.
+        GUIGlobalEventHandler.Instance().PlayGuideJumpSystem(4);
         VipAccessor screen = VipUI.Ins.GetWinObj().GetComponent<VipAccessor>();
         Assert.Equal("VIP1", screen.m_pageLevel.text);
         EngineLoop.RunFrames(10);
         Assert.Equal("VIP2", screen.m_pageLevel.text);
 
-        // Jump 3 needs level 99: nothing happens.
-        GUIGlobalEventHandler.Instance().PlayGuideJumpSystem(3);
+        // Jump 5 needs level 99: nothing happens.
+        GUIGlobalEventHandler.Instance().PlayGuideJumpSystem(5);
         EngineLoop.RunFrames(10);
         Assert.True(VipUI.Ins.IsShowAndActive());
         Assert.False(AChievementUI.Ins.IsShow);
 
-        // Jump 4 closes every menu and opens the achievements.
-        GUIGlobalEventHandler.Instance().PlayGuideJumpSystem(4);
+        // Jump 6 closes every menu and opens the achievements.
+        GUIGlobalEventHandler.Instance().PlayGuideJumpSystem(6);
         Assert.False(VipUI.Ins.IsShowAndActive());
         Assert.True(AChievementUI.Ins.IsShowAndActive());
     }
