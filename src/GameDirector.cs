@@ -77,6 +77,8 @@ public class GameDirector : MonoBehaviour
         RoleTitleManager.Instance();
         // The chat keeps what arrives while its window is closed, and plays the announcements.
         MUChatManager.Instance();
+        // The player's settings block comes from the server at login.
+        TSingleton<ClientSpaceInfo>.Instance();
 
         // The game server login: the RSA key is made on a worker thread meanwhile; each connect
         // logs in with the server group's guest account (registering one first if there is none),

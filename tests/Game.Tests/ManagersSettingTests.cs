@@ -1,0 +1,48 @@
+using UnityEngine;
+using Xunit;
+
+public class ManagersSettingTests : ManagersTestBase
+{
+    [Fact]
+    public void SwitchesShowTheStoredSettingsAndAFlippedOneIsAppliedAndStored()
+    {
+        EnterTown();
+        // The server's block: set up, sound off, the rest on.
+        GCClientSpaceRst stored = new GCClientSpaceRst();
+        byte[] block = stored.cliData.cliSpace;
+        block[(int)EClientSpacePos.Inited] = 1;
+        block[(int)EClientSpacePos.VoiceEnabled] = 1;
+        block[(int)EClientSpacePos.MusicEnabled] = 1;
+        block[(int)EClientSpacePos.HighQuality] = 1;
+        block[(int)EClientSpacePos.ShowRemotePlayer] = 1;
+        Feed(stored);
+
+        SettingManager.Instance().OnEnter();
+        Transform view = SettingUI.Ins.GetWinObj().transform;
+        SettingAccessor screen = view.GetComponent<SettingAccessor>();
+        Assert.False(screen.m_sound.value);
+        Assert.True(screen.m_music.value);
+        Assert.True(screen.m_quality.value);
+
+        Click(screen.m_music);
+        CGClientSpaceSaveReq save = Sent<CGClientSpaceSaveReq>();
+        Assert.Equal(0, save.cliData.cliSpace[(int)EClientSpacePos.MusicEnabled]);
+        Assert.Equal(0, save.cliData.cliSpace[(int)EClientSpacePos.SFXEnabled]);
+        Assert.Equal(1, save.cliData.cliSpace[(int)EClientSpacePos.VoiceEnabled]);
+
+        // Low quality turns the particle systems off; high quality back on.
+        Click(screen.m_quality);
+        Assert.False(NcParticleSystem.ms_EnablePS);
+        Assert.Equal(0, Sent(save).cliData.cliSpace[(int)EClientSpacePos.HighQuality]);
+        Click(screen.m_quality);
+        Assert.True(NcParticleSystem.ms_EnablePS);
+
+        Click(view.Find("CloseBtn"));
+        SettingManager.Instance().OnEnter();
+        Assert.False(screen.m_music.value);
+
+        screen.m_suggestion.value = " The boss is too strong. ";
+        Click(view.Find("SubmitBtn"));
+        Assert.Equal("The boss is too strong.", Sent<CGMobileSendFeedBackReq>().content);
+    }
+}
