@@ -45,4 +45,47 @@ public class ManagersSettingTests : ManagersTestBase
         Click(view.Find("SubmitBtn"));
         Assert.Equal("The boss is too strong.", Sent<CGMobileSendFeedBackReq>().content);
     }
+
+    static GCGetSignDailySysInfoRes Signed(uint days, uint today)
+    {
+        GCGetSignDailySysInfoRes info = new GCGetSignDailySysInfoRes();
+        info.signDailySys.alreadyReceiveNum = days;
+        info.signDailySys.alreadyReceiveBaseGift = today;
+        return info;
+    }
+
+    [Fact]
+    public void SignInShowsTheDaysSignedSignsTodayOnceAndAsksAgainOnAVipChange()
+    {
+        EnterTown();
+        SignSysManager.Instance().OnEnter();
+        CGGetSignDailySysInfoReq ask = Sent<CGGetSignDailySysInfoReq>();
+        Feed(Signed(1, 0));
+        Transform view = SignSysUI.Ins.GetWinObj().transform;
+        SignSysAccessor screen = view.GetComponent<SignSysAccessor>();
+        UIVisitor[] days = screen.m_list.GetComponentsInChildren<UIVisitor>();
+        Assert.Equal(3, days.Length);
+        Assert.True(days[0].sprites[0].enabled);
+        Assert.False(days[1].sprites[0].enabled);
+        Assert.True(screen.m_signBtn.isEnabled);
+
+        Click(screen.m_signBtn);
+        Sent<CGGetSignGiftReq>();
+        Feed(new GCGetSignGiftRes { alreadyReceiveBaseGift = true });
+        ask = Sent(ask);
+        Feed(Signed(2, 1));
+        Assert.True(days[1].sprites[0].enabled);
+        Assert.False(screen.m_signBtn.isEnabled);
+        Assert.Equal("2", screen.m_signCount.text);
+
+        // Closed, a VIP level-up still asks, but the answer opens nothing.
+        Click(view.Find("CloseBtn"));
+        Feed(new GCMobileVipInfo());
+        GCMobileVipInfo vip = new GCMobileVipInfo();
+        vip.vipData.vipLevel = 1;
+        Feed(vip);
+        Sent(ask);
+        Feed(Signed(2, 1));
+        Assert.False(SignSysUI.Ins.IsShowAndActive());
+    }
 }
