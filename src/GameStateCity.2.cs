@@ -264,6 +264,9 @@ public partial class GameStateCity : GameStateBase
             CGClientPlayerInitComplete cGClientPlayerInitComplete = new CGClientPlayerInitComplete();
             NetworkProxy.SendMsg(cGClientPlayerInitComplete, false, false);
 
+            // The titles won away from the town are announced on coming back.
+            RoleTitleManager.Instance().CheckNotice();
+
             if (!GameInfo.Instance().BuyLimitNoticed)
             {
                 BuyLimitManager.Instance().OnEnter();

@@ -37,7 +37,8 @@ public class ManagersAchievementTests : ManagersTestBase
         AChievementAccessor screen = AChievementUI.Ins.GetWinObj().GetComponent<AChievementAccessor>();
         UIVisitor[] rows = screen.m_list.GetComponentsInChildren<UIVisitor>();
         // The combo chain belongs to another job than the warrior's: the screen leaves it out.
-        Assert.Single(rows);
+        Assert.Equal(2, rows.Length);
+        Assert.False(rows[1].buttons[0].gameObject.activeSelf);
         Assert.Equal("[ffd700]Abyss Walker[-]", rows[0].labels[0].text);
         Assert.Equal("1", rows[0].labels[1].text);
         Assert.True(rows[0].buttons[0].gameObject.activeSelf);
@@ -53,5 +54,28 @@ public class ManagersAchievementTests : ManagersTestBase
         Assert.Equal("[ffd700]Abyss Master[-]", ACPopupUI.Ins.m_accessor.m_lblName.text);
         EngineLoop.RunFrames(80);
         Assert.False(ACPopupUI.Ins.IsShow);
+    }
+
+    [Fact]
+    public void AnItemRewardWaitsForAFreeBagSlotWhileACurrencyNeedsNone()
+    {
+        EnterTown();
+        AchievementManager.Instance().OnEnter();
+        Feed(new GCReceiveBagMark { bagType = 2, unlockEndGrid_Normal = 1 });
+        GCReceiveBagItemList bag = new GCReceiveBagItemList { bagType = 2 };
+        bag.itemList[0].itemType = 5001;
+        Feed(bag);
+
+        // 3001 gives a currency, 3201 potions.
+        GUIGlobalEventHandler.Instance().AchievementPrizes(3001);
+        CGMobileAchievementGetRewardReq claim = Sent<CGMobileAchievementGetRewardReq>();
+        Assert.Equal(3001, claim.id);
+        GUIGlobalEventHandler.Instance().AchievementPrizes(3201);
+        EngineLoop.RunFrames(10);
+        Assert.Equal(3001, m_server.Received<CGMobileAchievementGetRewardReq>().id);
+
+        Feed(new GCReceiveBagMark { bagType = 2, unlockEndGrid_Normal = 2 });
+        GUIGlobalEventHandler.Instance().AchievementPrizes(3201);
+        Assert.Equal(3201, Sent(claim).id);
     }
 }

@@ -130,4 +130,20 @@ public class ManagersSocialTests : ManagersTestBase
         Assert.Equal(0, MyPlayerInfo.Instance().TitleId);
         Assert.Equal(0f, property.getScaleProperty(E_PROPERTY_ITEM_TYPE.SCALE_ROLE_TITLE, E_PROPERTY.ATK));
     }
+
+    [Fact]
+    public void TitlesWonInALevelAreAnnouncedBackInTheTown()
+    {
+        EnterTown();
+        Feed(new GCReceiveBagItemList { bagType = 1 });
+        Feed(new GCMobileSwitchMap { switchRst = 30000, tgtMapID = 1001 });
+        Assert.True(RunUntil(() => GameDirector.Instance().CurGameState is GameStatePlay));
+        Feed(new GCMobileRoleNewTitleNoti { titleID = 1 });
+        Feed(new GCMobileRoleNewTitleNoti { titleID = 2 });
+        Assert.False(RoleTitleBoxUI.Ins.IsShow);
+
+        Feed(new GCMobileSwitchMap { switchRst = 30000, tgtMapID = 1401 });
+        Assert.True(RunUntil(() => RoleTitleBoxUI.Ins.IsShow));
+        Assert.Equal("Novice\nChampion", RoleTitleBoxUI.Ins.GetWinObj().GetComponentInChildren<UILabel>().text);
+    }
 }
