@@ -160,5 +160,8 @@ public class ManagersShopTests : ManagersTestBase
         Assert.Equal(1, Sent<CGExeMobileExchangeItemReq>().activityID);
         Feed(new GCExeMobileExchangeItemRes { activityID = 1, alreadyRevNum = 3 });
         Assert.Equal("3/5", rows[0].labels[2].text);
+        // A refused claim changes no count.
+        Feed(new GCExeMobileExchangeItemRes { result = 1, activityID = 1, alreadyRevNum = 4 });
+        Assert.Equal("3/5", rows[0].labels[2].text);
     }
 }

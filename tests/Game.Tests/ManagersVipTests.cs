@@ -81,4 +81,34 @@ public class ManagersVipTests : ManagersTestBase
         EngineLoop.RunFrames(10);
         Assert.Equal(Seq(last), Seq(m_server.Received<CGQueryRoleVipLvReq>()));
     }
+
+    [Fact]
+    public void PackagesAreOfferedOnlyUpToTheOwnLevelOnceAndDailyOnesFromTheirStartLevel()
+    {
+        // Started as GameDirector starts it at login.
+        VipManager.Instance();
+        GCMobileVipInfo info = Vip(2, 500, 1);
+        info.vipData.startVipLevelOfDailyRewards = 2;
+        Feed(info);
+        VipManager.Instance().OnEnter();
+        Transform screen = VipUI.Ins.GetWinObj().transform;
+        VipAccessor vip = screen.GetComponent<VipAccessor>();
+        Assert.Equal("VIP2", vip.m_pageLevel.text);
+
+        // Level 2: its package is open, and its daily one.
+        Click(screen.Find("DailyBtn"));
+        Assert.True(vip.m_secondView.activeSelf);
+        Click(screen.Find("Second/SecondCloseBtn"));
+        // Level 1: the package is claimed already and daily ones start at 2.
+        Click(screen.Find("PrevBtn"));
+        Click(screen.Find("PackageBtn"));
+        Click(screen.Find("DailyBtn"));
+        Assert.False(vip.m_secondView.activeSelf);
+        // Level 3 is above the player's.
+        Click(screen.Find("NextBtn"));
+        Click(screen.Find("NextBtn"));
+        Assert.Equal("VIP3", vip.m_pageLevel.text);
+        Click(screen.Find("PackageBtn"));
+        Assert.False(vip.m_secondView.activeSelf);
+    }
 }
