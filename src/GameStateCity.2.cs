@@ -255,8 +255,6 @@ public partial class GameStateCity : GameStateBase
             // local init that finds its flag unset.
             if (!GameInfo.Instance().ActivityNoticed)
             {
-                // One more login of the role: from the second on, the notices pop up at once.
-                PlayerPrefs.SetInt(Helper.LoginCountStr, PlayerPrefs.GetInt(Helper.LoginCountStr) + 1);
                 NoticeManager.Instance().parseActivity();
                 GameInfo.Instance().ActivityNoticed = true;
             }

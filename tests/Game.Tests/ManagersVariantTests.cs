@@ -23,19 +23,19 @@ public class ManagersVariantTests : ManagersTestBase
         int buttonCD = 0;
         GUIGlobalEvent.Instance().OnSetVariantBtnCD += (seconds, state) => buttonCD = seconds;
 
-        GCTransToIllusion start = new GCTransToIllusion { opRst = 84701, playerInsID = MyPlayerInfo.Instance().ID, transLastTime = 20 };
+        GCTransToIllusion start = new GCTransToIllusion { opRst = 84701, playerInsID = MyPlayerInfo.Instance().ID, transLastTime = 30 };
         start.tgtMonsterInfo.tgtMonsterTypeID = 2;
         Feed(start);
         Assert.True(VariantManager.Instance().m_isOnTrans);
         Assert.Equal("Goblin", ActorManager.Instance().LocalPlayer.ActorCfg.Name);
         // The form's time transformed (illu_last_time).
-        Assert.Equal(20, buttonCD);
+        Assert.Equal(30, buttonCD);
         EngineLoop.RunFrames(2);
 
         Feed(new GCTransToIllusion { opRst = 84704, playerInsID = MyPlayerInfo.Instance().ID });
         Assert.False(VariantManager.Instance().m_isOnTrans);
         Assert.Equal("Warrior", ActorManager.Instance().LocalPlayer.ActorCfg.Name);
         // The form's cooldown (illu_cd_time) and five seconds.
-        Assert.Equal(35, buttonCD);
+        Assert.Equal(125, buttonCD);
     }
 }
