@@ -33,6 +33,8 @@ public class ManagersAbyssTests : ManagersTestBase
             Assert.Equal(i < 4 ? 0u : (uint)order[i - 1], refresh.newLevelID[i]);
         }
 
+        // A fresh program has asked for no level yet (the static outlives the earlier tests' runs).
+        NetworkProxy.ms_fLastSendEnterCopy = -100f;
         GUIGlobalEventHandler.Instance().RequestAbyssEnterLevel(4, false);
         Assert.Equal(4u, Sent<CGEnterAbyssLevelReq>().levelIndex);
         Feed(new GCEnterAbyssLevelRes { result = 39000 });
