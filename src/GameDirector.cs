@@ -77,6 +77,10 @@ public class GameDirector : MonoBehaviour
         UnionManager.Instance();
         VipManager.Instance();
         RoleTitleManager.Instance();
+        // The chat keeps what arrives while its window is closed, and plays the announcements.
+        MUChatManager.Instance();
+        // The player's settings block comes from the server at login.
+        TSingleton<ClientSpaceInfo>.Instance();
 
         // The game server login: the RSA key is made on a worker thread meanwhile; each connect
         // logs in with the server group's guest account (registering one first if there is none),
@@ -169,6 +173,10 @@ public class GameDirector : MonoBehaviour
             m_GameServer = info.getServerWithIndex(info.ServerIndex);
             if (m_GameServer != null)
             {
+                // The chosen server's notice board, and its activities with their pictures (the
+                // town shows them), are fetched.
+                AssetBundleDownloader.Instance().loadActivityFile(info.ServerIndex);
+                AssetBundleDownloader.Instance().loadNoticeFile(info.ServerIndex, param => NoticeManager.Instance().parseNotice());
                 MComm.CommIns.InitComm(m_GameServer.ip, m_GameServer.port, null);
             }
         }

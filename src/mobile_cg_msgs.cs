@@ -205,20 +205,20 @@ public class CGAppStorePayReceipt : MsgBase
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 52; }
+    public override ushort GetMsgLen() { return 276; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
     {
         msgHead.SetHead(GetMsgLen(), wCmd);
-        msgHead.Write(32, receipt);
+        msgHead.Write(256, receipt);
         return msgHead.innerBuf;
     }
 
     public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
     {
         msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
-        msgHead.Read(inByteArray, inLen, 32, ref receipt);
+        msgHead.Read(inByteArray, inLen, 256, ref receipt);
         return true;
     }
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
@@ -5376,13 +5376,13 @@ public class CGQueryRoleVipLvReq : MsgBase
 {
     public const ushort wCmd = Constants.CG_QUERY_ROLE_VIP_LV_REQ;
     public const bool isTCP = true;
-    public ulong[] roleUIDs = new ulong[20];
+    public ulong[] roleUIDs = new ulong[10];
     public MsgHead msgHead = new MsgHead();
     public CGQueryRoleVipLvReq()
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 180; }
+    public override ushort GetMsgLen() { return 100; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
@@ -5534,13 +5534,13 @@ public class CGRefreshAbyssLevelReq : MsgBase
     public const ushort wCmd = Constants.CG_REFRESH_ABYSS_LEVEL_REQ;
     public const bool isTCP = true;
     public bool first;
-    public uint[] newLevelID = new uint[10];
+    public uint[] newLevelID = new uint[16];
     public MsgHead msgHead = new MsgHead();
     public CGRefreshAbyssLevelReq()
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 61; }
+    public override ushort GetMsgLen() { return 85; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()

@@ -103,7 +103,7 @@ public class DataTablesTests : EngineTest
         Assert.Null(TaskConfigManager.Instance().GetTaskConfig(99));
 
         AchievementConfigManager achievements = AchievementConfigManager.Instance();
-        Assert.Equal(new[] { 3001, 3101 }, System.Array.ConvertAll(achievements.getGroupedList(), a => a.id));
+        Assert.Equal(new[] { 3001, 3101, 3201 }, System.Array.ConvertAll(achievements.getGroupedList(), a => a.id));
         Assert.Equal(3001, achievements.getConfig(3002).prevId);
         Assert.Equal(3001, achievements.getConfig(3002).headId);
         Assert.Equal(1, achievements.getHeadIdIndex(3101));

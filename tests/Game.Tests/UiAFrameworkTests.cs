@@ -176,7 +176,7 @@ public class UiAFrameworkTests : UiATest
         StartDirector();
         int converts = 0;
         GUIGlobalEventHandler.Instance().OnSetCrystalConvertRequest += () => converts++;
-        ComponentSingleton<JumpSystemManager>.Ins.JumpSystem(2, null);
+        ComponentSingleton<JumpSystemManager>.Ins.JumpSystem(7, null);
         Assert.NotNull(View<CrystalConvertUI>());
         Wait(0.5f);
         Assert.Equal(1, converts);
