@@ -16,14 +16,14 @@ public class AbyssLevel
 
 public class AbyssSys
 {
-    public AbyssLevel[] abyssLevel = new AbyssLevel[10];
+    public AbyssLevel[] abyssLevel = new AbyssLevel[16];
     public uint nextResetLevelTime;
     public uint refreshLevelNum;
     public bool isFirst;
 
     public AbyssSys()
     {
-        for (int i = 0; i < 10; ++i)
+        for (int i = 0; i < 16; ++i)
             abyssLevel[i] = new AbyssLevel();
     }
 }

@@ -2668,7 +2668,7 @@ public class GCGetAbyssLevelRes : MsgBase
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 205; }
+    public override ushort GetMsgLen() { return 301; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()

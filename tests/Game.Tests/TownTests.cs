@@ -87,4 +87,73 @@ public class TownTests : TownTest
         Assert.Equal(5u, Sent<CGFindUnionNameByUnionIDReq>().unionIDList[0]);
         Assert.NotNull(CityRemoteActorManager.Instance().GetRemotePlayer(77));
     }
+
+    [Fact]
+    public void AbyssOpensOnTheDaysLevelsAndEntersTheCurrentOne()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().OpenAbyssMenu();
+        Assert.NotNull(Sent<CGGetAbyssLevelReq>());
+
+        GCGetAbyssLevelRes res = new GCGetAbyssLevelRes() { result = 39000, highFightNumYesterday = 1000 };
+        AbyssLevel[] levels = res.abyssSys.abyssLevel;
+        for (int i = 1; i < levels.Length; i++)
+        {
+            levels[i].abyssLevelID = (uint)(19 + i % 2);
+            levels[i].isLock = i > 1;
+        }
+        Feed(res);
+        Transform view = View<AbyssUI>();
+        Assert.Equal("Dark Hall", Label(view, "Level1/Name"));
+        Assert.Equal("Goblin Den", Label(view, "Level2/Name"));
+        Assert.Equal("700", Label(view, "Level2/Force"));
+        Assert.Null(View<MainUI>());
+
+        Click(view, "WipeOutBtn");
+        Assert.True(Sent<CGPassAbyssLevelReq>().sweep);
+        Click(view, "EnterBtn");
+        Assert.Equal(2u, Sent<CGEnterAbyssLevelReq>().levelIndex);
+        Feed(new GCEnterAbyssLevelRes() { result = 39000 });
+        Assert.Equal(1002u, Sent<CGMobileCopyTeamReq>().copyTypeID);
+        Assert.Equal(GUIMenuConfig.E_UINameType.MenuAbyss, GameInfo.Instance().BeforeBattlePage);
+    }
+
+    [Fact]
+    public void BloodCastleShowsTheEntriesLeftMatchesAndLoadsTheCastleOnceTheMatchEnds()
+    {
+        EnterTown();
+        GameDirector director = GameDirector.Instance();
+        Feed(new GCReceiveBagMark() { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
+        GUIGlobalEventHandler.Instance().OpenBloodCastle();
+        Assert.NotNull(Sent<CGGetBloodyCastleInfoReq>());
+        Feed(new GCGetBloodyCastleInfoRst() { leftTimes = 2, maxScore = 900, levelType = 1601 });
+        Transform view = View<BloodCastleUI>();
+        Assert.Equal("2/" + WorldParConfigManager.Instance().getParConfig(E_WORLD_PAR.BLOOD_CASTLE_COUNT).parValue, Label(view, "m_LeftTimesLabel"));
+
+        Click(view, "MatchBtn");
+        Assert.NotNull(Sent<CGBloodyCastleStartMatchReq>());
+        GCBloodyCastleMatchResultRst match = new GCBloodyCastleMatchResultRst() { matchPlayerNum = 1, isFinal = true };
+        match.matchPlayers[0].name = "Me";
+        Feed(match);
+        Assert.Equal("Me Lv.0", Label(view, "Matching/Player0"));
+        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1601 });
+        Assert.True(RunUntil(() => director.CurGameState is GameStatePlay, 5));
+        Assert.Equal(1601, GameInfo.Instance().LevelID);
+    }
+
+    [Fact]
+    public void CrystalLandListsTheLinesAndEntersTheChosenOne()
+    {
+        EnterTown();
+        GlobalEvent.Instance().OpenCrystalLandUI();
+        Transform view = View<CrystalLandUI>();
+        Assert.Equal("Line 3", Label(view, "Line2/Name"));
+        Assert.Equal("Line 1", Label(view, "Selected"));
+
+        Click(view, "Line1");
+        Click(view, "EnterBtn");
+        CGMobileCopyTeamReq req = Sent<CGMobileCopyTeamReq>();
+        Assert.Equal(1801u, req.copyTypeID);
+        Assert.Equal(2, req.crystalGatherLine);
+    }
 }
