@@ -53,7 +53,7 @@ public class DailyTasksManager
     }
 
     /// <summary>
-    /// Puts the hero on the grid reached and looks down on the board.
+    /// Puts the hero on the grid reached, looks down on the board and opens the town's board menu.
     /// </summary>
     public void InitGrid()
     {
@@ -67,6 +67,7 @@ public class DailyTasksManager
         }
         EnterToGodLook();
         LookAtNextGrid();
+        GameStateCity.Instance().OpenDailyTaskUI();
     }
 
     public bool CheckCanExit()

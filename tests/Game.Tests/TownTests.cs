@@ -56,6 +56,7 @@ public abstract class TownTest : EngineTest
     public override void Dispose()
     {
         m_Server.Stop();
+        foreach (string e in m_Exceptions) System.Console.WriteLine("TESTEXC " + e); // DEBUG
         base.Dispose();
     }
 }
@@ -155,5 +156,25 @@ public class TownTests : TownTest
         CGMobileCopyTeamReq req = Sent<CGMobileCopyTeamReq>();
         Assert.Equal(1801u, req.copyTypeID);
         Assert.Equal(2, req.crystalGatherLine);
+    }
+
+    [Fact]
+    public void DailyTaskBoardOpensOnTheListAndThrowsTheDice()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().OpenDailyTasksMenu();
+        GCGetDailyTaskListRes list = new GCGetDailyTaskListRes() { result = 54800 };
+        list.dailyTaskList.curGirdID = 1;
+        list.dailyTaskList.addUseCountByVIP = 5;
+        Feed(list);
+        Transform view = View<DailyTasksUI>();
+        Assert.Equal("5/5", Label(view, "Dial/RemainCount"));
+
+        EngineLoop.RunFrames(60);
+        Click(view, "Dial/BeginRollBtn");
+        Assert.NotNull(Sent<CGDiceReq>());
+        Feed(new GCDiceRes() { result = 54800, curGridID = 3 });
+        Assert.Equal("4/5", Label(view, "Dial/RemainCount"));
+        Assert.Equal(3, DailyTaskInfo.Instance().curGirdID);
     }
 }
