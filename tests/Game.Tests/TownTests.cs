@@ -177,4 +177,63 @@ public class TownTests : TownTest
         Assert.Equal("4/5", Label(view, "Dial/RemainCount"));
         Assert.Equal(3, DailyTaskInfo.Instance().curGirdID);
     }
+
+    [Fact]
+    public void DevilSquareOpensFromTheActivityHallAndStartsASoloFight()
+    {
+        EnterTown();
+        Click(View<MainUI>(), "ActivityBtn");
+        Click(View<ActivityUI>(), "DevilSquareBtn");
+        Assert.NotNull(Sent<CGMobileGetDevilSquareInfoReq>());
+        Assert.Null(View<ActivityUI>());
+        Feed(new GCMobileGetDevilSquareInfoRst() { leftTimes = 1, maxWave = 3 });
+        Transform view = View<DevilSquareEntranceUI>();
+        Assert.Equal("1/2", Label(view, "LeftTimes"));
+
+        Click(view, "StartBtn");
+        CGMobileCopyTeamReq req = Sent<CGMobileCopyTeamReq>();
+        Assert.Equal(6006u, req.copyTypeID);
+        Assert.True(req.isSolo);
+    }
+
+    [Fact]
+    public void GoldenCastleShowsTheHallAndStartsTheWar()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().intoCastleUI(0);
+        Assert.NotNull(Sent<CGGoldenHallInfoReq>());
+        GCGoldenHallInfoRst hall = new GCGoldenHallInfoRst();
+        hall.goldenHallInfo.guardUnionID = 9;
+        hall.goldenHallInfo.guardUnionName = "Lions";
+        Feed(hall);
+        Transform view = View<GoldenCastleUI>();
+        Assert.Equal("Lions", Label(view, "Castle/GuardUnion"));
+
+        Click(view, "Castle/StartWarBtn");
+        Assert.Equal(2u, Sent<CGMobileCopyTeamReq>().copyTypeID);
+        Assert.Equal(GUIMenuConfig.E_UINameType.MenuGoldenCastle, GameInfo.Instance().BeforeBattlePage);
+    }
+
+    [Fact]
+    public void DungeonBossQuickEntryListsTheBossesAndFightsTheOpenOne()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().QuickEnterUnionBoss(MainUI.E_QUICK_ENTER_TYPE.QET_DUNGEON_BOSS);
+        Assert.NotNull(Sent<CGMobileKindomBossInfoReq>());
+        GCMobileKindomBossInfoRst info = new GCMobileKindomBossInfoRst();
+        info.kindomBossInfo.currentBossIndex = 2;
+        info.kindomBossInfo.fightConsum = 200;
+        info.kindomBossInfo.leftHpPercent = 7350;
+        Feed(info);
+        Transform bosses = View<GoldenCastleUI>().Find("Dungeon/Bosses");
+        Assert.Equal(2, bosses.childCount - 1);
+        Transform lich = bosses.GetChild(2);
+        Assert.Equal("Lich King", Label(lich, "Name"));
+        Assert.Equal("74%", Label(lich, "Hp"));
+        Assert.False(bosses.GetChild(1).Find("Fight").gameObject.activeSelf);
+
+        Click(lich, "Fight");
+        Assert.Equal(2u, Sent<CGMobileUnionBossFightingReq>().bossIndex);
+        Assert.Equal(2, GameInfo.Instance().DungeonBossID);
+    }
 }
