@@ -9,7 +9,7 @@ public class LotteryBoxAccessor : UIAccessorBase
 {
     public GameObject[] m_OnceBtns;
     public GameObject[] m_TenBtns;
-    public int[] m_NeedTypes;
+    public int[] m_NeedTypes = { 1, 1 };
     public UILabel[] m_FreeTimeLabels;
     public UILabel m_RewardLabel;
     public UILabel m_BroadcastLabel;

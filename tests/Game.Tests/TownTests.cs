@@ -236,4 +236,49 @@ public class TownTests : TownTest
         Assert.Equal(2u, Sent<CGMobileUnionBossFightingReq>().bossIndex);
         Assert.Equal(2, GameInfo.Instance().DungeonBossID);
     }
+
+    [Fact]
+    public void LocalPvpMatchesARivalAndLoadsTheTrialAfterTheCountdown()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().OpenLocalPvp();
+        Transform view = View<LocalPvpUI>();
+        Click(view, "StartMatchBtn");
+        Assert.Equal(6016u, Sent<CGMobileCopyTeamReq>().copyTypeID);
+        Assert.True(view.Find("Matching").gameObject.activeSelf);
+
+        GCMobileCopyTeamInfoChg chg = new GCMobileCopyTeamInfoChg() { copyTypeID = 6016 };
+        chg.copyTeamInfoChg.infoType = 1;
+        chg.copyTeamInfoChg.roleName = "Rival";
+        Feed(chg);
+        Assert.Equal("Rival", Label(view, "Rival/Name"));
+        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 6016 });
+        EngineLoop.RunFrames(100);
+        Assert.IsType<GameStateCity>(GameDirector.Instance().CurGameState);
+        Assert.True(RunUntil(() => GameDirector.Instance().CurGameState is GameStatePlay, 40));
+        Assert.Equal(6016, GameInfo.Instance().LevelID);
+    }
+
+    [Fact]
+    public void LotteryBoxDrawsTheFreeBoxAndShowsWhatCameOut()
+    {
+        EnterTown();
+        Feed(new GCReceiveBagMark() { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
+        GlobalEvent.Instance().OpenLotteryBoxUI();
+        Assert.Null(View<MainUI>());
+        Transform view = View<LotteryBoxUI>();
+        Assert.NotNull(Sent<CGOpenValueableBoxInfoReq>());
+        Feed(new GCOpenValueableBoxInfoRes());
+
+        Click(view, "Box0/OnceBtn");
+        CGOpenValueableBoxReq req = Sent<CGOpenValueableBoxReq>();
+        Assert.True(req.oneTime);
+        Assert.Equal(0, req.paper);
+        GCOpenValueableBoxRes res = new GCOpenValueableBoxRes() { result = 81000 };
+        res.itemList[0].configID = 1;
+        res.itemList[0].itemID = 5001;
+        res.itemList[0].itemNum = 1;
+        Feed(res);
+        Assert.Equal("Iron Sword x1\n", Label(view, "Reward"));
+    }
 }
