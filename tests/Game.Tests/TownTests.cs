@@ -281,4 +281,27 @@ public class TownTests : TownTest
         Feed(res);
         Assert.Equal("Iron Sword x1\n", Label(view, "Reward"));
     }
+
+    [Fact]
+    public void MiningShowsTheBasketOfEveryMineAndClaimsIt()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().OpenMineMenu();
+        Assert.NotNull(Sent<CGScoopMineSysReq>());
+        GCScoopMineSysRes res = new GCScoopMineSysRes();
+        res.scoopMineSys.curMineStatus = (uint)CurMineStatus.Scooping_Mine;
+        res.scoopMineSys.mineID = 2;
+        res.scoopMineSys.coinAndExp = 6;
+        res.scoopMineSys.mine[1].awardItemListInBasket[0] = 2;
+        res.scoopMineSys.mine[2].awardItemListInBasket[0] = 1;
+        res.scoopMineSys.mine[2].awardItemListInBasket[1] = 1;
+        Feed(res);
+        Transform view = View<ScoopMineUI>();
+        Assert.Equal("1500", Label(view, "Gold"));
+        Assert.Equal("Healing Potion x3\nIron Sword x1\n", Label(view, "Items"));
+
+        Feed(new GCReceiveBagMark() { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
+        Click(view, "StopBtn");
+        Assert.NotNull(Sent<CGGetMineRewardReq>());
+    }
 }
