@@ -23,6 +23,14 @@ public class ArenaUI : UILogicBase<ArenaUI>
     {
         base.InitMenuProc();
         m_accessor = uiCtrlObj.GetComponent<ArenaAccessor>();
+        // The rival's widgets are kept out of the editor: they are found on the match page by name.
+        Transform rival = m_accessor.m_RivalMatchTF;
+        m_accessor.m_RivalHeroNameLabel = rival.Find("Name").GetComponent<UILabel>();
+        m_accessor.m_RivalHeroLevelLabel = rival.Find("Level").GetComponent<UILabel>();
+        m_accessor.m_RivalFightForceLabel = rival.Find("Force").GetComponent<UILabel>();
+        m_accessor.m_RivalWinLabel = rival.Find("Win").GetComponent<UILabel>();
+        m_accessor.m_RivalLoseLabel = rival.Find("Lose").GetComponent<UILabel>();
+        m_accessor.m_RivalOddsLabel = rival.Find("Odds").GetComponent<UILabel>();
         GUIGlobalEvent ge = GUIGlobalEvent.Instance();
         ge.OnRefreshPVPArenaInfo += RefreshPVPArenaInfo;
         ge.OnRefreshHeroInfo += RefreshHeroInfo;

@@ -304,4 +304,32 @@ public class TownTests : TownTest
         Click(view, "StopBtn");
         Assert.NotNull(Sent<CGGetMineRewardReq>());
     }
+
+    [Fact]
+    public void PvpArenaShowsTheSeasonAndMatchesOnceChallengesAreGiven()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().OpenPVPArenaMenu();
+        Assert.NotNull(Sent<CGMobilePvpInfoReq>());
+        GCMobilePvpInfoRst info = new GCMobilePvpInfoRst() { curMatchSeasonID = 3 };
+        info.curMatchInfo.curScore = 1200;
+        info.curMatchInfo.winNum = 3;
+        info.curMatchInfo.lostNum = 1;
+        Feed(info);
+        Transform view = View<ArenaUI>();
+        Assert.Equal("1200", Label(view, "m_ScoreLabel"));
+        Assert.Equal("75%", Label(view, "m_OddsLabel"));
+        Assert.Equal(3, PlayerPrefs.GetInt(MyPlayerInfo.Instance().Name + "curMatchSeasonID"));
+
+        Feed(new GCObjEventMobile() { eventType = (uint)GSEvt_ObjAttrChg.EET_UPT_PVP_TIMES, originVal = 5 });
+        Assert.Equal("5", Label(view, "m_ChallengNum"));
+        Click(view, "StartMatchBtn");
+        Assert.Equal(6001u, Sent<CGMobileCopyTeamReq>().copyTypeID);
+        Assert.True(view.Find("Match").gameObject.activeSelf);
+        GCMobileCopyTeamInfoChg chg = new GCMobileCopyTeamInfoChg() { copyTypeID = 6001 };
+        chg.copyTeamInfoChg.infoType = (int)EM_CopyTeamInfoChgType.EM_CopyTeamInfoChgType_COME;
+        chg.copyTeamInfoChg.roleName = "Rival";
+        Feed(chg);
+        Assert.Equal("Rival", Label(view, "Match/Name"));
+    }
 }
