@@ -332,4 +332,33 @@ public class TownTests : TownTest
         Feed(chg);
         Assert.Equal("Rival", Label(view, "Match/Name"));
     }
+
+    [Fact]
+    public void RoutineTasksLightTheTipListTheTasksAndClaimTheDoneOne()
+    {
+        EnterTown();
+        Transform main = View<MainUI>();
+        GCGetBranchTaskRst tasks = new GCGetBranchTaskRst();
+        tasks.branchTaskInfo.lastRefreshLevel = 30;
+        tasks.branchTaskInfo.performDatas[0] = 10;
+        tasks.branchTaskInfo.performDatas[1] = 1;
+        Feed(tasks);
+        Assert.True(main.Find("m_RoutineTaskRedTip").gameObject.activeSelf);
+
+        Click(main, "RoutineTasksBtn");
+        Transform rows = View<RoutineTasksUI>().Find("Tasks");
+        Transform hunt = rows.GetChild(1);
+        Assert.Equal("10/10", Label(hunt, "Progress"));
+        Assert.False(hunt.Find("Go").gameObject.activeSelf);
+        Assert.Equal("1/3", Label(rows.GetChild(2), "Progress"));
+        Click(hunt, "Claim");
+        Assert.Equal(1, Sent<CGPickBranchTaskRewardReq>().btType);
+        Feed(new GCPickBranchTaskRewardRst() { rst = (uint)EBranchTaskRst.EBranchTask_OK, btType = 1 });
+        Assert.False(main.Find("m_RoutineTaskRedTip").gameObject.activeSelf);
+        Assert.False(rows.GetChild(1).Find("Claim").gameObject.activeSelf);
+
+        Click(rows.GetChild(2), "Go");
+        Assert.Null(View<RoutineTasksUI>());
+        Assert.NotNull(Sent<CGGetTowerInfoReq>());
+    }
 }
