@@ -211,6 +211,8 @@ public partial class GameStateCity : GameStateBase
         OnEnter_CrystalLand();
         OnEnter_SacredRuins();
         TSingleton<PlayGuideManager>.Instance().OnEnter();
+        // The jump system takes the guide's jumps (GlobalEvent.JumpSystem) from the town on.
+        JumpSystemManager.Ins.enabled = true;
 
         if (GameInfo.Instance().BeforeBattlePage == GUIMenuConfig.E_UINameType.MenuPet)
         {

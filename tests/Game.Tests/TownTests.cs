@@ -389,4 +389,29 @@ public class TownTests : TownTest
         Assert.Equal(2u, TowerInfo.Instance().LocalTowerInfo.uiPVEBattleFloor);
         Assert.Equal(GUIMenuConfig.E_UINameType.MenuTower, GameInfo.Instance().BeforeBattlePage);
     }
+
+    [Fact]
+    public void SacredRuinsOpenFromTheGuideMatchAndListTheTeam()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().PlayGuideJumpSystem(2);
+        Assert.NotNull(Sent<CGCrossBattleStatusReq>());
+        Transform view = View<SacredRuinsUI>();
+        Feed(new GCCrossBattleStatusRst() { statusType = (uint)ECrossBattleStatusType.ECBST_OPENING, seconds = 600 });
+        Assert.True(view.Find("MatchBtn").GetComponent<UIButton>().isEnabled);
+
+        Click(view, "MatchBtn");
+        Assert.Equal(6017u, Sent<CGMobileCopyTeamReq>().copyTypeID);
+        Feed(new GCMobileCopyTeamRst() { rstType = (uint)ECopyTeamRstType.ECopyTeamTeamCreated, copyTypeID = 6017 });
+        Assert.True(view.Find("CancelBtn").gameObject.activeSelf);
+        GCMobileCopyTeamInfoChg mate = new GCMobileCopyTeamInfoChg() { copyTypeID = 6017 };
+        mate.copyTeamInfoChg.roleName = "Mate";
+        mate.copyTeamInfoChg.roleLevel = 40;
+        mate.copyTeamInfoChg.roleUID = 88;
+        Feed(mate);
+        Transform team = view.Find("Team");
+        Assert.Equal(MyPlayerInfo.Instance().Name, Label(team.GetChild(1), "Name"));
+        Assert.Equal("Lv40", Label(team.GetChild(2), "Level"));
+        Assert.Equal(88ul, Sent<CGQueryRoleVipLvReq>().roleUIDs[0]);
+    }
 }
