@@ -414,4 +414,31 @@ public class TownTests : TownTest
         Assert.Equal("Lv40", Label(team.GetChild(2), "Level"));
         Assert.Equal(88ul, Sent<CGQueryRoleVipLvReq>().roleUIDs[0]);
     }
+
+    [Fact]
+    public void TeamMatchJoinsAnInviteListsTheTeamAndLoadsTheCopyAfterTheCountdown()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().JionTeam(2, 0, 55);
+        CGMobileCopyTeamReq req = Sent<CGMobileCopyTeamReq>();
+        Assert.Equal(1002u, req.copyTypeID);
+        Assert.True(req.isAcceptInvite);
+        Assert.Equal(55u, req.inviteCopyTeamID);
+        Transform view = View<TeamMatchUI>();
+        Assert.Equal("Forest Camp", Label(view, "CopyName"));
+
+        Feed(new GCMobileCopyTeamRst() { rstType = (uint)ECopyTeamRstType.ECopyTeamTeamQueuing, copyTypeID = 1002, copyTeamID = 55, isInviteMode = true, isAcceptInvite = true, countdownOfCopyStart = 30 });
+        GCMobileCopyTeamInfoChg leader = new GCMobileCopyTeamInfoChg() { copyTypeID = 1002, copyTeamID = 55 };
+        leader.copyTeamInfoChg.infoType = (int)ECopyTeamInfoChgType.OP_ADD;
+        leader.copyTeamInfoChg.roleName = "Leader";
+        leader.copyTeamInfoChg.roleLevel = 35;
+        Feed(leader);
+        Assert.Equal("Leader Lv.35", Label(view, "Matching/Mate0"));
+        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1002 });
+        Assert.False(view.Find("Matching/CancelBtn").GetComponent<UIButton>().isEnabled);
+        EngineLoop.RunFrames(150);
+        Assert.IsType<GameStateCity>(GameDirector.Instance().CurGameState);
+        Assert.True(RunUntil(() => GameDirector.Instance().CurGameState is GameStatePlay, 60));
+        Assert.Equal(1002, GameInfo.Instance().LevelID);
+    }
 }
