@@ -441,4 +441,23 @@ public class TownTests : TownTest
         Assert.True(RunUntil(() => GameDirector.Instance().CurGameState is GameStatePlay, 60));
         Assert.Equal(1002, GameInfo.Instance().LevelID);
     }
+
+    [Fact]
+    public void UnionBossMenuAsksForTheRecordsAndJoinsTheRunningFight()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().RequestUnionBossMenu();
+        Assert.NotNull(Sent<CGMobileUnionBossInfoReq>());
+        Feed(new GCMobileUnionBossInfoRst());
+        Assert.NotNull(Sent<CGMobileUnionBossFastestKillInfoReq>());
+
+        GCMobileUnionBossInfoRst fighting = new GCMobileUnionBossInfoRst();
+        fighting.unionBossInfo.currentFightingBossIndex = 3;
+        Feed(fighting);
+        GUIGlobalEventHandler.Instance().ApplyJoinUnionBossFight();
+        CGMobileUnionBossFightingReq req = Sent<CGMobileUnionBossFightingReq>();
+        Assert.Equal(3u, req.bossIndex);
+        Assert.Equal(0u, req.useUnionMoney);
+        Assert.Equal(3, GameInfo.Instance().UnionBossID);
+    }
 }
