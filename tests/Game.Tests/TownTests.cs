@@ -460,4 +460,35 @@ public class TownTests : TownTest
         Assert.Equal(0u, req.useUnionMoney);
         Assert.Equal(3, GameInfo.Instance().UnionBossID);
     }
+
+    [Fact]
+    public void UnionManorWarListsTheManorsJoinsAFightAndWaitsWithBothSides()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().RefreshUnionManor();
+        Assert.NotNull(Sent<CGMobileUnionGetManorInfoReq>());
+        GCMobileUnionGetManorInfoRst manors = new GCMobileUnionGetManorInfoRst() { realCount = 1, isEnd = true };
+        manors.manors[0].manorId = 1;
+        manors.manors[0].firstUnionID = 7;
+        manors.manors[0].firstUnionName = "Wolves";
+        manors.manors[0].secondUnionID = 8;
+        manors.manors[0].secondUnionName = "Bears";
+        Feed(manors);
+
+        GUIGlobalEventHandler.Instance().RequestEnterManorFight(1);
+        Assert.Equal(1, Sent<CGMobileUnionFightReq>().fightId);
+        Feed(new GCMobileUnionFightRst() { rst = 1068, fightId = 1 });
+        Assert.Equal(GUIMenuConfig.E_UINameType.MenuUnion, GameInfo.Instance().BeforeBattlePage);
+        GCMobileUnionFightJoinedInfo joined = new GCMobileUnionFightJoinedInfo() { fightId = 1, fightStartCountdown = 60 };
+        joined.joinedInfo[0].unionId = 7;
+        joined.joinedInfo[0].partiList[0].roleUID = 21;
+        joined.joinedInfo[0].partiList[0].roleName = "Ally";
+        joined.joinedInfo[0].partiList[0].roleLevel = 33;
+        joined.joinedInfo[1].unionId = 8;
+        Feed(joined);
+        Transform view = View<UnionManorWaitingUI>();
+        Assert.Equal("Wolves", Label(view, "First/Union"));
+        Assert.Equal("Bears", Label(view, "Second/Union"));
+        Assert.Equal("Ally Lv.33\n\n\n", Label(view, "First/Members"));
+    }
 }
