@@ -491,4 +491,24 @@ public class TownTests : TownTest
         Assert.Equal("Bears", Label(view, "Second/Union"));
         Assert.Equal("Ally Lv.33\n\n\n", Label(view, "First/Members"));
     }
+
+    [Fact]
+    public void WorldBossEntryOpensTheBossListAndJoinsTheFight()
+    {
+        EnterTown();
+        Transform main = View<MainUI>();
+        Feed(new GCBroadcastWorldBossStatus() { worldBossID = 1, worldBossStatus = WorldBossStatus.WBS_START, time = 300 });
+        Assert.True(main.Find("WorldBossBtn").gameObject.activeSelf);
+
+        Click(main, "WorldBossBtn");
+        Assert.NotNull(Sent<CG_Mobile_GetWorldBossListReq>());
+        GC_Mobile_GetWorldBossListRst list = new GC_Mobile_GetWorldBossListRst() { curOpenWorldBossId = 1, curOpenWorldBossState = (uint)EWorldBossActiveState.E_WBAT_Fighting };
+        list.arrayWorldBoss[0] = 1;
+        Feed(list);
+        Transform boss = View<WorldBossUI>().Find("Bosses").GetChild(1);
+        Assert.Equal("Goblin Chief", Label(boss, "Name"));
+        Click(boss, "Join");
+        Assert.Equal(1, Sent<CG_Mobile_JoinWorldBossFightReq>().worldBossId);
+        Assert.Equal(1, GameInfo.Instance().WorldBossID);
+    }
 }
