@@ -511,4 +511,31 @@ public class TownTests : TownTest
         Assert.Equal(1, Sent<CG_Mobile_JoinWorldBossFightReq>().worldBossId);
         Assert.Equal(1, GameInfo.Instance().WorldBossID);
     }
+
+    [Fact]
+    public void EscortCountsWhatIsLeftChoosesACartAndStartsTheEscort()
+    {
+        EnterTown();
+        Click(View<MainUI>(), "ActivityBtn");
+        Click(View<ActivityUI>(), "EscortBtn");
+        Assert.NotNull(Sent<CGGetSelfEscortInfoReq>());
+        GCGetSelfEscortInfoRst info = new GCGetSelfEscortInfoRst();
+        info.selfEscortData.successTotalCount = 1;
+        info.selfEscortData.progressRewardPickedInfos = true;
+        Feed(info);
+        Transform view = View<EscortDartCarUI>();
+        Assert.Equal("2/3", Label(view, "EscortTimes"));
+        Assert.NotNull(Sent<CGGetCanBePlunderListReq>());
+
+        Click(view, "NoEscort/RandomBtn");
+        Assert.False(Sent<CGSelectEscortReq>().isCrystalEscort);
+        Feed(new GCSelectEscortRst() { rst = 82000, escortId = 2 });
+        Assert.True(view.Find("HaveEscort").gameObject.activeSelf);
+        Click(view, "HaveEscort/StartBtn");
+        CGStartEscortOrPlunderReq start = Sent<CGStartEscortOrPlunderReq>();
+        Assert.True(start.isEscort);
+        Assert.Equal(2u, GameInfo.Instance().m_CurrentEscortId);
+        Feed(new GCStartEscortOrPlunderRst() { rst = 82000, isEscort = true });
+        Assert.Equal(GUIMenuConfig.E_UINameType.MenuEscortUI, GameInfo.Instance().BeforeBattlePage);
+    }
 }
