@@ -538,4 +538,23 @@ public class TownTests : TownTest
         Feed(new GCStartEscortOrPlunderRst() { rst = 82000, isEscort = true });
         Assert.Equal(GUIMenuConfig.E_UINameType.MenuEscortUI, GameInfo.Instance().BeforeBattlePage);
     }
+
+    [Fact]
+    public void ActionPointsAreBoughtWithCrystalsAndTheNextPointIsCountedDown()
+    {
+        EnterTown();
+        Transform main = View<MainUI>();
+        Click(main, "AddActionPointBtn");
+        Assert.NotNull(Sent<CGGetAddActionPointStatusReq>());
+        Transform view = View<ActionPointUI>();
+        Assert.Equal("0", Label(view, "BuyTimes"));
+
+        MyPlayerInfo.Instance().MyAssetProperty.blue_crystal = 20;
+        Click(view, "ConfirmBtn");
+        Assert.NotNull(Sent<CGAddActionPointByCrystal>());
+        Assert.Null(View<ActionPointUI>());
+        Feed(new GCMobileGetActionPointUpdateTime() { nextAddOnePointTime = 120 });
+        EngineLoop.RunFrame();
+        Assert.Equal("02:59", Label(main, "m_ActionPointTimeLabel"));
+    }
 }
