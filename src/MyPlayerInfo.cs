@@ -60,6 +60,7 @@ public class MyPlayerInfo : PlayerInfo
     {
         GlobalEvent.Instance().OnRoleListRst += HandleOnRoleListRst;
         GlobalEvent.Instance().OnRoleDetailInfoRcved += HandleOnRoleDetailInfoRcved;
+        GamePlayEvent.Instance().OnLevelUp += HandleOnLevelUp;
     }
 
     /// <summary>
@@ -131,5 +132,16 @@ public class MyPlayerInfo : PlayerInfo
         MyAssetProperty = new AssetProperty(detail);
         Property = null;
         UpdateActorProperty();
+    }
+
+    /// <summary>
+    /// The player's own level-up: the stored level follows it before the town and the level read it.
+    /// </summary>
+    private void HandleOnLevelUp(uint uiActorID, uint uiLevel)
+    {
+        if (uiActorID == ID)
+        {
+            Level = (int)uiLevel;
+        }
     }
 }

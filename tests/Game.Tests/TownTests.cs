@@ -557,4 +557,42 @@ public class TownTests : TownTest
         EngineLoop.RunFrame();
         Assert.Equal("02:59", Label(main, "m_ActionPointTimeLabel"));
     }
+
+    [Fact]
+    public void LevelUpInTheTownOpensTheEscortAtItsLevel()
+    {
+        EnterTown(29);
+        Assert.Null(m_Server.Received<CGGetSelfEscortInfoReq>());
+        Feed(new GCPlayerLevelUp() { playerID = MyPlayerInfo.Instance().ID, curLevel = 30 });
+        Assert.Equal(30, MyPlayerInfo.Instance().Level);
+        Assert.NotNull(Sent<CGGetSelfEscortInfoReq>());
+    }
+
+    [Fact]
+    public void OnlineRewardKeepsItsCountdownForTheScreenThatAsks()
+    {
+        EnterTown();
+        int stage = -1;
+        int left = -1;
+        GUIGlobalEvent.Instance().OnRefreshOnlineTime += (s, t) => { stage = s; left = t; };
+        Feed(new GCMobileQueryOnlineRewardStateRst() { step = 2, leftTime = 600 });
+        Assert.Equal(2, stage);
+        Feed(new GCMobileGetOnlineRewardRst() { newStep = 3, newLeftTime = 900 });
+        stage = -1;
+        EngineLoop.RunFrames(30);
+        GUIGlobalEventHandler.Instance().RequestupDateOnlieneState();
+        Assert.Equal(3, stage);
+        Assert.InRange(left, 895, 899);
+    }
+
+    [Fact]
+    public void SupplicationAddsItsAttributesToThePlayersProperties()
+    {
+        EnterTown();
+        GCMobileGetSupplicationRst supplication = new GCMobileGetSupplicationRst();
+        supplication.supplicateInfo.attrDatas[1] = 50;
+        Feed(supplication);
+        E_PROPERTY prop = (E_PROPERTY)PropertyScaleConfigManager.Instance().PropertyTypeSToC(E_PropertyScaleType.SUPPLICATION, 1);
+        Assert.Equal(PropertyForShow.tuneProperty(50, E_PropertyScaleType.SUPPLICATION, (uint)prop), MyPlayerInfo.Instance().Property.getProperty(E_PROPERTY_ITEM_TYPE.SUPPLICATION, prop));
+    }
 }
