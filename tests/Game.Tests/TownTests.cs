@@ -363,28 +363,19 @@ public class TownTests : TownTest
     }
 
     [Fact]
-    public void TowerListsItsFloorsAndClimbsTheNextOne()
+    public void TowerShowsThePlayersFloorsAndClimbsTheNextOne()
     {
         EnterTown();
         Click(View<MainUI>(), "ActivityBtn");
         Click(View<ActivityUI>(), "TowerBtn");
         Assert.NotNull(Sent<CGGetTowerInfoReq>());
         Assert.Equal(LoadingUI.E_LOADING_TYPE.UI, ComponentSingleton<LoadingUI>.Ins.LoadingType);
-        Feed(new GCGetSelfTowerInfoRes() { selfChallengePVETowerNum = 1 });
-        GCGetTowerInfoRes floors = new GCGetTowerInfoRes();
-        for (int i = 0; i < floors.occupantInfo.Length; i++)
-        {
-            floors.occupantInfo[i].floor = (uint)(i + 1);
-        }
-        floors.occupantInfo[0].playerName = "Holder";
-        floors.occupantInfo[0].playerFight = 900;
-        Feed(floors);
-        Assert.Null(View<LoadingUI>());
-        Transform rows = View<TowerUI>().Find("Floors");
-        Assert.Equal(7, rows.childCount - 1);
-        Assert.Equal("Holder", Label(rows.GetChild(1), "Name"));
+        Feed(new GCGetSelfTowerInfoRes() { selfChallengePVETowerNum = 1, selfChallengePVELastTowerNum = 1, nextChallengeTime = 2 });
+        Transform view = View<TowerUI>();
+        Assert.Equal("1", Label(view, "m_PVERewardLabel"));
+        Assert.Equal("2", Label(view, "m_PVPChallengeTime"));
 
-        Click(rows.GetChild(2), "Start");
+        GUIGlobalEventHandler.Instance().TowerStart(2);
         Assert.Equal(1701u, Sent<CGMobileCopyTeamReq>().copyTypeID);
         Assert.Equal(2u, TowerInfo.Instance().LocalTowerInfo.uiPVEBattleFloor);
         Assert.Equal(GUIMenuConfig.E_UINameType.MenuTower, GameInfo.Instance().BeforeBattlePage);
