@@ -213,6 +213,8 @@ public partial class GameStateCity : GameStateBase
         TSingleton<PlayGuideManager>.Instance().OnEnter();
         // The jump system takes the guide's jumps (GlobalEvent.JumpSystem) from the town on.
         JumpSystemManager.Ins.enabled = true;
+        // The achievements follow the player from the town on (their list is asked for once).
+        AchievementManager.Instance();
 
         if (GameInfo.Instance().BeforeBattlePage == GUIMenuConfig.E_UINameType.MenuPet)
         {
@@ -306,6 +308,12 @@ public partial class GameStateCity : GameStateBase
 
         GameDirector.Instance().GameInfoUpdate();
 
+        // The first town entry of a login counts the login (NoticeManager pops its notices at once
+        // from the second one on).
+        if (!GameInfo.Instance().GameInited)
+        {
+            UnityEngine.PlayerPrefs.SetInt(Helper.LoginCountStr, UnityEngine.PlayerPrefs.GetInt(Helper.LoginCountStr) + 1);
+        }
         GameInfo.Instance().GameInited = true;
         
 

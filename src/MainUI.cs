@@ -4,8 +4,9 @@ using UnityEngine;
 
 /// <summary>
 /// The city's main screen: the hero bar, the current mission (a click walks to it), the joystick,
-/// and the buttons into every menu and activity, with the entries the server opens for a while
-/// (union boss or dungeon boss, union fight, world boss, buy limit). Each time it opens it tells the
+/// and the buttons into every menu and activity (the managers' screens open through their OnEnter),
+/// with the entries the server opens for a while (union boss or dungeon boss, union fight, world
+/// boss, buy limit). Each time it opens it tells the
 /// game (OnOpenMainUIBC).
 /// </summary>
 public class MainUI : UILogicBase<MainUI>
@@ -313,5 +314,35 @@ public class MainUI : UILogicBase<MainUI>
     private void BuyLimitBtnOnClick()
     {
         BuyLimitManager.Instance().OnEnter();
+    }
+
+    private void SettingBtnOnClick()
+    {
+        SettingManager.Instance().OnEnter();
+    }
+
+    private void VipBtnOnClick()
+    {
+        VipManager.Instance().OnEnter();
+    }
+
+    private void AchievementBtnOnClick()
+    {
+        AchievementManager.Instance().OnEnter();
+    }
+
+    private void ExchangeBtnOnClick()
+    {
+        ExchangeInMainUIManager.Instance().OnEnter();
+    }
+
+    private void SignSysBtnOnClick()
+    {
+        SignSysManager.Instance().OnEnter();
+    }
+
+    private void GoldTreeBtnOnClick()
+    {
+        GoldTreeManager.Instance().OnEnter();
     }
 }

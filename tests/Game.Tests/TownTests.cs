@@ -586,4 +586,37 @@ public class TownTests : TownTest
         E_PROPERTY prop = (E_PROPERTY)PropertyScaleConfigManager.Instance().PropertyTypeSToC(E_PropertyScaleType.SUPPLICATION, 1);
         Assert.Equal(PropertyForShow.tuneProperty(50, E_PropertyScaleType.SUPPLICATION, (uint)prop), MyPlayerInfo.Instance().Property.getProperty(E_PROPERTY_ITEM_TYPE.SUPPLICATION, prop));
     }
+
+    [Fact]
+    public void TheFirstTownEntryOfALoginCountsItAndAsksForTheAchievements()
+    {
+        EnterTown();
+        Assert.NotNull(Sent<CGMobileAchievementListReq>());
+        Assert.Equal(1, PlayerPrefs.GetInt(Helper.LoginCountStr));
+
+        GameStateCity first = GameStateCity.Instance();
+        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1401 });
+        Assert.True(RunUntil(() => GameStateCity.Instance() != first && View<MainUI>() != null, 30));
+        Assert.Equal(1, PlayerPrefs.GetInt(Helper.LoginCountStr));
+    }
+
+    [Fact]
+    public void MainScreenButtonsOpenTheManagersScreens()
+    {
+        EnterTown();
+        Transform main = View<MainUI>();
+        Click(main, "SettingBtn");
+        Assert.NotNull(View<SettingUI>());
+        Click(main, "VipBtn");
+        Assert.NotNull(View<VipUI>());
+        Click(main, "ExchangeBtn");
+        Assert.NotNull(View<ExchangeInMainUI>());
+        Click(main, "SignSysBtn");
+        Assert.NotNull(Sent<CGGetSignDailySysInfoReq>());
+        Click(main, "GoldTreeBtn");
+        Assert.NotNull(Sent<CGMobileGetGoldTreeInfoReq>());
+        Click(main, "AchievementBtn");
+        Assert.NotNull(View<AChievementUI>());
+        Assert.Null(View<MainUI>());
+    }
 }
