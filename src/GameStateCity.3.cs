@@ -365,7 +365,7 @@ public partial class GameStateCity : GameStateBase {
         GUIGlobalEventHandler.Instance().OnRequestGetTaskGiftByDailyTask += RequestGetTaskGiftForDailyTask;
         GUIGlobalEventHandler.Instance().OnCloseDailyTasksMenu += HandleOnCloseDailyTasksMenu;
         GUIGlobalEventHandler.Instance().OnEndDiceEndCallBack += HandleOnEndDiceEndCallBack;
-        GUIGlobalEventHandler.Instance().OnOpenDailyTasksMenu += HandleOnOpenDailyTasksMenu;
+        GUIGlobalEventHandler.Instance().OnOpenDailyTaskMenu += HandleOnOpenDailyTasksMenu;
         GUIGlobalEventHandler.Instance().OnGetBoxAwardDailyTask += RequestGetChest;
         GUIGlobalEventHandler.Instance().OnRequestGoToDoDailyTask += HandleGoToCompleteTask;
         GUIGlobalEventHandler.Instance().OnUseAddDiceItem += HandleOnUseAddDiceItem;
@@ -391,7 +391,7 @@ public partial class GameStateCity : GameStateBase {
         GUIGlobalEventHandler.Instance().OnRequestGetTaskGiftByDailyTask -= RequestGetTaskGiftForDailyTask;
         GUIGlobalEventHandler.Instance().OnCloseDailyTasksMenu -= HandleOnCloseDailyTasksMenu;
         GUIGlobalEventHandler.Instance().OnEndDiceEndCallBack -= HandleOnEndDiceEndCallBack;
-        GUIGlobalEventHandler.Instance().OnOpenDailyTasksMenu -= HandleOnOpenDailyTasksMenu;
+        GUIGlobalEventHandler.Instance().OnOpenDailyTaskMenu -= HandleOnOpenDailyTasksMenu;
         GUIGlobalEventHandler.Instance().OnGetBoxAwardDailyTask -= RequestGetChest;
         GUIGlobalEventHandler.Instance().OnRequestGoToDoDailyTask -= HandleGoToCompleteTask;
         GUIGlobalEventHandler.Instance().OnUseAddDiceItem -= HandleOnUseAddDiceItem;

@@ -288,7 +288,7 @@ public class MainUI : UILogicBase<MainUI>
 
     private void DailyTasksBtnOnClick()
     {
-        GUIGlobalEventHandler.Instance().OpenDailyTasksMenu();
+        GUIGlobalEventHandler.Instance().OpenDailyTaskMenu();
     }
 
     private void RoutineTasksBtnOnClick()

@@ -162,7 +162,7 @@ public class TownTests : TownTest
     public void DailyTaskBoardOpensOnTheListAndThrowsTheDice()
     {
         EnterTown();
-        GUIGlobalEventHandler.Instance().OpenDailyTasksMenu();
+        Click(View<MainUI>(), "DailyTasksBtn");
         GCGetDailyTaskListRes list = new GCGetDailyTaskListRes() { result = 54800 };
         list.dailyTaskList.curGirdID = 1;
         list.dailyTaskList.addUseCountByVIP = 5;
@@ -618,5 +618,16 @@ public class TownTests : TownTest
         Click(main, "AchievementBtn");
         Assert.NotNull(View<AChievementUI>());
         Assert.Null(View<MainUI>());
+    }
+
+    [Fact]
+    public void DailyTaskJumpOfTheGuideOpensTheBoard()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().PlayGuideJumpSystem(3);
+        GCGetDailyTaskListRes list = new GCGetDailyTaskListRes() { result = 54800 };
+        list.dailyTaskList.curGirdID = 1;
+        Feed(list);
+        Assert.NotNull(View<DailyTasksUI>());
     }
 }
