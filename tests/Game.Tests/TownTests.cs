@@ -630,4 +630,55 @@ public class TownTests : TownTest
         Feed(list);
         Assert.NotNull(View<DailyTasksUI>());
     }
+
+    // Waits a few paced frames for requests that must not come.
+    static void Settle()
+    {
+        RunUntil(() => false, 20);
+    }
+
+    [Fact]
+    public void AFullBagAsksBeforeTheBloodCastleMatchAndStopsTheLotteryDraw()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().OpenBloodCastle();
+        Feed(new GCGetBloodyCastleInfoRst() { leftTimes = 2, levelType = 1601 });
+        Click(View<BloodCastleUI>(), "MatchBtn");
+        Transform box = View<MSGBoxUI>();
+        Assert.Equal("You need 3 free bag slots. Clean the bag?", Label(box, "m_MSGLabel"));
+        Settle();
+        Assert.Null(m_Server.Received<CGBloodyCastleStartMatchReq>());
+        Click(box, "CancelBtn");
+        Assert.NotNull(Sent<CGBloodyCastleStartMatchReq>());
+
+        GUIGlobalEventHandler.Instance().BuyOpenValueableBoxReq(0, true, true, 1);
+        Assert.Equal("Clean the bag first: 1 free slots are needed.", Label(View<MSGBoxUI>(), "m_MSGLabel"));
+        Settle();
+        Assert.Null(m_Server.Received<CGOpenValueableBoxReq>());
+    }
+
+    [Fact]
+    public void NothingLeftStopsTheDevilSquarePvpAndEscortStarts()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().SetDevilSquareOpen();
+        Feed(new GCMobileGetDevilSquareInfoRst() { leftTimes = 0 });
+        Click(View<DevilSquareEntranceUI>(), "StartBtn");
+        GUIGlobalEventHandler.Instance().OpenPVPArenaMenu();
+        Feed(new GCMobilePvpInfoRst());
+        Click(View<ArenaUI>(), "StartMatchBtn");
+        Assert.False(View<ArenaUI>().Find("Match").gameObject.activeSelf);
+
+        GlobalEvent.Instance().OpenEscortDartCarUI(true);
+        GCGetSelfEscortInfoRst escort = new GCGetSelfEscortInfoRst();
+        escort.selfEscortData.successTotalCount = 3;
+        escort.selfEscortData.progressRewardPickedInfos = true;
+        Feed(escort);
+        Feed(new GCSelectEscortRst() { rst = 82000, escortId = 2 });
+        Click(View<EscortDartCarUI>(), "HaveEscort/StartBtn");
+        Assert.NotNull(View<HintBoxExUI>());
+        Settle();
+        Assert.Null(m_Server.Received<CGMobileCopyTeamReq>());
+        Assert.Null(m_Server.Received<CGStartEscortOrPlunderReq>());
+    }
 }
