@@ -681,4 +681,20 @@ public class TownTests : TownTest
         Assert.Null(m_Server.Received<CGMobileCopyTeamReq>());
         Assert.Null(m_Server.Received<CGStartEscortOrPlunderReq>());
     }
+
+    [Fact]
+    public void ChatShowsTheWorldChannelAndSendsToIt()
+    {
+        EnterTown();
+        Click(View<MainUI>(), "ChatBtn");
+        Transform view = View<ChatUI>();
+        Feed(new GCChat() { errorCode = 31000, sourcePlayerName = "Bob", chatCont = "hi", chatType = (uint)EChatTypeMobile.E_CHAT_TYPE_WORLD });
+        Assert.Equal("Bob: hi\n", Label(view, "Panel/Messages"));
+
+        view.Find("Panel/Input").GetComponent<UIInput>().value = "hello";
+        Click(view, "Panel/SendBtn");
+        CGChat chat = Sent<CGChat>();
+        Assert.Equal("hello", chat.chatCont);
+        Assert.Equal(MyPlayerInfo.Instance().Name, chat.srcName);
+    }
 }
