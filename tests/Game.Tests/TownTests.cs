@@ -697,4 +697,21 @@ public class TownTests : TownTest
         Assert.Equal("hello", chat.chatCont);
         Assert.Equal(MyPlayerInfo.Instance().Name, chat.srcName);
     }
+
+    [Fact]
+    public void PvpSeasonAwardIsShownByJobAndClaimed()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().OpenPVPArenaMenu();
+        GCMobilePvpInfoRst info = new GCMobilePvpInfoRst() { hasMatchPrize = true, lastMatchSectionID = 1 };
+        info.lastMatchInfo.curScore = 1200;
+        Feed(info);
+        Transform items = View<RewarUI>().Find("Items");
+        Assert.Equal("1", Label(items.GetChild(1), "Count"));
+        Assert.Equal("5", Label(items.GetChild(items.childCount - 1), "Count"));
+
+        Click(View<RewarUI>(), "GetBtn");
+        Assert.Equal(1, Sent<CGMobilePvpGetPrizeReq>().rankSection);
+        Assert.Null(View<RewarUI>());
+    }
 }
