@@ -252,6 +252,17 @@ public class TownTests : TownTest
         chg.copyTeamInfoChg.roleName = "Rival";
         Feed(chg);
         Assert.Equal("Rival", Label(view, "Rival/Name"));
+        Click(view, "RankBtn");
+        Assert.NotNull(Sent<CGIngroupPvpCurStatusReq>());
+        GCIngroupPvpCurStatusRst rank = new GCIngroupPvpCurStatusRst();
+        rank.firstPlayers[0].playerInfo.playerRoleName = "Champion";
+        rank.firstPlayers[0].playerInfo.roleUID = 5;
+        rank.firstPlayers[0].playerInfo.playerEquip[0].itemType = 5001;
+        Feed(rank);
+        Transform ranking = View<LocalPvpRankUI>();
+        Assert.Equal("Champion", Label(ranking, "Rank0/Name"));
+        Assert.Equal(1, ranking.Find("Equips").childCount - 1);
+        Click(ranking, "CloseBtn");
         Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 6016 });
         EngineLoop.RunFrames(100);
         Assert.IsType<GameStateCity>(GameDirector.Instance().CurGameState);
