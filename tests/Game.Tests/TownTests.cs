@@ -561,12 +561,14 @@ public class TownTests : TownTest
     }
 
     [Fact]
-    public void LevelUpInTheTownOpensTheEscortAtItsLevel()
+    public void LevelUpOffTheMainScreenIsShownAndOpensTheEscortAtItsLevel()
     {
         EnterTown(29);
         Assert.Null(m_Server.Received<CGGetSelfEscortInfoReq>());
+        Click(View<MainUI>(), "ActivityBtn");
         Feed(new GCPlayerLevelUp() { playerID = MyPlayerInfo.Instance().ID, curLevel = 30 });
         Assert.Equal(30, MyPlayerInfo.Instance().Level);
+        Assert.Equal("30", Label(View<LevelUpHintUI>(), "Level"));
         Assert.NotNull(Sent<CGGetSelfEscortInfoReq>());
     }
 
