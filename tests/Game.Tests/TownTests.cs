@@ -13,12 +13,11 @@ public abstract class TownTest : EngineTest
     }
 
     // The program's start through the login and the loading state into the town, with a hero of the level.
-    protected GameStateCity EnterTown(uint level = 30)
+    protected void EnterTown(uint level = 30)
     {
         m_Server.RoleLevel = level;
         GameDirector director = StartDirector();
         Assert.True(RunUntil(() => director.CurGameState is GameStateCity));
-        return GameStateCity.Instance();
     }
 
     // The last message of the type that the client sent, once the server has it.
@@ -56,7 +55,6 @@ public abstract class TownTest : EngineTest
     public override void Dispose()
     {
         m_Server.Stop();
-        foreach (string e in m_Exceptions) System.Console.WriteLine("TESTEXC " + e); // DEBUG
         base.Dispose();
     }
 }
