@@ -268,7 +268,10 @@ public partial class GUIGlobalEventHandler
 
     public event OpenChatMenuHandler OnOpenChatMenu;
 
-    public void OpenDailyTasksMenu()
+    /// <summary>
+    /// The daily-task board's callers ask for it by this name; the town listens as OnOpenDailyTasksMenu.
+    /// </summary>
+    public void OpenDailyTaskMenu()
     {
         if (OnOpenDailyTasksMenu != null)
         {
@@ -694,17 +697,6 @@ public partial class GUIGlobalEventHandler
 
     public delegate void GetStrengthRewardHandler(uint missionId);
     public event GetStrengthRewardHandler OnGetStrengthReward;
-
-    public void OpenDailyTaskMenu()
-    {
-        if (OnOpenDailyTaskMenu != null)
-        {
-            OnOpenDailyTaskMenu();
-        }
-    }
-
-    public delegate void OpenDailyTaskMenuHandler();
-    public event OpenDailyTaskMenuHandler OnOpenDailyTaskMenu;
 
     public void OpenDungeonUIDirect()
     {

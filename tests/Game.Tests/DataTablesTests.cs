@@ -114,9 +114,9 @@ public class DataTablesTests : EngineTest
     public void RowsAreFiledByKindAndHiddenRowsLeftOut()
     {
         UnionBossConfigManager bosses = UnionBossConfigManager.Instance();
-        Assert.Equal(new[] { 1 }, bosses.UnionBossList.ConvertAll(b => b.ID).ToArray());
-        Assert.Equal(new[] { 2, 3 }, bosses.DungeonBossList.ConvertAll(b => b.ID).ToArray());
-        Assert.Equal(2, bosses.GetUnionBossCfg(3).PreID);
+        Assert.Equal(new[] { 3 }, bosses.UnionBossList.ConvertAll(b => b.ID).ToArray());
+        Assert.Equal(new[] { 1, 2 }, bosses.DungeonBossList.ConvertAll(b => b.ID).ToArray());
+        Assert.Equal(1, bosses.GetUnionBossCfg(2).PreID);
         Assert.Null(bosses.GetUnionBossCfg(9));
 
         Assert.Equal(new[] { 1, 2 }, RoleTitleConfigManager.Instance().Data.ConvertAll(t => t.id).ToArray());

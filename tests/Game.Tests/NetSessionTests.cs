@@ -343,7 +343,7 @@ public class NetSessionTests : NetTest
         EnterTown();
         MyPlayerInfo.Instance().Level = 15;
         MenuPlatform.Ins.ActiveAnimationBlock(true);
-        GUIGlobalEventHandler.Instance().OpenDailyTasksMenu();
+        GUIGlobalEventHandler.Instance().OpenDailyTaskMenu();
         Assert.True(RunUntil(() => Got<CGGetDailyTaskListReq>().Count == 1));
 
         EngineLoop.RunFrames(170);

@@ -498,7 +498,7 @@ public class UiAScreensTests : UiATest
         Transform view = View<DailyTasksUI>();
         Assert.Equal("120/400", Text(view, "Mission/Exp/m_label"));
         Assert.Equal(2f / 6f, view.Find("m_leftSlider").GetComponent<UISlider>().value, 3);
-        Assert.Equal("3/5", Text(view, "m_remainCountLabel"));
+        Assert.Equal("3/5", Text(view, "Dial/RemainCount"));
         Assert.Equal("ChestsGold_Open", view.Find("Chests/chests_0/Box").GetComponent<UISprite>().spriteName);
         Tap(view, "ExitMenuBtn");
         Assert.Empty(asked);
