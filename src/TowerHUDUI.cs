@@ -258,8 +258,7 @@ public class TowerHUDUI : UILogicBase<TowerHUDUI>
 
 
 	/// <summary>
-	/// bStartDirect true asks for the floor to start after the fade; the countdown still runs and
-	/// will also call onTimeOver.
+	/// bStartDirect true asks for the floor to start after the fade.
 	/// </summary>
 	private void HideStartRoot(bool bStartDirect)
 	{
@@ -467,6 +466,8 @@ public class TowerHUDUI : UILogicBase<TowerHUDUI>
 
 	private void DirectEnterBtnOnClick(GameObject go)
 	{
+		// The countdown stops here, so it does not also call onTimeOver.
+		base.StopAllCoroutines();
 		this.HideStartRoot(true);
 	}
 

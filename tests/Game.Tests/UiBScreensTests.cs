@@ -18,6 +18,18 @@ public abstract class UiBTest : EngineTest
         return null;
     }
 
+    public override void Dispose()
+    {
+        System.IO.File.AppendAllText("/tmp/uib/exc.txt", string.Join("\n", m_Exceptions));
+        base.Dispose();
+    }
+
+    // The active cells of a list (under shown or hidden parents), templates left out.
+    protected static T[] Cells<T>(GameObject root) where T : Component
+    {
+        return System.Array.FindAll(root.GetComponentsInChildren<T>(true), c => c.gameObject.activeSelf);
+    }
+
     protected static void Click(GameObject root, string name)
     {
         Find(root, name).SendMessage("OnClick");
@@ -64,5 +76,106 @@ public class UiBScreensTests : UiBTest
         GUIGlobalEventHandler.Instance().PlayGuideOpen();
         Click(view, "ExitBtn");
         Assert.False(ComponentSingleton<PlayGuideUI>.Ins.IsActive);
+    }
+}
+
+public class UiBTowerTests : UiBTest
+{
+    GameObject OpenTowerHUD()
+    {
+        TowerInfo.Instance().LocalTowerInfo = new LocalTowerInfo { uiPVEFloor = 4 };
+        TowerHUDUI.Ins.Show();
+        return TowerHUDUI.Ins.GetWinObj();
+    }
+
+    [Fact]
+    public void TowerCountdownShowsTheBoostsBuysOneAndEndsWithItsCallback()
+    {
+        GameObject view = OpenTowerHUD();
+        List<E_UI_TOWER_BTNTYPE> bought = new List<E_UI_TOWER_BTNTYPE>();
+        GUIGlobalEventHandler.Instance().OnTowerAddBuff += t => bought.Add(t);
+        int over = 0;
+        GUIGlobalEvent.Instance().RefreshTowerStartInfo(3f, string.Empty, () => over++);
+        UIVisitor[] boosts = Cells<UIVisitor>(Find(view, "Boosts"));
+        Assert.Equal(new[] { "10", "20", "30" }, System.Array.ConvertAll(boosts, b => b.labels[1].text));
+        boosts[1].buttons[1].gameObject.SendMessage("OnClick");
+        Assert.Equal(new[] { E_UI_TOWER_BTNTYPE.GUARDS }, bought.ToArray());
+        GUIGlobalEvent.Instance().BuyTowerBuffFeedback(E_UI_TOWER_BTNTYPE.GUARDS, 1);
+        EngineLoop.RunFrames(45);
+        Assert.Equal("Attack up 20%.", TowerHUDUI.Ins.m_accessor.m_lblBuffDesc.text);
+        Assert.StartsWith("2", TowerHUDUI.Ins.m_accessor.m_timeLabel.text);
+        Assert.True(Find(view, "Start").activeSelf);
+        EngineLoop.RunFrames(80);
+        Assert.Equal(1, over);
+        Assert.False(Find(view, "Start").activeSelf);
+    }
+
+    [Fact]
+    public void TowerDirectEnterStartsTheFloorOnceAndStopsTheCountdown()
+    {
+        GameObject view = OpenTowerHUD();
+        int direct = 0, over = 0;
+        GUIGlobalEventHandler.Instance().OnTowerStartDirect += () => direct++;
+        GUIGlobalEvent.Instance().RefreshTowerStartInfo(3f, string.Empty, () => over++);
+        EngineLoop.RunFrames(10);
+        Find(view, "DirectEnter").SendMessage("OnClick");
+        EngineLoop.RunFrames(120);
+        Assert.Equal(1, direct);
+        Assert.Equal(0, over);
+    }
+
+    [Fact]
+    public void TowerEndShowsTheRewardsOrTheDefeatAndItsButtonsSendTheirRequests()
+    {
+        GameObject view = OpenTowerHUD();
+        List<string> sent = new List<string>();
+        GUIGlobalEventHandler.Instance().OnNextTowerLayer += () => sent.Add("next");
+        GUIGlobalEventHandler.Instance().OnQuitTower += () => sent.Add("quit");
+        GUIGlobalEventHandler.Instance().OnTowerAgain += () => sent.Add("again");
+        GUIGlobalEventHandler.Instance().OnAllSystemPowerReq += () => sent.Add("power");
+        GUIGlobalEvent.Instance().RefreshTowerEndInfo(true, 10, 20, new[] { 5001, 0, 5003 }, new[] { 1, 0, 4 });
+        UIVisitor[] items = Find(view, "Items").GetComponentsInChildren<UIVisitor>();
+        Assert.Equal(new[] { "x1", "x4" }, System.Array.ConvertAll(items, i => i.labels[0].text));
+        Assert.True(Find(view, "End").activeSelf);
+        Click(view, "NextButton");
+        Assert.False(Find(view, "End").activeSelf);
+        GUIGlobalEvent.Instance().RefreshTowerEndInfo(false, 0, 0, null, null);
+        Assert.True(Find(view, "Fail").activeSelf);
+        Click(view, "AgainButton");
+        Click(view, "ExitButton");
+        Assert.Equal(new[] { "next", "power", "again", "quit" }, sent.ToArray());
+    }
+}
+
+public class UiBSweepTests : UiBTest
+{
+    [Fact]
+    public void SpeedySweepShowsItsLevelSweepsAndShowsTheRewardsWithoutGaps()
+    {
+        GameObject view = MenuPlatform.Ins.Show("SpeedySweepUI").GetComponent<SpeedySweepUI>().GetWinObj();
+        LevelMap map = WorldMapManager.Instance().GetLevelMap(2);
+        GUIGlobalEvent.Instance().SpeedySweepRefreshData(map);
+        SpeedySweepAccessor acc = view.GetComponent<SpeedySweepAccessor>();
+        Assert.Equal(new[] { "Forest Camp", "8", "360", "150" }, new[] { acc.m_levelName.text, acc.m_costAp.text, acc.m_coin.text, acc.m_exp.text });
+        Assert.True(acc.m_multiSweepBtn.isEnabled);
+        Click(view, "OneSweepBtn");
+        Assert.Equal(2, ComponentSingleton<WorldMapUI>.Ins.RaidMapId);
+        Assert.True(ComponentSingleton<WorldMapUI>.Ins.playWipeOutAnim);
+
+        GCMobileCopySweepRst rst = new GCMobileCopySweepRst { sweepExpVal = 150, sweepMoneyNum = 360 };
+        rst.sweepPrizeItems[0].itemType = 5001;
+        rst.sweepPrizeItems[0].itemDurableOrNum = 1;
+        rst.sweepPrizeItems[2].itemType = 5003;
+        rst.sweepPrizeItems[2].itemDurableOrNum = 3;
+        GUIGlobalEvent.Instance().RefreshWipeOutDatas(new List<GCMobileCopySweepRst> { rst }, map);
+        EngineLoop.RunFrames(60);
+        GameObject rewards = ComponentSingleton<SweepRewardUI>.Ins.GetWinObj();
+        LevelRewardDetail[] cells = rewards.GetComponentsInChildren<LevelRewardDetail>();
+        Assert.Equal(new[] { "1", "3", "150", "360" }, System.Array.ConvertAll(cells, c => c.count.text));
+        Assert.Equal(new Vector3(200, 0, 0), cells[2].transform.localPosition);
+        Assert.False(ComponentSingleton<WorldMapUI>.Ins.playWipeOutAnim);
+        Assert.EndsWith("5/5", acc.m_countLabel.text);
+        Click(rewards, "Close");
+        Assert.False(ComponentSingleton<SweepRewardUI>.Ins.IsShow);
     }
 }
