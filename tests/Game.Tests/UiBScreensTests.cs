@@ -6,6 +6,11 @@ using Xunit;
 // clicked as NGUI clicks them.
 public abstract class UiBTest : EngineTest
 {
+    protected UiBTest()
+    {
+        StartDirector();
+    }
+
     protected static GameObject Find(GameObject root, string name)
     {
         foreach (Transform t in root.GetComponentsInChildren<Transform>(true))
@@ -177,5 +182,117 @@ public class UiBSweepTests : UiBTest
         Assert.EndsWith("5/5", acc.m_countLabel.text);
         Click(rewards, "Close");
         Assert.False(ComponentSingleton<SweepRewardUI>.Ins.IsShow);
+    }
+}
+
+public class UiBGiftAndNoticeTests : UiBTest
+{
+    [Fact]
+    public void TransSystemOpensOnItsInfoShowsTheFormsCostsAndSendsUpgrades()
+    {
+        VariantManager.Instance().OnEnter();
+        PlayerTransInfo info = new PlayerTransInfo { equipedTransIndex = 2 };
+        info.transTgtInfos[0].tgtMonsterStarNum = 1;
+        info.transTgtInfos[1].tgtMonsterStarNum = 1;
+        info.transTgtInfos[1].transSkillInfos[0] = new TransSkillInfo { transSkillTypeID = 10002, transSkillLevel = 1 };
+        info.transTgtInfos[1].transSkillInfos[1] = new TransSkillInfo { transSkillTypeID = 20001, transSkillLevel = 1 };
+        GlobalEvent.Instance().SetPlayerTransInfo(info);
+        GameObject view = ComponentSingleton<TransSystemUI>.Ins.GetWinObj();
+        Assert.Equal(2, Cells<transmonsterinfo>(Find(view, "List")).Length);
+        TransAccessor acc = view.GetComponent<TransAccessor>();
+        Assert.Equal("[ff0000]0/6", acc.m_GuardSkills[0].labels[3].text);
+        Assert.Equal("[ff0000]0/7", acc.m_GuardSkills[1].labels[3].text);
+        Assert.Equal("[ff0000]0/8", acc.m_GuardSkills[2].labels[3].text);
+        Assert.Equal("Whirlwind Lv1", acc.m_GuardSkills[1].labels[0].text);
+
+        List<string> ops = new List<string>();
+        GUIGlobalEventHandler.Instance().HandleOnTransOpRst += (index, op, skill) => ops.Add(index + " " + op + " " + skill);
+        acc.m_GuardSkills[2].buttons[0].gameObject.SendMessage("OnClick");
+        acc.m_GuardSkills[0].buttons[0].gameObject.SendMessage("OnClick");
+        Assert.Equal(new[] { "2 ETransUpgradeSkill 1", "2 ETransUpgradeStar 0" }, ops.ToArray());
+
+        info.transTgtInfos[1].tgtMonsterStarNum = 2;
+        GUIGlobalEvent.Instance().SerTransOpRst(2, ETransOpType.ETransUpgradeStar);
+        Assert.False(acc.m_GuardSkills[0].buttons[0].isEnabled);
+        VariantManager.Instance().OnExit();
+        Assert.False(ComponentSingleton<TransSystemUI>.Ins.IsShowAndActive());
+    }
+
+    [Fact]
+    public void TotalLoginShowsTheDaysPicksTheGiftToClaimAndSendsTheClaim()
+    {
+        TotalLoginManager.Instance().OnEnter();
+        GameObject view = ComponentSingleton<TotalLoginUI>.Ins.GetWinObj();
+        GCGetLoginSevenGiftStatusRes res = new GCGetLoginSevenGiftStatusRes { result = (2u << 16) | 1u };
+        MsgHandlers.HandleMsg(MComm.CommIns, GCGetLoginSevenGiftStatusRes.wCmd, res.GetMsgLen(), res.GetBytes(), 0);
+        TotalLoginAccessor acc = view.GetComponent<TotalLoginAccessor>();
+        Assert.True(acc.UpItems[1].SelectSprite.enabled);
+        Assert.True(acc.UpItems[0].RcvSprite.enabled);
+        Assert.True(acc.GetButton.isEnabled);
+        Assert.Equal(1f / 14, acc.sliderValue);
+
+        List<uint> claims = new List<uint>();
+        List<int> models = new List<int>();
+        GUIGlobalEventHandler.Instance().OnSetRequestTotalLoginGift += id => claims.Add(id);
+        GUIGlobalEventHandler.Instance().OnSetShowTottalLoginModel += day => models.Add(day);
+        Click(view, "GetButton");
+        Click(view, "Day1");
+        Assert.Equal(new uint[] { 3 }, claims.ToArray());
+        Assert.Equal(new[] { 0 }, models.ToArray());
+        Assert.False(acc.UpItems[1].SelectSprite.enabled);
+        Assert.False(acc.GetButton.isEnabled);
+        Click(view, "CloseButton");
+        Assert.False(ComponentSingleton<TotalLoginUI>.Ins.IsShow);
+    }
+
+    static PopupData Notice(string title, string body)
+    {
+        return new PopupData { m_btnTitle = title, m_contentTitle = title, m_contentList = new[] { "today", body, "mail us" } };
+    }
+
+    [Fact]
+    public void PopupShowsTheNoticesAndClosesWithoutTheActivityCallback()
+    {
+        int closed = 0;
+        GUIGlobalEvent.Instance().OnPopupUICloseCallback += () => closed++;
+        ComponentSingleton<PopupUI>.Ins.Show();
+        GUIGlobalEvent.Instance().PopupDataToUI(new[] { Notice("Update", "New maps."), Notice("Sale", "Half price.") }, null, false);
+        GameObject view = ComponentSingleton<PopupUI>.Ins.GetWinObj();
+        PopupUIAccessor acc = view.GetComponent<PopupUIAccessor>();
+        UIVisitor[] buttons = Cells<UIVisitor>(Find(view, "Buttons"));
+        Assert.Equal("Sale", buttons[1].labels[0].text);
+        Assert.Equal("New maps.", acc.m_lblContent.text);
+        buttons[1].gameObject.SendMessage("OnClick");
+        Assert.Equal("Half price.", acc.m_lblContent.text);
+        Assert.True(buttons[1].sprites[0].enabled);
+        Assert.False(buttons[0].sprites[0].enabled);
+        Click(view, "ExitBtn");
+        Assert.False(ComponentSingleton<PopupUI>.Ins.IsShow);
+        Assert.Equal(0, closed);
+    }
+
+    [Fact]
+    public void PopupBannersTurnEveryThreeSecondsOpenTheirSystemAndTheActivityPopupCallsBack()
+    {
+        PopupDataTexture[] banners = { new PopupDataTexture { m_ID = (int)POPUP_OPENSYS_ID.POS_LOTTERY, m_texture = new Texture2D(4, 4) },
+            new PopupDataTexture { m_ID = 0, m_texture = new Texture2D(4, 4) } };
+        int lottery = 0, closed = 0;
+        GlobalEvent.Instance().OnOpenLotteryBoxUI += () => lottery++;
+        GUIGlobalEvent.Instance().OnPopupUICloseCallback += () => closed++;
+        ComponentSingleton<PopupUI>.Ins.Show();
+        GUIGlobalEvent.Instance().PopupDataToUI(new[] { Notice("Update", "New maps.") }, banners, false);
+        PopupUIAccessor acc = ComponentSingleton<PopupUI>.Ins.m_accessor;
+        Assert.Same(banners[0].m_texture, acc.m_btnTexture.mainTexture);
+        EngineLoop.RunFrames(120);
+        Assert.Same(banners[1].m_texture, acc.m_btnTexture.mainTexture);
+        Find(Find(acc.gameObject, "Banners"), "0").SendMessage("OnClick");
+        Assert.Equal(1, lottery);
+        Assert.False(ComponentSingleton<PopupUI>.Ins.IsShow);
+
+        ComponentSingleton<PopupUI>.Ins.Show();
+        GUIGlobalEvent.Instance().PopupDataToUI(null, banners, false);
+        Assert.Equal(2, Cells<UITexture>(Find(ComponentSingleton<PopupUI>.Ins.GetWinObj(), "Pages")).Length);
+        Click(ComponentSingleton<PopupUI>.Ins.GetWinObj(), "ConfirmBtn");
+        Assert.Equal(1, closed);
     }
 }
