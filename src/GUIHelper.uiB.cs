@@ -51,7 +51,10 @@ public static partial class GUIHelper
     public const string EQUIP_LEVEL_LABEL = "EquipLevelLabel";
     private const string HELP_BUTTON_SPRITE = "bangzhu";
     private static readonly string[] SKILL_ATLASES = { "MUSkillAtlasRef", "MUSkillAtlasRef2" };
-    private static readonly string[] WEEK_DAYS = { "日", "一", "二", "三", "四", "五", "六", "日" };
+    /// <summary>
+    /// The string table's name of Sunday (Monday .. Saturday follow it).
+    /// </summary>
+    private const int WEEK_DAY_TEXT = 1059011;
     private static readonly string[] QUALITY_COLORS = { "FFFFFF", "FFFFFF", "00FF00", "00A2FF", "C800FF", "FF9600", "FF0000" };
     private static readonly DateTime ms_epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
@@ -100,11 +103,11 @@ public static partial class GUIHelper
     }
 
     /// <summary>
-    /// The weekday (1 Monday .. 7 or 0 Sunday) as "周一" .. "周日".
+    /// The weekday (1 Monday .. 7 or 0 Sunday) by its name in the string table.
     /// </summary>
     public static string ParseWeekToChinese(int day)
     {
-        return "周" + WEEK_DAYS[((day % 7) + 7) % 7];
+        return ParseStringTable(WEEK_DAY_TEXT + ((day % 7) + 7) % 7);
     }
 
     /// <summary>

@@ -16,7 +16,8 @@ public class TimeCoolDown : MonoBehaviour
         FormatTimeSpanHMS,
         /// <summary>"02:03" (minutes may pass 59).</summary>
         FormatTimeSpanMS,
-        /// <summary>"1天2小时", "2小时3分" or "3分4秒", by the largest unit left.</summary>
+        /// <summary>Days and hours, hours and minutes, or minutes and seconds (by the largest unit
+        /// left), in the string table's words.</summary>
         FromateTimeSpan_DH_HM_MS_zh,
     }
 
@@ -75,13 +76,13 @@ public class TimeCoolDown : MonoBehaviour
             case TimeType.FromateTimeSpan_DH_HM_MS_zh:
                 if (ts.Days > 0)
                 {
-                    return string.Format("{0}天{1}小时", ts.Days, ts.Hours);
+                    return GUIHelper.ParseStringTable(1059008, ts.Days, ts.Hours);
                 }
                 if (ts.Hours > 0)
                 {
-                    return string.Format("{0}小时{1}分", ts.Hours, ts.Minutes);
+                    return GUIHelper.ParseStringTable(1059009, ts.Hours, ts.Minutes);
                 }
-                return string.Format("{0}分{1}秒", ts.Minutes, ts.Seconds);
+                return GUIHelper.ParseStringTable(1059010, ts.Minutes, ts.Seconds);
             default:
                 return Mathf.CeilToInt((float)ts.TotalSeconds).ToString();
         }

@@ -16,7 +16,10 @@ public class UnionMemberData
         NORMAL,
     }
 
-    private static readonly string[] ms_jobNames = { "盟主", "副盟主", "精英", "成员" };
+    /// <summary>
+    /// The string table's text of the first office (the others follow it in Union_Job's order).
+    /// </summary>
+    private const int UNION_JOB_TEXT = 1059001;
 
     public ulong uid;
     public string name;
@@ -37,7 +40,7 @@ public class UnionMemberData
 
     public static string ConvertUnionJobStr(Union_Job job)
     {
-        return ms_jobNames[(int)job];
+        return GUIHelper.ParseStringTable(UNION_JOB_TEXT + (int)job);
     }
 
     public string GetUnionJobStr()
@@ -58,12 +61,12 @@ public class UnionMemberData
         TimeSpan ago = DateTime.Now - GUIHelper.ConvertClientTime_GMT(offlineTime);
         if (ago.TotalDays >= 1)
         {
-            return (int)ago.TotalDays + "天前";
+            return GUIHelper.ParseStringTable(1059005, (int)ago.TotalDays);
         }
         if (ago.TotalHours >= 1)
         {
-            return (int)ago.TotalHours + "小时前";
+            return GUIHelper.ParseStringTable(1059006, (int)ago.TotalHours);
         }
-        return Math.Max(1, (int)ago.TotalMinutes) + "分钟前";
+        return GUIHelper.ParseStringTable(1059007, Math.Max(1, (int)ago.TotalMinutes));
     }
 }
