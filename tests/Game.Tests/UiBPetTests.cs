@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// The pet screen, opened as the common menus open it, fed by the pet events.
+public class UiBPetTests : UiBTest
+{
+    static DragonData Pet(int index, uint cfg, bool locked, int force)
+    {
+        DragonData data = PetManager.Instance().genDragonData(index, cfg, 1, 0);
+        data.isLock = locked;
+        data.force = force;
+        return data;
+    }
+
+    static GameObject Open()
+    {
+        MyPlayerInfo.Instance().MyAssetProperty = new AssetProperty(new DetailRoleInfo_CSharp());
+        Helper.QuickOpenMenu(E_COMMON_UI.PET);
+        return ComponentSingleton<PetUI>.Ins.GetWinObj();
+    }
+
+    static GameObject OpenWithPets()
+    {
+        Open();
+        GUIGlobalEvent.Instance().RefreshDragonMainInfo(Pet(0, 101, false, 300));
+        GUIGlobalEvent.Instance().RefreshDragonMainInfo(Pet(1, 201, true, 100));
+        GUIGlobalEvent.Instance().RefreshDragonMainInfo(null);
+        return ComponentSingleton<PetUI>.Ins.GetWinObj();
+    }
+
+    [Fact]
+    public void PetListShowsThePetsAndItsTabsSwitchOnceTheListIsIn()
+    {
+        GameObject view = Open();
+        List<PetUI.EButtonType> tabs = new List<PetUI.EButtonType>();
+        int soulAsks = 0;
+        GUIGlobalEventHandler.Instance().OnNoticeLogicPetMenuChange += t => tabs.Add(t);
+        GUIGlobalEventHandler.Instance().OnRequestRefreshDragonSoulChip += () => soulAsks++;
+        Click(view, "Pet_1");
+        Assert.Empty(tabs);
+
+        OpenWithPets();
+        PetInfoElement[] pets = Cells<PetInfoElement>(Find(view, "Pets"));
+        Assert.Equal(2, pets.Length);
+        Assert.True(pets[1].m_unlockBtn.gameObject.activeSelf);
+        Assert.False(pets[0].m_unlockBtn.gameObject.activeSelf);
+        Click(view, "Pet_1");
+        Assert.Equal(new[] { PetUI.EButtonType.Soul }, tabs.ToArray());
+        Assert.Equal(1, soulAsks);
+        Assert.True(Find(view, "Soul").activeSelf);
+        Assert.False(Find(view, "Main").activeSelf);
+    }
+
+    [Fact]
+    public void PetRowsAskToUnlockOrOpenTheEvolutionWhoseButtonAsksToEvolve()
+    {
+        GameObject view = OpenWithPets();
+        List<string> asks = new List<string>();
+        GUIGlobalEventHandler.Instance().OnRequestUnLockDragon += d => asks.Add("unlock " + d.uiIndex);
+        GUIGlobalEventHandler.Instance().OnPetEvolutionRequest += d => asks.Add("evolve " + d.uiIndex);
+        PetInfoElement[] pets = Cells<PetInfoElement>(Find(view, "Pets"));
+        pets[1].gameObject.SendMessage("OnClick");
+        Find(pets[0].gameObject, "EvolutionBtn_0").SendMessage("OnClick");
+        Assert.True(Find(view, "Evolution").activeSelf);
+        Click(view, "BtnEvolution");
+        Assert.Equal(new[] { "unlock 1", "evolve 0" }, asks.ToArray());
+    }
+
+    [Fact]
+    public void PetSoulButtonHeldLevelsUpWithOneRequestInFlight()
+    {
+        GameObject view = OpenWithPets();
+        List<E_DragonSoulType> asks = new List<E_DragonSoulType>();
+        GUIGlobalEventHandler.Instance().OnPetLevelUpRequest += (d, t) => asks.Add(t);
+        Find(view, "Middle").SendMessage("OnPress", true);
+        EngineLoop.RunFrames(10);
+        Assert.Single(asks);
+        GUIGlobalEvent.Instance().PetLevelUpRst(Pet(0, 102, false, 350));
+        EngineLoop.RunFrames(4);
+        Find(view, "Middle").SendMessage("OnPress", false);
+        EngineLoop.RunFrames(10);
+        Assert.Equal(new[] { E_DragonSoulType.Middle, E_DragonSoulType.Middle }, asks.ToArray());
+    }
+}
