@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A slot of the arena ladder: the player in it, where the player's model shows and the VIP badge.
+/// A slot of the arena ladder: the player in it, where the player's model shows; its VIP badge goes under vipParentTs.
 /// </summary>
 public class QualifyVisitor : UIVisitor
 {
@@ -9,7 +9,6 @@ public class QualifyVisitor : UIVisitor
     /// The spot of the player's model (a UIModleView).
     /// </summary>
     public Transform roleTransform;
-    public Transform vipParentTs;
 
     /// <summary>
     /// Shows the VIP badge of the level (none at 0).
