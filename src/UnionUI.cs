@@ -3644,7 +3644,7 @@ public class UnionUI : UILogicBase<UnionUI>
                     applyTime = applyTime_tempDt_zero.AddMinutes(applyTime1);
                 }
 				openTime = applyTime.AddMinutes(unionTerritoryCfg.BidStartTime);
-				endTime = CalculateNextOpenTime(openTime,unionTerritoryCfg, false);
+				endTime = CalculateNextOpenTime(openTime,unionTerritoryCfg, curIsApplyDay1);
 			}
 			else
 			{
@@ -3848,7 +3848,7 @@ public class UnionUI : UILogicBase<UnionUI>
     DateTime CalculateNextOpenTime(DateTime openTime, UnionManorConfig unionTerritoryCfg, bool curIsDay1)
     {
         // A non-negative day gap means the next open day falls later in the same week. Otherwise
-        // it wraps to next week, adding 7 - Day1 + Day2 - 7 days.
+        // it wraps to next week's Day1 at Time1, 7 - Day2 + Day1 days on.
         int day_gap = 0;
         if (curIsDay1)
         {
@@ -3866,9 +3866,9 @@ public class UnionUI : UILogicBase<UnionUI>
         }
         else
         {
-            int add_day = 7 - unionTerritoryCfg.Day1;
-            add_day += unionTerritoryCfg.Day2 - 7;
-            endTime = openTime_zero.AddDays(add_day).AddMinutes(unionTerritoryCfg.Time2);
+            int add_day = 7 - unionTerritoryCfg.Day2;
+            add_day += unionTerritoryCfg.Day1;
+            endTime = openTime_zero.AddDays(add_day).AddMinutes(unionTerritoryCfg.Time1);
         }
         // The result is shifted back by BidStartTime, so it marks the next apply time rather than
         // the next open time.

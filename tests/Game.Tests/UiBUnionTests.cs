@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// The union screen, opened by its manager, fed by the union events.
+public class UiBUnionTests : UiBTest
+{
+    static GameObject Open(bool hasUnion)
+    {
+        UnionManager.Instance().OnEnter();
+        GUIGlobalEvent.Instance().SetUnionType(hasUnion);
+        return ComponentSingleton<UnionUI>.Ins.GetWinObj();
+    }
+
+    [Fact]
+    public void WithoutAUnionItJoinsCreatesWithoutForbiddenWordsAndSearches()
+    {
+        List<string> asks = new List<string>();
+        GUIGlobalEventHandler.Instance().OnRequestUnionJoinDatas += page => asks.Add("page " + page);
+        GUIGlobalEventHandler.Instance().OnRequestJoinUnion += id => asks.Add("join " + id);
+        GUIGlobalEventHandler.Instance().OnRequestCreateUnion += name => asks.Add("create " + name);
+        GUIGlobalEventHandler.Instance().OnRequestFindUnion += name => asks.Add("find " + name);
+        GameObject view = Open(false);
+        Assert.Equal(3, Cells<UIVisitor>(Find(view, "Tabs")).Length);
+        GUIGlobalEvent.Instance().RefreshUnionJoinDatas(0, new[] { new UnionInfoData { unionID = 4, name = "Wolves", memberCount = 3, LimitCount = 20 } });
+        UnionCommon row = Assert.Single(Cells<UnionCommon>(Find(view, "Unions")));
+        Assert.Equal("(3/20)", row.m_memberCount.text);
+        row.m_btn.gameObject.SendMessage("OnClick");
+
+        Click(view, "NotUnion_1");
+        UnionCreateCom create = view.GetComponentInChildren<UnionCreateCom>();
+        create.m_create_input.value = "gm club";
+        Click(view, "CreateUnionBtn");
+        create.m_create_input.value = "Bears";
+        Click(view, "CreateUnionBtn");
+        Click(view, "NotUnion_2");
+        view.GetComponentInChildren<UnionFindCom>().m_find_input.value = "Owls";
+        Click(view, "FindUnionBtn");
+        Assert.Equal(new[] { "page 0", "join 4", "create Bears", "find Owls" }, asks.ToArray());
+    }
+
+    [Fact]
+    public void MembersShowTheirOfficeAndOfflineTimeFromTheStringTable()
+    {
+        int asks = 0;
+        ulong picked = 0;
+        GUIGlobalEventHandler.Instance().OnRequestMyUnionMemebers += () => asks++;
+        GUIGlobalEventHandler.Instance().OnUnionOpenMemberOption += (uid, trans) => picked = uid;
+        GameObject view = Open(true);
+        GUIGlobalEvent.Instance().ClickUnionMenu(0);
+        Assert.Equal(1, asks);
+        uint twoHoursAgo = (uint)(DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 7300);
+        GUIGlobalEvent.Instance().AddMyUnionMember(new[] {
+            new UnionMemberData { uid = 5, name = "Ann", unionJob = UnionMemberData.Union_Job.CDR, isOnline = true },
+            new UnionMemberData { uid = 6, name = "Bob", unionJob = UnionMemberData.Union_Job.NORMAL, offlineTime = twoHoursAgo } },
+            UnionMemberData.Union_Job.CDR, 2, 20);
+        UIVisitor[] rows = Cells<UIVisitor>(Find(view, "List"));
+        Assert.Equal(new[] { "Leader", "Member" }, Array.ConvertAll(rows, r => r.labels[3].text));
+        Assert.Equal("2 hours ago", rows[1].labels[4].text);
+        Assert.True(rows[0].sprites[1].enabled);
+        rows[1].gameObject.SendMessage("OnClick");
+        Assert.Equal(6ul, picked);
+    }
+
+    static UnionManorUIData Manor(int id)
+    {
+        return new UnionManorUIData { id = id, name = "M" + id };
+    }
+
+    [Fact]
+    public void TerritoryWarShowsTheMapTheScheduleAndBidsInSteps()
+    {
+        List<string> asks = new List<string>();
+        GUIGlobalEventHandler.Instance().OnRequestUnoinManorDetailInfo += id => asks.Add("detail " + id);
+        GUIGlobalEventHandler.Instance().OnUnionBidManor += (id, money) => asks.Add("bid " + id + " " + money);
+        GameObject view = Open(true);
+        GUIGlobalEvent.Instance().InitUnionManorDatas(new[] { Manor(1), Manor(2) });
+        UnionManorCom manor = view.GetComponentInChildren<UnionManorCom>();
+        Assert.True(manor.gameObject.activeSelf);
+        EngineLoop.RunFrame();
+        Assert.NotEmpty(manor.m_manorTimeScaleTrans.GetComponent<UILabel>().text);
+        manor.MapLevelVisitors[0].gameObject.SendMessage("OnClick");
+        GUIGlobalEvent.Instance().RefreshUnionManorInfo(1, "M1", EMobileUnionManorState.MUMS_BID_STATE, false, false, string.Empty, null, 0);
+        Assert.Equal("Fights Sat 20:00-20:30, Sun 20:00-20:30", manor.m_leftTimeExplain.text);
+        Assert.Equal("Bids Sat 10:00-Sat 12:00, Sun 10:00-Sun 12:00", manor.m_rightTimeExplain.text);
+
+        GUIGlobalEvent.Instance().RefreshUnionBidBox(1234);
+        Click(view, "AddBtn");
+        Click(view, "AddBtn");
+        Click(view, "MinusBtn");
+        Assert.Equal("50", manor.m_bidBox_Count.text);
+        Click(view, "BidButton");
+        Assert.Equal(new[] { "detail 1", "bid 1 50" }, asks.ToArray());
+    }
+
+    [Fact]
+    public void TerritoryTimelineWithoutAScheduleStopsInsteadOfRecursing()
+    {
+        GameObject view = Open(true);
+        GUIGlobalEvent.Instance().InitUnionManorDatas(new[] { Manor(2), Manor(1) });
+        UnionManorCom manor = view.GetComponentInChildren<UnionManorCom>();
+        Assert.True(manor.gameObject.activeSelf);
+        Assert.Null(manor.m_manorTimeScaleTrans.GetComponent<TimeCoolDown>());
+        Click(view, "CloseUIBtn");
+        Assert.False(ComponentSingleton<UnionUI>.Ins.IsShow);
+    }
+}
