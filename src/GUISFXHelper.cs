@@ -56,11 +56,24 @@ public static class GUISFXHelper
     }
 
     /// <summary>
-    /// A click on the item's icon sounds like its kind: equipment or other items.
+    /// A click on the item's icon sounds like its kind: equipment or other items. The icon's other
+    /// click handlers stay, and a new item replaces the sound of the one before.
     /// </summary>
     public static void SetUIItemSfx(GameObject go, UIItem item)
     {
-        E_SfxType sfx = item.isEquip() ? E_SfxType.zhuangbei : E_SfxType.daoju;
-        UIEventListener.Get(go).onClick = delegate { PlaySFX(sfx); };
+        UIEventListener listener = UIEventListener.Get(go);
+        listener.onClick -= PlayEquipSfx;
+        listener.onClick -= PlayItemSfx;
+        listener.onClick += item.isEquip() ? (UIEventListener.VoidDelegate)PlayEquipSfx : PlayItemSfx;
+    }
+
+    static void PlayEquipSfx(GameObject go)
+    {
+        PlaySFX(E_SfxType.zhuangbei);
+    }
+
+    static void PlayItemSfx(GameObject go)
+    {
+        PlaySFX(E_SfxType.daoju);
     }
 }

@@ -23,12 +23,6 @@ public abstract class UiBTest : EngineTest
         return null;
     }
 
-    public override void Dispose()
-    {
-        System.IO.File.AppendAllText("/tmp/uib/exc.txt", string.Join("\n", m_Exceptions));
-        base.Dispose();
-    }
-
     // The active cells of a list (under shown or hidden parents), templates left out.
     protected static T[] Cells<T>(GameObject root) where T : Component
     {
