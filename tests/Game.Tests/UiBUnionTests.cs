@@ -105,4 +105,34 @@ public class UiBUnionTests : UiBTest
         Click(view, "CloseUIBtn");
         Assert.False(ComponentSingleton<UnionUI>.Ins.IsShow);
     }
+
+    [Fact]
+    public void DonationTiersFollowTheTodayMaskAndTheShopSellsItsGoods()
+    {
+        MyPlayerInfo.Instance().MyAssetProperty = new AssetProperty(new DetailRoleInfo_CSharp());
+        List<string> asks = new List<string>();
+        GUIGlobalEventHandler.Instance().OnRequestRefreshDonateMenu += () => asks.Add("donations");
+        GUIGlobalEventHandler.Instance().OnUnionDonate += tier => asks.Add("donate " + tier);
+        GUIGlobalEventHandler.Instance().OnBuyUnionItem += slot => asks.Add("buy " + slot);
+        GameObject view = Open(true);
+        Click(view, "HasUnion_1");
+        GUIGlobalEvent.Instance().RefreshUnionDonateResInfo(500, 5, 3, 40);
+        GUIGlobalEvent.Instance().RefreshUnionDonateCFGInfo(1, 100, 10, 2000, 1);
+        UnionDonateCom donate = view.GetComponentInChildren<UnionDonateCom>();
+        Assert.Equal(new[] { false, true, false }, Array.ConvertAll(donate.m_btnDonate, b => b.isEnabled));
+        Assert.Equal("2000", donate.m_donate_middle_visitor.labels[2].text);
+        Assert.Equal("500", Find(view, "BotRes").GetComponent<UIVisitor>().labels[2].text);
+        Click(view, "DonateMiddleBtn");
+
+        GUIGlobalEvent.Instance().ClickUnionMenu(5);
+        GUIGlobalEvent.Instance().RefreshUnionShopItem(new UnionItem { uiIndex = 3, cfg = ItemConfigManager.Instance().GetItemConfigFromCSV(5003u), count = 2, cost = 30 });
+        UnionShopCom shop = view.GetComponentInChildren<UnionShopCom>();
+        UIVisitor goods = Assert.Single(Cells<UIVisitor>(shop.gameObject));
+        Assert.Equal("30", goods.labels[1].text);
+        goods.gameObject.SendMessage("OnClick");
+        GUIGlobalEvent.Instance().RefreshUnionShopItem(new UnionItem { uiIndex = 3, cfg = new ItemConfig() });
+        EngineLoop.RunFrame();
+        Assert.Empty(Cells<UIVisitor>(shop.gameObject));
+        Assert.Equal(new[] { "donations", "donate 2", "buy 3" }, asks.ToArray());
+    }
 }
