@@ -82,4 +82,30 @@ public class UiBPetTests : UiBTest
         EngineLoop.RunFrames(10);
         Assert.Equal(new[] { E_DragonSoulType.Middle, E_DragonSoulType.Middle }, asks.ToArray());
     }
+
+    [Fact]
+    public void PetSoulsCraftWhenFullPlunderTargetsAskToPlunderAndRevengeListsTheRobbers()
+    {
+        GameObject view = OpenWithPets();
+        List<string> asks = new List<string>();
+        GUIGlobalEventHandler.Instance().OnRequestSynthesisDragonSoul += t => asks.Add("craft " + t);
+        GUIGlobalEventHandler.Instance().OnRequestRobPlayer += p => asks.Add("plunder " + p);
+        GUIGlobalEvent.Instance().ClickPetUIBtn(PetUI.EButtonType.Soul);
+        GUIGlobalEvent.Instance().RefreshDragonSoulChipLockInfo(0, false, 0, 0);
+        GUIGlobalEvent.Instance().RefreshDragonSoulChipLockInfo(1, false, 0, 0);
+        GUIGlobalEvent.Instance().RefreshDragonSoulChips(new[] { 1, 3, 2 }, new[] { 2, 2, 2 }, new[] { 4, 4, 4, 4 }, new[] { 1, 1, 1, 1 }, new int[5], new int[5]);
+        Assert.Equal("1/2", Find(view, "Low1").GetComponent<UIVisitor>().labels[0].text);
+        Click(view, "LowSoulBtn");
+        Click(view, "MiddleSoulBtn");
+
+        GUIGlobalEvent.Instance().RefreshRobPlayerInfos(2, 77, "Thief", E_JOB_TYPE.ARCHER, 30, 1, E_DragonSoulType.Middle, 0, null);
+        UIVisitor target = Assert.Single(Cells<UIVisitor>(Find(view, "Players")));
+        Assert.Equal("Thief", target.labels[0].text);
+        Click(view, "RobBtn_2");
+        Assert.Equal(new[] { "craft Middle", "plunder 2" }, asks.ToArray());
+
+        GUIGlobalEvent.Instance().InitPetRevengeList(new List<PetRevengeData> { new PetRevengeData(new PetRevengeInfo { roleName = "Robber", roleLevel = 12 }) });
+        Assert.True(Find(view, "Revenge").activeSelf);
+        Assert.Contains(Cells<PetRevengeElement>(Find(view, "Revenge")), r => r.m_nameLabel.text == "Robber");
+    }
 }
