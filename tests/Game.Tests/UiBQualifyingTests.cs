@@ -59,4 +59,30 @@ public class UiBQualifyingTests : UiBTest
         Click(view, "ExitButton");
         Assert.False(ComponentSingleton<QualifyingUI>.Ins.IsShow);
     }
+
+    [Fact]
+    public void ArenaButtonRefreshesPaysTheCooldownOrBuysChallengesAndAwardsArePickedUp()
+    {
+        List<string> asks = new List<string>();
+        GUIGlobalEventHandler.Instance().OnQualifyRefreshChallengePlayers += () => asks.Add("refresh");
+        GUIGlobalEventHandler.Instance().OnQualifyRevertAgainTime += () => asks.Add("skip wait");
+        GUIGlobalEventHandler.Instance().OnQualifyRevertTodayCount += () => asks.Add("buy");
+        GUIGlobalEventHandler.Instance().OnQualifyGetAward += () => asks.Add("award");
+        GUIGlobalEventHandler.Instance().OnBeginQualifyPray += () => asks.Add("pray");
+        ChallengeManager.Instance().OnEnter();
+        GameObject view = ComponentSingleton<QualifyingUI>.Ins.GetWinObj();
+        GUIGlobalEvent.Instance().RefreshQualifyRemainCountAndAgainTime(0, 5, 0, 10, 20);
+        Click(view, "RevertButton");
+        GUIGlobalEvent.Instance().RefreshQualifyRemainCountAndAgainTime(3, 5, 2, 10, 20);
+        Click(view, "RevertButton");
+        EngineLoop.RunFrames(70);
+        Click(view, "RevertButton");
+        Assert.Equal("3/5", view.GetComponent<QualifyingAccessor>().m_remainCount.text);
+
+        GUIGlobalEvent.Instance().RefreshQualifyAwardLeftTime(0);
+        Assert.True(view.GetComponent<QualifyingAccessor>().m_box_btnRoot.gameObject.activeSelf);
+        Click(view, "AwardButton");
+        Click(view, "PrayButton");
+        Assert.Equal("refresh buy skip wait refresh refresh award pray", string.Join(" ", asks));
+    }
 }
