@@ -135,4 +135,31 @@ public class UiBUnionTests : UiBTest
         Assert.Empty(Cells<UIVisitor>(shop.gameObject));
         Assert.Equal(new[] { "donations", "donate 2", "buy 3" }, asks.ToArray());
     }
+
+    [Fact]
+    public void ManagementOffersAMembersOrTheLeadersButtons()
+    {
+        List<string> asks = new List<string>();
+        GUIGlobalEventHandler.Instance().OnRequestExitUnion += () => asks.Add("quit");
+        GUIGlobalEventHandler.Instance().OnRequestImpeachUnionDCR += () => asks.Add("impeach");
+        GUIGlobalEventHandler.Instance().OnRequestDissolveUnion += () => asks.Add("dissolve");
+        GameObject view = Open(true);
+        UnionMemberData[] members = { new UnionMemberData { uid = 5, name = "Ann" } };
+        GUIGlobalEvent.Instance().AddMyUnionMember(members, UnionMemberData.Union_Job.NORMAL, 1, 20);
+        Click(view, "UnionManagerBtn");
+        GameObject list = Find(view, "SecondList");
+        Assert.Equal(2, Cells<UIVisitor>(list).Length);
+        Click(list, "1");
+        Click(list, "0");
+        Assert.False(Cells<UIVisitor>(list)[0].GetComponent<BoxCollider>().enabled);
+        EngineLoop.RunFrames(160);
+        Assert.True(Cells<UIVisitor>(list)[0].GetComponent<BoxCollider>().enabled);
+
+        GUIGlobalEvent.Instance().SetUnionType(true);
+        GUIGlobalEvent.Instance().AddMyUnionMember(members, UnionMemberData.Union_Job.CDR, 1, 20);
+        Click(view, "UnionManagerBtn");
+        Assert.Equal(8, Cells<UIVisitor>(list).Length);
+        Click(list, "3");
+        Assert.Equal(new[] { "quit", "impeach", "dissolve" }, asks.ToArray());
+    }
 }
