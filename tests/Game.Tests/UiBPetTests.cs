@@ -108,4 +108,23 @@ public class UiBPetTests : UiBTest
         Assert.True(Find(view, "Revenge").activeSelf);
         Assert.Contains(Cells<PetRevengeElement>(Find(view, "Revenge")), r => r.m_nameLabel.text == "Robber");
     }
+
+    [Fact]
+    public void PetBattleSlotsShowTheServersListAndADraggedPetSendsTheNewList()
+    {
+        GameObject view = OpenWithPets();
+        PetEquipItem first = new PetEquipItem { cfg = PetConfigManager.Instance().GetPetConfig(101u), uiIndex = 0 };
+        GUIGlobalEvent.Instance().RefreshPetBattleSlot(new PetEquipItem[] { first, null, null });
+        PetInfoElement[] pets = Cells<PetInfoElement>(Find(view, "Pets"));
+        Assert.True(pets[0].m_battleFlag.enabled);
+        Assert.False(pets[1].m_battleFlag.enabled);
+        List<PetEquipItem[]> sent = new List<PetEquipItem[]>();
+        GUIGlobalEventHandler.Instance().OnRefreshLastPetEquipDatas += list => sent.Add(list);
+        Find(view, "One").SendMessage("OnPress", true);
+        Find(view, "Two").SendMessage("OnDrop", Find(view, "One"));
+        Assert.Empty(sent);
+        EngineLoop.RunFrame();
+        PetEquipItem[] battle = Assert.Single(sent);
+        Assert.Equal(new PetEquipItem[] { null, first, null }, battle);
+    }
 }

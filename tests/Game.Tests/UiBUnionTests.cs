@@ -162,4 +162,31 @@ public class UiBUnionTests : UiBTest
         Click(list, "3");
         Assert.Equal(new[] { "quit", "impeach", "dissolve" }, asks.ToArray());
     }
+
+    [Fact]
+    public void BossesOpenForTheLeaderAndBlessingsCountDown()
+    {
+        List<string> asks = new List<string>();
+        GUIGlobalEventHandler.Instance().OnRequestUnionBossMenu += () => asks.Add("bosses");
+        GUIGlobalEventHandler.Instance().OnOpenUnionBoss += id => asks.Add("open " + id);
+        GUIGlobalEventHandler.Instance().OnBuffInfoOfUnionReq += () => asks.Add("blessings");
+        GameObject view = Open(true);
+        Click(view, "HasUnion_2");
+        UnionBossUI first = new UnionBossUI { id = 1, name = "Golem" };
+        GUIGlobalEvent.Instance().SetUnionBossList(new[] { first, new UnionBossUI { id = 2, name = "Dragon", m_lock = true } }, UnionMemberData.Union_Job.CDR, false);
+        UnionBossElement[] bosses = Cells<UnionBossElement>(Find(view, "Bosses"));
+        Assert.Equal("Golem", bosses[1].m_lockLabel.text);
+        Assert.False(bosses[1].m_openBtn.isEnabled);
+        bosses[0].m_openBtn.gameObject.SendMessage("OnClick");
+        GUIGlobalEvent.Instance().RefreshUnionBossFighting(first, 3600);
+        EngineLoop.RunFrame();
+        Assert.Equal("00:59:59", Find(view, "Left").GetComponent<UILabel>().text);
+
+        Click(view, "HasUnion_4");
+        GUIGlobalEvent.Instance().RefreshUnionBlessingData(new List<UnionBlessingData> { new UnionBlessingData { buffType = EBuffTypeInUnion.EBuffType_SingleCopy_EXP, leftTime = 90 } });
+        GUIGlobalEvent.Instance().SetUnionBuffEffect(EBuffTypeInUnion.EBuffType_SingleCopy_EXP, 30);
+        EngineLoop.RunFrame();
+        Assert.Equal("00:00:29", Assert.Single(Cells<UIVisitor>(Find(view, "Blessings"))).labels[1].text);
+        Assert.Equal(new[] { "bosses", "open 1", "blessings" }, asks.ToArray());
+    }
 }
