@@ -392,7 +392,8 @@ public class UIGridPet : UIWidgetContainer
 				if (isShowSpliter && i >= m_activeLen)
 					pos = new Vector3(pos.x, m_activeLen % 2 == 0 ? pos.y - m_spliter_from_even : pos.y - m_spliter_from_odd, pos.z);
 
-				if (x >= maxPerLine)	
+				// maxPerLine 0 is one unbounded line, with no row step per cell.
+				if (x >= maxPerLine && maxPerLine > 0)	
 				{
 					y++;
 				}

@@ -195,7 +195,8 @@ public class UIGridPetMain : UIWidgetContainer
 					Vector3 pos = (arrangement == Arrangement.Horizontal) ? new Vector3(cellWidth * x, -cellHeight * y, z) : new Vector3(cellWidth * y, -cellHeight * x, z)
 						;
 				
-				if (x >= maxPerLine)	
+				// maxPerLine 0 is one unbounded line, with no row step per cell.
+				if (x >= maxPerLine && maxPerLine > 0)	
 					y++;
 
 	

@@ -119,11 +119,14 @@ public class UiBWidgetsTests : UiBTest
         GUIGlobalEvent.Instance().RefreshDragonMainInfo(null);
         EngineLoop.RunFrame();
         Dictionary<int, float> x = new Dictionary<int, float>();
+        Dictionary<int, float> y = new Dictionary<int, float>();
         foreach (PetInfoElement pet in grid.GetComponentsInChildren<PetInfoElement>())
         {
             x[pet.PetData.uiIndex] = pet.transform.localPosition.x;
+            y[pet.PetData.uiIndex] = pet.transform.localPosition.y;
         }
         Assert.Equal(new[] { 0f, 200f, 0f }, new[] { x[2], x[0], x[1] });
+        Assert.Equal(y[2], y[0]);
         Assert.True(grid.m_spliter.gameObject.activeSelf);
         Assert.Equal(2, grid.m_activeLen);
     }
@@ -198,5 +201,41 @@ public class UiBWidgetsTests : UiBTest
         Assert.Equal(0ul, equip.itemUID);
         Assert.False(equip.visitor.sprites[1].enabled);
         Assert.Equal(new[] { 7 }, clicks.ToArray());
+    }
+
+    [Fact]
+    public void PetStepStripWidensAndLightsTheCurrentStepAndLaysOutAOneLineGrid()
+    {
+        UIGridPetMain strip = Make<UIGridPetMain>("Steps");
+        strip.cellWidth = 100;
+        strip.cellWidthMax = 150;
+        strip.m_bigVec = new Vector3(1.2f, 1.2f, 1f);
+        strip.m_firstIconVec = new Vector3(-20, 0, 0);
+        strip.m_rankList = new uint[4];
+        strip.m_visitorList = new UIVisitor[4];
+        for (int i = 0; i < 4; i++)
+        {
+            UIVisitor step = Make<UIVisitor>("Step" + i, strip.transform);
+            step.sprites = new[] { Make<UISprite>("Icon", step.transform), Make<UISprite>("Rank", step.transform) };
+            strip.m_visitorList[i] = step;
+        }
+        strip.SetCurIndex(1);
+        EngineLoop.RunFrame();
+        Assert.Equal(new[] { -20f, 130f, 280f, 380f }, System.Array.ConvertAll(strip.m_visitorList, v => v.transform.localPosition.x));
+        Assert.Equal(strip.m_bigVec, strip.m_visitorList[1].transform.localScale);
+        Assert.Equal(Color.black, strip.m_visitorList[0].sprites[0].color);
+        strip.SetCurIndex(3);
+        strip.repositionNow = true;
+        EngineLoop.RunFrame();
+        Assert.Equal(new[] { -20f, 80f, 180f, 330f }, System.Array.ConvertAll(strip.m_visitorList, v => v.transform.localPosition.x));
+
+        UIGridPetMain grid = Make<UIGridPetMain>("Grid");
+        grid.sorted = true;
+        for (int i = 0; i < 3; i++)
+        {
+            Make<UIWidget>("Cell" + i, grid.transform);
+        }
+        grid.Reposition();
+        Assert.Equal(new Vector3(400, 0, 0), grid.transform.GetChild(2).localPosition);
     }
 }
