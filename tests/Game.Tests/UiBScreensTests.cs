@@ -177,6 +177,22 @@ public class UiBSweepTests : UiBTest
         Click(rewards, "Close");
         Assert.False(ComponentSingleton<SweepRewardUI>.Ins.IsShow);
     }
+
+    [Fact]
+    public void SweepDialogsCloseOnceTheLevelUpMessageIsConfirmedOrTheBagIsToBeCleaned()
+    {
+        MenuPlatform.Ins.Show("SpeedySweepUI");
+        ComponentSingleton<SweepRewardUI>.Ins.Show();
+        GUIGlobalEvent.Instance().LevelUpCallBack();
+        Assert.True(ComponentSingleton<SpeedySweepUI>.Ins.IsShow);
+        Click(ComponentSingleton<MSGBoxUI>.Ins.GetWinObj(), "ConfirmBtn");
+        Assert.False(ComponentSingleton<SpeedySweepUI>.Ins.IsShow);
+        Assert.False(ComponentSingleton<SweepRewardUI>.Ins.IsShow);
+
+        MenuPlatform.Ins.Show("SpeedySweepUI");
+        GUIGlobalEvent.Instance().HandleCloseUIWhenGotoCleanBag();
+        Assert.False(ComponentSingleton<SpeedySweepUI>.Ins.IsShow);
+    }
 }
 
 public class UiBGiftAndNoticeTests : UiBTest
