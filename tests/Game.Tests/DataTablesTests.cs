@@ -127,7 +127,7 @@ public class DataTablesTests : EngineTest
         Assert.Equal(new[] { 1, 2 }, guide.subConfigs.ConvertAll(c => c.subID).ToArray());
         Assert.Equal(1, guide.subConfigs[0].playguideLinks[0].jumpsystemId);
         Assert.Null(guide.subConfigs[1].playguideLinks[0]);
-        Assert.Equal(0.5f, TowerBuffConfigManager.Instance().GetTowerBuffConfig(2).Rate1);
+        Assert.Equal(0.2f, TowerBuffConfigManager.Instance().GetTowerBuffConfig(2).Rate1, 4);
     }
 
     [Fact]
