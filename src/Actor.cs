@@ -392,7 +392,7 @@ public class Actor : MonoBehaviour
     }
 
     /// <summary>
-    /// The states every fighter has; players move with PlayerStateMove and may gather.
+    /// The states every actor has; players move with PlayerStateMove and may gather.
     /// </summary>
     protected virtual void _InitStates()
     {
@@ -414,6 +414,9 @@ public class Actor : MonoBehaviour
         // Coming back to life plays the spawn again.
         AddState(EActorState.Relife, new ActorStateBorn(this));
         AddState(EActorState.SimpleAnim, new ActorStateSimpleAnim(this));
+        // A show clip (a model clicked on, a victory), and a walk about its spawn while idle.
+        AddState(EActorState.Display, new ActorStateDisplay(this));
+        AddState(EActorState.Patrol, new ActorStatePatrol(this));
     }
 
     protected virtual InputHandler _CreateInputHandler()

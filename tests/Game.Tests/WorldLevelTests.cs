@@ -1,0 +1,58 @@
+using UnityEngine;
+
+// A level as the program enters it (the hero as the server describes him, then the level loaded),
+// and the fighters its code makes there.
+public abstract class WorldLevelTests : EngineTest
+{
+    protected WorldLevelTests() { Application.logMessageReceived += (c, st, t) => { if (t == LogType.Exception) System.Console.WriteLine("DBGEX " + c + "\n" + st); }; } // DEBUG
+
+    protected static void Feed(MsgBase msg)
+    {
+        byte[] bytes = msg.GetBytes();
+        MsgHandlers.HandleMsg(MComm.CommIns, System.BitConverter.ToUInt16(bytes, 2), msg.GetMsgLen(), bytes, 0);
+    }
+
+    // heroClips: the hero model's clips (see Clips).
+    protected static LocalPlayer EnterLevel(int iLevelID = 1001, params object[] heroClips)
+    {
+        StartDirector();
+        if (heroClips.Length > 0)
+        {
+            GamePlayEvent.Instance().OnPlayerCreated += (actor, bLocal) => Clips(actor, heroClips);
+        }
+        MyPlayerInfo.Instance().Account = "hero";
+        GCRoleDetailInfo detail = new GCRoleDetailInfo();
+        detail.roleID = 7;
+        detail.detailRoleInfo.basicInfo.roleName = "Hero";
+        detail.detailRoleInfo.basicInfo.roleLevel = 10;
+        detail.detailRoleInfo.curHp = detail.detailRoleInfo.maxHp = 1000;
+        detail.detailRoleInfo.curMp = detail.detailRoleInfo.maxMp = 100;
+        Feed(detail);
+        GameDirector.Instance().ChangeGameState(EGameState.Loading, iLevelID);
+        RunUntil(() => ActorManager.Instance().LocalPlayer != null && ActorManager.Instance().LocalPlayer.State == EActorState.Move, 60);
+        return ActorManager.Instance().LocalPlayer;
+    }
+
+    // A monster as the level's spawns make it (team 2 fights the hero's team 0).
+    protected static Monster Spawn(int iCfgID, Vector3 pos, int iTeam = 2, int iHP = 100)
+    {
+        return MonsterSpawner.SpawnMonster(iCfgID, MonsterSpawner.GenMonsterID(), pos, Quaternion.identity, iTeam, 0, 0, true, iHP, iHP);
+    }
+
+    // The model's clips, before the actor starts: the art is blank, a clip is a name and a length.
+    protected static void Clips(Component actor, params object[] namesAndLengths)
+    {
+        Animation anim = actor.gameObject.AddComponent<Animation>();
+        for (int i = 0; i < namesAndLengths.Length; i += 2)
+        {
+            AnimationClip clip = new AnimationClip();
+            clip.length = (float)namesAndLengths[i + 1];
+            anim.AddClip(clip, (string)namesAndLengths[i]);
+        }
+    }
+
+    protected static void Frames(float fSeconds)
+    {
+        EngineLoop.RunFrames(Mathf.CeilToInt(fSeconds / Time.FrameTime));
+    }
+}
