@@ -75,11 +75,6 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
         get { return false; }
     }
 
-    protected override bool NeedInUIList
-    {
-        get { return false; }
-    }
-
     protected override void InitMenuProc()
     {
         base.InitMenuProc();
@@ -474,5 +469,8 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
         }
         _UpdateIndicators(m_EnemyIndicators);
         _UpdateIndicators(m_PVPIndicators);
+        // The battle's stick works while this screen is the top one: asking MenuPlatform turns it
+        // on or off.
+        _ = MenuPlatform.Ins.IsCurMainUI;
     }
 }

@@ -38,7 +38,16 @@ public class GameDirector : MonoBehaviour
     /// </summary>
     private bool m_bRoleSelected = false;
 
-    public bool JoystickSimCursor { get; set; }
+    private GlobalJoystickHandler m_JoystickHandler;
+
+    /// <summary>
+    /// The gamepad's simulated cursor over the menus (a level turns it off).
+    /// </summary>
+    public bool JoystickSimCursor
+    {
+        get { return GlobalJoystickHandler.EnableSimCursor; }
+        set { m_JoystickHandler.SetJoystickSimCursorEnabled(value); }
+    }
 
     public GameStateBase CurGameState
     {
@@ -59,6 +68,12 @@ public class GameDirector : MonoBehaviour
         DontDestroyOnLoad(gameObject);
         Logger.ms_bEnabled = Debug.isDebugBuild;
         gameObject.AddComponent<CatchException>();
+        // The device's own screen size (the low quality setting halves it), the gamepad's cursor
+        // and the back key, as the first scene had them.
+        GameInfo.Instance().ScreenWidth = Screen.width;
+        GameInfo.Instance().ScreenHeight = Screen.height;
+        m_JoystickHandler = gameObject.AddComponent<GlobalJoystickHandler>();
+        new GameObject("BackFunctionCrtl").AddComponent<BackFunctionCrtl>();
         Logger.Log("GameDirector started", typeof(GameDirector));
 
         // The server's first map switch after login (no town or level yet) starts the loading, and

@@ -12,22 +12,34 @@ public abstract class WorldLevelTests : EngineTest
         MsgHandlers.HandleMsg(MComm.CommIns, System.BitConverter.ToUInt16(bytes, 2), msg.GetMsgLen(), bytes, 0);
     }
 
-    // heroClips: the hero model's clips (see Clips).
-    protected static LocalPlayer EnterLevel(int iLevelID = 1001, params object[] heroClips)
+    // The program started and logged in: the selected role's detail as the server sends it.
+    protected static DetailRoleInfo_CSharp StartAs(E_JOB_TYPE eJob = E_JOB_TYPE.WARRIOR)
     {
         StartDirector();
-        if (heroClips.Length > 0)
-        {
-            GamePlayEvent.Instance().OnPlayerCreated += (actor, bLocal) => Clips(actor, heroClips);
-        }
         MyPlayerInfo.Instance().Account = "hero";
         GCRoleDetailInfo detail = new GCRoleDetailInfo();
         detail.roleID = 7;
         detail.detailRoleInfo.basicInfo.roleName = "Hero";
+        detail.detailRoleInfo.basicInfo.roleClass = (int)eJob;
         detail.detailRoleInfo.basicInfo.roleLevel = 10;
         detail.detailRoleInfo.curHp = detail.detailRoleInfo.maxHp = 1000;
         detail.detailRoleInfo.curMp = detail.detailRoleInfo.maxMp = 100;
+        detail.detailRoleInfo.redCrystal = 10;
+        detail.detailRoleInfo.blueCrystal = 50;
+        detail.detailRoleInfo.actionPoint.curActionPoint = 148;
+        detail.detailRoleInfo.actionPoint.nextAddOnePointTime = 200;
         Feed(detail);
+        return detail.detailRoleInfo;
+    }
+
+    // heroClips: the hero model's clips (see Clips).
+    protected static LocalPlayer EnterLevel(int iLevelID = 1001, params object[] heroClips)
+    {
+        if (heroClips.Length > 0)
+        {
+            GamePlayEvent.Instance().OnPlayerCreated += (actor, bLocal) => Clips(actor, heroClips);
+        }
+        StartAs();
         GameDirector.Instance().ChangeGameState(EGameState.Loading, iLevelID);
         RunUntil(() => ActorManager.Instance().LocalPlayer != null && ActorManager.Instance().LocalPlayer.State == EActorState.Move, 60);
         return ActorManager.Instance().LocalPlayer;
