@@ -345,6 +345,15 @@ public class Actor : MonoBehaviour
         }
         m_BaseScale = transform.localScale;
         m_TargetRotation = transform.rotation;
+        // A blank model (its art not loaded) gets the body its prefab has: a character controller
+        // of the actor's size, which triggers and pickups touch.
+        if (GetComponent<Collider>() == null && m_ActorConfig != null)
+        {
+            CharacterController body = gameObject.AddComponent<CharacterController>();
+            body.radius = m_ActorConfig.Radius;
+            body.height = m_ActorConfig.Height;
+            body.center = new Vector3(0, m_ActorConfig.Height * 0.5f, 0);
+        }
         m_AnimProxy = new AnimationProxy(GetComponentInChildren<Animation>(), this);
         m_Locomotion = new Locomotion(this, GetComponent<NavMeshAgent>(), GetComponent<CharacterController>());
 

@@ -279,15 +279,13 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
     }
 
     /// <summary>
-    /// The boss bar at the top goes from iLastHP to iCurHP (0: the boss is down).
+    /// The boss bar at the top goes from iLastHP to iCurHP (0: the boss is down, and the bar hides
+    /// itself).
     /// </summary>
     private void RefreshMiddleHp(uint id, int iLastHP, int iCurHP, int maxHP, string name, int level, EMonsterType monsterType)
     {
         BossSpecialHP bossHp = m_accessor.m_bossHp;
-        if (iCurHP > 0)
-        {
-            bossHp.gameObject.SetActive(true);
-        }
+        bossHp.gameObject.SetActive(true);
         bossHp.RefreshHP((uint)id, iLastHP, iCurHP, (int)maxHP, (string)name, (int)level, (EMonsterType)monsterType);
     }
 
