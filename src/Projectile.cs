@@ -192,10 +192,13 @@ public class Projectile : MonoBehaviour
 			{
 				// Damage is tried at most once per interval while hits remain.
 				bool bExcuted = BattleHelper.DoProjectileDamage(this);
+				if (bExcuted)
+				{
+					m_DamageCountRT--;
+				}
 				if (bExcuted && !string.IsNullOrEmpty(m_HitSFX))
 				{
 					BattleHelper.PlaySFX(m_HitSFX, m_Transform.position, null, m_Caster.PlayerType);
-					m_DamageCountRT--;
 				}
 
 				if (bExcuted && !m_Penetrate)

@@ -46,6 +46,7 @@ public class SkillDamageRegionFan : SkillDamageRegion
         if (!defender.ActorCfg.SquareBody)
         {
             Vector3 vTargetDir = defender.HurtPoint - m_Center;
+            vTargetDir.y = 0f;
             float fCheckRadius = m_fRadius + defender.HurtRadius;
             if (vTargetDir.sqrMagnitude > fCheckRadius * fCheckRadius)
             {

@@ -1,0 +1,248 @@
+using UnityEngine;
+using Xunit;
+
+// The combat rules: who is a target, how a hit lands and how much it takes, the fighting power, buffs,
+// projectiles and hurting zones.
+public class WorldCombatTests : WorldLevelTests
+{
+    // A fighter's gear, as the properties' equipment layer.
+    static void Gear(Actor actor, E_PROPERTY eProp, float fValue)
+    {
+        actor.Property.setProperty(E_PROPERTY_ITEM_TYPE.EQUIP, eProp, fValue);
+    }
+
+    [Fact]
+    public void AnEnemyIsTheNearestBeatableFoeThatCanBeSeenAndItIsWokenByBeingChosen()
+    {
+        LocalPlayer hero = EnterLevel();
+        Monster shadow = Spawn(1, new Vector3(1, 0, 0));
+        Monster shielded = Spawn(1, new Vector3(2, 0, 0));
+        Monster far = Spawn(1, new Vector3(6, 0, 0));
+        Monster ally = Spawn(1, new Vector3(0, 0, 1), 0);
+        EngineLoop.RunFrame();
+        shadow.Invisible = true;
+        shielded.Unbeatable = true;
+
+        Assert.Same(far, BattleHelper.SelectEnemy(hero));
+        Assert.True(far.IsActived());
+        Assert.False(shielded.IsActived());
+        Assert.Same(shielded, BattleHelper.SelectEnemy(hero, 5f, far));
+        Assert.False(BattleHelper.CanBeEnemy(hero, ally));
+        Assert.True(BattleHelper.HaveEnemyInRange(hero, 1.5f));
+        shielded.Unbeatable = false;
+        Assert.Same(shielded, BattleHelper.SelectEnemy(hero));
+    }
+
+    [Fact]
+    public void ACastHitsTheFoesInItsFanHalfwayThroughItsClipAndAShieldedFoeTakesNothing()
+    {
+        LocalPlayer hero = EnterLevel(1001, "attack1", 1f);
+        Gear(hero, E_PROPERTY.HIT, 1f);
+        Gear(hero, E_PROPERTY.ATK_FINAL, 100f);
+        Monster front = Spawn(1, new Vector3(2, 0, 0), 2, 1000);
+        Monster behind = Spawn(1, new Vector3(-2, 0, 0), 2, 1000);
+        Monster shielded = Spawn(1, new Vector3(2, 0, 1), 2, 1000);
+        EngineLoop.RunFrame();
+        foreach (Monster m in new[] { front, behind, shielded })
+        {
+            m.FirstVisibled();
+            m.SetInputPaused(true);
+        }
+        shielded.Unbeatable = true;
+        Gear(front, E_PROPERTY.ATK_FINAL, 1000f);
+        front.ActorData.CanRebound = true;
+        front.ActorData.ReboundFactor = 0.25f;
+
+        hero.ActorEvent.RequestUseSkill(new UseSkillParam(0));
+        Assert.Equal(EActorState.Skill, hero.State);
+        Assert.Equal(0.5f, hero.ActorData.SkillCD[0]);
+        Frames(0.4f);
+        Assert.Equal(1000, front.ActorData.HP);
+        Frames(0.2f);
+        int iTaken = 1000 - front.ActorData.HP;
+        Assert.InRange(iTaken, 60, 330);
+        Assert.Equal(1000, behind.ActorData.HP);
+        Assert.Equal(1000, shielded.ActorData.HP);
+        Assert.True(1000 - hero.ActorData.HP >= iTaken / 3 - 1);
+        Assert.Same(front, hero.ActorData.Enemy);
+        Frames(0.6f);
+        Assert.Equal(EActorState.Move, hero.State);
+    }
+
+    [Fact]
+    public void AMissArmsTheDodgersCounterAndShowsAsAMissOverTheFoe()
+    {
+        LocalPlayer hero = EnterLevel();
+        Monster goblin = Spawn(1, new Vector3(0, 0, 2), 2, 1000);
+        EngineLoop.RunFrame();
+        goblin.FirstVisibled();
+        goblin.SetInputPaused(true);
+        ReactSkillConfig slash = SkillConfigManager.Instance().GetSkillConfig(10001);
+
+        Assert.False(BattleHelper.DoCombatSkillEffect(hero, slash, new SkillDamageRegionFan(hero.Position, Vector3.forward, 3, 120)));
+        Assert.True(goblin.ActorData.InDodge);
+        Assert.Equal(1000, goblin.ActorData.HP);
+        Assert.NotNull(Object.FindObjectOfType<BattleHUDUIHurt>());
+
+        Gear(goblin, E_PROPERTY.HIT, 1f);
+        Gear(goblin, E_PROPERTY.COUNTER_ATTACK, 1f);
+        Assert.True(BattleHelper.DoCombatSkillEffect(goblin, slash, new SkillDamageRegionFan(goblin.Position, Vector3.back, 3, 120)));
+        Assert.False(goblin.ActorData.InDodge);
+        Assert.InRange(1000 - hero.ActorData.HP, 18, 45);
+    }
+
+    [Fact]
+    public void DamageIsHitOrMissThenCriticalThenBlockedWithAFivePercentSpread()
+    {
+        LocalPlayer hero = EnterLevel();
+        Monster goblin = Spawn(1, new Vector3(0, 0, 20), 2, 1000);
+        EngineLoop.RunFrame();
+        Gear(hero, E_PROPERTY.ATK_FINAL, 100f);
+        Gear(goblin, E_PROPERTY.TOUGH, 100000f);
+        Assert.False(DamageCalculator.CalculateAttackDamage(hero, goblin).bHit);
+
+        Gear(hero, E_PROPERTY.HIT, 1f);
+        int iCrits = 0;
+        for (int i = 0; i < 300; i++)
+        {
+            DamageResult r = DamageCalculator.CalculateAttackDamage(hero, goblin);
+            Assert.True(r.bHit);
+            Assert.InRange(r.uiDamage, r.eCritical == ECriticalType.Critical ? 114u : 95u, r.eCritical == ECriticalType.Critical ? 126u : 105u);
+            iCrits += r.eCritical == ECriticalType.Critical ? 1 : 0;
+        }
+        Assert.InRange(iCrits, 1, 30);
+
+        Gear(hero, E_PROPERTY.EX_HIT_RATE, 1f);
+        Gear(goblin, E_PROPERTY.BLOCK, 1f);
+        Gear(goblin, E_PROPERTY.DMG_REDUCE, 0.5f);
+        DamageResult ex = DamageCalculator.CalculateAttackDamage(hero, goblin);
+        Assert.Equal(ECriticalType.ExCritical, ex.eCritical);
+        Assert.True(ex.bBlock);
+        Assert.InRange(ex.uiDamage, 71u, 79u);
+
+        DamageResult skill = DamageCalculator.CalculateSkillDamage(hero.Property, goblin.Property, SkillConfigManager.Instance().GetSkillConfig(10002));
+        Assert.InRange(skill.uiDamage, 149u, 166u);
+    }
+
+    [Fact]
+    public void FightingPowerIsEveryStaticPropertyByItsFactorPlusTheSkillsPower()
+    {
+        LocalPlayer hero = EnterLevel();
+        float fBase = PowerCalculator.CalculatePower(EActorType.Player, hero.Property, null);
+        Gear(hero, E_PROPERTY.ATK, 50f);
+        Gear(hero, E_PROPERTY.DEF, 20f);
+        Assert.Equal(fBase + 70f, PowerCalculator.CalculatePower(EActorType.Player, hero.Property, null), 3);
+        Assert.Equal(fBase + 120f, PowerCalculator.CalculatePower(EActorType.Player, hero.Property, new uint[] { 10002, 0, 99999 }), 3);
+        Assert.Equal(0f, PowerCalculator.CalculatePower(EActorType.Monster, hero.Property, null));
+
+        PetConfig wolf = new PetConfig();
+        wolf.damage = 20;
+        wolf.hp = 200;
+        wolf.hit = 0.5f;
+        wolf.skillIdList = new uint[] { 10002 };
+        Assert.Equal(270.5f, PowerCalculator.calcuPetRawPower(wolf), 3);
+    }
+
+    [Fact]
+    public void ABuffRaisesItsPropertyOnTheBuffLayerWhileItLastsAndAPoisonTicksItsDurationOnly()
+    {
+        LocalPlayer hero = EnterLevel();
+        Monster goblin = Spawn(1, new Vector3(0, 0, 30), 0, 1000);
+        EngineLoop.RunFrame();
+        goblin.FirstVisibled();
+        Gear(hero, E_PROPERTY.ATK, 100f);
+
+        hero.BuffHandler.AddBuff(1, hero);
+        Assert.Equal(120f, hero.GetFinalProperty(E_PROPERTY.ATK), 3);
+        hero.BuffHandler.AddBuff(1, hero);
+        Assert.Equal(120f, hero.GetFinalProperty(E_PROPERTY.ATK), 3);
+        Frames(29.9f);
+        Assert.Equal(120f, hero.GetFinalProperty(E_PROPERTY.ATK), 3);
+        Frames(0.2f);
+        Assert.Equal(100f, hero.GetFinalProperty(E_PROPERTY.ATK), 3);
+
+        goblin.BuffHandler.AddBuff(2, hero);
+        Assert.Equal(980, goblin.ActorData.HP);
+        Frames(1.05f);
+        Assert.Equal(960, goblin.ActorData.HP);
+        Frames(5f);
+        int iHP = goblin.ActorData.HP;
+        Frames(2f);
+        Assert.Equal(iHP, goblin.ActorData.HP);
+    }
+
+    // An arrow the caster's skill fires from where it stands along its heading.
+    static Projectile Shoot(Actor caster, int iDamageCount, bool bPenetrate)
+    {
+        VFX vfx = BattleHelper.PlayVFX("Prefabs/VFX/proj/arrow", 4f, caster.Position + Vector3.up, caster.Rotation);
+        Projectile arrow = vfx.GetComponent<Projectile>();
+        arrow.Caster = caster;
+        arrow.Skill = SkillConfigManager.Instance().GetSkillConfig(30001);
+        arrow.m_DamageCount = iDamageCount;
+        arrow.m_Penetrate = bPenetrate;
+        arrow.DamageIndex = BattleHelper.GenDamageIndex();
+        arrow.Init();
+        return arrow;
+    }
+
+    [Fact]
+    public void AnArrowFliesAlongItsHeadingHurtsTheFirstFoeItMeetsAndAPiercingOneHurtsItsCountOfFoes()
+    {
+        LocalPlayer hero = EnterLevel();
+        Gear(hero, E_PROPERTY.HIT, 1f);
+        Monster first = Spawn(1, new Vector3(4, 0, 0), 2, 1000);
+        Monster second = Spawn(1, new Vector3(8, 0, 0), 2, 1000);
+        EngineLoop.RunFrame();
+        first.FirstVisibled();
+        second.FirstVisibled();
+        first.SetInputPaused(true);
+        second.SetInputPaused(true);
+
+        Projectile arrow = Shoot(hero, 99, false);
+        Frames(1f);
+        Assert.True(first.ActorData.HP < 1000);
+        Assert.Equal(1000, second.ActorData.HP);
+        Assert.False(arrow.gameObject.activeSelf);
+
+        int iFirst = first.ActorData.HP;
+        Shoot(hero, 1, true);
+        Frames(1f);
+        Assert.True(first.ActorData.HP < iFirst);
+        Assert.Equal(1000, second.ActorData.HP);
+    }
+
+    [Fact]
+    public void AHurtingZoneBurnsAShareOfTheHerosHPOnEntryAndEveryIntervalUntilHeLeaves()
+    {
+        LocalPlayer hero = EnterLevel();
+        GameObject lava = new GameObject("Lava");
+        lava.transform.position = new Vector3(0, 0, 5);
+        BoxCollider box = lava.AddComponent<BoxCollider>();
+        box.isTrigger = true;
+        box.size = new Vector3(2, 2, 2);
+        HurtArea zone = lava.AddComponent<HurtArea>();
+        zone.m_HurtFactor = 0.05f;
+
+        hero.OnTeleport(new Vector3(0, 0, 5));
+        EngineLoop.RunFrame();
+        Assert.Equal(950, hero.ActorData.HP);
+        Frames(1.05f);
+        Assert.Equal(900, hero.ActorData.HP);
+        hero.OnTeleport(new Vector3(0, 0, 0));
+        Frames(2f);
+        Assert.Equal(900, hero.ActorData.HP);
+    }
+
+    [Fact]
+    public void AFanReachesABodyByItsRadiusWithinItsHalfAngleWhateverTheBodysHeight()
+    {
+        LocalPlayer hero = EnterLevel();
+        Monster goblin = Spawn(1, new Vector3(0, 0, 3), 0);
+        EngineLoop.RunFrame();
+        Assert.True(new SkillDamageRegionFan(Vector3.zero, Vector3.forward, 10, 20).IsIn(goblin));
+        Assert.True(new SkillDamageRegionFan(Vector3.zero, Vector3.forward, 2.5f, 20).IsIn(goblin));
+        Assert.False(new SkillDamageRegionFan(Vector3.zero, Vector3.forward, 2.3f, 20).IsIn(goblin));
+        Assert.False(new SkillDamageRegionFan(Vector3.zero, Vector3.right, 10, 90).IsIn(goblin));
+        Assert.True(new SkillDamageRegionFan(Vector3.zero, Vector3.right, 10, 360).IsIn(goblin));
+    }
+}
