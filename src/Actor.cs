@@ -267,7 +267,7 @@ public class Actor : MonoBehaviour
     public bool Unbeatable { get; set; }
 
     /// <summary>
-    /// Seconds left before Unbeatable wears off; 0 keeps it until cleared.
+    /// Seconds left before Unbeatable wears off (a boss is unbeatable while it is born).
     /// </summary>
     public float UnbeatableElapsed { get; set; }
 
@@ -541,7 +541,7 @@ public class Actor : MonoBehaviour
                 EndRage();
             }
         }
-        if (Unbeatable && UnbeatableElapsed > 0)
+        if (Unbeatable)
         {
             UnbeatableElapsed -= fDelta;
             if (UnbeatableElapsed <= 0)

@@ -263,6 +263,7 @@ public class BossSpecialHP : NormalSpecialHP
             data.last = false;
             m_queue.Enqueue(data);
          
+            tempLastHp -= lastCurHp - lastCur;
             lastCurHp = lastCur;
         }
     }

@@ -69,6 +69,7 @@ public class QTEHandler : TSingleton<QTEHandler>
     public void QTEBegin( Monster boss )
     {
         m_Boss = boss;
+        m_Boss.InQTE = true;
         // 关闭所有菜单
         MenuPlatform.Ins.CloseAndCacheMenus(true);
 
@@ -623,6 +624,8 @@ public class QTEHandler : TSingleton<QTEHandler>
             uiResult = 3;
         }
         NetworkProxy.SendBossQTEResult((uint)m_Boss.MonsterCfg.ID, m_Boss.ID, uiResult, iQTECut);
+        // The finisher is over: whoever is left may fight again.
+        Release();
     }
 
 
