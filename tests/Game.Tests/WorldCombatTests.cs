@@ -49,6 +49,7 @@ public class WorldCombatTests : WorldLevelTests
             m.SetInputPaused(true);
         }
         shielded.Unbeatable = true;
+        shielded.UnbeatableElapsed = 10f;
         Gear(front, E_PROPERTY.ATK_FINAL, 1000f);
         front.ActorData.CanRebound = true;
         front.ActorData.ReboundFactor = 0.25f;
