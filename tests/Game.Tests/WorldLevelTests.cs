@@ -45,6 +45,19 @@ public abstract class WorldLevelTests : EngineTest
         return ActorManager.Instance().LocalPlayer;
     }
 
+    // The town as the program enters it; the hero comes when the server has sent his equipment.
+    protected static LocalPlayer EnterTown()
+    {
+        StartAs();
+        GameDirector.Instance().ChangeGameState(EGameState.Loading, 1401);
+        RunUntil(() => GameStateCity.Instance() != null, 60);
+        GCReceiveBagItemList equips = new GCReceiveBagItemList();
+        equips.bagType = (uint)BagType.EquipBlob;
+        Feed(equips);
+        RunUntil(() => ActorManager.Instance().LocalPlayer != null && ActorManager.Instance().LocalPlayer.State == EActorState.Move, 60);
+        return ActorManager.Instance().LocalPlayer;
+    }
+
     // A monster as the level's spawns make it (team 2 fights the hero's team 0).
     protected static Monster Spawn(int iCfgID, Vector3 pos, int iTeam = 2, int iHP = 100)
     {

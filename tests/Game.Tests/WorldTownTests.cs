@@ -1,0 +1,115 @@
+using UnityEngine;
+using Xunit;
+
+// The town's actors and what watches them: its NPCs and their names, the other players the server
+// lists, the town's camera and the gamepad's cursor.
+public class WorldTownTests : WorldLevelTests
+{
+    [Fact]
+    public void ASpawnerPutsItsNpcInTheTownUnderItsNameAndSpawnsItOnce()
+    {
+        LocalPlayer hero = EnterTown();
+        ComponentSingleton<NPCBillboardUI>.Ins.Show();
+        new GameObject("Main Camera").AddComponent<Camera>().tag = "MainCamera";
+        NpcSpawner spawner = new GameObject("SmithSpawner").AddComponent<NpcSpawner>();
+        spawner.transform.position = new Vector3(4, 0, 4);
+        spawner.m_NpcCfgID = 1;
+        spawner.m_AutoSpawn = true;
+        Frames(0.2f);
+
+        Npc smith = TManager<NpcSpawner, Npc>.Instance().Get(spawner);
+        Assert.Same(smith, ActorManager.Instance().FindActor(smith.ID));
+        Assert.Equal("NpcRoot", smith.transform.parent.name);
+        Assert.Equal(new Vector3(4, 0, 4), smith.Position);
+        Assert.Equal(EActorState.Move, smith.State);
+        Assert.Equal(1u, smith.DialogID);
+        NPCBillboardElement billboard = Object.FindObjectOfType<NPCBillboardElement>();
+        Assert.Equal(1, billboard.NpcID);
+        Assert.Equal("Smith", billboard.m_NpcnameRoot.GetComponentInChildren<CustomFontMesh>().Text);
+
+        spawner.Spawn();
+        Assert.Single(ActorManager.Instance().Npcs);
+    }
+
+    [Fact]
+    public void TheTownsOtherPlayersStandAboutTheEntryMoveAsSyncedAndGoWithTheTown()
+    {
+        LocalPlayer hero = EnterTown();
+        GCGetOtherPlayerInfoInMC others = new GCGetOtherPlayerInfoInMC();
+        others.remotePlayerInfoList[0].playerID = 501;
+        others.remotePlayerInfoList[0].playerRoleName = "Ally";
+        others.remotePlayerInfoList[0].playerRoleLevel = 20;
+        others.remotePlayerInfoList[1].playerID = 502;
+        others.remotePlayerInfoList[1].playerRoleName = "Hero";
+        Feed(others);
+        Feed(new GCGetOtherPlayerInfoInMCEnd());
+        Frames(0.2f);
+
+        CityRemotePlayer ally = CityRemoteActorManager.Instance().GetRemotePlayer(501);
+        Assert.Single(CityRemoteActorManager.Instance().RemotePlayers);
+        Assert.Equal(new Vector3(0, 0, 0), ally.Position);
+        Assert.Equal(EActorState.Move, ally.State);
+        Assert.Equal(20u, ally.ActorData.Level);
+
+        ally.ActorEvent.SyncMove(new Vector3(3, 0, 0), 90f, 0f);
+        Frames(1.5f);
+        Assert.True(Vector3.Distance(new Vector3(3, 0, 0), ally.Position) < 0.3f);
+        ally.ActorEvent.SyncMove(new Vector3(3, 0, 0), 0f, 6f);
+        Frames(0.5f);
+        Assert.InRange(ally.Position.z, 2f, 4f);
+
+        GameDirector.Instance().ChangeGameState(EGameState.Loading, 1001);
+        RunUntil(() => GameStatePlay.Instance() != null, 60);
+        Assert.False(ally);
+        Assert.Empty(CityRemoteActorManager.Instance().RemotePlayers);
+    }
+
+    [Fact]
+    public void TheTownsCameraFollowsTheHeroFromTheTownsOffsetAndBlendsToATarget()
+    {
+        LocalPlayer hero = EnterTown();
+        GameObject cam = new GameObject("Main Camera");
+        cam.tag = "MainCamera";
+        cam.AddComponent<Camera>();
+        TargetFollowCamera follow = cam.AddComponent<TargetFollowCamera>();
+        EngineLoop.RunFrame();
+        Assert.Equal(hero.CamFocus.position + GamePlayConfig.CityCameraOffset, cam.transform.position);
+
+        follow.SetTarget(hero.CamFocus, GamePlayConfig.CityCameraOffset);
+        hero.OnTeleport(new Vector3(5, 0, 0));
+        Frames(1f);
+        Assert.True(Vector3.Distance(hero.Position + GamePlayConfig.CityCameraOffset, cam.transform.position) < 0.1f);
+
+        Transform mark = new GameObject("Mark").transform;
+        mark.position = new Vector3(-10, 0, 0);
+        follow.SetTarget(mark, new Vector3(0, 4, -4), 1f);
+        Frames(0.5f);
+        Assert.InRange(cam.transform.position.x, -6f, 4f);
+        Frames(0.7f);
+        Assert.True(Vector3.Distance(new Vector3(-10, 4, -4), cam.transform.position) < 0.1f);
+        Assert.Same(mark, follow.m_Target);
+    }
+
+    [Fact]
+    public void TheGamepadsConfirmBringsUpTheMenuCursorAndFiveIdleSecondsPutItAway()
+    {
+        LocalPlayer hero = EnterTown();
+        Input.SetButton("Joy A", true);
+        EngineLoop.RunFrame();
+        Input.SetButton("Joy A", false);
+        Assert.True(GameDirector.Instance().JoystickSimCursor);
+        Assert.True(ComponentSingleton<GamepadUI>.Ins.IsShowAndActive());
+        Assert.True(hero.IsInputPaused());
+
+        Input.SetAxis("Horizontal", 1f);
+        Frames(1f);
+        Input.SetAxis("Horizontal", 0f);
+        Assert.True(GamepadHandler.Instance().CursorPosition.x > Screen.width * 0.5f + 300f);
+        Frames(4.8f);
+        Assert.True(GameDirector.Instance().JoystickSimCursor);
+        Frames(0.4f);
+        Assert.False(GameDirector.Instance().JoystickSimCursor);
+        Assert.False(ComponentSingleton<GamepadUI>.Ins.IsShowAndActive());
+        Assert.False(hero.IsInputPaused());
+    }
+}
