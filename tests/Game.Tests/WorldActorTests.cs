@@ -67,20 +67,6 @@ public class WorldActorTests : WorldLevelTests
         Assert.Equal(string.Empty, panel.m_equipinfo_name.text);
     }
 
-    // A finger on the left half of the screen, dragged by (dx, dy) pixels: the battle stick.
-    static void Stick(float dx, float dy)
-    {
-        Input.SetMousePosition(new Vector3(100, 100, 0));
-        Input.SetMouseButton(0, true);
-        EngineLoop.RunFrame();
-        Input.SetMousePosition(new Vector3(100 + dx, 100 + dy, 0));
-    }
-
-    static void Release()
-    {
-        Input.SetMouseButton(0, false);
-    }
-
     [Fact]
     public void TheStickWalksTheHeroAtHisSpeedAndOnReleaseHeSlidesThroughHisStopClip()
     {

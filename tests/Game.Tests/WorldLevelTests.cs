@@ -4,7 +4,6 @@ using UnityEngine;
 // and the fighters its code makes there.
 public abstract class WorldLevelTests : EngineTest
 {
-    protected WorldLevelTests() { Application.logMessageReceived += (c, st, t) => { if (t == LogType.Exception) System.Console.WriteLine("DBGEX " + c + "\n" + st); }; } // DEBUG
 
     protected static void Feed(MsgBase msg)
     {
@@ -74,6 +73,20 @@ public abstract class WorldLevelTests : EngineTest
             clip.length = (float)namesAndLengths[i + 1];
             anim.AddClip(clip, (string)namesAndLengths[i]);
         }
+    }
+
+    // A finger on the left half of the screen, dragged by (dx, dy) pixels: the battle stick.
+    protected static void Stick(float dx, float dy)
+    {
+        Input.SetMousePosition(new Vector3(100, 100, 0));
+        Input.SetMouseButton(0, true);
+        EngineLoop.RunFrame();
+        Input.SetMousePosition(new Vector3(100 + dx, 100 + dy, 0));
+    }
+
+    protected static void Release()
+    {
+        Input.SetMouseButton(0, false);
     }
 
     protected static void Frames(float fSeconds)

@@ -112,4 +112,134 @@ public class WorldObjectTests : WorldLevelTests
         goblin.BeAttacked(hero, null, 30, ECriticalType.None, false, true);
         Assert.Equal(75, goblin.ActorData.HP);
     }
+
+    [Fact]
+    public void ACrystalOffersItsGatherButtonCountsDownAndGoesWhenGathered()
+    {
+        EnterLevel();
+        int iShown = 0, iHidden = 0, iCount = -1;
+        GUIGlobalEvent.Instance().OnShowCollectInCrystalLand += t => iShown++;
+        GUIGlobalEvent.Instance().OnHideCollectInCrystalLand += t => iHidden++;
+        GUIGlobalEvent.Instance().OnSetCrystalLandInBattleCount += (t, n) => iCount = n;
+        GatherableItem crystal = new GameObject("Crystal").AddComponent<GatherableItem>();
+        crystal.ID = 3;
+        EngineLoop.RunFrame();
+        Assert.Same(crystal, GatherableItem.ms_dictGatherableItems[3]);
+
+        crystal.ShowGatherButton(true);
+        crystal.ShowGatherCountDown(2.9f);
+        Assert.Equal(1, iShown);
+        Assert.Equal(2, iCount);
+        Assert.Equal(GatherableItem.EState.IsGathering, crystal.m_state);
+        crystal.DestroyMe();
+        EngineLoop.RunFrame();
+        Assert.False(crystal);
+        Assert.False(GatherableItem.ms_dictGatherableItems.ContainsKey(3));
+        Assert.True(iHidden >= 1);
+    }
+
+    [Fact]
+    public void ASacredRuinsItemOffersItsButtonOnlyToWhoMayTakeIt()
+    {
+        LocalPlayer hero = EnterLevel();
+        int iShown = 0;
+        GUIGlobalEvent.Instance().OnShowCollectInCrystalLand += t => iShown++;
+        SacredRuinsGatherableItem place = new GameObject("Place").AddComponent<SacredRuinsGatherableItem>();
+        place.ID = 40;
+        place.m_Config = ItemConfigManager.Instance().GetItemConfigFromCSV(6001);
+        place.type = SacredRuinsGatherableItem.ESacredRuinsGatherableItemType.PLACE_ITEM;
+        place.SacredRuinsGroupType = (ECrossBattleGroupType)1;
+        SacredRuinsGatherableItem relic = new GameObject("Relic").AddComponent<SacredRuinsGatherableItem>();
+        relic.ID = 41;
+        relic.m_Config = place.m_Config;
+        EngineLoop.RunFrame();
+        Assert.Same(relic, SacredRuinsGatherableItem.ms_dictGatherableItems[41]);
+
+        place.ShowGatherButton(true);
+        Assert.Equal(0, iShown);
+        MyPlayerInfo.Instance().SacredRuinsStatusType = ECrossBattlePlayerStatusType.ECBPST_TRANSIT;
+        MyPlayerInfo.Instance().SacredRuinsGroupType = (ECrossBattleGroupType)1;
+        place.ShowGatherButton(true);
+        Assert.Equal(1, iShown);
+        relic.ShowGatherButton(true);
+        Assert.Equal(2, iShown);
+        hero.BeAttacked(null, 5000);
+        relic.ShowGatherButton(true);
+        Assert.Equal(2, iShown);
+
+        relic.DestroyMe();
+        Assert.False(SacredRuinsGatherableItem.ms_dictGatherableItems.ContainsKey(41));
+        place.DestroyMe();
+    }
+
+    [Fact]
+    public void AGuardianFliesAfterItsMastersHeadSlowingAsItNearsAndBobsWhenThere()
+    {
+        LocalPlayer hero = EnterLevel();
+        Guardian guardian = new GameObject("Guardian").AddComponent<Guardian>();
+        guardian.Master = hero;
+        guardian.transform.position = hero.HeadTransform.position + new Vector3(5, 0, 0);
+        EngineLoop.RunFrame();
+        Assert.Same(guardian, Guardian.FindByMaster(hero));
+
+        Frames(0.1f);
+        Assert.True(guardian.transform.position.x < hero.HeadTransform.position.x + 5f);
+        Frames(2f);
+        float fDist = Vector3.Distance(guardian.transform.position, hero.HeadTransform.position);
+        Assert.InRange(fDist, 0.8f, 1.2f);
+        Frames(0.5f);
+        Assert.NotEqual(hero.HeadTransform.position.y, guardian.transform.position.y);
+
+        hero.OnTeleport(new Vector3(30, 0, 0));
+        Frames(0.1f);
+        Assert.True(Vector3.Distance(guardian.transform.position, hero.HeadTransform.position) < 1.5f);
+
+        Guardian second = new GameObject("Guardian2").AddComponent<Guardian>();
+        second.Master = hero;
+        EngineLoop.RunFrame();
+        Assert.False(guardian);
+        Assert.Same(second, Guardian.FindByMaster(hero));
+    }
+
+    [Fact]
+    public void AWingFlapsWithItsOwnersClipsAndAWingedHeroIdlesInFlight()
+    {
+        LocalPlayer hero = EnterLevel(1001, "idle", 1f, "fly_idle", 1f, "run", 1f, "fly", 1f);
+        GameObject model = new GameObject("Wing");
+        model.transform.SetParent(hero.Transform, false);
+        Clips(model.transform, "idle", 1f, "fly_idle", 1f, "run", 1f, "fly", 1f);
+        Wing wing = model.AddComponent<Wing>();
+        wing.Owner = hero;
+        EngineLoop.RunFrame();
+
+        Stick(100, 0);
+        Frames(0.2f);
+        Assert.True(model.GetComponent<Animation>().IsPlaying("fly"));
+        Assert.True(hero.GetComponent<Animation>().IsPlaying("fly"));
+        Release();
+        Frames(0.2f);
+        Assert.True(hero.GetComponent<Animation>().IsPlaying("fly_idle"));
+
+        hero.ActorData.Enemy = hero;
+        Stick(100, 0);
+        Frames(0.2f);
+        Release();
+        Assert.True(hero.GetComponent<Animation>().IsPlaying("run"));
+    }
+
+    [Fact]
+    public void TheWingPreviewListsTheJobsWingStatsCountsDownToTheOpeningAndClosesByItsButton()
+    {
+        EnterTown();
+        MyPlayerInfo.Instance().wingData = new WingClientData();
+        MyPlayerInfo.Instance().wingData.refWingData = new WingData();
+        WingPreviewManager.Instance().OnEnter();
+        Transform view = ComponentSingleton<WingPreviewUI>.Ins.GetWinObj().transform;
+        Assert.True(view.gameObject.activeInHierarchy);
+        Assert.EndsWith("+100", view.Find("Props/P0").GetComponent<UILabel>().text);
+        Assert.EndsWith("+50", view.Find("Props/P1").GetComponent<UILabel>().text);
+
+        view.Find("CloseBtn").gameObject.SendMessage("OnClick");
+        Assert.False(ComponentSingleton<WingPreviewUI>.Ins.IsShowAndActive());
+    }
 }
