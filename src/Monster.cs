@@ -76,7 +76,7 @@ public class Monster : Actor
 
     /// <summary>
     /// (Re)starts the monster at its place: alive, full (or the spawn's) HP, no enemy, born again
-    /// (bReuse: taken from the pool).
+    /// (bReuse: taken from the pool, it sleeps again until it is seen).
     /// </summary>
     public void Init(bool bReuse)
     {
@@ -97,6 +97,8 @@ public class Monster : Actor
         if (bReuse)
         {
             SetInputPaused(false);
+            m_bFirstVisibled = false;
+            m_bUpdate = false;
         }
         ChangeState(EActorState.Born);
     }
