@@ -68,13 +68,14 @@ public class GameDirector : MonoBehaviour
         DontDestroyOnLoad(gameObject);
         Logger.ms_bEnabled = Debug.isDebugBuild;
         gameObject.AddComponent<CatchException>();
-        // The device's own screen size (the low quality setting halves it), the gamepad's cursor
-        // and the back key, as the first scene had them.
+        // The Android back key: back through the screens opened, or the question to quit.
+        gameObject.AddComponent<BackFunctionCrtl>();
+        Logger.Log("GameDirector started", typeof(GameDirector));
+        // The device's own screen size (the low quality setting halves it) and the gamepad's
+        // cursor over the menus, as the first scene had them.
         GameInfo.Instance().ScreenWidth = Screen.width;
         GameInfo.Instance().ScreenHeight = Screen.height;
         m_JoystickHandler = gameObject.AddComponent<GlobalJoystickHandler>();
-        new GameObject("BackFunctionCrtl").AddComponent<BackFunctionCrtl>();
-        Logger.Log("GameDirector started", typeof(GameDirector));
 
         // The server's first map switch after login (no town or level yet) starts the loading, and
         // its acknowledgement of a loaded level ends the loading screen. The keepers of the
