@@ -41,6 +41,8 @@ public abstract class WorldLevelTests : EngineTest
         StartAs();
         GameDirector.Instance().ChangeGameState(EGameState.Loading, iLevelID);
         RunUntil(() => ActorManager.Instance().LocalPlayer != null && ActorManager.Instance().LocalPlayer.State == EActorState.Move, 60);
+        // The server has the loaded level: the loading screen goes.
+        Feed(new GCPlayerSceneLoadedAck());
         return ActorManager.Instance().LocalPlayer;
     }
 
