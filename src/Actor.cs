@@ -267,7 +267,7 @@ public class Actor : MonoBehaviour
     public bool Unbeatable { get; set; }
 
     /// <summary>
-    /// Seconds left before Unbeatable wears off; 0 keeps it until cleared.
+    /// Seconds left before Unbeatable wears off (a boss is unbeatable while it is born).
     /// </summary>
     public float UnbeatableElapsed { get; set; }
 
@@ -345,6 +345,15 @@ public class Actor : MonoBehaviour
         }
         m_BaseScale = transform.localScale;
         m_TargetRotation = transform.rotation;
+        // A blank model (its art not loaded) gets the body its prefab has: a character controller
+        // of the actor's size, which triggers and pickups touch.
+        if (GetComponent<Collider>() == null && m_ActorConfig != null)
+        {
+            CharacterController body = gameObject.AddComponent<CharacterController>();
+            body.radius = m_ActorConfig.Radius;
+            body.height = m_ActorConfig.Height;
+            body.center = new Vector3(0, m_ActorConfig.Height * 0.5f, 0);
+        }
         m_AnimProxy = new AnimationProxy(GetComponentInChildren<Animation>(), this);
         m_Locomotion = new Locomotion(this, GetComponent<NavMeshAgent>(), GetComponent<CharacterController>());
 
@@ -392,7 +401,7 @@ public class Actor : MonoBehaviour
     }
 
     /// <summary>
-    /// The states every fighter has; players move with PlayerStateMove and may gather.
+    /// The states every actor has; players move with PlayerStateMove and may gather.
     /// </summary>
     protected virtual void _InitStates()
     {
@@ -414,6 +423,9 @@ public class Actor : MonoBehaviour
         // Coming back to life plays the spawn again.
         AddState(EActorState.Relife, new ActorStateBorn(this));
         AddState(EActorState.SimpleAnim, new ActorStateSimpleAnim(this));
+        // A show clip (a model clicked on, a victory), and a walk about its spawn while idle.
+        AddState(EActorState.Display, new ActorStateDisplay(this));
+        AddState(EActorState.Patrol, new ActorStatePatrol(this));
     }
 
     protected virtual InputHandler _CreateInputHandler()
@@ -529,7 +541,7 @@ public class Actor : MonoBehaviour
                 EndRage();
             }
         }
-        if (Unbeatable && UnbeatableElapsed > 0)
+        if (Unbeatable)
         {
             UnbeatableElapsed -= fDelta;
             if (UnbeatableElapsed <= 0)

@@ -75,11 +75,6 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
         get { return false; }
     }
 
-    protected override bool NeedInUIList
-    {
-        get { return false; }
-    }
-
     protected override void InitMenuProc()
     {
         base.InitMenuProc();
@@ -284,15 +279,13 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
     }
 
     /// <summary>
-    /// The boss bar at the top goes from iLastHP to iCurHP (0: the boss is down).
+    /// The boss bar at the top goes from iLastHP to iCurHP (0: the boss is down, and the bar hides
+    /// itself).
     /// </summary>
     private void RefreshMiddleHp(uint id, int iLastHP, int iCurHP, int maxHP, string name, int level, EMonsterType monsterType)
     {
         BossSpecialHP bossHp = m_accessor.m_bossHp;
-        if (iCurHP > 0)
-        {
-            bossHp.gameObject.SetActive(true);
-        }
+        bossHp.gameObject.SetActive(true);
         bossHp.RefreshHP((uint)id, iLastHP, iCurHP, (int)maxHP, (string)name, (int)level, (EMonsterType)monsterType);
     }
 
@@ -474,5 +467,8 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
         }
         _UpdateIndicators(m_EnemyIndicators);
         _UpdateIndicators(m_PVPIndicators);
+        // The battle's stick works while this screen is the top one: asking MenuPlatform turns it
+        // on or off.
+        _ = MenuPlatform.Ins.IsCurMainUI;
     }
 }

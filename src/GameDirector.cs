@@ -38,7 +38,16 @@ public class GameDirector : MonoBehaviour
     /// </summary>
     private bool m_bRoleSelected = false;
 
-    public bool JoystickSimCursor { get; set; }
+    private GlobalJoystickHandler m_JoystickHandler;
+
+    /// <summary>
+    /// The gamepad's simulated cursor over the menus (a level turns it off).
+    /// </summary>
+    public bool JoystickSimCursor
+    {
+        get { return GlobalJoystickHandler.EnableSimCursor; }
+        set { m_JoystickHandler.SetJoystickSimCursorEnabled(value); }
+    }
 
     public GameStateBase CurGameState
     {
@@ -62,6 +71,11 @@ public class GameDirector : MonoBehaviour
         // The Android back key: back through the screens opened, or the question to quit.
         gameObject.AddComponent<BackFunctionCrtl>();
         Logger.Log("GameDirector started", typeof(GameDirector));
+        // The device's own screen size (the low quality setting halves it) and the gamepad's
+        // cursor over the menus, as the first scene had them.
+        GameInfo.Instance().ScreenWidth = Screen.width;
+        GameInfo.Instance().ScreenHeight = Screen.height;
+        m_JoystickHandler = gameObject.AddComponent<GlobalJoystickHandler>();
 
         // The server's first map switch after login (no town or level yet) starts the loading, and
         // its acknowledgement of a loaded level ends the loading screen. The keepers of the

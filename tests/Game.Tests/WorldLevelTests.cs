@@ -1,0 +1,98 @@
+using UnityEngine;
+
+// A level as the program enters it (the hero as the server describes him, then the level loaded),
+// and the fighters its code makes there.
+public abstract class WorldLevelTests : EngineTest
+{
+
+    protected static void Feed(MsgBase msg)
+    {
+        byte[] bytes = msg.GetBytes();
+        MsgHandlers.HandleMsg(MComm.CommIns, System.BitConverter.ToUInt16(bytes, 2), msg.GetMsgLen(), bytes, 0);
+    }
+
+    // The program started and logged in: the selected role's detail as the server sends it.
+    protected static DetailRoleInfo_CSharp StartAs(E_JOB_TYPE eJob = E_JOB_TYPE.WARRIOR)
+    {
+        StartDirector();
+        MyPlayerInfo.Instance().Account = "hero";
+        GCRoleDetailInfo detail = new GCRoleDetailInfo();
+        detail.roleID = 7;
+        detail.detailRoleInfo.basicInfo.roleName = "Hero";
+        detail.detailRoleInfo.basicInfo.roleClass = (int)eJob;
+        detail.detailRoleInfo.basicInfo.roleLevel = 10;
+        detail.detailRoleInfo.curHp = detail.detailRoleInfo.maxHp = 1000;
+        detail.detailRoleInfo.curMp = detail.detailRoleInfo.maxMp = 100;
+        detail.detailRoleInfo.redCrystal = 10;
+        detail.detailRoleInfo.blueCrystal = 50;
+        detail.detailRoleInfo.actionPoint.curActionPoint = 148;
+        detail.detailRoleInfo.actionPoint.nextAddOnePointTime = 200;
+        Feed(detail);
+        return detail.detailRoleInfo;
+    }
+
+    // heroClips: the hero model's clips (see Clips).
+    protected static LocalPlayer EnterLevel(int iLevelID = 1001, params object[] heroClips)
+    {
+        if (heroClips.Length > 0)
+        {
+            GamePlayEvent.Instance().OnPlayerCreated += (actor, bLocal) => Clips(actor, heroClips);
+        }
+        StartAs();
+        GameDirector.Instance().ChangeGameState(EGameState.Loading, iLevelID);
+        RunUntil(() => ActorManager.Instance().LocalPlayer != null && ActorManager.Instance().LocalPlayer.State == EActorState.Move, 60);
+        // The server has the loaded level: the loading screen goes.
+        Feed(new GCPlayerSceneLoadedAck());
+        return ActorManager.Instance().LocalPlayer;
+    }
+
+    // The town as the program enters it; the hero comes when the server has sent his equipment.
+    protected static LocalPlayer EnterTown()
+    {
+        StartAs();
+        GameDirector.Instance().ChangeGameState(EGameState.Loading, 1401);
+        RunUntil(() => GameStateCity.Instance() != null, 60);
+        GCReceiveBagItemList equips = new GCReceiveBagItemList();
+        equips.bagType = (uint)BagType.EquipBlob;
+        Feed(equips);
+        RunUntil(() => ActorManager.Instance().LocalPlayer != null && ActorManager.Instance().LocalPlayer.State == EActorState.Move, 60);
+        return ActorManager.Instance().LocalPlayer;
+    }
+
+    // A monster as the level's spawns make it (team 2 fights the hero's team 0).
+    protected static Monster Spawn(int iCfgID, Vector3 pos, int iTeam = 2, int iHP = 100)
+    {
+        return MonsterSpawner.SpawnMonster(iCfgID, MonsterSpawner.GenMonsterID(), pos, Quaternion.identity, iTeam, 0, 0, true, iHP, iHP);
+    }
+
+    // The model's clips, before the actor starts: the art is blank, a clip is a name and a length.
+    protected static void Clips(Component actor, params object[] namesAndLengths)
+    {
+        Animation anim = actor.gameObject.AddComponent<Animation>();
+        for (int i = 0; i < namesAndLengths.Length; i += 2)
+        {
+            AnimationClip clip = new AnimationClip();
+            clip.length = (float)namesAndLengths[i + 1];
+            anim.AddClip(clip, (string)namesAndLengths[i]);
+        }
+    }
+
+    // A finger on the left half of the screen, dragged by (dx, dy) pixels: the battle stick.
+    protected static void Stick(float dx, float dy)
+    {
+        Input.SetMousePosition(new Vector3(100, 100, 0));
+        Input.SetMouseButton(0, true);
+        EngineLoop.RunFrame();
+        Input.SetMousePosition(new Vector3(100 + dx, 100 + dy, 0));
+    }
+
+    protected static void Release()
+    {
+        Input.SetMouseButton(0, false);
+    }
+
+    protected static void Frames(float fSeconds)
+    {
+        EngineLoop.RunFrames(Mathf.CeilToInt(fSeconds / Time.FrameTime));
+    }
+}
