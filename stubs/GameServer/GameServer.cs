@@ -1,7 +1,8 @@
 // Game server stand-in: the game server's plain stand-in, with no game rules. It listens on
 // 127.0.0.1, frames messages with the 20-byte header through the game's own message classes,
 // answers the handshake, the login challenge, role creation and selection and keep-alives, can
-// switch a session to the encrypted framing and can push any message to its clients.
+// switch a session to the encrypted framing, can push any message to its clients and keeps what
+// they sent.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -17,11 +18,17 @@ public class GameServer
     /// </summary>
     public int TownLevelID = 1401;
 
+    /// <summary>
+    /// The level a new role starts at.
+    /// </summary>
+    public uint RoleLevel = 1;
+
     private TcpListener m_listener;
     private Thread m_acceptThread;
     private readonly List<GameServerSession> m_sessions = new List<GameServerSession>();
     private readonly Dictionary<string, List<BasicRoleInfo_CSharp>> m_roles = new Dictionary<string, List<BasicRoleInfo_CSharp>>();
     private uint m_nextID = 10000;
+    private readonly List<byte[]> m_received = new List<byte[]>();
 
     public GameServer(int port = DEFAULT_PORT)
     {
@@ -88,6 +95,35 @@ public class GameServer
         foreach (GameServerSession session in _Sessions())
         {
             session.SwitchToEncrypted();
+        }
+    }
+
+    /// <summary>
+    /// The last message of type T that a client sent, or null.
+    /// </summary>
+    public T Received<T>() where T : MsgBase, new()
+    {
+        ushort cmd = (ushort)typeof(T).GetField("wCmd").GetValue(null);
+        lock (m_received)
+        {
+            for (int i = m_received.Count - 1; i >= 0; --i)
+            {
+                if (BitConverter.ToUInt16(m_received[i], 2) == cmd)
+                {
+                    T msg = new T();
+                    msg.FromByteArray(m_received[i], 0, m_received[i].Length);
+                    return msg;
+                }
+            }
+        }
+        return null;
+    }
+
+    internal void Record(byte[] msg)
+    {
+        lock (m_received)
+        {
+            m_received.Add(msg);
         }
     }
 

@@ -145,6 +145,7 @@ internal class GameServerSession
             Buffer.BlockCopy(m_rcvBuf, pos, msg, 0, pkgLen);
         }
         pos += pkgLen;
+        m_server.Record(msg);
         _Handle(BitConverter.ToUInt16(msg, 2), msg);
         return true;
     }
@@ -279,7 +280,7 @@ internal class GameServerSession
                 role.roleName = req.createRoleName;
                 role.roleClass = req.createJob;
                 role.roleID = m_server.NewID();
-                role.roleLevel = 1;
+                role.roleLevel = m_server.RoleLevel;
                 roles.Add(role);
                 rst.roleDBID = role.roleID;
             }

@@ -1,0 +1,183 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The levels' tests start the program, log in through the game server stand-in, enter the town and go
+// into a level the way the server sends the client there.
+public abstract class LevelTest : EngineTest
+{
+    protected readonly GameServer m_Server = new GameServer();
+
+    protected LevelTest()
+    {
+        m_Server.Start();
+    }
+
+    protected GameDirector EnterTown(uint level = 30)
+    {
+        m_Server.RoleLevel = level;
+        GameDirector director = StartDirector();
+        Assert.True(RunUntil(() => director.CurGameState is GameStateCity));
+        return director;
+    }
+
+    // The server's switch to a level, from the town or another level.
+    protected static GameStatePlay EnterLevel(int iLevelID)
+    {
+        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = (uint)iLevelID });
+        Assert.True(RunUntil(() => GameStatePlay.Instance() != null && GameInfo.Instance().LevelID == iLevelID && _Level.Instance() != null, 200));
+        EngineLoop.RunFrame();
+        return GameStatePlay.Instance();
+    }
+
+    // A server message, handed on where MComm hands on what it receives.
+    protected static void Feed(MsgBase msg)
+    {
+        byte[] bytes = msg.GetBytes();
+        MsgHandlers.HandleMsg(MComm.CommIns, BitConverter.ToUInt16(bytes, 2), msg.GetMsgLen(), bytes, 0);
+    }
+
+    // The last message of the type that the client sent, once the server has it.
+    protected T Sent<T>() where T : MsgBase, new()
+    {
+        T msg = null;
+        RunUntil(() => (msg = m_Server.Received<T>()) != null, 200);
+        return msg;
+    }
+
+    protected static Transform View<T>() where T : UILogicBase<T>
+    {
+        GameObject view = ComponentSingleton<T>.Ins.GetWinObj();
+        return view != null && view.activeInHierarchy ? view.transform : null;
+    }
+
+    protected static void Click(Transform view, string path)
+    {
+        view.Find(path).gameObject.SendMessage("OnClick");
+        EngineLoop.RunFrame();
+    }
+
+    // A human player (a role UID) the server says came into the level.
+    protected static RemotePlayer Appear(uint uiID, string strName, uint uiGroup = 0)
+    {
+        GCPlayerAppear appear = new GCPlayerAppear();
+        appear.playerInfo.playerID = uiID;
+        appear.playerInfo.roleUID = uiID;
+        appear.playerInfo.playerRoleName = strName;
+        appear.playerInfo.playerRoleLevel = 20;
+        appear.playerInfo.crossBattleGroupType = uiGroup;
+        Feed(appear);
+        return ActorManager.Instance().GetRemotePlayer(uiID);
+    }
+
+    protected static MobileVec Vec(float x, float z)
+    {
+        return new MobileVec() { vecX = (int)(x * 100), vecZ = (int)(z * 100) };
+    }
+
+    public override void Dispose()
+    {
+        m_Server.Stop();
+        base.Dispose();
+    }
+}
+
+public class LevelTests : LevelTest
+{
+    [Fact]
+    public void TheSwitchMessageLeadsFromTheTownIntoALevelWithItsPolicyAndBackOnLeaving()
+    {
+        GameDirector director = EnterTown();
+        GameStatePlay play = EnterLevel(1001);
+
+        Assert.IsType<GamePolicyPVE>(play.GamePolicy);
+        Assert.Null(GameStateCity.Instance());
+        Assert.Equal(1001u, Sent<CGMobileCopyLoadingComplete>().tgtMapID);
+        Assert.Equal(new Vector3(0, 0, 0), ActorManager.Instance().LocalPlayer.Position);
+        Assert.NotNull(View<MainBattleUI>());
+        Assert.True(_Level.Instance().GetComponent<Reactor>().enabled);
+
+        Click(View<MainBattleUI>(), "ExitBtn");
+        Assert.Equal(1001u, Sent<CGMobileLeaveCopyReq>().curMapID);
+        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1401 });
+        Assert.True(RunUntil(() => director.CurGameState is GameStateCity, 200));
+        Assert.Null(GameStatePlay.Instance());
+        Assert.Null(View<MainBattleUI>());
+        Assert.Equal(1401, GameInfo.Instance().LevelID);
+    }
+
+    [Fact]
+    public void RemotePlayersAppearMoveTakeHitsAndGoAsTheServerSays()
+    {
+        EnterTown();
+        EnterLevel(1001);
+        RemotePlayer ally = Appear(501, "Ally");
+        RemotePlayer rival = Appear(502, "Rival");
+        EngineLoop.RunFrames(3);
+
+        GCMobileMoveInfo move = new GCMobileMoveInfo() { playerID = 501 };
+        move.moveInfo.stPt = Vec(30, 0);
+        Feed(move);
+        Assert.Equal(30f, ally.Position.x, 1);
+
+        // The server's hurt: the HP it counts, and the attacker turns on the one it hit; the server's
+        // echo of the local player's own hit is left alone (this client worked it out).
+        ally.ActorData.MaxHP = 1000;
+        GCMobileHurtInfo hurt = new GCMobileHurtInfo() { attackerID = 502 };
+        hurt.hurtInfo.defenderID = 501;
+        hurt.hurtInfo.damage = 300;
+        hurt.hurtInfo.leftHp = 700;
+        Feed(hurt);
+        Assert.Equal(700, ally.ActorData.HP);
+        Assert.Same(ally, rival.ActorData.Enemy);
+        hurt.attackerID = MyPlayerInfo.Instance().ID;
+        hurt.hurtInfo.leftHp = 100;
+        Feed(hurt);
+        Assert.Equal(700, ally.ActorData.HP);
+
+        Feed(new GCPlayerDisappear() { playerID = 501 });
+        EngineLoop.RunFrame();
+        Assert.Null(ActorManager.Instance().GetRemotePlayer(501));
+        Assert.True(PlayerInfoManager.Instance().GetPlayerInfo(501).IsLeaved);
+    }
+
+    [Fact]
+    public void TheServersStatChangesReachTheHeroAndTheHud()
+    {
+        EnterTown();
+        EnterLevel(1001);
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        hero.ActorData.MaxMP = 100;
+        uint uiGold = (uint)MyPlayerInfo.Instance().MyAssetProperty.gold;
+        Feed(new GCObjEventMobile() { eventType = (uint)GSEvt_ObjAttrChg.EET_GOLD, chgVal = 50, originVal = uiGold });
+        Assert.Equal((long)uiGold + 50, MyPlayerInfo.Instance().MyAssetProperty.gold);
+        Feed(new GCObjEventMobile() { eventType = (uint)GSEvt_ObjAttrChg.EET_REVIVE_COINS, chgVal = 3 });
+        Assert.Equal(3u, MyPlayerInfo.Instance().MyAssetProperty.reviveCoinNum);
+        Feed(new GCObjEventMobile() { eventType = (uint)GSEvt_ObjAttrChg.EET_MP, chgVal = -10, originVal = 40 });
+        Assert.Equal(30, hero.ActorData.MP);
+        Feed(new GCObjEventMobile() { eventType = (uint)GSEvt_ObjAttrChg.EET_EXP, chgVal = 20, originVal = 100 });
+        Assert.Equal(120, MyPlayerInfo.Instance().Exp);
+    }
+
+    [Fact]
+    public void AutoBattleCyclesItsModesAndSkillsAreUsedOnlyInTheLast()
+    {
+        EnterTown();
+        EnterLevel(1001);
+        Transform view = View<MainBattleUI>();
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        Assert.True(view.Find("AutoBtn").gameObject.activeSelf);
+
+        Click(view, "AutoBtn");
+        Assert.Equal(E_AutoBattle_Type.AutoMoveNotSkill, GameInfo.Instance().AutoFightType);
+        Assert.False(hero.m_BlackBoard.GetBoolValue("Useskill"));
+        Click(view, "AutoBtn");
+        Assert.True(hero.m_BlackBoard.GetBoolValue("Useskill"));
+        Assert.True(view.Find("AutoBtn/MoveSkill").gameObject.activeSelf);
+        Click(view, "AutoBtn");
+        Assert.Equal(E_AutoBattle_Type.Inacitve, GameInfo.Instance().AutoFightType);
+        Assert.False(hero.m_BlackBoard.GetBoolValue("Useskill"));
+        Assert.True(view.Find("AutoBtn/Off").gameObject.activeSelf);
+    }
+}
