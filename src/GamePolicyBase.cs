@@ -209,7 +209,10 @@ public class GamePolicyBase
         }
     }
 
-    void _SpawnRemotePlayer(PlayerInfo player)
+    /// <summary>
+    /// A player stands at its own entry point (its place in the level's team).
+    /// </summary>
+    protected virtual void _SpawnRemotePlayer(PlayerInfo player)
     {
         int iEntry = player.Entry < m_LevelConfig.Entry.Length ? player.Entry : 0;
         ActorHelper.CreateRemotePlayer(player.ID, m_LevelConfig.Entry[iEntry],

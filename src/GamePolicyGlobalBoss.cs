@@ -28,7 +28,7 @@ public class GamePolicyGlobalBoss : GamePolicyBase
 
     /// <summary>
     /// The server's ranking carries the boss's max and left HP: the boss and its middle bar follow
-    /// them.
+    /// them, the bar going from the HP the boss had to the HP left.
     /// </summary>
     protected void HandleOnUnionBossFightingNewRank(EBossFightType eType, uint uiMaxHP, uint uiLeftHP,
         MobileFightingRankInfo selfRankInfo, MobileFightingRankInfo[] rankInfoArr, uint curPlayerNum)
@@ -37,9 +37,10 @@ public class GamePolicyGlobalBoss : GamePolicyBase
         {
             return;
         }
+        int iLastHP = m_GlobalBoss.ActorData.HP;
         m_GlobalBoss.ActorData.MaxHP = (int)uiMaxHP;
         m_GlobalBoss.ActorData.HP = (int)uiLeftHP;
-        GUIGlobalEvent.Instance().RefreshMiddleHp(m_GlobalBoss.ID, (int)uiLeftHP, 0, (int)uiMaxHP,
+        GUIGlobalEvent.Instance().RefreshMiddleHp(m_GlobalBoss.ID, iLastHP, (int)uiLeftHP, (int)uiMaxHP,
             m_GlobalBoss.MonsterCfg.Name, m_GlobalBoss.MonsterCfg.Level, m_GlobalBoss.MonsterType);
     }
 }

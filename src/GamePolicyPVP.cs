@@ -26,18 +26,14 @@ public class GamePolicyPVP : GamePolicyBase
         base.OnExit();
     }
 
-    public override void SpawnRemotePlayers()
+    /// <summary>
+    /// The other side stands at the second entry, whenever it comes.
+    /// </summary>
+    protected override void _SpawnRemotePlayer(PlayerInfo player)
     {
-        foreach (PlayerInfo player in PlayerInfoManager.Instance().Dict.Values)
-        {
-            if (player.IsLeaved)
-            {
-                continue;
-            }
-            ActorHelper.CreateRemotePlayer(player.ID, m_LevelConfig.Entry[1],
-                Quaternion.AngleAxis(m_LevelConfig.EntryYaw[1], Vector3.up),
-                player.IsRobot ? "AIRemotePlayer" : "RemotePlayer");
-        }
+        ActorHelper.CreateRemotePlayer(player.ID, m_LevelConfig.Entry[1],
+            Quaternion.AngleAxis(m_LevelConfig.EntryYaw[1], Vector3.up),
+            player.IsRobot ? "AIRemotePlayer" : "RemotePlayer");
     }
 
     public override void OnLocalPlayerCreated(Actor actor, int iTeamID = -1)

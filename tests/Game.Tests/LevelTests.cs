@@ -22,11 +22,11 @@ public abstract class LevelTest : EngineTest
         return director;
     }
 
-    // The server's switch to a level, from the town or another level.
+    // The server's switch to a level, from the town or another level (a duel's after its countdown).
     protected static GameStatePlay EnterLevel(int iLevelID)
     {
         Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = (uint)iLevelID });
-        Assert.True(RunUntil(() => GameStatePlay.Instance() != null && GameInfo.Instance().LevelID == iLevelID && _Level.Instance() != null, 200));
+        Assert.True(RunUntil(() => GameStatePlay.Instance() != null && GameInfo.Instance().LevelID == iLevelID && _Level.Instance() != null, 300));
         EngineLoop.RunFrame();
         return GameStatePlay.Instance();
     }
@@ -71,6 +71,16 @@ public abstract class LevelTest : EngineTest
         return ActorManager.Instance().GetRemotePlayer(uiID);
     }
 
+    // A monster the server spawns into the level.
+    protected static Monster SpawnMonster(uint uiCfgID, uint uiID, float x, float z, uint uiHP = 100)
+    {
+        GCMobileUnionBossFightingNewMonster spawn = new GCMobileUnionBossFightingNewMonster() { monsterTypeID = uiCfgID, monsterInsID = uiID, monsterHp = uiHP, monsterMaxHp = uiHP };
+        spawn.monsterPos = new PosInMsg_CSharp() { intX = (int)(x * 100), intZ = (int)(z * 100) };
+        Feed(spawn);
+        EngineLoop.RunFrame();
+        return ActorManager.Instance().GetMonster(uiID);
+    }
+
     protected static MobileVec Vec(float x, float z)
     {
         return new MobileVec() { vecX = (int)(x * 100), vecZ = (int)(z * 100) };
@@ -79,6 +89,7 @@ public abstract class LevelTest : EngineTest
     public override void Dispose()
     {
         m_Server.Stop();
+        foreach (string e in m_Exceptions) Console.WriteLine("EXC " + e);
         base.Dispose();
     }
 }
@@ -179,5 +190,68 @@ public class LevelTests : LevelTest
         Assert.Equal(E_AutoBattle_Type.Inacitve, GameInfo.Instance().AutoFightType);
         Assert.False(hero.m_BlackBoard.GetBoolValue("Useskill"));
         Assert.True(view.Find("AutoBtn/Off").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void LootDropsAroundTheSpotAndGoesIntoTheBagWhenTheServerPicksItOrTimesItOut()
+    {
+        EnterTown();
+        EnterLevel(1001);
+        GCMobilePickableItems drop = new GCMobilePickableItems();
+        drop.dropPos = new PosInMsg_CSharp() { intX = 1000, intZ = 500 };
+        for (int i = 0; i < 3; i++)
+        {
+            drop.pickableItems[i].resItemInfo = new ItemInMsg_CSharp() { itemUID = 900u + (uint)i, itemType = 5001, itemDurableOrNum = 1 };
+        }
+        Feed(drop);
+        // The last times out before it has landed (drops land 0.3 s apart): it never lands.
+        GCMobileTimeOutPickableItems timeOut = new GCMobileTimeOutPickableItems();
+        timeOut.timeoutPickableItems[0] = drop.pickableItems[2];
+        Feed(timeOut);
+        EngineLoop.RunFrames(20);
+        PickableItem[] items = UnityEngine.Object.FindObjectsOfType<PickableItem>();
+        Assert.Equal(new ulong[] { 900, 901 }, items.Select(x => x.ItemUID).OrderBy(x => x).ToArray());
+        Assert.All(items, x => Assert.Equal(new Vector3(10, 0, 5), x.transform.position));
+
+        // The server's pick moves one into the bag and off the ground; the other times out.
+        GCMoveItemResponse pick = new GCMoveItemResponse() { rgnSrc = 3, rgnTgt = 2, response = 37000, bagType = (uint)BagType.Bag_Normal, slotTgt = 4 };
+        pick.itemSrc = pick.itemTgt = drop.pickableItems[0].resItemInfo;
+        Feed(pick);
+        Assert.NotNull(BagManager.Instance().getItem(5001));
+        timeOut.timeoutPickableItems[0] = drop.pickableItems[1];
+        Feed(timeOut);
+        EngineLoop.RunFrames(20);
+        Assert.Empty(UnityEngine.Object.FindObjectsOfType<PickableItem>().Where(x => x.gameObject.activeInHierarchy));
+    }
+
+    [Fact]
+    public void TheFallenHeroRisesForCrystalsKnockingTheMonstersAroundOrLeaves()
+    {
+        EnterTown();
+        EnterLevel(1001);
+        SpawnMonster(1, 7001, 3, 0);
+        SpawnMonster(1, 7002, 30, 0);
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        hero.ActorData.MaxHP = hero.ActorData.HP = 100;
+        hero.BeAttacked(ActorManager.Instance().GetMonster(7001), 100u);
+        EngineLoop.RunFrames(3);
+        Assert.False(hero.IsAlive);
+        Transform reborn = View<RebornUI>();
+        Assert.True(reborn.Find("Buttons/RebornBtn").gameObject.activeInHierarchy);
+
+        Click(reborn, "Buttons/RebornBtn");
+        Assert.Equal((int)ERebirthType.E_REBIRTH_USE_CRYSTAL, Sent<CGMobileCopyRebirth>().rebirthType);
+        Feed(new GCMobileCopyRebirthRst() { rst = true, rebirthType = 2, playerID = MyPlayerInfo.Instance().ID });
+        Assert.True(hero.IsAlive);
+        Assert.Equal(100, hero.ActorData.HP);
+        Assert.Null(View<RebornUI>());
+        Assert.Equal(EActorState.Hit, ActorManager.Instance().GetMonster(7001).State);
+        Assert.NotEqual(EActorState.Hit, ActorManager.Instance().GetMonster(7002).State);
+
+        // Fallen again, the hero leaves instead.
+        hero.BeAttacked(null, 100u);
+        EngineLoop.RunFrames(3);
+        Click(View<RebornUI>(), "Buttons/ExitBtn");
+        Assert.Equal(1001u, Sent<CGMobileLeaveCopyReq>().curMapID);
     }
 }
