@@ -85,6 +85,7 @@ public class GameDirector : MonoBehaviour
         GlobalEvent.Instance().OnRoleListRst += HandleOnRoleListRst;
         GlobalEvent.Instance().OnCreateRoleRst += HandleOnCreateRoleRst;
         GlobalEvent.Instance().OnRoleSelectRst += HandleOnRoleSelectRst;
+        GlobalEvent.Instance().OnOnlineRst += HandleOnOnlineRst;
 
         // The download flow: the resource settings, then the channel, the shutdown notice, the
         // version and the server list from the resource server. The tables ship in Resources.
@@ -121,6 +122,7 @@ public class GameDirector : MonoBehaviour
         GlobalEvent.Instance().OnRoleListRst -= HandleOnRoleListRst;
         GlobalEvent.Instance().OnCreateRoleRst -= HandleOnCreateRoleRst;
         GlobalEvent.Instance().OnRoleSelectRst -= HandleOnRoleSelectRst;
+        GlobalEvent.Instance().OnOnlineRst -= HandleOnOnlineRst;
         if (m_CurGameState != null)
         {
             m_CurGameState.OnExit();
@@ -187,6 +189,14 @@ public class GameDirector : MonoBehaviour
             return;
         }
         _Login(guest[0], guest[1]);
+    }
+
+    /// <summary>
+    /// The login's answer carries the server's time zone, which the server's times count from.
+    /// </summary>
+    private void HandleOnOnlineRst(int iOnlineRst, int iTimeZone)
+    {
+        GameInfo.Instance().UpdateTimeZone(iTimeZone);
     }
 
     /// <summary>

@@ -76,4 +76,110 @@ public class LevelPolicyTests : LevelTest
         ForAllActors(actor => Assert.True(actor.IsInputPaused()));
         Assert.NotNull(View<LevelClearingUI>());
     }
+
+    [Fact]
+    public void AKingdomBossFighterBuysBuffsAndTheLostFightShowsHisRankAndDamageRewards()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().RequestEnterDungeonBossFight(2, 0);
+        Assert.Equal(2u, Sent<CGMobileUnionBossFightingReq>().bossIndex);
+        EnterLevel(2009);
+        GUIGlobalEventHandler.Instance().BuffGoldBtnCallBack(null);
+        Assert.Equal(1, Sent<CG_Mobile_BossBuyBuffReq>().useGoldCoin);
+
+        Feed(new GCMobileGeneralRewardNtf() { rewardType = GeneralRewardType.EGeneralRewardType_Boss_Offensive_Rank, gold = 700, exp = 90 });
+        GCMobileUnionBossFightingNewRank rank = new GCMobileUnionBossFightingNewRank() { bossType = (uint)EBossFightType.E_BFT_UNIONBOSS, bossHpMax = 1000, bossHpLeft = 400 };
+        rank.selfRankInfo.playerRank = 4;
+        Feed(rank);
+        Feed(new GCMobileUnionBossFightingEnd() { isSucceed = false });
+        Transform failure = View<LevelFailureUI>();
+        Assert.Equal("5", failure.Find("Rank").GetComponent<UILabel>().text);
+        Assert.Equal("700", failure.Find("HurtReward").GetComponent<UILabel>().text);
+        Assert.Equal("90", failure.Find("HurtExp").GetComponent<UILabel>().text);
+        ForAllActors(actor => Assert.True(actor.IsInputPaused()));
+    }
+
+    [Fact]
+    public void TheWorldBossQuizPausesTheBossAndJudgesTheSideTheHeroStandsOn()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().EnterWorldBossLevelReq(1);
+        Assert.Equal(1, Sent<CG_Mobile_JoinWorldBossFightReq>().worldBossId);
+        Feed(new GC_Mobile_JoinWorldBossFightRst() { responseCode = 53000, worldBossId = 1 });
+        EnterLevel(2011);
+        Monster boss = SpawnMonster(3, 7200, 0, 10, 90000);
+        Feed(new GC_Mobile_AskWorldBossQuestion() { questionId = 1 });
+        Assert.True(boss.AIPaused);
+
+        // The question's time is up: the walls part the field, and a second later the side the hero
+        // stands on is his answer (left: the first, which is right).
+        ActorManager.Instance().LocalPlayer.OnTeleport(new Vector3(-4, 0, 0));
+        GUIGlobalEventHandler.Instance().QuestionTimerFinish();
+        EngineLoop.RunFrames(35);
+        CG_Mobile_ReplyWorldBossQuestion reply = Sent<CG_Mobile_ReplyWorldBossQuestion>();
+        Assert.Equal(1, reply.questionId);
+        Assert.True(reply.isRight);
+        Assert.True(boss.AIPaused);
+        EngineLoop.RunFrames(4 * 30 + 5);
+        Assert.False(boss.AIPaused);
+    }
+
+    [Fact]
+    public void WhenTheBloodCastlesTimeRunsOutEveryoneStopsAndTheRewardIsAskedFor()
+    {
+        EnterTown();
+        EnterLevel(1001);
+        EnterLevel(2014);
+        uint uiNow = (uint)(GameInfo.Instance().CurrentTime - GameInfo.Instance().CurTimeZone).TotalSeconds;
+        Feed(new GCBloodyCastleTimeoutNoti() { timeoutTimestamp = uiNow + 5 });
+        Assert.True(View<MainBattleUI>().Find("BloodCastle").gameObject.activeSelf);
+        EngineLoop.RunFrames(60);
+        Assert.Null(m_Server.Received<CGBloodyCastleForceGetRewardReq>());
+        EngineLoop.RunFrames(45);
+        Assert.NotNull(Sent<CGBloodyCastleForceGetRewardReq>());
+        ForAllActors(actor => Assert.True(actor.IsInputPaused()));
+        Assert.False(_Level.Instance().GetComponent<Reactor>().enabled);
+    }
+
+    [Fact]
+    public void DevilSquareWavesComeOnceTheServerOpensTheirRegionAndEndWhenAllAreDead()
+    {
+        EnterTown(20);
+        EnterLevel(2012);
+        Assert.Equal(0, Sent<CGMobileRegionEndReq>().rgnID);
+        System.Collections.Generic.List<Vector3> spawned = new System.Collections.Generic.List<Vector3>();
+        GamePlayEvent.Instance().OnMonsterSpawned += monster => spawned.Add(monster.Position);
+        Feed(new GCMobileRegionEndRst() { isSucceed = true, rgnID = 0 });
+        EngineLoop.RunFrames(3 * 30 + 30);
+        Assert.Equal(5, spawned.Count);
+        Assert.All(spawned, pos => Assert.InRange(pos.magnitude, 7.9f, 15.1f));
+
+        foreach (Monster monster in ActorManager.Instance().Monsters.Values.ToArray())
+        {
+            monster.BeAttacked(null, 100000u);
+        }
+        EngineLoop.RunFrames(2 * 30 + 10);
+        Assert.Equal(1, Sent<CGMobileRegionEndReq>().rgnID);
+    }
+
+    [Fact]
+    public void ATowerFloorsWaveStandsOnAnArcAroundTheHeroInTheFloorsLight()
+    {
+        EnterTown();
+        Feed(new GCGetSelfTowerInfoRes() { selfChallengePVETowerNum = 0 });
+        GUIGlobalEventHandler.Instance().TowerStart(1);
+        EnterLevel(2003);
+        Assert.Equal(new Color(0.5f, 0.25f, 0, 1), RenderSettings.ambientLight);
+        System.Collections.Generic.List<Vector3> wave = new System.Collections.Generic.List<Vector3>();
+        GamePlayEvent.Instance().OnMonsterSpawned += monster => wave.Add(monster.Position);
+        GUIGlobalEventHandler.Instance().TowerStartDirect();
+        EngineLoop.RunFrames(3 * 30 + 2 * 30 + 10);
+        Assert.Equal(4, wave.Count);
+        for (int i = 0; i < 4; i++)
+        {
+            Vector3 expected = Quaternion.AngleAxis(-90 + 60 * i, Vector3.up) * Vector3.forward * 5.5f;
+            Assert.Equal(expected.x, wave[i].x, 2);
+            Assert.Equal(expected.z, wave[i].z, 2);
+        }
+    }
 }
