@@ -257,6 +257,7 @@ public class Monster : Actor
         if (!m_bInitialized)
         {
             Init(false);
+            GamePlayEvent.Instance().MonsterInited(this);
         }
     }
 

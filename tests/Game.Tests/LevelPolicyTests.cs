@@ -182,4 +182,122 @@ public class LevelPolicyTests : LevelTest
             Assert.Equal(expected.z, wave[i].z, 2);
         }
     }
+
+    [Fact]
+    public void SacredRuinsSidesCountFromTheHerosGroupAndHisEntryIsHisGroups()
+    {
+        EnterTown();
+        GameStatePlay play = EnterLevel(2019);
+        Assert.IsType<GamePolicySacredRuins>(play.GamePolicy);
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        Assert.Equal(new Vector3(25, 0, 0), hero.Position);
+        Assert.Equal(1, hero.ActorData.TeamID);
+        Assert.Equal(1, Appear(611, "Friend").ActorData.TeamID);
+        Assert.Equal(2, Appear(612, "Foe", (uint)ECrossBattleGroupType.ECBGT_BLUE_TEAM).ActorData.TeamID);
+    }
+
+    [Fact]
+    public void TheEscortCartsBarsFollowTheServersHurtsAndItsFailureEndsTheRun()
+    {
+        EnterTown();
+        Feed(new GCGetSelfEscortInfoRst());
+        GUIGlobalEventHandler.Instance().RequestStartEscortOrPlunder(true, 0, 1, false);
+        Assert.NotNull(Sent<CGStartEscortOrPlunderReq>());
+        Feed(new GCStartEscortOrPlunderRst() { rst = 82000, isEscort = true });
+        EnterLevel(2017);
+        Assert.Equal(Vector3.zero, ActorManager.Instance().LocalPlayer.Position);
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject flag = new GameObject("PathFlag" + i);
+            flag.transform.position = new Vector3(0, 0, 10 * i);
+            flag.AddComponent<PathFlag>().m_Index = i;
+        }
+        Monster cart = SpawnMonster(4, 7300, 0, 0);
+        EngineLoop.RunFrame();
+        Assert.Equal(1, cart.ActorData.TeamID);
+        Assert.Equal(3000, cart.m_BlackBoard.GetIntValue("GoblinsHP"));
+
+        Feed(new GCEscortObjChangeNtf() { goblingsTotalHurt = 1000, carrierTotalHurt = 2500 });
+        Assert.Equal(2000, cart.m_BlackBoard.GetIntValue("GoblinsHP"));
+        Assert.Equal(7500, cart.m_BlackBoard.GetIntValue("CarriageHP"));
+
+        Feed(new GCEscortResultNtf() { result = (int)EscortResultType.EscortResult_EscortFail });
+        Assert.False(cart.IsAlive);
+        ForAllActors(actor => Assert.True(actor.IsInputPaused()));
+    }
+
+    [Fact]
+    public void TheNewbieRoadFadesInOnceTheHeroStandsInIt()
+    {
+        EnterTown();
+        EnterLevel(2010);
+        Assert.True(View<FadingUI>().Find("Mask").GetComponent<UISprite>().alpha > 0.9f);
+        EngineLoop.RunFrames(40);
+        Assert.Null(View<FadingUI>());
+    }
+
+    [Fact]
+    public void AClearedCopyStopsEveryoneAndShowsTheScoreWithTheBossDrops()
+    {
+        EnterTown();
+        GameStatePlay play = EnterLevel(1001);
+        Monster boss = SpawnMonster(2, 7400, 5, 5);
+        GCMobilePickableItems drop = new GCMobilePickableItems() { monsterID = 7400 };
+        drop.pickableItems[0].resItemInfo = new ItemInMsg_CSharp() { itemUID = 950, itemType = 5001, itemDurableOrNum = 1 };
+        Feed(drop);
+        EngineLoop.RunFrames(5);
+        Assert.Empty(UnityEngine.Object.FindObjectsOfType<PickableItem>());
+        Assert.Equal(5001u, play.bossDropItems.Single().Cfg.id);
+
+        Feed(new GCMobileCopyScore() { starNum = 2, moneyNum = 300, expNum = 80, timeUsed = 95 });
+        ForAllActors(actor => Assert.True(actor.IsInputPaused()));
+        Assert.NotNull(View<LevelClearingUI>());
+    }
+
+    [Fact]
+    public void TheCrystalLandGathersTheCrystalTheHeroStandsByAndKeepsTheServersGatherNews()
+    {
+        EnterTown();
+        EnterLevel(2018);
+        GameObject crystal = new GameObject("Crystal");
+        crystal.transform.position = new Vector3(2, 0, 1);
+        crystal.AddComponent<GatherableItem>().ID = 5;
+        GCCrystalGatherCrystalInfo crystals = new GCCrystalGatherCrystalInfo() { validEleNum = 1 };
+        crystals.crystalArray[0].crystalInsID = 5;
+        crystals.crystalArray[0].crystalTypeID = 2;
+        Feed(crystals);
+        Assert.Equal(2u, TSingleton<CrystalLandInfo>.Instance().m_dictCrystalInfo[5].crystalTypeID);
+
+        Assert.True(RunUntil(() => ActorManager.Instance().LocalPlayer.State == EActorState.Move, 100));
+        GUIGlobalEventHandler.Instance().StartCollectCrystalLandInBattle(crystal.transform);
+        Assert.Equal(5u, Sent<CGCrystalGatherOpReq>().opTgtID);
+        GCCrystalGatherPlayerInfo gather = new GCCrystalGatherPlayerInfo();
+        gather.playerCrystalGatherInfo.playerID = MyPlayerInfo.Instance().ID;
+        gather.playerCrystalGatherInfo.crystalGatherTgtID = 5;
+        gather.playerCrystalGatherInfo.crystalGatherLeftTick = 2500;
+        Feed(gather);
+        Assert.Equal(5u, MyPlayerInfo.Instance().GatherTargetID);
+        Assert.Equal(2.5f, MyPlayerInfo.Instance().GatherLeftTimeInSeconds);
+
+        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1401 });
+        Assert.True(RunUntil(() => GameStateCity.Instance() != null, 100));
+        Assert.Empty(TSingleton<CrystalLandInfo>.Instance().m_dictCrystalInfo);
+    }
+
+    [Fact]
+    public void ATowerChallengeIsShownAsTheServerDecidedItAndGoesBackToTheTower()
+    {
+        GameDirector director = EnterTown();
+        GCChallengeTowerRes challenge = new GCChallengeTowerRes() { result = 0, floor = 3, winnerID = MyPlayerInfo.Instance().RoleID };
+        challenge.remotePlayerInfo.playerID = 801;
+        challenge.remotePlayerInfo.roleUID = 801;
+        challenge.remotePlayerInfo.playerRoleName = "Occupant";
+        Feed(challenge);
+        Assert.True(RunUntil(() => GameStatePlay.Instance() != null && _Level.Instance() != null, 100));
+        Assert.IsType<GamePolicyAutoPVP>(GameStatePlay.Instance().GamePolicy);
+        Assert.Equal("Occupant", View<AutoPVPUI>().Find("Right/Name").GetComponent<UILabel>().text);
+        Assert.True(RunUntil(() => director.CurGameState is GameStateCity, 300));
+        Assert.Null(View<AutoPVPUI>());
+        Assert.NotNull(Sent<CGGetTowerInfoReq>());
+    }
 }
