@@ -58,7 +58,7 @@ public class DartCarInfo : UIVisitor
             GUIHelper.ShowActive(m_warStateGo.transform, false);
             GUIHelper.ShowActive(m_ProtectStateGo.transform, true);
         }
-        else if (state == 2)
+        else if (state == 1)
         {
             GUIHelper.ShowActive(m_warStateGo.transform, true);
             GUIHelper.ShowActive(m_ProtectStateGo.transform, false);

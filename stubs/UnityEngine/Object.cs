@@ -171,7 +171,10 @@ namespace UnityEngine
                     }
                 }
             }
-            return result.ToArray();
+            // The array is of the type asked for, as the engine's is (callers cast it).
+            Object[] typed = (Object[])Array.CreateInstance(type, result.Count);
+            result.CopyTo(typed);
+            return typed;
         }
 
         // ---- instantiation ----

@@ -254,4 +254,113 @@ public class LevelTests : LevelTest
         Click(View<RebornUI>(), "Buttons/ExitBtn");
         Assert.Equal(1001u, Sent<CGMobileLeaveCopyReq>().curMapID);
     }
+
+    [Fact]
+    public void TheMainQuestIsTakenAndHandedInByTalkingToItsNpcOnTheGuidesWay()
+    {
+        EnterTown();
+        Feed(new GCReceiveBagItemList() { bagType = (uint)BagType.EquipBlob });
+        GameObject spawner = new GameObject("SmithSpawner");
+        spawner.transform.position = new Vector3(2, 0, 0);
+        NpcSpawner npcSpawner = spawner.AddComponent<NpcSpawner>();
+        npcSpawner.m_NpcCfgID = 1;
+        npcSpawner.m_AutoSpawn = true;
+        System.Action guide = null;
+        GUIGlobalEvent.Instance().OnShowMissionHUD += (data, callback) => guide = callback;
+        EngineLoop.RunFrame();
+
+        // No task yet: the guide walks to the first task's NPC, whose talk offers it.
+        Feed(new GCMobileCurrentTaskInfo());
+        guide();
+        EngineLoop.RunFrames(2);
+        Transform dialog = View<DialogUI>();
+        Assert.Equal("Need a blade sharpened?", dialog.Find("Text").GetComponent<UILabel>().text);
+        Click(dialog, "NextBtn");
+        Assert.Equal("Come back any time.", dialog.Find("Text").GetComponent<UILabel>().text);
+        Click(dialog, "NextBtn");
+        CGMobileTaskReq accept = Sent<CGMobileTaskReq>();
+        Assert.Equal(10u, accept.taskID);
+        Assert.Equal((int)CGMobileTaskReq.EReqType.Accept, accept.reqType);
+        Click(dialog, "NextBtn");
+        Assert.Null(View<DialogUI>());
+
+        // Done: the guide walks back by itself, and the talk's last section offers the rewards.
+        GCMobileCurrentTaskInfo done = new GCMobileCurrentTaskInfo();
+        done.playerTaskInfo.currentTaskID = 10;
+        done.playerTaskInfo.currentTaskStatus = (uint)EMobileTaskStatus.EMobileTaskCondFulfiled;
+        Feed(done);
+        EngineLoop.RunFrames(2);
+        dialog = View<DialogUI>();
+        Click(dialog, "NextBtn");
+        Assert.True(dialog.Find("AwardBtn").gameObject.activeSelf);
+        Click(dialog, "AwardBtn");
+        CGMobileTaskReq submit = Sent<CGMobileTaskReq>();
+        Assert.Equal((int)CGMobileTaskReq.EReqType.Submit, submit.reqType);
+    }
+
+    [Fact]
+    public void LevelStarterSetsUpTheLoadedLevelsObjectsAndItsStatistics()
+    {
+        GameDirector director = EnterTown();
+        Assert.Null(_Level.Instance().GetComponent<Statistics>());
+        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1001 });
+        GameObject design = new GameObject("DesignWorks");
+        GameObject art = new GameObject("ArtWorks");
+        Assert.True(RunUntil(() => director.CurGameState is GameStatePlay, 20));
+
+        GameObject level = _Level.Instance().gameObject;
+        LevelObjectManager objects = level.GetComponent<LevelObjectManager>();
+        Assert.Same(art, LevelObjectManager.ArtWorks);
+        Assert.Same(objects.m_DesignWorks, LevelObjectManager.DesignWorks);
+        Assert.Equal("DesignWorks", objects.m_DesignWorks.name);
+        Assert.NotSame(design, objects.m_DesignWorks);
+        Assert.Equal(1001, _Level.Instance().Config.ID);
+
+        Statistics stats = level.GetComponent<Statistics>();
+        Assert.True(stats.Show_Stats);
+        Statistics.ShowDebugText = true;
+        try
+        {
+            EngineLoop.RunFrames(20);
+            Assert.Equal(30f, stats.fps, 1);
+            Assert.StartsWith("Status:", Statistics.DebugText1);
+        }
+        finally
+        {
+            Statistics.ShowDebugText = false;
+        }
+    }
+
+    [Fact]
+    public void LevelStatisticsCountTheHerosBestHitCombosAndKillsAndGoToTheServerWithTheBossKill()
+    {
+        EnterTown();
+        EnterLevel(1001);
+        LevelStatistics stats = LevelStatistics.Instance();
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        Monster goblin = SpawnMonster(1, 7500, 3, 0);
+        Monster boss = SpawnMonster(2, 7501, 5, 0);
+
+        stats.OnDamage(hero, goblin, 50, ECriticalType.Common, false, false);
+        goblin.IsAlive = false;
+        stats.OnDamage(hero, goblin, 120, ECriticalType.Common, false, false);
+        stats.OnDamage(goblin, hero, 30, ECriticalType.Common, true, false);
+        EngineLoop.RunFrames(4 * 30);
+        stats.OnDamage(hero, boss, 10, ECriticalType.Common, false, false);
+        Assert.Equal(120u, stats.MaxDamage);
+        Assert.Equal(1u, stats.KillCount);
+        Assert.Equal(2u, stats.MaxHit);
+        Assert.Equal(30u, stats.HurtAccumulate);
+        Assert.Equal(1u, stats.PlayerBlockTimes);
+        Assert.Equal(1u, stats.LevelKillMonsterInfo[0].Single().monsterNum);
+
+        stats.AddReportHurtInfo(new ReportHurtInfo() { atkerID = 7500, defenderID = hero.ID, damage = 30 });
+        boss.ActorData.MaxHP = boss.ActorData.HP = 100;
+        boss.BeAttacked(hero, 50u);
+        boss.BeAttacked(hero, 50u);
+        CGSoloCopyFightReport report = Sent<CGSoloCopyFightReport>();
+        Assert.Equal(120u, report.maxDmgVal);
+        Assert.Equal(2u, report.maxContHitNum);
+        Assert.Equal(1u, report.reportHurtInfoNum);
+    }
 }
