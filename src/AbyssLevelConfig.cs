@@ -14,7 +14,6 @@ public class AbyssLevelConfig
     public string Desc3 { get; set; }
     public string BossDesc { get; set; }
     public float PowerFactor { get; set; }
-    public int Time { get; set; }
     public string IconAtlas { get; set; }
     public string Category { get; set; }
     public string LockIconName { get; set; }

@@ -1,20 +1,11 @@
 /// <summary>
-/// An abyss level: a copy fought against the clock of its abyss config.
+/// An abyss level: a copy fought and cleared as the world map's are, at the strength the abyss slot
+/// gives it (GameInfo.AdaptPowerFactor, set by the town on entering).
 /// </summary>
 public class GamePolicyAbyss : GamePolicyPVE
 {
     public GamePolicyAbyss(LevelConfig cfg)
         : base(cfg)
     {
-    }
-
-    public override void OnEnter()
-    {
-        base.OnEnter();
-        AbyssLevelConfig abyssCfg = GameInfo.Instance().AbyssLevelCfg;
-        if (abyssCfg != null)
-        {
-            GUIGlobalEvent.Instance().ShowLevelTimer((uint)abyssCfg.Time, ELevelType.Abyss);
-        }
     }
 }

@@ -142,7 +142,7 @@ public class LevelPolicyTests : LevelTest
     }
 
     [Fact]
-    public void DevilSquareWavesComeOnceTheServerOpensTheirRegionAndEndWhenAllAreDead()
+    public void DevilSquareWavesComeOnceTheServerOpensTheirRegionEndWhenAllAreDeadAndLeavingTakesTheReward()
     {
         EnterTown(20);
         EnterLevel(2012);
@@ -160,6 +160,11 @@ public class LevelPolicyTests : LevelTest
         }
         EngineLoop.RunFrames(2 * 30 + 10);
         Assert.Equal(1, Sent<CGMobileRegionEndReq>().rgnID);
+
+        // Leaving the square ends it with its reward rather than a plain leave.
+        Click(View<MainBattleUI>(), "ExitBtn");
+        Assert.NotNull(Sent<CGMobileDevilSquareForceGetRewardReq>());
+        Assert.Null(m_Server.Received<CGMobileLeaveCopyReq>());
     }
 
     [Fact]

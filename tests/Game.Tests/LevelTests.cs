@@ -89,7 +89,6 @@ public abstract class LevelTest : EngineTest
     public override void Dispose()
     {
         m_Server.Stop();
-        foreach (string e in m_Exceptions) Console.WriteLine("EXC " + e);
         base.Dispose();
     }
 }
@@ -362,5 +361,6 @@ public class LevelTests : LevelTest
         Assert.Equal(120u, report.maxDmgVal);
         Assert.Equal(2u, report.maxContHitNum);
         Assert.Equal(1u, report.reportHurtInfoNum);
+        Feed(new GCMobileCopyObjDieRst() { rst = true, beKilledInsID = 7501, beKilledTypeID = 2 });
     }
 }
