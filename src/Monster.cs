@@ -259,6 +259,7 @@ public class Monster : Actor
         if (!m_bInitialized)
         {
             Init(false);
+            GamePlayEvent.Instance().MonsterInited(this);
         }
     }
 

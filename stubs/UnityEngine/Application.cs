@@ -302,8 +302,11 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width = 1280;
-        public static int height = 720;
+        public const int DefaultWidth = 1280;
+        public const int DefaultHeight = 720;
+
+        public static int width = DefaultWidth;
+        public static int height = DefaultHeight;
         public static float dpi = 160f;
         public static int sleepTimeout;
         public static bool fullScreen = true;
@@ -312,6 +315,12 @@ namespace UnityEngine
         public static Resolution currentResolution
         {
             get { return new Resolution { width = width, height = height, refreshRate = 60 }; }
+        }
+
+        internal static void Reset()
+        {
+            width = DefaultWidth;
+            height = DefaultHeight;
         }
 
         public static void SetResolution(int w, int h, bool full)

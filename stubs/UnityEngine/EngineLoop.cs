@@ -257,6 +257,7 @@ namespace UnityEngine
             Input.Reset();
             RenderSettings.Reset();
             Time.ResetClock();
+            Screen.Reset();
             PlayerPrefs.DeleteAll();
             Resources.ClearCache();
             Application.ResetCallbacks();

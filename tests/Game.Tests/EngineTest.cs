@@ -15,7 +15,42 @@ public abstract class EngineTest : IDisposable
     {
         EngineLoop.Reset();
         ReleaseGameSingletons();
+        RestoreStaticValues();
         Application.logMessageReceived += OnLog;
+    }
+
+    static Dictionary<FieldInfo, object> ms_InitialStatics;
+
+    // The game's and the plug-ins' static numbers, flags and texts as they were before the first test.
+    static void RestoreStaticValues()
+    {
+        const BindingFlags flags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        if (ms_InitialStatics == null)
+        {
+            ms_InitialStatics = new Dictionary<FieldInfo, object>();
+            foreach (Assembly asm in new[] { typeof(GameDirector).Assembly, typeof(UILabel).Assembly })
+            {
+                foreach (Type t in asm.GetTypes())
+                {
+                    if (t.IsGenericTypeDefinition)
+                    {
+                        continue;
+                    }
+                    foreach (FieldInfo f in t.GetFields(flags))
+                    {
+                        if (!f.IsLiteral && !f.IsInitOnly && (f.FieldType.IsPrimitive || f.FieldType.IsEnum || f.FieldType == typeof(string)))
+                        {
+                            ms_InitialStatics[f] = f.GetValue(null);
+                        }
+                    }
+                }
+            }
+            return;
+        }
+        foreach (KeyValuePair<FieldInfo, object> pair in ms_InitialStatics)
+        {
+            pair.Key.SetValue(null, pair.Value);
+        }
     }
 
     // A fresh program for each test: the game's singletons (a static field holding an instance of its

@@ -122,7 +122,9 @@ public class ManagersSocialTests : ManagersTestBase
         PlayerProperty property = MyPlayerInfo.Instance().Property;
         Assert.Equal(10f, property.getScaleProperty(E_PROPERTY_ITEM_TYPE.SCALE_ROLE_TITLE, E_PROPERTY.ATK));
 
-        // In the town a new title is shown at once; an expired worn one is taken off with its bonus.
+        // In the town, with the newbie guides done, a new title is shown at once; an expired worn one is
+        // taken off with its bonus.
+        TSingleton<GuideHandler>.Instance().HandleOnLoadGuideAchieved(3);
         Feed(new GCMobileRoleNewTitleNoti { titleID = 2 });
         Assert.Equal("Champion", RoleTitleBoxUI.Ins.GetWinObj().GetComponentInChildren<UILabel>().text);
         Feed(new GCTitleInvalidNoti { titleID = 1 });

@@ -1,0 +1,308 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Each kind of level keeps its own rules (its policy); one test a policy's defining rule.
+public class LevelPolicyTests : LevelTest
+{
+    static void ForAllActors(System.Action<Actor> check)
+    {
+        foreach (Actor actor in ActorManager.Instance().Actors)
+        {
+            check(actor);
+        }
+    }
+
+    [Fact]
+    public void DuelSidesStandAtTheirEntriesAndTheServersEndStopsThemOnTheResult()
+    {
+        EnterTown();
+        GameStatePlay play = EnterLevel(2004);
+        Assert.IsType<GamePolicyPVP>(play.GamePolicy);
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        Assert.Equal(new Vector3(-6, 0, 0), hero.Position);
+        Assert.Equal(1, hero.ActorData.TeamID);
+        RemotePlayer rival = Appear(601, "Rival");
+        Assert.Equal(new Vector3(6, 0, 0), rival.Position);
+        Assert.Equal(2, rival.ActorData.TeamID);
+
+        Feed(new GCMobilePvpFightEnd() { winOrLost = 1 });
+        ForAllActors(actor => Assert.True(actor.IsInputPaused()));
+        Assert.NotNull(View<LevelClearingUI>());
+    }
+
+    [Fact]
+    public void AUnionFighterRisesFreeWhenTheRebornCountdownEnds()
+    {
+        EnterTown();
+        EnterLevel(2015);
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        hero.ActorData.MaxHP = hero.ActorData.HP = 100;
+        hero.BeAttacked(null, 100u);
+        EngineLoop.RunFrames(3);
+        Transform reborn = View<RebornUI>();
+        Assert.False(reborn.Find("Buttons").gameObject.activeSelf);
+        Assert.True(reborn.Find("Time").gameObject.activeSelf);
+        Assert.Null(m_Server.Received<CGMobileCopyRebirth>());
+        EngineLoop.RunFrames(10 * 30 + 5);
+        Assert.Equal((int)ERebirthType.E_REBIRTH_FREE, Sent<CGMobileCopyRebirth>().rebirthType);
+    }
+
+    [Fact]
+    public void TheGoldenCastleWarsEndStopsEveryoneAndLeaves()
+    {
+        EnterTown();
+        EnterLevel(2016);
+        Feed(new GCGoldenHallFightEnd());
+        ForAllActors(actor => Assert.True(actor.IsInputPaused()));
+        Assert.Equal(2016u, Sent<CGMobileLeaveCopyReq>().curMapID);
+    }
+
+    [Fact]
+    public void TheBossBarFollowsTheServersRankingAndTheWinStopsTheFight()
+    {
+        EnterTown();
+        GameStatePlay play = EnterLevel(2008);
+        Assert.IsType<GamePolicyUnionBoss>(play.GamePolicy);
+        Monster boss = SpawnMonster(3, 7100, 0, 5, 50000);
+        GCMobileUnionBossFightingNewRank rank = new GCMobileUnionBossFightingNewRank() { bossType = (uint)EBossFightType.E_BFT_UNIONBOSS, bossHpMax = 50000, bossHpLeft = 30000, curPlayerNum = 3 };
+        rank.selfRankInfo.playerRank = 1;
+        Feed(rank);
+        Assert.Equal(30000, boss.ActorData.HP);
+        Transform hud = View<BattleHUDUI>();
+        Assert.True(hud.Find("BossHP").gameObject.activeSelf);
+
+        Feed(new GCMobileUnionBossFightingEnd() { isSucceed = true });
+        ForAllActors(actor => Assert.True(actor.IsInputPaused()));
+        Assert.NotNull(View<LevelClearingUI>());
+    }
+
+    [Fact]
+    public void AKingdomBossFighterBuysBuffsAndTheLostFightShowsHisRankAndDamageRewards()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().RequestEnterDungeonBossFight(2, 0);
+        Assert.Equal(2u, Sent<CGMobileUnionBossFightingReq>().bossIndex);
+        EnterLevel(2009);
+        GUIGlobalEventHandler.Instance().BuffGoldBtnCallBack(null);
+        Assert.Equal(1, Sent<CG_Mobile_BossBuyBuffReq>().useGoldCoin);
+
+        Feed(new GCMobileGeneralRewardNtf() { rewardType = GeneralRewardType.EGeneralRewardType_Boss_Offensive_Rank, gold = 700, exp = 90 });
+        GCMobileUnionBossFightingNewRank rank = new GCMobileUnionBossFightingNewRank() { bossType = (uint)EBossFightType.E_BFT_UNIONBOSS, bossHpMax = 1000, bossHpLeft = 400 };
+        rank.selfRankInfo.playerRank = 4;
+        Feed(rank);
+        Feed(new GCMobileUnionBossFightingEnd() { isSucceed = false });
+        Transform failure = View<LevelFailureUI>();
+        Assert.Equal("5", failure.Find("Rank").GetComponent<UILabel>().text);
+        Assert.Equal("700", failure.Find("HurtReward").GetComponent<UILabel>().text);
+        Assert.Equal("90", failure.Find("HurtExp").GetComponent<UILabel>().text);
+        ForAllActors(actor => Assert.True(actor.IsInputPaused()));
+    }
+
+    [Fact]
+    public void TheWorldBossQuizPausesTheBossAndJudgesTheSideTheHeroStandsOn()
+    {
+        EnterTown();
+        GUIGlobalEventHandler.Instance().EnterWorldBossLevelReq(1);
+        Assert.Equal(1, Sent<CG_Mobile_JoinWorldBossFightReq>().worldBossId);
+        Feed(new GC_Mobile_JoinWorldBossFightRst() { responseCode = 53000, worldBossId = 1 });
+        EnterLevel(2011);
+        Monster boss = SpawnMonster(3, 7200, 0, 10, 90000);
+        Feed(new GC_Mobile_AskWorldBossQuestion() { questionId = 1 });
+        Assert.True(boss.AIPaused);
+
+        // The question's time is up: the walls part the field, and a second later the side the hero
+        // stands on is his answer (left: the first, which is right).
+        ActorManager.Instance().LocalPlayer.OnTeleport(new Vector3(-4, 0, 0));
+        GUIGlobalEventHandler.Instance().QuestionTimerFinish();
+        EngineLoop.RunFrames(35);
+        CG_Mobile_ReplyWorldBossQuestion reply = Sent<CG_Mobile_ReplyWorldBossQuestion>();
+        Assert.Equal(1, reply.questionId);
+        Assert.True(reply.isRight);
+        Assert.True(boss.AIPaused);
+        EngineLoop.RunFrames(4 * 30 + 5);
+        Assert.False(boss.AIPaused);
+    }
+
+    [Fact]
+    public void WhenTheBloodCastlesTimeRunsOutEveryoneStopsAndTheRewardIsAskedFor()
+    {
+        EnterTown();
+        EnterLevel(1001);
+        EnterLevel(2014);
+        uint uiNow = (uint)(GameInfo.Instance().CurrentTime - GameInfo.Instance().CurTimeZone).TotalSeconds;
+        Feed(new GCBloodyCastleTimeoutNoti() { timeoutTimestamp = uiNow + 5 });
+        Assert.True(View<MainBattleUI>().Find("BloodCastle").gameObject.activeSelf);
+        EngineLoop.RunFrames(60);
+        Assert.Null(m_Server.Received<CGBloodyCastleForceGetRewardReq>());
+        EngineLoop.RunFrames(45);
+        Assert.NotNull(Sent<CGBloodyCastleForceGetRewardReq>());
+        ForAllActors(actor => Assert.True(actor.IsInputPaused()));
+        Assert.False(_Level.Instance().GetComponent<Reactor>().enabled);
+    }
+
+    [Fact]
+    public void DevilSquareWavesComeOnceTheServerOpensTheirRegionEndWhenAllAreDeadAndLeavingTakesTheReward()
+    {
+        EnterTown(20);
+        EnterLevel(2012);
+        Assert.Equal(0, Sent<CGMobileRegionEndReq>().rgnID);
+        System.Collections.Generic.List<Vector3> spawned = new System.Collections.Generic.List<Vector3>();
+        GamePlayEvent.Instance().OnMonsterSpawned += monster => spawned.Add(monster.Position);
+        Feed(new GCMobileRegionEndRst() { isSucceed = true, rgnID = 0 });
+        EngineLoop.RunFrames(3 * 30 + 30);
+        Assert.Equal(5, spawned.Count);
+        Assert.All(spawned, pos => Assert.InRange(pos.magnitude, 7.9f, 15.1f));
+
+        foreach (Monster monster in ActorManager.Instance().Monsters.Values.ToArray())
+        {
+            monster.BeAttacked(null, 100000u);
+        }
+        EngineLoop.RunFrames(2 * 30 + 10);
+        Assert.Equal(1, Sent<CGMobileRegionEndReq>().rgnID);
+
+        // Leaving the square ends it with its reward rather than a plain leave.
+        Click(View<MainBattleUI>(), "ExitBtn");
+        Assert.NotNull(Sent<CGMobileDevilSquareForceGetRewardReq>());
+        Assert.Null(m_Server.Received<CGMobileLeaveCopyReq>());
+    }
+
+    [Fact]
+    public void ATowerFloorsWaveStandsOnAnArcAroundTheHeroInTheFloorsLight()
+    {
+        EnterTown();
+        Feed(new GCGetSelfTowerInfoRes() { selfChallengePVETowerNum = 0 });
+        GUIGlobalEventHandler.Instance().TowerStart(1);
+        EnterLevel(2003);
+        Assert.Equal(new Color(0.5f, 0.25f, 0, 1), RenderSettings.ambientLight);
+        System.Collections.Generic.List<Vector3> wave = new System.Collections.Generic.List<Vector3>();
+        GamePlayEvent.Instance().OnMonsterSpawned += monster => wave.Add(monster.Position);
+        GUIGlobalEventHandler.Instance().TowerStartDirect();
+        EngineLoop.RunFrames(3 * 30 + 2 * 30 + 10);
+        Assert.Equal(4, wave.Count);
+        for (int i = 0; i < 4; i++)
+        {
+            Vector3 expected = Quaternion.AngleAxis(-90 + 60 * i, Vector3.up) * Vector3.forward * 5.5f;
+            Assert.Equal(expected.x, wave[i].x, 2);
+            Assert.Equal(expected.z, wave[i].z, 2);
+        }
+    }
+
+    [Fact]
+    public void SacredRuinsSidesCountFromTheHerosGroupAndHisEntryIsHisGroups()
+    {
+        EnterTown();
+        GameStatePlay play = EnterLevel(2019);
+        Assert.IsType<GamePolicySacredRuins>(play.GamePolicy);
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        Assert.Equal(new Vector3(25, 0, 0), hero.Position);
+        Assert.Equal(1, hero.ActorData.TeamID);
+        Assert.Equal(1, Appear(611, "Friend").ActorData.TeamID);
+        Assert.Equal(2, Appear(612, "Foe", (uint)ECrossBattleGroupType.ECBGT_BLUE_TEAM).ActorData.TeamID);
+    }
+
+    [Fact]
+    public void TheEscortCartsBarsFollowTheServersHurtsAndItsFailureEndsTheRun()
+    {
+        EnterTown();
+        Feed(new GCGetSelfEscortInfoRst());
+        GUIGlobalEventHandler.Instance().RequestStartEscortOrPlunder(true, 0, 1, false);
+        Assert.NotNull(Sent<CGStartEscortOrPlunderReq>());
+        Feed(new GCStartEscortOrPlunderRst() { rst = 82000, isEscort = true });
+        EnterLevel(2017);
+        Assert.Equal(Vector3.zero, ActorManager.Instance().LocalPlayer.Position);
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject flag = new GameObject("PathFlag" + i);
+            flag.transform.position = new Vector3(0, 0, 10 * i);
+            flag.AddComponent<PathFlag>().m_Index = i;
+        }
+        Monster cart = SpawnMonster(4, 7300, 0, 0);
+        EngineLoop.RunFrame();
+        Assert.Equal(1, cart.ActorData.TeamID);
+        Assert.Equal(3000, cart.m_BlackBoard.GetIntValue("GoblinsHP"));
+
+        Feed(new GCEscortObjChangeNtf() { goblingsTotalHurt = 1000, carrierTotalHurt = 2500 });
+        Assert.Equal(2000, cart.m_BlackBoard.GetIntValue("GoblinsHP"));
+        Assert.Equal(7500, cart.m_BlackBoard.GetIntValue("CarriageHP"));
+
+        Feed(new GCEscortResultNtf() { result = (int)EscortResultType.EscortResult_EscortFail });
+        Assert.False(cart.IsAlive);
+        ForAllActors(actor => Assert.True(actor.IsInputPaused()));
+    }
+
+    [Fact]
+    public void TheNewbieRoadFadesInOnceTheHeroStandsInIt()
+    {
+        EnterTown();
+        EnterLevel(2010);
+        Assert.True(View<FadingUI>().Find("Mask").GetComponent<UISprite>().alpha > 0.9f);
+        EngineLoop.RunFrames(40);
+        Assert.Null(View<FadingUI>());
+    }
+
+    [Fact]
+    public void AClearedCopyStopsEveryoneAndShowsTheScoreWithTheBossDrops()
+    {
+        EnterTown();
+        GameStatePlay play = EnterLevel(1001);
+        Monster boss = SpawnMonster(2, 7400, 5, 5);
+        GCMobilePickableItems drop = new GCMobilePickableItems() { monsterID = 7400 };
+        drop.pickableItems[0].resItemInfo = new ItemInMsg_CSharp() { itemUID = 950, itemType = 5001, itemDurableOrNum = 1 };
+        Feed(drop);
+        EngineLoop.RunFrames(5);
+        Assert.Empty(UnityEngine.Object.FindObjectsOfType<PickableItem>());
+        Assert.Equal(5001u, play.bossDropItems.Single().Cfg.id);
+
+        Feed(new GCMobileCopyScore() { starNum = 2, moneyNum = 300, expNum = 80, timeUsed = 95 });
+        ForAllActors(actor => Assert.True(actor.IsInputPaused()));
+        Assert.NotNull(View<LevelClearingUI>());
+    }
+
+    [Fact]
+    public void TheCrystalLandGathersTheCrystalTheHeroStandsByAndKeepsTheServersGatherNews()
+    {
+        EnterTown();
+        EnterLevel(2018);
+        GameObject crystal = new GameObject("Crystal");
+        crystal.transform.position = new Vector3(2, 0, 1);
+        crystal.AddComponent<GatherableItem>().ID = 5;
+        GCCrystalGatherCrystalInfo crystals = new GCCrystalGatherCrystalInfo() { validEleNum = 1 };
+        crystals.crystalArray[0].crystalInsID = 5;
+        crystals.crystalArray[0].crystalTypeID = 2;
+        Feed(crystals);
+        Assert.Equal(2u, TSingleton<CrystalLandInfo>.Instance().m_dictCrystalInfo[5].crystalTypeID);
+
+        Assert.True(RunUntil(() => ActorManager.Instance().LocalPlayer.State == EActorState.Move, 100));
+        GUIGlobalEventHandler.Instance().StartCollectCrystalLandInBattle(crystal.transform);
+        Assert.Equal(5u, Sent<CGCrystalGatherOpReq>().opTgtID);
+        GCCrystalGatherPlayerInfo gather = new GCCrystalGatherPlayerInfo();
+        gather.playerCrystalGatherInfo.playerID = MyPlayerInfo.Instance().ID;
+        gather.playerCrystalGatherInfo.crystalGatherTgtID = 5;
+        gather.playerCrystalGatherInfo.crystalGatherLeftTick = 2500;
+        Feed(gather);
+        Assert.Equal(5u, MyPlayerInfo.Instance().GatherTargetID);
+        Assert.Equal(2.5f, MyPlayerInfo.Instance().GatherLeftTimeInSeconds);
+
+        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1401 });
+        Assert.True(RunUntil(() => GameStateCity.Instance() != null, 100));
+        Assert.Empty(TSingleton<CrystalLandInfo>.Instance().m_dictCrystalInfo);
+    }
+
+    [Fact]
+    public void ATowerChallengeIsShownAsTheServerDecidedItAndGoesBackToTheTower()
+    {
+        GameDirector director = EnterTown();
+        GCChallengeTowerRes challenge = new GCChallengeTowerRes() { result = 0, floor = 3, winnerID = MyPlayerInfo.Instance().RoleID };
+        challenge.remotePlayerInfo.playerID = 801;
+        challenge.remotePlayerInfo.roleUID = 801;
+        challenge.remotePlayerInfo.playerRoleName = "Occupant";
+        Feed(challenge);
+        Assert.True(RunUntil(() => GameStatePlay.Instance() != null && _Level.Instance() != null, 100));
+        Assert.IsType<GamePolicyAutoPVP>(GameStatePlay.Instance().GamePolicy);
+        Assert.Equal("Occupant", View<AutoPVPUI>().Find("Right/Name").GetComponent<UILabel>().text);
+        Assert.True(RunUntil(() => director.CurGameState is GameStateCity, 300));
+        Assert.Null(View<AutoPVPUI>());
+        Assert.NotNull(Sent<CGGetTowerInfoReq>());
+    }
+}

@@ -1,0 +1,366 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The levels' tests start the program, log in through the game server stand-in, enter the town and go
+// into a level the way the server sends the client there.
+public abstract class LevelTest : EngineTest
+{
+    protected readonly GameServer m_Server = new GameServer();
+
+    protected LevelTest()
+    {
+        m_Server.Start();
+    }
+
+    protected GameDirector EnterTown(uint level = 30)
+    {
+        m_Server.RoleLevel = level;
+        GameDirector director = StartDirector();
+        Assert.True(RunUntil(() => director.CurGameState is GameStateCity));
+        return director;
+    }
+
+    // The server's switch to a level, from the town or another level (a duel's after its countdown).
+    protected static GameStatePlay EnterLevel(int iLevelID)
+    {
+        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = (uint)iLevelID });
+        Assert.True(RunUntil(() => GameStatePlay.Instance() != null && GameInfo.Instance().LevelID == iLevelID && _Level.Instance() != null, 300));
+        EngineLoop.RunFrame();
+        return GameStatePlay.Instance();
+    }
+
+    // A server message, handed on where MComm hands on what it receives.
+    protected static void Feed(MsgBase msg)
+    {
+        byte[] bytes = msg.GetBytes();
+        MsgHandlers.HandleMsg(MComm.CommIns, BitConverter.ToUInt16(bytes, 2), msg.GetMsgLen(), bytes, 0);
+    }
+
+    // The last message of the type that the client sent, once the server has it.
+    protected T Sent<T>() where T : MsgBase, new()
+    {
+        T msg = null;
+        RunUntil(() => (msg = m_Server.Received<T>()) != null, 200);
+        return msg;
+    }
+
+    protected static Transform View<T>() where T : UILogicBase<T>
+    {
+        GameObject view = ComponentSingleton<T>.Ins.GetWinObj();
+        return view != null && view.activeInHierarchy ? view.transform : null;
+    }
+
+    protected static void Click(Transform view, string path)
+    {
+        view.Find(path).gameObject.SendMessage("OnClick");
+        EngineLoop.RunFrame();
+    }
+
+    // A human player (a role UID) the server says came into the level.
+    protected static RemotePlayer Appear(uint uiID, string strName, uint uiGroup = 0)
+    {
+        GCPlayerAppear appear = new GCPlayerAppear();
+        appear.playerInfo.playerID = uiID;
+        appear.playerInfo.roleUID = uiID;
+        appear.playerInfo.playerRoleName = strName;
+        appear.playerInfo.playerRoleLevel = 20;
+        appear.playerInfo.crossBattleGroupType = uiGroup;
+        Feed(appear);
+        return ActorManager.Instance().GetRemotePlayer(uiID);
+    }
+
+    // A monster the server spawns into the level.
+    protected static Monster SpawnMonster(uint uiCfgID, uint uiID, float x, float z, uint uiHP = 100)
+    {
+        GCMobileUnionBossFightingNewMonster spawn = new GCMobileUnionBossFightingNewMonster() { monsterTypeID = uiCfgID, monsterInsID = uiID, monsterHp = uiHP, monsterMaxHp = uiHP };
+        spawn.monsterPos = new PosInMsg_CSharp() { intX = (int)(x * 100), intZ = (int)(z * 100) };
+        Feed(spawn);
+        EngineLoop.RunFrame();
+        return ActorManager.Instance().GetMonster(uiID);
+    }
+
+    protected static MobileVec Vec(float x, float z)
+    {
+        return new MobileVec() { vecX = (int)(x * 100), vecZ = (int)(z * 100) };
+    }
+
+    public override void Dispose()
+    {
+        m_Server.Stop();
+        base.Dispose();
+    }
+}
+
+public class LevelTests : LevelTest
+{
+    [Fact]
+    public void TheSwitchMessageLeadsFromTheTownIntoALevelWithItsPolicyAndBackOnLeaving()
+    {
+        GameDirector director = EnterTown();
+        GameStatePlay play = EnterLevel(1001);
+
+        Assert.IsType<GamePolicyPVE>(play.GamePolicy);
+        Assert.Null(GameStateCity.Instance());
+        Assert.Equal(1001u, Sent<CGMobileCopyLoadingComplete>().tgtMapID);
+        Assert.Equal(new Vector3(0, 0, 0), ActorManager.Instance().LocalPlayer.Position);
+        Assert.NotNull(View<MainBattleUI>());
+        Assert.True(_Level.Instance().GetComponent<Reactor>().enabled);
+
+        Click(View<MainBattleUI>(), "ExitBtn");
+        Assert.Equal(1001u, Sent<CGMobileLeaveCopyReq>().curMapID);
+        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1401 });
+        Assert.True(RunUntil(() => director.CurGameState is GameStateCity, 200));
+        Assert.Null(GameStatePlay.Instance());
+        Assert.Null(View<MainBattleUI>());
+        Assert.Equal(1401, GameInfo.Instance().LevelID);
+    }
+
+    [Fact]
+    public void RemotePlayersAppearMoveTakeHitsAndGoAsTheServerSays()
+    {
+        EnterTown();
+        EnterLevel(1001);
+        RemotePlayer ally = Appear(501, "Ally");
+        RemotePlayer rival = Appear(502, "Rival");
+        EngineLoop.RunFrames(3);
+
+        GCMobileMoveInfo move = new GCMobileMoveInfo() { playerID = 501 };
+        move.moveInfo.stPt = Vec(30, 0);
+        Feed(move);
+        Assert.Equal(30f, ally.Position.x, 1);
+
+        // The server's hurt: the HP it counts, and the attacker turns on the one it hit; the server's
+        // echo of the local player's own hit is left alone (this client worked it out).
+        ally.ActorData.MaxHP = 1000;
+        GCMobileHurtInfo hurt = new GCMobileHurtInfo() { attackerID = 502 };
+        hurt.hurtInfo.defenderID = 501;
+        hurt.hurtInfo.damage = 300;
+        hurt.hurtInfo.leftHp = 700;
+        Feed(hurt);
+        Assert.Equal(700, ally.ActorData.HP);
+        Assert.Same(ally, rival.ActorData.Enemy);
+        hurt.attackerID = MyPlayerInfo.Instance().ID;
+        hurt.hurtInfo.leftHp = 100;
+        Feed(hurt);
+        Assert.Equal(700, ally.ActorData.HP);
+
+        Feed(new GCPlayerDisappear() { playerID = 501 });
+        EngineLoop.RunFrame();
+        Assert.Null(ActorManager.Instance().GetRemotePlayer(501));
+        Assert.True(PlayerInfoManager.Instance().GetPlayerInfo(501).IsLeaved);
+    }
+
+    [Fact]
+    public void TheServersStatChangesReachTheHeroAndTheHud()
+    {
+        EnterTown();
+        EnterLevel(1001);
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        hero.ActorData.MaxMP = 100;
+        uint uiGold = (uint)MyPlayerInfo.Instance().MyAssetProperty.gold;
+        Feed(new GCObjEventMobile() { eventType = (uint)GSEvt_ObjAttrChg.EET_GOLD, chgVal = 50, originVal = uiGold });
+        Assert.Equal((long)uiGold + 50, MyPlayerInfo.Instance().MyAssetProperty.gold);
+        Feed(new GCObjEventMobile() { eventType = (uint)GSEvt_ObjAttrChg.EET_REVIVE_COINS, chgVal = 3 });
+        Assert.Equal(3u, MyPlayerInfo.Instance().MyAssetProperty.reviveCoinNum);
+        Feed(new GCObjEventMobile() { eventType = (uint)GSEvt_ObjAttrChg.EET_MP, chgVal = -10, originVal = 40 });
+        Assert.Equal(30, hero.ActorData.MP);
+        Feed(new GCObjEventMobile() { eventType = (uint)GSEvt_ObjAttrChg.EET_EXP, chgVal = 20, originVal = 100 });
+        Assert.Equal(120, MyPlayerInfo.Instance().Exp);
+    }
+
+    [Fact]
+    public void AutoBattleCyclesItsModesAndSkillsAreUsedOnlyInTheLast()
+    {
+        EnterTown();
+        EnterLevel(1001);
+        Transform view = View<MainBattleUI>();
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        Assert.True(view.Find("AutoBtn").gameObject.activeSelf);
+
+        Click(view, "AutoBtn");
+        Assert.Equal(E_AutoBattle_Type.AutoMoveNotSkill, GameInfo.Instance().AutoFightType);
+        Assert.False(hero.m_BlackBoard.GetBoolValue("Useskill"));
+        Click(view, "AutoBtn");
+        Assert.True(hero.m_BlackBoard.GetBoolValue("Useskill"));
+        Assert.True(view.Find("AutoBtn/MoveSkill").gameObject.activeSelf);
+        Click(view, "AutoBtn");
+        Assert.Equal(E_AutoBattle_Type.Inacitve, GameInfo.Instance().AutoFightType);
+        Assert.False(hero.m_BlackBoard.GetBoolValue("Useskill"));
+        Assert.True(view.Find("AutoBtn/Off").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void LootDropsAroundTheSpotAndGoesIntoTheBagWhenTheServerPicksItOrTimesItOut()
+    {
+        EnterTown();
+        EnterLevel(1001);
+        GCMobilePickableItems drop = new GCMobilePickableItems();
+        drop.dropPos = new PosInMsg_CSharp() { intX = 1000, intZ = 500 };
+        for (int i = 0; i < 3; i++)
+        {
+            drop.pickableItems[i].resItemInfo = new ItemInMsg_CSharp() { itemUID = 900u + (uint)i, itemType = 5001, itemDurableOrNum = 1 };
+        }
+        Feed(drop);
+        // The last times out before it has landed (drops land 0.3 s apart): it never lands.
+        GCMobileTimeOutPickableItems timeOut = new GCMobileTimeOutPickableItems();
+        timeOut.timeoutPickableItems[0] = drop.pickableItems[2];
+        Feed(timeOut);
+        EngineLoop.RunFrames(20);
+        PickableItem[] items = UnityEngine.Object.FindObjectsOfType<PickableItem>();
+        Assert.Equal(new ulong[] { 900, 901 }, items.Select(x => x.ItemUID).OrderBy(x => x).ToArray());
+        Assert.All(items, x => Assert.Equal(new Vector3(10, 0, 5), x.transform.position));
+
+        // The server's pick moves one into the bag and off the ground; the other times out.
+        GCMoveItemResponse pick = new GCMoveItemResponse() { rgnSrc = 3, rgnTgt = 2, response = 37000, bagType = (uint)BagType.Bag_Normal, slotTgt = 4 };
+        pick.itemSrc = pick.itemTgt = drop.pickableItems[0].resItemInfo;
+        Feed(pick);
+        Assert.NotNull(BagManager.Instance().getItem(5001));
+        timeOut.timeoutPickableItems[0] = drop.pickableItems[1];
+        Feed(timeOut);
+        EngineLoop.RunFrames(20);
+        Assert.Empty(UnityEngine.Object.FindObjectsOfType<PickableItem>().Where(x => x.gameObject.activeInHierarchy));
+    }
+
+    [Fact]
+    public void TheFallenHeroRisesForCrystalsKnockingTheMonstersAroundOrLeaves()
+    {
+        EnterTown();
+        EnterLevel(1001);
+        SpawnMonster(1, 7001, 3, 0);
+        SpawnMonster(1, 7002, 30, 0);
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        hero.ActorData.MaxHP = hero.ActorData.HP = 100;
+        hero.BeAttacked(ActorManager.Instance().GetMonster(7001), 100u);
+        EngineLoop.RunFrames(3);
+        Assert.False(hero.IsAlive);
+        Transform reborn = View<RebornUI>();
+        Assert.True(reborn.Find("Buttons/RebornBtn").gameObject.activeInHierarchy);
+
+        Click(reborn, "Buttons/RebornBtn");
+        Assert.Equal((int)ERebirthType.E_REBIRTH_USE_CRYSTAL, Sent<CGMobileCopyRebirth>().rebirthType);
+        Feed(new GCMobileCopyRebirthRst() { rst = true, rebirthType = 2, playerID = MyPlayerInfo.Instance().ID });
+        Assert.True(hero.IsAlive);
+        Assert.Equal(100, hero.ActorData.HP);
+        Assert.Null(View<RebornUI>());
+        Assert.Equal(EActorState.Hit, ActorManager.Instance().GetMonster(7001).State);
+        Assert.NotEqual(EActorState.Hit, ActorManager.Instance().GetMonster(7002).State);
+
+        // Fallen again, the hero leaves instead.
+        hero.BeAttacked(null, 100u);
+        EngineLoop.RunFrames(3);
+        Click(View<RebornUI>(), "Buttons/ExitBtn");
+        Assert.Equal(1001u, Sent<CGMobileLeaveCopyReq>().curMapID);
+    }
+
+    [Fact]
+    public void TheMainQuestIsTakenAndHandedInByTalkingToItsNpcOnTheGuidesWay()
+    {
+        EnterTown();
+        Feed(new GCReceiveBagItemList() { bagType = (uint)BagType.EquipBlob });
+        GameObject spawner = new GameObject("SmithSpawner");
+        spawner.transform.position = new Vector3(2, 0, 0);
+        NpcSpawner npcSpawner = spawner.AddComponent<NpcSpawner>();
+        npcSpawner.m_NpcCfgID = 1;
+        npcSpawner.m_AutoSpawn = true;
+        System.Action guide = null;
+        GUIGlobalEvent.Instance().OnShowMissionHUD += (data, callback) => guide = callback;
+        EngineLoop.RunFrame();
+
+        // No task yet: the guide walks to the first task's NPC, whose talk offers it.
+        Feed(new GCMobileCurrentTaskInfo());
+        guide();
+        EngineLoop.RunFrames(2);
+        Transform dialog = View<DialogUI>();
+        Assert.Equal("Need a blade sharpened?", dialog.Find("Text").GetComponent<UILabel>().text);
+        Click(dialog, "NextBtn");
+        Assert.Equal("Come back any time.", dialog.Find("Text").GetComponent<UILabel>().text);
+        Click(dialog, "NextBtn");
+        CGMobileTaskReq accept = Sent<CGMobileTaskReq>();
+        Assert.Equal(10u, accept.taskID);
+        Assert.Equal((int)CGMobileTaskReq.EReqType.Accept, accept.reqType);
+        Click(dialog, "NextBtn");
+        Assert.Null(View<DialogUI>());
+
+        // Done: the guide walks back by itself, and the talk's last section offers the rewards.
+        GCMobileCurrentTaskInfo done = new GCMobileCurrentTaskInfo();
+        done.playerTaskInfo.currentTaskID = 10;
+        done.playerTaskInfo.currentTaskStatus = (uint)EMobileTaskStatus.EMobileTaskCondFulfiled;
+        Feed(done);
+        EngineLoop.RunFrames(2);
+        dialog = View<DialogUI>();
+        Click(dialog, "NextBtn");
+        Assert.True(dialog.Find("AwardBtn").gameObject.activeSelf);
+        Click(dialog, "AwardBtn");
+        CGMobileTaskReq submit = Sent<CGMobileTaskReq>();
+        Assert.Equal((int)CGMobileTaskReq.EReqType.Submit, submit.reqType);
+    }
+
+    [Fact]
+    public void LevelStarterSetsUpTheLoadedLevelsObjectsAndItsStatistics()
+    {
+        GameDirector director = EnterTown();
+        Assert.Null(_Level.Instance().GetComponent<Statistics>());
+        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1001 });
+        GameObject design = new GameObject("DesignWorks");
+        GameObject art = new GameObject("ArtWorks");
+        Assert.True(RunUntil(() => director.CurGameState is GameStatePlay, 20));
+
+        GameObject level = _Level.Instance().gameObject;
+        LevelObjectManager objects = level.GetComponent<LevelObjectManager>();
+        Assert.Same(art, LevelObjectManager.ArtWorks);
+        Assert.Same(objects.m_DesignWorks, LevelObjectManager.DesignWorks);
+        Assert.Equal("DesignWorks", objects.m_DesignWorks.name);
+        Assert.NotSame(design, objects.m_DesignWorks);
+        Assert.Equal(1001, _Level.Instance().Config.ID);
+
+        Statistics stats = level.GetComponent<Statistics>();
+        Assert.True(stats.Show_Stats);
+        Statistics.ShowDebugText = true;
+        try
+        {
+            EngineLoop.RunFrames(20);
+            Assert.Equal(30f, stats.fps, 1);
+            Assert.StartsWith("Status:", Statistics.DebugText1);
+        }
+        finally
+        {
+            Statistics.ShowDebugText = false;
+        }
+    }
+
+    [Fact]
+    public void LevelStatisticsCountTheHerosBestHitCombosAndKillsAndGoToTheServerWithTheBossKill()
+    {
+        EnterTown();
+        EnterLevel(1001);
+        LevelStatistics stats = LevelStatistics.Instance();
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        Monster goblin = SpawnMonster(1, 7500, 3, 0);
+        Monster boss = SpawnMonster(2, 7501, 5, 0);
+
+        stats.OnDamage(hero, goblin, 50, ECriticalType.Common, false, false);
+        goblin.IsAlive = false;
+        stats.OnDamage(hero, goblin, 120, ECriticalType.Common, false, false);
+        stats.OnDamage(goblin, hero, 30, ECriticalType.Common, true, false);
+        EngineLoop.RunFrames(4 * 30);
+        stats.OnDamage(hero, boss, 10, ECriticalType.Common, false, false);
+        Assert.Equal(120u, stats.MaxDamage);
+        Assert.Equal(1u, stats.KillCount);
+        Assert.Equal(2u, stats.MaxHit);
+        Assert.Equal(30u, stats.HurtAccumulate);
+        Assert.Equal(1u, stats.PlayerBlockTimes);
+        Assert.Equal(1u, stats.LevelKillMonsterInfo[0].Single().monsterNum);
+
+        stats.AddReportHurtInfo(new ReportHurtInfo() { atkerID = 7500, defenderID = hero.ID, damage = 30 });
+        boss.ActorData.MaxHP = boss.ActorData.HP = 100;
+        boss.BeAttacked(hero, 50u);
+        boss.BeAttacked(hero, 50u);
+        CGSoloCopyFightReport report = Sent<CGSoloCopyFightReport>();
+        Assert.Equal(120u, report.maxDmgVal);
+        Assert.Equal(2u, report.maxContHitNum);
+        Assert.Equal(1u, report.reportHurtInfoNum);
+        Feed(new GCMobileCopyObjDieRst() { rst = true, beKilledInsID = 7501, beKilledTypeID = 2 });
+    }
+}
