@@ -6,11 +6,11 @@ using Xunit;
 
 public class DataResourcesTests : EngineTest
 {
-    static List<ushort> Commands(GameServer server)
+    List<ushort> Commands()
     {
         List<ushort> cmds = new List<ushort>();
         byte[] msg;
-        while (server.AllReceived.TryDequeue(out msg))
+        while (m_Server.AllReceived.TryDequeue(out msg))
         {
             cmds.Add(BitConverter.ToUInt16(msg, 2));
         }
@@ -20,33 +20,23 @@ public class DataResourcesTests : EngineTest
     [Fact]
     public void TownMarksItsCachesAndALevelUpRefreshesThem()
     {
-        GameServer server = new GameServer();
-        server.Start();
-        try
-        {
-            GameDirector director = StartDirector();
-            Assert.True(RunUntil(() => director.CurGameState is GameStateCity));
-            RunUntil(() => false, 10);
-            Commands(server);
+        EnterTown();
+        RunUntil(() => false, 10);
+        Commands();
 
-            // Entering the town marked the union's and the exchange's data; a level-up refreshes
-            // every mark, then clears it.
-            server.Push(new GCPlayerLevelUp { playerID = MyPlayerInfo.Instance().ID, curLevel = 2 });
-            RunUntil(() => false, 20);
-            List<ushort> sent = Commands(server);
-            Assert.Contains(CGMobileSelfUnionInfoReq.wCmd, sent);
-            Assert.Contains(CGGetOperationActionTaskInfoReq.wCmd, sent);
+        // Entering the town marked the union's and the exchange's data; a level-up refreshes
+        // every mark, then clears it.
+        m_Server.Push(new GCPlayerLevelUp { playerID = MyPlayerInfo.Instance().ID, curLevel = 2 });
+        RunUntil(() => false, 20);
+        List<ushort> sent = Commands();
+        Assert.Contains(CGMobileSelfUnionInfoReq.wCmd, sent);
+        Assert.Contains(CGGetOperationActionTaskInfoReq.wCmd, sent);
 
-            server.Push(new GCPlayerLevelUp { playerID = MyPlayerInfo.Instance().ID, curLevel = 3 });
-            RunUntil(() => false, 20);
-            sent = Commands(server);
-            Assert.DoesNotContain(CGMobileSelfUnionInfoReq.wCmd, sent);
-            Assert.DoesNotContain(CGGetOperationActionTaskInfoReq.wCmd, sent);
-        }
-        finally
-        {
-            server.Stop();
-        }
+        m_Server.Push(new GCPlayerLevelUp { playerID = MyPlayerInfo.Instance().ID, curLevel = 3 });
+        RunUntil(() => false, 20);
+        sent = Commands();
+        Assert.DoesNotContain(CGMobileSelfUnionInfoReq.wCmd, sent);
+        Assert.DoesNotContain(CGGetOperationActionTaskInfoReq.wCmd, sent);
     }
 
     [Fact]

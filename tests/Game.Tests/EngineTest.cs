@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -106,8 +107,124 @@ public abstract class EngineTest : IDisposable
         return condition();
     }
 
+    // The game server stand-in of a test that started one; it stops with the test.
+    protected GameServer m_Server;
+
+    protected GameServer StartServer(int port = GameServer.DEFAULT_PORT)
+    {
+        m_Server = new GameServer(port);
+        m_Server.Start();
+        return m_Server;
+    }
+
+    // The program's start before its login (a test base may point the server list elsewhere here).
+    protected virtual GameDirector StartProgram()
+    {
+        return StartDirector();
+    }
+
+    // The program's start through the login and the loading state into the town, with a hero of the
+    // level, through the test's game server (started here if the test has none yet).
+    protected GameDirector EnterTown(uint level = 1)
+    {
+        if (m_Server == null)
+        {
+            StartServer();
+        }
+        m_Server.RoleLevel = level;
+        GameDirector director = StartProgram();
+        Assert.True(RunUntil(() => director.CurGameState is GameStateCity));
+        return director;
+    }
+
+    // A server message, handed on where MComm hands on what it receives.
+    protected static void Feed(MsgBase msg)
+    {
+        byte[] bytes = msg.GetBytes();
+        MsgHandlers.HandleMsg(MComm.CommIns, BitConverter.ToUInt16(bytes, 2), msg.GetMsgLen(), bytes, 0);
+    }
+
+    // The last message of type T that the client sent, waited for until the server has one (other
+    // than before). m_Server.Received<T>() is the last one at once, or null.
+    protected T Sent<T>(T before = null) where T : MsgBase, new()
+    {
+        T msg = null;
+        RunUntil(() => (msg = m_Server.Received<T>()) != null && (before == null || Seq(msg) != Seq(before)), 300);
+        Assert.True(msg != null && (before == null || Seq(msg) != Seq(before)), typeof(T).Name + " not sent");
+        return msg;
+    }
+
+    protected static uint Seq(MsgBase msg)
+    {
+        return ((MsgHead)msg.GetType().GetField("msgHead").GetValue(msg)).msgSeq;
+    }
+
+    // Every message of type T that the clients sent so far, decoded, at once.
+    protected List<T> Got<T>() where T : MsgBase, new()
+    {
+        ushort cmd = (ushort)typeof(T).GetField("wCmd").GetValue(null);
+        List<T> list = new List<T>();
+        foreach (byte[] bytes in m_Server.AllReceived.Where(b => BitConverter.ToUInt16(b, 2) == cmd))
+        {
+            T msg = new T();
+            msg.FromByteArray(bytes, 0, bytes.Length);
+            list.Add(msg);
+        }
+        return list;
+    }
+
+    // The window of the screen while it shows, else null.
+    protected static Transform View<T>() where T : UILogicBase<T>
+    {
+        GameObject view = ComponentSingleton<T>.Ins.GetWinObj();
+        return view != null && view.activeInHierarchy ? view.transform : null;
+    }
+
+    protected static string Label(Transform view, string path)
+    {
+        return view.Find(path).GetComponent<UILabel>().text;
+    }
+
+    // NGUI's click message, sent straight to the object (no frame runs).
+    protected static void Click(GameObject go)
+    {
+        go.SendMessage("OnClick");
+    }
+
+    protected static void Click(Component button)
+    {
+        Click(button.gameObject);
+    }
+
+    // A tap as the UI camera gives it: only a shown object whose collider (if it has one) is on gets
+    // the click; then a frame runs.
+    protected static void Tap(Transform view, string path)
+    {
+        Tap(view.Find(path).gameObject);
+    }
+
+    protected static void Tap(GameObject go)
+    {
+        Collider col = go.GetComponent<Collider>();
+        if (go.activeInHierarchy && (col == null || col.enabled))
+        {
+            Click(go);
+        }
+        EngineLoop.RunFrame();
+    }
+
+    // The frames of the time and one more.
+    protected static void Wait(float seconds)
+    {
+        EngineLoop.RunFrames((int)(seconds * 30f) + 1);
+    }
+
     public virtual void Dispose()
     {
+        if (m_Server != null)
+        {
+            m_Server.Stop();
+        }
         Application.logMessageReceived -= OnLog;
         EngineLoop.Reset();
         MComm.CommIns.ResetCommStat();

@@ -16,7 +16,7 @@ public class LevelPolicyTests : LevelTest
     [Fact]
     public void DuelSidesStandAtTheirEntriesAndTheServersEndStopsThemOnTheResult()
     {
-        EnterTown();
+        EnterTown(30);
         GameStatePlay play = EnterLevel(2004);
         Assert.IsType<GamePolicyPVP>(play.GamePolicy);
         LocalPlayer hero = ActorManager.Instance().LocalPlayer;
@@ -34,7 +34,7 @@ public class LevelPolicyTests : LevelTest
     [Fact]
     public void AUnionFighterRisesFreeWhenTheRebornCountdownEnds()
     {
-        EnterTown();
+        EnterTown(30);
         EnterLevel(2015);
         LocalPlayer hero = ActorManager.Instance().LocalPlayer;
         hero.ActorData.MaxHP = hero.ActorData.HP = 100;
@@ -51,7 +51,7 @@ public class LevelPolicyTests : LevelTest
     [Fact]
     public void TheGoldenCastleWarsEndStopsEveryoneAndLeaves()
     {
-        EnterTown();
+        EnterTown(30);
         EnterLevel(2016);
         Feed(new GCGoldenHallFightEnd());
         ForAllActors(actor => Assert.True(actor.IsInputPaused()));
@@ -61,7 +61,7 @@ public class LevelPolicyTests : LevelTest
     [Fact]
     public void TheBossBarFollowsTheServersRankingAndTheWinStopsTheFight()
     {
-        EnterTown();
+        EnterTown(30);
         GameStatePlay play = EnterLevel(2008);
         Assert.IsType<GamePolicyUnionBoss>(play.GamePolicy);
         Monster boss = SpawnMonster(3, 7100, 0, 5, 50000);
@@ -80,7 +80,7 @@ public class LevelPolicyTests : LevelTest
     [Fact]
     public void AKingdomBossFighterBuysBuffsAndTheLostFightShowsHisRankAndDamageRewards()
     {
-        EnterTown();
+        EnterTown(30);
         GUIGlobalEventHandler.Instance().RequestEnterDungeonBossFight(2, 0);
         Assert.Equal(2u, Sent<CGMobileUnionBossFightingReq>().bossIndex);
         EnterLevel(2009);
@@ -93,16 +93,16 @@ public class LevelPolicyTests : LevelTest
         Feed(rank);
         Feed(new GCMobileUnionBossFightingEnd() { isSucceed = false });
         Transform failure = View<LevelFailureUI>();
-        Assert.Equal("5", failure.Find("Rank").GetComponent<UILabel>().text);
-        Assert.Equal("700", failure.Find("HurtReward").GetComponent<UILabel>().text);
-        Assert.Equal("90", failure.Find("HurtExp").GetComponent<UILabel>().text);
+        Assert.Equal("5", Label(failure, "Rank"));
+        Assert.Equal("700", Label(failure, "HurtReward"));
+        Assert.Equal("90", Label(failure, "HurtExp"));
         ForAllActors(actor => Assert.True(actor.IsInputPaused()));
     }
 
     [Fact]
     public void TheWorldBossQuizPausesTheBossAndJudgesTheSideTheHeroStandsOn()
     {
-        EnterTown();
+        EnterTown(30);
         GUIGlobalEventHandler.Instance().EnterWorldBossLevelReq(1);
         Assert.Equal(1, Sent<CG_Mobile_JoinWorldBossFightReq>().worldBossId);
         Feed(new GC_Mobile_JoinWorldBossFightRst() { responseCode = 53000, worldBossId = 1 });
@@ -127,7 +127,7 @@ public class LevelPolicyTests : LevelTest
     [Fact]
     public void WhenTheBloodCastlesTimeRunsOutEveryoneStopsAndTheRewardIsAskedFor()
     {
-        EnterTown();
+        EnterTown(30);
         EnterLevel(1001);
         EnterLevel(2014);
         uint uiNow = (uint)(GameInfo.Instance().CurrentTime - GameInfo.Instance().CurTimeZone).TotalSeconds;
@@ -162,7 +162,7 @@ public class LevelPolicyTests : LevelTest
         Assert.Equal(1, Sent<CGMobileRegionEndReq>().rgnID);
 
         // Leaving the square ends it with its reward rather than a plain leave.
-        Click(View<MainBattleUI>(), "ExitBtn");
+        Tap(View<MainBattleUI>(), "ExitBtn");
         Assert.NotNull(Sent<CGMobileDevilSquareForceGetRewardReq>());
         Assert.Null(m_Server.Received<CGMobileLeaveCopyReq>());
     }
@@ -170,7 +170,7 @@ public class LevelPolicyTests : LevelTest
     [Fact]
     public void ATowerFloorsWaveStandsOnAnArcAroundTheHeroInTheFloorsLight()
     {
-        EnterTown();
+        EnterTown(30);
         Feed(new GCGetSelfTowerInfoRes() { selfChallengePVETowerNum = 0 });
         GUIGlobalEventHandler.Instance().TowerStart(1);
         EnterLevel(2003);
@@ -191,7 +191,7 @@ public class LevelPolicyTests : LevelTest
     [Fact]
     public void SacredRuinsSidesCountFromTheHerosGroupAndHisEntryIsHisGroups()
     {
-        EnterTown();
+        EnterTown(30);
         GameStatePlay play = EnterLevel(2019);
         Assert.IsType<GamePolicySacredRuins>(play.GamePolicy);
         LocalPlayer hero = ActorManager.Instance().LocalPlayer;
@@ -204,7 +204,7 @@ public class LevelPolicyTests : LevelTest
     [Fact]
     public void TheEscortCartsBarsFollowTheServersHurtsAndItsFailureEndsTheRun()
     {
-        EnterTown();
+        EnterTown(30);
         Feed(new GCGetSelfEscortInfoRst());
         GUIGlobalEventHandler.Instance().RequestStartEscortOrPlunder(true, 0, 1, false);
         Assert.NotNull(Sent<CGStartEscortOrPlunderReq>());
@@ -234,7 +234,7 @@ public class LevelPolicyTests : LevelTest
     [Fact]
     public void TheNewbieRoadFadesInOnceTheHeroStandsInIt()
     {
-        EnterTown();
+        EnterTown(30);
         EnterLevel(2010);
         Assert.True(View<FadingUI>().Find("Mask").GetComponent<UISprite>().alpha > 0.9f);
         EngineLoop.RunFrames(40);
@@ -244,7 +244,7 @@ public class LevelPolicyTests : LevelTest
     [Fact]
     public void AClearedCopyStopsEveryoneAndShowsTheScoreWithTheBossDrops()
     {
-        EnterTown();
+        EnterTown(30);
         GameStatePlay play = EnterLevel(1001);
         Monster boss = SpawnMonster(2, 7400, 5, 5);
         GCMobilePickableItems drop = new GCMobilePickableItems() { monsterID = 7400 };
@@ -262,7 +262,7 @@ public class LevelPolicyTests : LevelTest
     [Fact]
     public void TheCrystalLandGathersTheCrystalTheHeroStandsByAndKeepsTheServersGatherNews()
     {
-        EnterTown();
+        EnterTown(30);
         EnterLevel(2018);
         GameObject crystal = new GameObject("Crystal");
         crystal.transform.position = new Vector3(2, 0, 1);
@@ -292,7 +292,7 @@ public class LevelPolicyTests : LevelTest
     [Fact]
     public void ATowerChallengeIsShownAsTheServerDecidedItAndGoesBackToTheTower()
     {
-        GameDirector director = EnterTown();
+        GameDirector director = EnterTown(30);
         GCChallengeTowerRes challenge = new GCChallengeTowerRes() { result = 0, floor = 3, winnerID = MyPlayerInfo.Instance().RoleID };
         challenge.remotePlayerInfo.playerID = 801;
         challenge.remotePlayerInfo.roleUID = 801;
@@ -300,7 +300,7 @@ public class LevelPolicyTests : LevelTest
         Feed(challenge);
         Assert.True(RunUntil(() => GameStatePlay.Instance() != null && _Level.Instance() != null, 100));
         Assert.IsType<GamePolicyAutoPVP>(GameStatePlay.Instance().GamePolicy);
-        Assert.Equal("Occupant", View<AutoPVPUI>().Find("Right/Name").GetComponent<UILabel>().text);
+        Assert.Equal("Occupant", Label(View<AutoPVPUI>(), "Right/Name"));
         Assert.True(RunUntil(() => director.CurGameState is GameStateCity, 300));
         Assert.Null(View<AutoPVPUI>());
         Assert.NotNull(Sent<CGGetTowerInfoReq>());

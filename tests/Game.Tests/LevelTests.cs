@@ -3,25 +3,10 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The levels' tests start the program, log in through the game server stand-in, enter the town and go
-// into a level the way the server sends the client there.
+// The levels' tests enter the town through the game server stand-in and go into a level the way the
+// server sends the client there.
 public abstract class LevelTest : EngineTest
 {
-    protected readonly GameServer m_Server = new GameServer();
-
-    protected LevelTest()
-    {
-        m_Server.Start();
-    }
-
-    protected GameDirector EnterTown(uint level = 30)
-    {
-        m_Server.RoleLevel = level;
-        GameDirector director = StartDirector();
-        Assert.True(RunUntil(() => director.CurGameState is GameStateCity));
-        return director;
-    }
-
     // The server's switch to a level, from the town or another level (a duel's after its countdown).
     protected static GameStatePlay EnterLevel(int iLevelID)
     {
@@ -29,33 +14,6 @@ public abstract class LevelTest : EngineTest
         Assert.True(RunUntil(() => GameStatePlay.Instance() != null && GameInfo.Instance().LevelID == iLevelID && _Level.Instance() != null, 300));
         EngineLoop.RunFrame();
         return GameStatePlay.Instance();
-    }
-
-    // A server message, handed on where MComm hands on what it receives.
-    protected static void Feed(MsgBase msg)
-    {
-        byte[] bytes = msg.GetBytes();
-        MsgHandlers.HandleMsg(MComm.CommIns, BitConverter.ToUInt16(bytes, 2), msg.GetMsgLen(), bytes, 0);
-    }
-
-    // The last message of the type that the client sent, once the server has it.
-    protected T Sent<T>() where T : MsgBase, new()
-    {
-        T msg = null;
-        RunUntil(() => (msg = m_Server.Received<T>()) != null, 200);
-        return msg;
-    }
-
-    protected static Transform View<T>() where T : UILogicBase<T>
-    {
-        GameObject view = ComponentSingleton<T>.Ins.GetWinObj();
-        return view != null && view.activeInHierarchy ? view.transform : null;
-    }
-
-    protected static void Click(Transform view, string path)
-    {
-        view.Find(path).gameObject.SendMessage("OnClick");
-        EngineLoop.RunFrame();
     }
 
     // A human player (a role UID) the server says came into the level.
@@ -85,12 +43,6 @@ public abstract class LevelTest : EngineTest
     {
         return new MobileVec() { vecX = (int)(x * 100), vecZ = (int)(z * 100) };
     }
-
-    public override void Dispose()
-    {
-        m_Server.Stop();
-        base.Dispose();
-    }
 }
 
 public class LevelTests : LevelTest
@@ -98,7 +50,7 @@ public class LevelTests : LevelTest
     [Fact]
     public void TheSwitchMessageLeadsFromTheTownIntoALevelWithItsPolicyAndBackOnLeaving()
     {
-        GameDirector director = EnterTown();
+        GameDirector director = EnterTown(30);
         GameStatePlay play = EnterLevel(1001);
 
         Assert.IsType<GamePolicyPVE>(play.GamePolicy);
@@ -108,7 +60,7 @@ public class LevelTests : LevelTest
         Assert.NotNull(View<MainBattleUI>());
         Assert.True(_Level.Instance().GetComponent<Reactor>().enabled);
 
-        Click(View<MainBattleUI>(), "ExitBtn");
+        Tap(View<MainBattleUI>(), "ExitBtn");
         Assert.Equal(1001u, Sent<CGMobileLeaveCopyReq>().curMapID);
         Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1401 });
         Assert.True(RunUntil(() => director.CurGameState is GameStateCity, 200));
@@ -120,7 +72,7 @@ public class LevelTests : LevelTest
     [Fact]
     public void RemotePlayersAppearMoveTakeHitsAndGoAsTheServerSays()
     {
-        EnterTown();
+        EnterTown(30);
         EnterLevel(1001);
         RemotePlayer ally = Appear(501, "Ally");
         RemotePlayer rival = Appear(502, "Rival");
@@ -155,7 +107,7 @@ public class LevelTests : LevelTest
     [Fact]
     public void TheServersStatChangesReachTheHeroAndTheHud()
     {
-        EnterTown();
+        EnterTown(30);
         EnterLevel(1001);
         LocalPlayer hero = ActorManager.Instance().LocalPlayer;
         hero.ActorData.MaxMP = 100;
@@ -173,19 +125,19 @@ public class LevelTests : LevelTest
     [Fact]
     public void AutoBattleCyclesItsModesAndSkillsAreUsedOnlyInTheLast()
     {
-        EnterTown();
+        EnterTown(30);
         EnterLevel(1001);
         Transform view = View<MainBattleUI>();
         LocalPlayer hero = ActorManager.Instance().LocalPlayer;
         Assert.True(view.Find("AutoBtn").gameObject.activeSelf);
 
-        Click(view, "AutoBtn");
+        Tap(view, "AutoBtn");
         Assert.Equal(E_AutoBattle_Type.AutoMoveNotSkill, GameInfo.Instance().AutoFightType);
         Assert.False(hero.m_BlackBoard.GetBoolValue("Useskill"));
-        Click(view, "AutoBtn");
+        Tap(view, "AutoBtn");
         Assert.True(hero.m_BlackBoard.GetBoolValue("Useskill"));
         Assert.True(view.Find("AutoBtn/MoveSkill").gameObject.activeSelf);
-        Click(view, "AutoBtn");
+        Tap(view, "AutoBtn");
         Assert.Equal(E_AutoBattle_Type.Inacitve, GameInfo.Instance().AutoFightType);
         Assert.False(hero.m_BlackBoard.GetBoolValue("Useskill"));
         Assert.True(view.Find("AutoBtn/Off").gameObject.activeSelf);
@@ -194,7 +146,7 @@ public class LevelTests : LevelTest
     [Fact]
     public void LootDropsAroundTheSpotAndGoesIntoTheBagWhenTheServerPicksItOrTimesItOut()
     {
-        EnterTown();
+        EnterTown(30);
         EnterLevel(1001);
         GCMobilePickableItems drop = new GCMobilePickableItems();
         drop.dropPos = new PosInMsg_CSharp() { intX = 1000, intZ = 500 };
@@ -226,7 +178,7 @@ public class LevelTests : LevelTest
     [Fact]
     public void TheFallenHeroRisesForCrystalsKnockingTheMonstersAroundOrLeaves()
     {
-        EnterTown();
+        EnterTown(30);
         EnterLevel(1001);
         SpawnMonster(1, 7001, 3, 0);
         SpawnMonster(1, 7002, 30, 0);
@@ -238,7 +190,7 @@ public class LevelTests : LevelTest
         Transform reborn = View<RebornUI>();
         Assert.True(reborn.Find("Buttons/RebornBtn").gameObject.activeInHierarchy);
 
-        Click(reborn, "Buttons/RebornBtn");
+        Tap(reborn, "Buttons/RebornBtn");
         Assert.Equal((int)ERebirthType.E_REBIRTH_USE_CRYSTAL, Sent<CGMobileCopyRebirth>().rebirthType);
         Feed(new GCMobileCopyRebirthRst() { rst = true, rebirthType = 2, playerID = MyPlayerInfo.Instance().ID });
         Assert.True(hero.IsAlive);
@@ -250,14 +202,14 @@ public class LevelTests : LevelTest
         // Fallen again, the hero leaves instead.
         hero.BeAttacked(null, 100u);
         EngineLoop.RunFrames(3);
-        Click(View<RebornUI>(), "Buttons/ExitBtn");
+        Tap(View<RebornUI>(), "Buttons/ExitBtn");
         Assert.Equal(1001u, Sent<CGMobileLeaveCopyReq>().curMapID);
     }
 
     [Fact]
     public void TheMainQuestIsTakenAndHandedInByTalkingToItsNpcOnTheGuidesWay()
     {
-        EnterTown();
+        EnterTown(30);
         Feed(new GCReceiveBagItemList() { bagType = (uint)BagType.EquipBlob });
         GameObject spawner = new GameObject("SmithSpawner");
         spawner.transform.position = new Vector3(2, 0, 0);
@@ -273,14 +225,14 @@ public class LevelTests : LevelTest
         guide();
         EngineLoop.RunFrames(2);
         Transform dialog = View<DialogUI>();
-        Assert.Equal("Need a blade sharpened?", dialog.Find("Text").GetComponent<UILabel>().text);
-        Click(dialog, "NextBtn");
-        Assert.Equal("Come back any time.", dialog.Find("Text").GetComponent<UILabel>().text);
-        Click(dialog, "NextBtn");
+        Assert.Equal("Need a blade sharpened?", Label(dialog, "Text"));
+        Tap(dialog, "NextBtn");
+        Assert.Equal("Come back any time.", Label(dialog, "Text"));
+        Tap(dialog, "NextBtn");
         CGMobileTaskReq accept = Sent<CGMobileTaskReq>();
         Assert.Equal(10u, accept.taskID);
         Assert.Equal((int)CGMobileTaskReq.EReqType.Accept, accept.reqType);
-        Click(dialog, "NextBtn");
+        Tap(dialog, "NextBtn");
         Assert.Null(View<DialogUI>());
 
         // Done: the guide walks back by itself, and the talk's last section offers the rewards.
@@ -290,9 +242,9 @@ public class LevelTests : LevelTest
         Feed(done);
         EngineLoop.RunFrames(2);
         dialog = View<DialogUI>();
-        Click(dialog, "NextBtn");
+        Tap(dialog, "NextBtn");
         Assert.True(dialog.Find("AwardBtn").gameObject.activeSelf);
-        Click(dialog, "AwardBtn");
+        Tap(dialog, "AwardBtn");
         CGMobileTaskReq submit = Sent<CGMobileTaskReq>();
         Assert.Equal((int)CGMobileTaskReq.EReqType.Submit, submit.reqType);
     }
@@ -300,7 +252,7 @@ public class LevelTests : LevelTest
     [Fact]
     public void LevelStarterSetsUpTheLoadedLevelsObjectsAndItsStatistics()
     {
-        GameDirector director = EnterTown();
+        GameDirector director = EnterTown(30);
         Assert.Null(_Level.Instance().GetComponent<Statistics>());
         Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1001 });
         GameObject design = new GameObject("DesignWorks");
@@ -333,7 +285,7 @@ public class LevelTests : LevelTest
     [Fact]
     public void LevelStatisticsCountTheHerosBestHitCombosAndKillsAndGoToTheServerWithTheBossKill()
     {
-        EnterTown();
+        EnterTown(30);
         EnterLevel(1001);
         LevelStatistics stats = LevelStatistics.Instance();
         LocalPlayer hero = ActorManager.Instance().LocalPlayer;

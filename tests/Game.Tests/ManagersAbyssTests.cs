@@ -1,6 +1,6 @@
 using Xunit;
 
-public class ManagersAbyssTests : ManagersTestBase
+public class ManagersAbyssTests : EngineTest
 {
     // The day's first answer: levels 1 to passed unlocked, the rest locked, no level drawn yet.
     static GCGetAbyssLevelRes Levels(int passed, bool first = false)

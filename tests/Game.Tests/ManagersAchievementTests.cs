@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class ManagersAchievementTests : ManagersTestBase
+public class ManagersAchievementTests : EngineTest
 {
     static GCMobileAchievementListPageDataRst Page(params int[] idEstablishedRewarded)
     {
@@ -72,7 +72,7 @@ public class ManagersAchievementTests : ManagersTestBase
         Assert.Equal(3001, claim.id);
         GUIGlobalEventHandler.Instance().AchievementPrizes(3201);
         EngineLoop.RunFrames(10);
-        Assert.Equal(3001, m_server.Received<CGMobileAchievementGetRewardReq>().id);
+        Assert.Equal(3001, m_Server.Received<CGMobileAchievementGetRewardReq>().id);
 
         Feed(new GCReceiveBagMark { bagType = 2, unlockEndGrid_Normal = 2 });
         GUIGlobalEventHandler.Instance().AchievementPrizes(3201);

@@ -4,7 +4,7 @@ using Xunit;
 
 // The resource server stand-in's server S1 has one live and one expired notice, two activities (the
 // second pinned) and two pictures: 101 for the activities (system 5), 102 an action picture, pinned.
-public class ManagersNoticeTests : ManagersTestBase
+public class ManagersNoticeTests : EngineTest
 {
     PopupData[] m_shown;
     PopupDataTexture[] m_pictures;

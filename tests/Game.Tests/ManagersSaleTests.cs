@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class ManagersSaleTests : ManagersTestBase
+public class ManagersSaleTests : EngineTest
 {
     [Fact]
     public void StallPutsABagItemOnSaleListsOtherStallsAndBuysTheirGoods()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class ManagersSettingTests : ManagersTestBase
+public class ManagersSettingTests : EngineTest
 {
     [Fact]
     public void SwitchesShowTheStoredSettingsAndAFlippedOneIsAppliedAndStored()

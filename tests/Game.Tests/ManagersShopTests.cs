@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class ManagersShopTests : ManagersTestBase
+public class ManagersShopTests : EngineTest
 {
     // The server's recharge list: card 1 gives 300 crystal for 30.
     static GCGetRechargeListRst Cards()
@@ -52,7 +52,7 @@ public class ManagersShopTests : ManagersTestBase
         Assert.Equal(1, Sent<CGBeforeRechargeNoti>().cardID);
         // The store stand-in is unpaid: no receipt goes to the server.
         EngineLoop.RunFrames(10);
-        Assert.Null(m_server.Received<CGAppStorePayReceipt>());
+        Assert.Null(m_Server.Received<CGAppStorePayReceipt>());
     }
 
     [Fact]

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-public class ManagersSocialTests : ManagersTestBase
+public class ManagersSocialTests : EngineTest
 {
     [Fact]
     public void GuideJumpsOpenTheConfiguredFeatureAndCallItsScreenOnceOpen()
@@ -76,7 +76,7 @@ public class ManagersSocialTests : ManagersTestBase
         Feed(new GCMobileLockChatLeftTimeRst { leftTime = 1 });
         GUIGlobalEventHandler.Instance().SendChatInfo(new ChatData { type = E_ChatType.World, context = "spam" });
         EngineLoop.RunFrames(10);
-        Assert.Null(m_server.Received<CGChat>());
+        Assert.Null(m_Server.Received<CGChat>());
         ChatData join = new ChatData { type = E_ChatType.World, chatAdditionType = EChatAdditionTypeMobile.E_ADDITION_JOIN_COPY, cci = new CliChatInfo() };
         GUIGlobalEventHandler.Instance().SendChatInfo(join);
         CGChat sent = Sent<CGChat>();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class ManagersVariantTests : ManagersTestBase
+public class ManagersVariantTests : EngineTest
 {
     [Fact]
     public void TheWornFormTransformsTheHeroInALevelAndItsEndGivesTheHeroBack()

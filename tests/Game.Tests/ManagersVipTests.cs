@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-public class ManagersVipTests : ManagersTestBase
+public class ManagersVipTests : EngineTest
 {
     static GCMobileVipInfo Vip(byte level, uint total, uint rewards)
     {
@@ -59,7 +59,7 @@ public class ManagersVipTests : ManagersTestBase
         // Ten ids fill one request; no empty one follows.
         CGQueryRoleVipLvReq last = Sent<CGQueryRoleVipLvReq>();
         EngineLoop.RunFrames(10);
-        last = m_server.Received<CGQueryRoleVipLvReq>();
+        last = m_Server.Received<CGQueryRoleVipLvReq>();
         Assert.Equal(ids, last.roleUIDs);
 
         GCQueryRoleVipLvRst answer = new GCQueryRoleVipLvRst();
@@ -79,7 +79,7 @@ public class ManagersVipTests : ManagersTestBase
         VipManager.Instance().RequestPlayerVipInfo(again);
         Assert.NotNull(shown);
         EngineLoop.RunFrames(10);
-        Assert.Equal(Seq(last), Seq(m_server.Received<CGQueryRoleVipLvReq>()));
+        Assert.Equal(Seq(last), Seq(m_Server.Received<CGQueryRoleVipLvReq>()));
     }
 
     [Fact]

@@ -7,12 +7,6 @@ using Xunit;
 // are fed where MComm feeds them.
 public class NetDispatchTests : EngineTest
 {
-    static void Feed(MsgBase msg)
-    {
-        byte[] bytes = msg.GetBytes();
-        MsgHandlers.HandleMsg(MComm.CommIns, BitConverter.ToUInt16(bytes, 2), msg.GetMsgLen(), bytes, 0);
-    }
-
     [Fact]
     public void AccountAndRole()
     {

@@ -187,36 +187,28 @@ public class NetProtocolTests : EngineTest
     [Fact]
     public void ServerAnswersTheHandshakeAndTheLoginChallenge()
     {
-        GameServer server = new GameServer(0);
-        server.Start();
-        try
-        {
-            using Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            s.ReceiveTimeout = 5000;
-            s.Connect("127.0.0.1", server.Port);
-            CGInitCommRsa init = new CGInitCommRsa { protoVersion = 2016061601 };
-            DsBfPluginImport.CSharpRSASrvInit(init.publicKey);
-            s.Send(init.GetBytes(), init.GetMsgLen(), SocketFlags.None);
-            byte[] frame = ReadFrame(s);
-            Assert.Equal((ushort)SC_MSG_ID.SCB_INIT_COMM_RSA, BitConverter.ToUInt16(frame, 2));
-            GCInitCommRsa rsa = new GCInitCommRsa();
-            rsa.FromByteArray(frame, 0, frame.Length);
-            byte[] key = new byte[32];
-            DsBfPluginImport.CSharpRSASrvGetSessionKey(rsa.commInfo, key);
-            Assert.Equal(2016061601u, rsa.protoVersion);
+        GameServer server = StartServer(0);
+        using Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        s.ReceiveTimeout = 5000;
+        s.Connect("127.0.0.1", server.Port);
+        CGInitCommRsa init = new CGInitCommRsa { protoVersion = 2016061601 };
+        DsBfPluginImport.CSharpRSASrvInit(init.publicKey);
+        s.Send(init.GetBytes(), init.GetMsgLen(), SocketFlags.None);
+        byte[] frame = ReadFrame(s);
+        Assert.Equal((ushort)SC_MSG_ID.SCB_INIT_COMM_RSA, BitConverter.ToUInt16(frame, 2));
+        GCInitCommRsa rsa = new GCInitCommRsa();
+        rsa.FromByteArray(frame, 0, frame.Length);
+        byte[] key = new byte[32];
+        DsBfPluginImport.CSharpRSASrvGetSessionKey(rsa.commInfo, key);
+        Assert.Equal(2016061601u, rsa.protoVersion);
 
-            CGAccount account = new CGAccount { playerAccount = "tester" };
-            Fill(account);
-            s.Send(account.GetBytes(), account.GetMsgLen(), SocketFlags.None);
-            do frame = ReadFrame(s);
-            while (BitConverter.ToUInt16(frame, 2) != (ushort)SC_MSG_ID.SCB_RAND_STR);
-            GCRandStr rand = new GCRandStr();
-            rand.FromByteArray(frame, 0, frame.Length);
-            Assert.NotEqual(0u, rand.playerID);
-        }
-        finally
-        {
-            server.Stop();
-        }
+        CGAccount account = new CGAccount { playerAccount = "tester" };
+        Fill(account);
+        s.Send(account.GetBytes(), account.GetMsgLen(), SocketFlags.None);
+        do frame = ReadFrame(s);
+        while (BitConverter.ToUInt16(frame, 2) != (ushort)SC_MSG_ID.SCB_RAND_STR);
+        GCRandStr rand = new GCRandStr();
+        rand.FromByteArray(frame, 0, frame.Length);
+        Assert.NotEqual(0u, rand.playerID);
     }
 }

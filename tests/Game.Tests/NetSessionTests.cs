@@ -8,22 +8,14 @@ using Xunit;
 // server list at it before the program dials (the RSA key takes the program a second).
 public abstract class NetTest : EngineTest
 {
-    protected readonly GameServer m_Server = new GameServer(0);
-
     protected NetTest()
     {
         // NetworkProxy's queues are static: what an earlier test left waiting goes.
         NetworkProxy.Reset();
-        m_Server.Start();
+        StartServer(0);
     }
 
-    public override void Dispose()
-    {
-        m_Server.Stop();
-        base.Dispose();
-    }
-
-    protected GameDirector StartProgram()
+    protected override GameDirector StartProgram()
     {
         GameDirector director = StartDirector();
         Assert.True(RunUntil(() => GameInfo.Instance().ServerList != null));
@@ -33,27 +25,6 @@ public abstract class NetTest : EngineTest
             server.port = m_Server.Port;
         }
         return director;
-    }
-
-    protected GameDirector EnterTown()
-    {
-        GameDirector director = StartProgram();
-        Assert.True(RunUntil(() => director.CurGameState is GameStateCity));
-        return director;
-    }
-
-    // The messages of type T that the clients sent, decoded.
-    protected List<T> Got<T>() where T : MsgBase, new()
-    {
-        ushort cmd = (ushort)typeof(T).GetField("wCmd").GetValue(null);
-        List<T> list = new List<T>();
-        foreach (byte[] bytes in m_Server.AllReceived.Where(b => BitConverter.ToUInt16(b, 2) == cmd))
-        {
-            T msg = new T();
-            msg.FromByteArray(bytes, 0, bytes.Length);
-            list.Add(msg);
-        }
-        return list;
     }
 
     protected static bool Loading()

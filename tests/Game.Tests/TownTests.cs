@@ -3,68 +3,12 @@ using UnityEngine;
 using Xunit;
 
 // The town's tests start the program, log in through the game server stand-in and enter the town.
-public abstract class TownTest : EngineTest
-{
-    protected readonly GameServer m_Server = new GameServer();
-
-    protected TownTest()
-    {
-        m_Server.Start();
-    }
-
-    // The program's start through the login and the loading state into the town, with a hero of the level.
-    protected void EnterTown(uint level = 30)
-    {
-        m_Server.RoleLevel = level;
-        GameDirector director = StartDirector();
-        Assert.True(RunUntil(() => director.CurGameState is GameStateCity));
-    }
-
-    // The last message of the type that the client sent, once the server has it.
-    protected T Sent<T>() where T : MsgBase, new()
-    {
-        T msg = null;
-        RunUntil(() => (msg = m_Server.Received<T>()) != null, 200);
-        return msg;
-    }
-
-    // A server message, handed on where MComm hands on what it receives.
-    protected static void Feed(MsgBase msg)
-    {
-        byte[] bytes = msg.GetBytes();
-        MsgHandlers.HandleMsg(MComm.CommIns, BitConverter.ToUInt16(bytes, 2), msg.GetMsgLen(), bytes, 0);
-    }
-
-    protected static Transform View<T>() where T : UILogicBase<T>
-    {
-        GameObject view = ComponentSingleton<T>.Ins.GetWinObj();
-        return view != null && view.activeInHierarchy ? view.transform : null;
-    }
-
-    protected static string Label(Transform view, string path)
-    {
-        return view.Find(path).GetComponent<UILabel>().text;
-    }
-
-    protected static void Click(Transform view, string path)
-    {
-        view.Find(path).gameObject.SendMessage("OnClick");
-        EngineLoop.RunFrame();
-    }
-
-    public override void Dispose()
-    {
-        m_Server.Stop();
-        base.Dispose();
-    }
-}
-
-public class TownTests : TownTest
+public class TownTests : EngineTest
 {
     [Fact]
     public void EnteringTheTownShowsItsHudAndAsksForRemotePlayersLevelsAndTasks()
     {
-        EnterTown();
+        EnterTown(30);
 
         Transform main = View<MainUI>();
         Assert.NotNull(main);
@@ -90,7 +34,7 @@ public class TownTests : TownTest
     [Fact]
     public void AbyssOpensOnTheDaysLevelsAndEntersTheCurrentOne()
     {
-        EnterTown();
+        EnterTown(30);
         GUIGlobalEventHandler.Instance().OpenAbyssMenu();
         Assert.NotNull(Sent<CGGetAbyssLevelReq>());
 
@@ -108,9 +52,9 @@ public class TownTests : TownTest
         Assert.Equal("700", Label(view, "Level2/Force"));
         Assert.Null(View<MainUI>());
 
-        Click(view, "WipeOutBtn");
+        Tap(view, "WipeOutBtn");
         Assert.True(Sent<CGPassAbyssLevelReq>().sweep);
-        Click(view, "EnterBtn");
+        Tap(view, "EnterBtn");
         Assert.Equal(2u, Sent<CGEnterAbyssLevelReq>().levelIndex);
         Feed(new GCEnterAbyssLevelRes() { result = 39000 });
         Assert.Equal(1002u, Sent<CGMobileCopyTeamReq>().copyTypeID);
@@ -120,7 +64,7 @@ public class TownTests : TownTest
     [Fact]
     public void BloodCastleShowsTheEntriesLeftMatchesAndLoadsTheCastleOnceTheMatchEnds()
     {
-        EnterTown();
+        EnterTown(30);
         GameDirector director = GameDirector.Instance();
         Feed(new GCReceiveBagMark() { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
         GUIGlobalEventHandler.Instance().OpenBloodCastle();
@@ -129,7 +73,7 @@ public class TownTests : TownTest
         Transform view = View<BloodCastleUI>();
         Assert.Equal("2/" + WorldParConfigManager.Instance().getParConfig(E_WORLD_PAR.BLOOD_CASTLE_COUNT).parValue, Label(view, "m_LeftTimesLabel"));
 
-        Click(view, "MatchBtn");
+        Tap(view, "MatchBtn");
         Assert.NotNull(Sent<CGBloodyCastleStartMatchReq>());
         GCBloodyCastleMatchResultRst match = new GCBloodyCastleMatchResultRst() { matchPlayerNum = 1, isFinal = true };
         match.matchPlayers[0].name = "Me";
@@ -143,14 +87,14 @@ public class TownTests : TownTest
     [Fact]
     public void CrystalLandListsTheLinesAndEntersTheChosenOne()
     {
-        EnterTown();
+        EnterTown(30);
         GlobalEvent.Instance().OpenCrystalLandUI();
         Transform view = View<CrystalLandUI>();
         Assert.Equal("Line 3", Label(view, "Line2/Name"));
         Assert.Equal("Line 1", Label(view, "Selected"));
 
-        Click(view, "Line1");
-        Click(view, "EnterBtn");
+        Tap(view, "Line1");
+        Tap(view, "EnterBtn");
         CGMobileCopyTeamReq req = Sent<CGMobileCopyTeamReq>();
         Assert.Equal(1801u, req.copyTypeID);
         Assert.Equal(2, req.crystalGatherLine);
@@ -159,8 +103,8 @@ public class TownTests : TownTest
     [Fact]
     public void DailyTaskBoardOpensOnTheListAndThrowsTheDice()
     {
-        EnterTown();
-        Click(View<MainUI>(), "DailyTasksBtn");
+        EnterTown(30);
+        Tap(View<MainUI>(), "DailyTasksBtn");
         GCGetDailyTaskListRes list = new GCGetDailyTaskListRes() { result = 54800 };
         list.dailyTaskList.curGirdID = 1;
         list.dailyTaskList.addUseCountByVIP = 5;
@@ -169,7 +113,7 @@ public class TownTests : TownTest
         Assert.Equal("5/5", Label(view, "Dial/RemainCount"));
 
         EngineLoop.RunFrames(60);
-        Click(view, "Dial/BeginRollBtn");
+        Tap(view, "Dial/BeginRollBtn");
         Assert.NotNull(Sent<CGDiceReq>());
         Feed(new GCDiceRes() { result = 54800, curGridID = 3 });
         Assert.Equal("4/5", Label(view, "Dial/RemainCount"));
@@ -179,16 +123,16 @@ public class TownTests : TownTest
     [Fact]
     public void DevilSquareOpensFromTheActivityHallAndStartsASoloFight()
     {
-        EnterTown();
-        Click(View<MainUI>(), "ActivityBtn");
-        Click(View<ActivityUI>(), "DevilSquareBtn");
+        EnterTown(30);
+        Tap(View<MainUI>(), "ActivityBtn");
+        Tap(View<ActivityUI>(), "DevilSquareBtn");
         Assert.NotNull(Sent<CGMobileGetDevilSquareInfoReq>());
         Assert.Null(View<ActivityUI>());
         Feed(new GCMobileGetDevilSquareInfoRst() { leftTimes = 1, maxWave = 3 });
         Transform view = View<DevilSquareEntranceUI>();
         Assert.Equal("1/2", Label(view, "LeftTimes"));
 
-        Click(view, "StartBtn");
+        Tap(view, "StartBtn");
         CGMobileCopyTeamReq req = Sent<CGMobileCopyTeamReq>();
         Assert.Equal(6006u, req.copyTypeID);
         Assert.True(req.isSolo);
@@ -197,7 +141,7 @@ public class TownTests : TownTest
     [Fact]
     public void GoldenCastleShowsTheHallAndStartsTheWar()
     {
-        EnterTown();
+        EnterTown(30);
         GUIGlobalEventHandler.Instance().intoCastleUI(0);
         Assert.NotNull(Sent<CGGoldenHallInfoReq>());
         GCGoldenHallInfoRst hall = new GCGoldenHallInfoRst();
@@ -207,7 +151,7 @@ public class TownTests : TownTest
         Transform view = View<GoldenCastleUI>();
         Assert.Equal("Lions", Label(view, "Castle/GuardUnion"));
 
-        Click(view, "Castle/StartWarBtn");
+        Tap(view, "Castle/StartWarBtn");
         Assert.Equal(2u, Sent<CGMobileCopyTeamReq>().copyTypeID);
         Assert.Equal(GUIMenuConfig.E_UINameType.MenuGoldenCastle, GameInfo.Instance().BeforeBattlePage);
     }
@@ -215,7 +159,7 @@ public class TownTests : TownTest
     [Fact]
     public void DungeonBossQuickEntryListsTheBossesAndFightsTheOpenOne()
     {
-        EnterTown();
+        EnterTown(30);
         GUIGlobalEventHandler.Instance().QuickEnterUnionBoss(MainUI.E_QUICK_ENTER_TYPE.QET_DUNGEON_BOSS);
         Assert.NotNull(Sent<CGMobileKindomBossInfoReq>());
         GCMobileKindomBossInfoRst info = new GCMobileKindomBossInfoRst();
@@ -230,7 +174,7 @@ public class TownTests : TownTest
         Assert.Equal("74%", Label(lich, "Hp"));
         Assert.False(bosses.GetChild(1).Find("Fight").gameObject.activeSelf);
 
-        Click(lich, "Fight");
+        Tap(lich, "Fight");
         Assert.Equal(2u, Sent<CGMobileUnionBossFightingReq>().bossIndex);
         Assert.Equal(2, GameInfo.Instance().DungeonBossID);
     }
@@ -238,10 +182,10 @@ public class TownTests : TownTest
     [Fact]
     public void LocalPvpMatchesARivalAndLoadsTheTrialAfterTheCountdown()
     {
-        EnterTown();
+        EnterTown(30);
         GUIGlobalEventHandler.Instance().OpenLocalPvp();
         Transform view = View<LocalPvpUI>();
-        Click(view, "StartMatchBtn");
+        Tap(view, "StartMatchBtn");
         Assert.Equal(6016u, Sent<CGMobileCopyTeamReq>().copyTypeID);
         Assert.True(view.Find("Matching").gameObject.activeSelf);
 
@@ -250,7 +194,7 @@ public class TownTests : TownTest
         chg.copyTeamInfoChg.roleName = "Rival";
         Feed(chg);
         Assert.Equal("Rival", Label(view, "Rival/Name"));
-        Click(view, "RankBtn");
+        Tap(view, "RankBtn");
         Assert.NotNull(Sent<CGIngroupPvpCurStatusReq>());
         GCIngroupPvpCurStatusRst rank = new GCIngroupPvpCurStatusRst();
         rank.firstPlayers[0].playerInfo.playerRoleName = "Champion";
@@ -260,7 +204,7 @@ public class TownTests : TownTest
         Transform ranking = View<LocalPvpRankUI>();
         Assert.Equal("Champion", Label(ranking, "Rank0/Name"));
         Assert.Equal(1, ranking.Find("Equips").childCount - 1);
-        Click(ranking, "CloseBtn");
+        Tap(ranking, "CloseBtn");
         Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 6016 });
         EngineLoop.RunFrames(100);
         Assert.IsType<GameStateCity>(GameDirector.Instance().CurGameState);
@@ -271,7 +215,7 @@ public class TownTests : TownTest
     [Fact]
     public void LotteryBoxDrawsTheFreeBoxAndShowsWhatCameOut()
     {
-        EnterTown();
+        EnterTown(30);
         Feed(new GCReceiveBagMark() { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
         GlobalEvent.Instance().OpenLotteryBoxUI();
         Assert.Null(View<MainUI>());
@@ -279,7 +223,7 @@ public class TownTests : TownTest
         Assert.NotNull(Sent<CGOpenValueableBoxInfoReq>());
         Feed(new GCOpenValueableBoxInfoRes());
 
-        Click(view, "Box0/OnceBtn");
+        Tap(view, "Box0/OnceBtn");
         CGOpenValueableBoxReq req = Sent<CGOpenValueableBoxReq>();
         Assert.True(req.oneTime);
         Assert.Equal(0, req.paper);
@@ -294,7 +238,7 @@ public class TownTests : TownTest
     [Fact]
     public void MiningShowsTheBasketOfEveryMineAndClaimsIt()
     {
-        EnterTown();
+        EnterTown(30);
         GUIGlobalEventHandler.Instance().OpenMineMenu();
         Assert.NotNull(Sent<CGScoopMineSysReq>());
         GCScoopMineSysRes res = new GCScoopMineSysRes();
@@ -310,14 +254,14 @@ public class TownTests : TownTest
         Assert.Equal("Healing Potion x3\nIron Sword x1\n", Label(view, "Items"));
 
         Feed(new GCReceiveBagMark() { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
-        Click(view, "StopBtn");
+        Tap(view, "StopBtn");
         Assert.NotNull(Sent<CGGetMineRewardReq>());
     }
 
     [Fact]
     public void PvpArenaShowsTheSeasonAndMatchesOnceChallengesAreGiven()
     {
-        EnterTown();
+        EnterTown(30);
         GUIGlobalEventHandler.Instance().OpenPVPArenaMenu();
         Assert.NotNull(Sent<CGMobilePvpInfoReq>());
         GCMobilePvpInfoRst info = new GCMobilePvpInfoRst() { curMatchSeasonID = 3 };
@@ -332,7 +276,7 @@ public class TownTests : TownTest
 
         Feed(new GCObjEventMobile() { eventType = (uint)GSEvt_ObjAttrChg.EET_UPT_PVP_TIMES, originVal = 5 });
         Assert.Equal("5", Label(view, "m_ChallengNum"));
-        Click(view, "StartMatchBtn");
+        Tap(view, "StartMatchBtn");
         Assert.Equal(6001u, Sent<CGMobileCopyTeamReq>().copyTypeID);
         Assert.True(view.Find("Match").gameObject.activeSelf);
         GCMobileCopyTeamInfoChg chg = new GCMobileCopyTeamInfoChg() { copyTypeID = 6001 };
@@ -345,7 +289,7 @@ public class TownTests : TownTest
     [Fact]
     public void RoutineTasksLightTheTipListTheTasksAndClaimTheDoneOne()
     {
-        EnterTown();
+        EnterTown(30);
         Transform main = View<MainUI>();
         GCGetBranchTaskRst tasks = new GCGetBranchTaskRst();
         tasks.branchTaskInfo.lastRefreshLevel = 30;
@@ -354,19 +298,19 @@ public class TownTests : TownTest
         Feed(tasks);
         Assert.True(main.Find("m_RoutineTaskRedTip").gameObject.activeSelf);
 
-        Click(main, "RoutineTasksBtn");
+        Tap(main, "RoutineTasksBtn");
         Transform rows = View<RoutineTasksUI>().Find("Tasks");
         Transform hunt = rows.GetChild(1);
         Assert.Equal("10/10", Label(hunt, "Progress"));
         Assert.False(hunt.Find("Go").gameObject.activeSelf);
         Assert.Equal("1/3", Label(rows.GetChild(2), "Progress"));
-        Click(hunt, "Claim");
+        Tap(hunt, "Claim");
         Assert.Equal(1, Sent<CGPickBranchTaskRewardReq>().btType);
         Feed(new GCPickBranchTaskRewardRst() { rst = (uint)EBranchTaskRst.EBranchTask_OK, btType = 1 });
         Assert.False(main.Find("m_RoutineTaskRedTip").gameObject.activeSelf);
         Assert.False(rows.GetChild(1).Find("Claim").gameObject.activeSelf);
 
-        Click(rows.GetChild(2), "Go");
+        Tap(rows.GetChild(2), "Go");
         Assert.Null(View<RoutineTasksUI>());
         Assert.NotNull(Sent<CGGetTowerInfoReq>());
     }
@@ -374,9 +318,9 @@ public class TownTests : TownTest
     [Fact]
     public void TowerShowsThePlayersFloorsAndClimbsTheNextOne()
     {
-        EnterTown();
-        Click(View<MainUI>(), "ActivityBtn");
-        Click(View<ActivityUI>(), "TowerBtn");
+        EnterTown(30);
+        Tap(View<MainUI>(), "ActivityBtn");
+        Tap(View<ActivityUI>(), "TowerBtn");
         Assert.NotNull(Sent<CGGetTowerInfoReq>());
         Assert.Equal(LoadingUI.E_LOADING_TYPE.UI, ComponentSingleton<LoadingUI>.Ins.LoadingType);
         Feed(new GCGetSelfTowerInfoRes() { selfChallengePVETowerNum = 1, selfChallengePVELastTowerNum = 1, nextChallengeTime = 2 });
@@ -393,14 +337,14 @@ public class TownTests : TownTest
     [Fact]
     public void SacredRuinsOpenFromTheGuideMatchAndListTheTeam()
     {
-        EnterTown();
+        EnterTown(30);
         GUIGlobalEventHandler.Instance().PlayGuideJumpSystem(2);
         Assert.NotNull(Sent<CGCrossBattleStatusReq>());
         Transform view = View<SacredRuinsUI>();
         Feed(new GCCrossBattleStatusRst() { statusType = (uint)ECrossBattleStatusType.ECBST_OPENING, seconds = 600 });
         Assert.True(view.Find("MatchBtn").GetComponent<UIButton>().isEnabled);
 
-        Click(view, "MatchBtn");
+        Tap(view, "MatchBtn");
         Assert.Equal(6017u, Sent<CGMobileCopyTeamReq>().copyTypeID);
         Feed(new GCMobileCopyTeamRst() { rstType = (uint)ECopyTeamRstType.ECopyTeamTeamCreated, copyTypeID = 6017 });
         Assert.True(view.Find("CancelBtn").gameObject.activeSelf);
@@ -418,7 +362,7 @@ public class TownTests : TownTest
     [Fact]
     public void TeamMatchJoinsAnInviteListsTheTeamAndLoadsTheCopyAfterTheCountdown()
     {
-        EnterTown();
+        EnterTown(30);
         GUIGlobalEventHandler.Instance().JionTeam(2, 0, 55);
         CGMobileCopyTeamReq req = Sent<CGMobileCopyTeamReq>();
         Assert.Equal(1002u, req.copyTypeID);
@@ -445,7 +389,7 @@ public class TownTests : TownTest
     [Fact]
     public void UnionBossMenuAsksForTheRecordsAndJoinsTheRunningFight()
     {
-        EnterTown();
+        EnterTown(30);
         GUIGlobalEventHandler.Instance().RequestUnionBossMenu();
         Assert.NotNull(Sent<CGMobileUnionBossInfoReq>());
         Feed(new GCMobileUnionBossInfoRst());
@@ -464,7 +408,7 @@ public class TownTests : TownTest
     [Fact]
     public void UnionManorWarListsTheManorsJoinsAFightAndWaitsWithBothSides()
     {
-        EnterTown();
+        EnterTown(30);
         GUIGlobalEventHandler.Instance().RefreshUnionManor();
         Assert.NotNull(Sent<CGMobileUnionGetManorInfoReq>());
         GCMobileUnionGetManorInfoRst manors = new GCMobileUnionGetManorInfoRst() { realCount = 1, isEnd = true };
@@ -495,19 +439,19 @@ public class TownTests : TownTest
     [Fact]
     public void WorldBossEntryOpensTheBossListAndJoinsTheFight()
     {
-        EnterTown();
+        EnterTown(30);
         Transform main = View<MainUI>();
         Feed(new GCBroadcastWorldBossStatus() { worldBossID = 1, worldBossStatus = WorldBossStatus.WBS_START, time = 300 });
         Assert.True(main.Find("WorldBossBtn").gameObject.activeSelf);
 
-        Click(main, "WorldBossBtn");
+        Tap(main, "WorldBossBtn");
         Assert.NotNull(Sent<CG_Mobile_GetWorldBossListReq>());
         GC_Mobile_GetWorldBossListRst list = new GC_Mobile_GetWorldBossListRst() { curOpenWorldBossId = 1, curOpenWorldBossState = (uint)EWorldBossActiveState.E_WBAT_Fighting };
         list.arrayWorldBoss[0] = 1;
         Feed(list);
         Transform boss = View<WorldBossUI>().Find("Bosses").GetChild(1);
         Assert.Equal("Goblin Chief", Label(boss, "Name"));
-        Click(boss, "Join");
+        Tap(boss, "Join");
         Assert.Equal(1, Sent<CG_Mobile_JoinWorldBossFightReq>().worldBossId);
         Assert.Equal(1, GameInfo.Instance().WorldBossID);
     }
@@ -515,9 +459,9 @@ public class TownTests : TownTest
     [Fact]
     public void EscortCountsWhatIsLeftChoosesACartAndStartsTheEscort()
     {
-        EnterTown();
-        Click(View<MainUI>(), "ActivityBtn");
-        Click(View<ActivityUI>(), "EscortBtn");
+        EnterTown(30);
+        Tap(View<MainUI>(), "ActivityBtn");
+        Tap(View<ActivityUI>(), "EscortBtn");
         Assert.NotNull(Sent<CGGetSelfEscortInfoReq>());
         GCGetSelfEscortInfoRst info = new GCGetSelfEscortInfoRst();
         info.selfEscortData.successTotalCount = 1;
@@ -527,11 +471,11 @@ public class TownTests : TownTest
         Assert.Equal("2/3", Label(view, "EscortTimes"));
         Assert.NotNull(Sent<CGGetCanBePlunderListReq>());
 
-        Click(view, "NoEscort/RandomBtn");
+        Tap(view, "NoEscort/RandomBtn");
         Assert.False(Sent<CGSelectEscortReq>().isCrystalEscort);
         Feed(new GCSelectEscortRst() { rst = 82000, escortId = 2 });
         Assert.True(view.Find("HaveEscort").gameObject.activeSelf);
-        Click(view, "HaveEscort/StartBtn");
+        Tap(view, "HaveEscort/StartBtn");
         CGStartEscortOrPlunderReq start = Sent<CGStartEscortOrPlunderReq>();
         Assert.True(start.isEscort);
         Assert.Equal(2u, GameInfo.Instance().m_CurrentEscortId);
@@ -542,15 +486,15 @@ public class TownTests : TownTest
     [Fact]
     public void ActionPointsAreBoughtWithCrystalsAndTheNextPointIsCountedDown()
     {
-        EnterTown();
+        EnterTown(30);
         Transform main = View<MainUI>();
-        Click(main, "AddActionPointBtn");
+        Tap(main, "AddActionPointBtn");
         Assert.NotNull(Sent<CGGetAddActionPointStatusReq>());
         Transform view = View<ActionPointUI>();
         Assert.Equal("0", Label(view, "BuyTimes"));
 
         MyPlayerInfo.Instance().MyAssetProperty.blue_crystal = 20;
-        Click(view, "ConfirmBtn");
+        Tap(view, "ConfirmBtn");
         Assert.NotNull(Sent<CGAddActionPointByCrystal>());
         Assert.Null(View<ActionPointUI>());
         Feed(new GCMobileGetActionPointUpdateTime() { nextAddOnePointTime = 120 });
@@ -563,7 +507,7 @@ public class TownTests : TownTest
     {
         EnterTown(29);
         Assert.Null(m_Server.Received<CGGetSelfEscortInfoReq>());
-        Click(View<MainUI>(), "ActivityBtn");
+        Tap(View<MainUI>(), "ActivityBtn");
         Feed(new GCPlayerLevelUp() { playerID = MyPlayerInfo.Instance().ID, curLevel = 30 });
         Assert.Equal(30, MyPlayerInfo.Instance().Level);
         Assert.Equal("30", Label(View<LevelUpHintUI>(), "Level"));
@@ -573,7 +517,7 @@ public class TownTests : TownTest
     [Fact]
     public void OnlineRewardKeepsItsCountdownForTheScreenThatAsks()
     {
-        EnterTown();
+        EnterTown(30);
         int stage = -1;
         int left = -1;
         GUIGlobalEvent.Instance().OnRefreshOnlineTime += (s, t) => { stage = s; left = t; };
@@ -590,7 +534,7 @@ public class TownTests : TownTest
     [Fact]
     public void SupplicationAddsItsAttributesToThePlayersProperties()
     {
-        EnterTown();
+        EnterTown(30);
         GCMobileGetSupplicationRst supplication = new GCMobileGetSupplicationRst();
         supplication.supplicateInfo.attrDatas[1] = 50;
         Feed(supplication);
@@ -601,7 +545,7 @@ public class TownTests : TownTest
     [Fact]
     public void TheFirstTownEntryOfALoginCountsItAndAsksForTheAchievements()
     {
-        EnterTown();
+        EnterTown(30);
         Assert.NotNull(Sent<CGMobileAchievementListReq>());
         Assert.Equal(1, PlayerPrefs.GetInt(Helper.LoginCountStr));
 
@@ -614,19 +558,19 @@ public class TownTests : TownTest
     [Fact]
     public void MainScreenButtonsOpenTheManagersScreens()
     {
-        EnterTown();
+        EnterTown(30);
         Transform main = View<MainUI>();
-        Click(main, "SettingBtn");
+        Tap(main, "SettingBtn");
         Assert.NotNull(View<SettingUI>());
-        Click(main, "VipBtn");
+        Tap(main, "VipBtn");
         Assert.NotNull(View<VipUI>());
-        Click(main, "ExchangeBtn");
+        Tap(main, "ExchangeBtn");
         Assert.NotNull(View<ExchangeInMainUI>());
-        Click(main, "SignSysBtn");
+        Tap(main, "SignSysBtn");
         Assert.NotNull(Sent<CGGetSignDailySysInfoReq>());
-        Click(main, "GoldTreeBtn");
+        Tap(main, "GoldTreeBtn");
         Assert.NotNull(Sent<CGMobileGetGoldTreeInfoReq>());
-        Click(main, "AchievementBtn");
+        Tap(main, "AchievementBtn");
         Assert.NotNull(View<AChievementUI>());
         Assert.Null(View<MainUI>());
     }
@@ -634,7 +578,7 @@ public class TownTests : TownTest
     [Fact]
     public void DailyTaskJumpOfTheGuideOpensTheBoard()
     {
-        EnterTown();
+        EnterTown(30);
         GUIGlobalEventHandler.Instance().PlayGuideJumpSystem(3);
         GCGetDailyTaskListRes list = new GCGetDailyTaskListRes() { result = 54800 };
         list.dailyTaskList.curGirdID = 1;
@@ -651,15 +595,15 @@ public class TownTests : TownTest
     [Fact]
     public void AFullBagAsksBeforeTheBloodCastleMatchAndStopsTheLotteryDraw()
     {
-        EnterTown();
+        EnterTown(30);
         GUIGlobalEventHandler.Instance().OpenBloodCastle();
         Feed(new GCGetBloodyCastleInfoRst() { leftTimes = 2, levelType = 1601 });
-        Click(View<BloodCastleUI>(), "MatchBtn");
+        Tap(View<BloodCastleUI>(), "MatchBtn");
         Transform box = View<MSGBoxUI>();
         Assert.Equal("You need 3 free bag slots. Clean the bag?", Label(box, "m_MSGLabel"));
         Settle();
         Assert.Null(m_Server.Received<CGBloodyCastleStartMatchReq>());
-        Click(box, "CancelBtn");
+        Tap(box, "CancelBtn");
         Assert.NotNull(Sent<CGBloodyCastleStartMatchReq>());
 
         GUIGlobalEventHandler.Instance().BuyOpenValueableBoxReq(0, true, true, 1);
@@ -671,13 +615,13 @@ public class TownTests : TownTest
     [Fact]
     public void NothingLeftStopsTheDevilSquarePvpAndEscortStarts()
     {
-        EnterTown();
+        EnterTown(30);
         GUIGlobalEventHandler.Instance().SetDevilSquareOpen();
         Feed(new GCMobileGetDevilSquareInfoRst() { leftTimes = 0 });
-        Click(View<DevilSquareEntranceUI>(), "StartBtn");
+        Tap(View<DevilSquareEntranceUI>(), "StartBtn");
         GUIGlobalEventHandler.Instance().OpenPVPArenaMenu();
         Feed(new GCMobilePvpInfoRst());
-        Click(View<ArenaUI>(), "StartMatchBtn");
+        Tap(View<ArenaUI>(), "StartMatchBtn");
         Assert.False(View<ArenaUI>().Find("Match").gameObject.activeSelf);
 
         GlobalEvent.Instance().OpenEscortDartCarUI(true);
@@ -686,7 +630,7 @@ public class TownTests : TownTest
         escort.selfEscortData.progressRewardPickedInfos = true;
         Feed(escort);
         Feed(new GCSelectEscortRst() { rst = 82000, escortId = 2 });
-        Click(View<EscortDartCarUI>(), "HaveEscort/StartBtn");
+        Tap(View<EscortDartCarUI>(), "HaveEscort/StartBtn");
         Assert.NotNull(View<HintBoxExUI>());
         Settle();
         Assert.Null(m_Server.Received<CGMobileCopyTeamReq>());
@@ -696,14 +640,14 @@ public class TownTests : TownTest
     [Fact]
     public void ChatShowsTheWorldChannelAndSendsToIt()
     {
-        EnterTown();
-        Click(View<MainUI>(), "ChatBtn");
+        EnterTown(30);
+        Tap(View<MainUI>(), "ChatBtn");
         Transform view = View<ChatUI>();
         Feed(new GCChat() { errorCode = 31000, sourcePlayerName = "Bob", chatCont = "hi", chatType = (uint)EChatTypeMobile.E_CHAT_TYPE_WORLD });
         Assert.Equal("Bob: hi\n", Label(view, "ChatPanel/Messages"));
 
         view.Find("ChatPanel/Input").GetComponent<UIInput>().value = "hello";
-        Click(view, "ChatPanel/SendBtn");
+        Tap(view, "ChatPanel/SendBtn");
         CGChat chat = Sent<CGChat>();
         Assert.Equal("hello", chat.chatCont);
         Assert.Equal(MyPlayerInfo.Instance().Name, chat.srcName);
@@ -712,7 +656,7 @@ public class TownTests : TownTest
     [Fact]
     public void PvpSeasonAwardIsShownByJobAndClaimed()
     {
-        EnterTown();
+        EnterTown(30);
         GUIGlobalEventHandler.Instance().OpenPVPArenaMenu();
         GCMobilePvpInfoRst info = new GCMobilePvpInfoRst() { hasMatchPrize = true, lastMatchSectionID = 1 };
         info.lastMatchInfo.curScore = 1200;
@@ -721,7 +665,7 @@ public class TownTests : TownTest
         Assert.Equal("1", Label(items.GetChild(1), "Count"));
         Assert.Equal("5", Label(items.GetChild(items.childCount - 1), "Count"));
 
-        Click(View<RewarUI>(), "GetBtn");
+        Tap(View<RewarUI>(), "GetBtn");
         Assert.Equal(1, Sent<CGMobilePvpGetPrizeReq>().rankSection);
         Assert.Null(View<RewarUI>());
     }

@@ -5,102 +5,29 @@ using Xunit;
 
 // The screens of group A are opened the way their code opens them and read and tapped through their
 // views, as the UI camera would reach them.
-public abstract class UiATest : EngineTest
-{
-    protected GameServer m_Server;
-
-    // The program's start through the login into the town, as a player is when the screens open.
-    protected void EnterTown()
-    {
-        m_Server = new GameServer();
-        m_Server.Start();
-        GameDirector director = StartDirector();
-        Assert.True(RunUntil(() => director.CurGameState is GameStateCity));
-    }
-
-    public override void Dispose()
-    {
-        if (m_Server != null)
-        {
-            m_Server.Stop();
-        }
-        base.Dispose();
-    }
-
-    // The window of the screen while it shows, else null.
-    protected static Transform View<T>() where T : UILogicBase<T>
-    {
-        GameObject view = ComponentSingleton<T>.Ins.GetWinObj();
-        return view != null && view.activeInHierarchy ? view.transform : null;
-    }
-
-    protected static string Text(Transform view, string path)
-    {
-        return view.Find(path).GetComponent<UILabel>().text;
-    }
-
-    // A tap reaches only a shown object whose collider (if it has one) is on.
-    protected static void Tap(Transform view, string path)
-    {
-        Tap(view.Find(path).gameObject);
-    }
-
-    protected static void Tap(GameObject go)
-    {
-        Collider col = go.GetComponent<Collider>();
-        if (go.activeInHierarchy && (col == null || col.enabled))
-        {
-            go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-        }
-        EngineLoop.RunFrame();
-    }
-
-    // A server message, handed on where MComm hands on what it receives.
-    protected static void Feed(MsgBase msg)
-    {
-        byte[] bytes = msg.GetBytes();
-        MsgHandlers.HandleMsg(MComm.CommIns, BitConverter.ToUInt16(bytes, 2), msg.GetMsgLen(), bytes, 0);
-    }
-
-    protected static void Wait(float seconds)
-    {
-        EngineLoop.RunFrames((int)(seconds * 30f) + 1);
-    }
-}
-
-public class UiAFrameworkTests : UiATest
+public class UiAFrameworkTests : EngineTest
 {
     [Fact]
     public void StartShowsTheWaitScreenForItsRequestsAndAnnouncesEachScreenThatOpens()
     {
-        GameServer server = new GameServer();
-        server.Start();
-        try
+        List<GUIMenuConfig.E_UINameType> opened = new List<GUIMenuConfig.E_UINameType>();
+        GUIGlobalEventHandler.Instance().OnRevieceOpenMenuEnum += opened.Add;
+        List<string> missing = new List<string>();
+        Application.logMessageReceived += (condition, stack, type) =>
         {
-            List<GUIMenuConfig.E_UINameType> opened = new List<GUIMenuConfig.E_UINameType>();
-            GUIGlobalEventHandler.Instance().OnRevieceOpenMenuEnum += opened.Add;
-            List<string> missing = new List<string>();
-            Application.logMessageReceived += (condition, stack, type) =>
+            if (condition.Contains("MenuUILoading can't find"))
             {
-                if (condition.Contains("MenuUILoading can't find"))
-                {
-                    missing.Add(condition);
-                }
-            };
-            GameDirector director = StartDirector();
-            Assert.True(RunUntil(() => director.CurGameState is GameStateCity));
+                missing.Add(condition);
+            }
+        };
+        EnterTown();
 
-            Assert.Contains(GUIMenuConfig.E_UINameType.MenuUILoading, opened);
-            Assert.Empty(missing);
-            // The town's requests are out (the stand-in answers few of them): an answer takes it away.
-            Assert.True(ComponentSingleton<UILoadingUI>.Ins.IsShowAndActive());
-            server.Push(new GCGetBlueBuyRedCrystalInfoRst());
-            Assert.True(RunUntil(() => !ComponentSingleton<UILoadingUI>.Ins.IsShowAndActive()));
-        }
-        finally
-        {
-            server.Stop();
-        }
+        Assert.Contains(GUIMenuConfig.E_UINameType.MenuUILoading, opened);
+        Assert.Empty(missing);
+        // The town's requests are out (the stand-in answers few of them): an answer takes it away.
+        Assert.True(ComponentSingleton<UILoadingUI>.Ins.IsShowAndActive());
+        m_Server.Push(new GCGetBlueBuyRedCrystalInfoRst());
+        Assert.True(RunUntil(() => !ComponentSingleton<UILoadingUI>.Ins.IsShowAndActive()));
     }
 
     [Fact]
@@ -191,7 +118,7 @@ public class UiAFrameworkTests : UiATest
     }
 }
 
-public class UiACommonMenuTests : UiATest
+public class UiACommonMenuTests : EngineTest
 {
     [Fact]
     public void CommonMenuSwitchesSubSystemsAndItsEndLeavesNoneListening()

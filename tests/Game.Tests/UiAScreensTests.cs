@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class UiAScreensTests : UiATest
+public class UiAScreensTests : EngineTest
 {
     // The server's standard time (seconds) of a moment from now, with the zone the login sets.
     static ulong StandardTime(TimeSpan fromNow)
@@ -31,12 +31,12 @@ public class UiAScreensTests : UiATest
 
         Transform view = View<GoldTreeUI>();
         Assert.Equal("blue_crystal", view.Find("CostSprite").GetComponent<UISprite>().spriteName);
-        Assert.Equal("20", Text(view, "CostLabel"));
-        Assert.Equal("Shake for \\ue998 10 to 50.", Text(view, "GetLabel"));
-        Assert.Equal("Time left:2h5min", Text(view, "LeftTimeLabel"));
-        Assert.StartsWith("Ann", Text(view, "Winners/0/NameLabel"));
-        Assert.Equal("[2fff2d]20[-]\\ue998[2fa0ff]500[-]\\ue998", Text(view, "Winners/0/GemLabel"));
-        Assert.Equal(string.Empty, Text(view, "Winners/1/NameLabel"));
+        Assert.Equal("20", Label(view, "CostLabel"));
+        Assert.Equal("Shake for \\ue998 10 to 50.", Label(view, "GetLabel"));
+        Assert.Equal("Time left:2h5min", Label(view, "LeftTimeLabel"));
+        Assert.StartsWith("Ann", Label(view, "Winners/0/NameLabel"));
+        Assert.Equal("[2fff2d]20[-]\\ue998[2fa0ff]500[-]\\ue998", Label(view, "Winners/0/GemLabel"));
+        Assert.Equal(string.Empty, Label(view, "Winners/1/NameLabel"));
 
         int shakes = 0;
         GUIGlobalEventHandler.Instance().OnSetGoldTreeClickEvent += () => shakes++;
@@ -81,9 +81,9 @@ public class UiAScreensTests : UiATest
         CrystalConvertManager.Instance().OnEnter();
         Feed(new GCGetBlueBuyRedCrystalInfoRst { attID = 7, costBlueCrystal = 100, willGetRedCrystal = 30 });
         Transform view = View<CrystalConvertUI>();
-        Assert.Equal("100", Text(view, "GemLabel"));
-        Assert.Equal("30", Text(view, "GoldLabl"));
-        Assert.Equal("Trade 100 blue crystals for 30 red crystals.", Text(view, "DesLabel"));
+        Assert.Equal("100", Label(view, "GemLabel"));
+        Assert.Equal("30", Label(view, "GoldLabl"));
+        Assert.Equal("Trade 100 blue crystals for 30 red crystals.", Label(view, "DesLabel"));
         Assert.False(view.Find("ShowInfo").gameObject.activeSelf);
 
         int converts = 0;
@@ -99,7 +99,7 @@ public class UiAScreensTests : UiATest
 
         Feed(new GCGetBlueBuyRedCrystalInfoRst());
         Assert.False(view.Find("ConvertBtn").GetComponent<UIButton>().isEnabled);
-        Assert.Equal("No trade is open now.", Text(view, "DesLabel"));
+        Assert.Equal("No trade is open now.", Label(view, "DesLabel"));
         Tap(view, "ConvertBtn");
         Assert.Equal(1, converts);
         Tap(view, "Close");
@@ -115,7 +115,7 @@ public class UiAScreensTests : UiATest
         box.delegateOnOK = () => ok++;
         box.delegateOnCancel = () => cancel++;
         Transform view = View<MSGBoxUI>();
-        Assert.Equal("Leave?", Text(view, "m_MSGLabel"));
+        Assert.Equal("Leave?", Label(view, "m_MSGLabel"));
         Assert.False(view.Find("m_toggle").gameObject.activeSelf);
         Tap(view, "CancelBtn");
         Assert.Equal(new[] { 0, 1 }, new[] { ok, cancel });
@@ -189,12 +189,12 @@ public class UiAScreensTests : UiATest
         ui.AddForceQueue(0, 0, "Power sealed");
         Transform view = View<GetItemUI>();
         Wait(1f);
-        Assert.Equal("300", Text(view, "Force/Number"));
+        Assert.Equal("300", Label(view, "Force/Number"));
         Assert.Equal("hongsejiantou", view.Find("Force/Arrow").GetComponent<UISprite>().spriteName);
         Assert.False(view.Find("Notice").gameObject.activeSelf);
         Wait(1f);
         Assert.True(view.Find("Notice").gameObject.activeSelf);
-        Assert.Equal("Power sealed", Text(view, "Notice/Label"));
+        Assert.Equal("Power sealed", Label(view, "Notice/Label"));
     }
 
     [Fact]
@@ -204,10 +204,10 @@ public class UiAScreensTests : UiATest
         Feed(new GCMobileAchievementChangeRst { id = 3001, isEstablished = 1 });
         Feed(new GCMobileAchievementChangeRst { id = 3002, isEstablished = 1 });
         Transform view = View<ACPopupUI>();
-        Assert.Equal("[ffd700]Abyss Walker[-]", Text(view, "m_lblName"));
+        Assert.Equal("[ffd700]Abyss Walker[-]", Label(view, "m_lblName"));
         Assert.Equal("ac_abyss", view.Find("m_icon").GetComponent<UISprite>().spriteName);
         Wait(2.5f);
-        Assert.Equal("[ffd700]Abyss Master[-]", Text(view, "m_lblName"));
+        Assert.Equal("[ffd700]Abyss Master[-]", Label(view, "m_lblName"));
         Wait(2.5f);
         Assert.False(ComponentSingleton<ACPopupUI>.Ins.IsShow);
     }
@@ -232,12 +232,12 @@ public class UiAScreensTests : UiATest
         Wait(7f);
         Transform view = View<LevelClearingUI>();
         Assert.Equal(new[] { true, true, false }, Array.ConvertAll(view.Find("Stars").GetComponentsInChildren<UIVisitor>(), v => v.sprites[0].gameObject.activeSelf));
-        Assert.Equal("01:35", Text(view, "m_clearedTimeLabel"));
-        Assert.Equal("35", Text(view, "m_maxHit_Label"));
-        Assert.Equal("1200", Text(view, "m_rewards_coin_label"));
-        Assert.Equal("300", Text(view, "m_rewards_exp_label"));
-        Assert.Equal("Healing Potion", Text(view, "Box/Drops/0/Name"));
-        Assert.Equal("2", Text(view, "Box/Drops/0/Count"));
+        Assert.Equal("01:35", Label(view, "m_clearedTimeLabel"));
+        Assert.Equal("35", Label(view, "m_maxHit_Label"));
+        Assert.Equal("1200", Label(view, "m_rewards_coin_label"));
+        Assert.Equal("300", Label(view, "m_rewards_exp_label"));
+        Assert.Equal("Healing Potion", Label(view, "Box/Drops/0/Name"));
+        Assert.Equal("2", Label(view, "Box/Drops/0/Count"));
         Tap(MenuPlatform.Ins.ModalGO);
         Assert.Equal(1, takes);
     }
@@ -248,8 +248,8 @@ public class UiAScreensTests : UiATest
         EnterTown();
         MenuPlatform.Ins.Show("MOLPayUI");
         Transform view = View<MOLPayUI>();
-        Assert.Equal("120 diamonds", Text(view, "Items/List/0/MOLDesInfo"));
-        Assert.Equal("100 THB", Text(view, "Items/List/0/Money"));
+        Assert.Equal("120 diamonds", Label(view, "Items/List/0/MOLDesInfo"));
+        Assert.Equal("100 THB", Label(view, "Items/List/0/Money"));
         Assert.True(view.Find("Channels/0/Selected").gameObject.activeSelf);
 
         Tap(view, "Items/List/0/Button");
@@ -258,8 +258,7 @@ public class UiAScreensTests : UiATest
         view.Find("Inputs/AccountName").GetComponent<UIInput>().value = "MOL-0001";
         view.Find("Inputs/AccountPSW").GetComponent<UIInput>().value = "7788";
         Tap(view, "Inputs/OkButton");
-        CGMolRechargeReq req = null;
-        Assert.True(RunUntil(() => (req = m_Server.Received<CGMolRechargeReq>()) != null, 200));
+        CGMolRechargeReq req = Sent<CGMolRechargeReq>();
         Assert.Equal("MOL-0001", req.molCardNo);
         Assert.Equal("7788", req.molCardPassword);
         Assert.Equal(100u, req.money);
@@ -269,7 +268,7 @@ public class UiAScreensTests : UiATest
 
         m_Server.Push(new GCMolRechargeRst { errorCode = 3, errorMsg = "The card was used." });
         Assert.True(RunUntil(() => View<MSGBoxUI>() != null, 200));
-        Assert.Equal("The card was used.", Text(View<MSGBoxUI>(), "m_MSGLabel"));
+        Assert.Equal("The card was used.", Label(View<MSGBoxUI>(), "m_MSGLabel"));
         Assert.True(view.Find("Inputs").gameObject.activeSelf);
         m_Server.Push(new GCMolRechargeRst());
         Assert.True(RunUntil(() => !view.Find("Inputs").gameObject.activeSelf, 200));
@@ -285,8 +284,8 @@ public class UiAScreensTests : UiATest
         GUIGlobalEvent.Instance().InitPVPPlayerInfos(E_JOB_TYPE.MAGICIAN, "Me", E_JOB_TYPE.WARRIOR, "Foe");
         GUIGlobalEvent.Instance().AutoPVPEnd(true, () => ends++);
         Transform view = View<AutoPVPUI>();
-        Assert.Equal("Me", Text(view, "Left/Name"));
-        Assert.Equal("Foe", Text(view, "Right/Name"));
+        Assert.Equal("Me", Label(view, "Left/Name"));
+        Assert.Equal("Foe", Label(view, "Right/Name"));
         Assert.Equal("fashi", view.Find("Left/Icon").GetComponent<UISprite>().spriteName);
         Assert.Equal("zhanshi", view.Find("Right/Hit/Icon").GetComponent<UISprite>().spriteName);
 
@@ -326,8 +325,8 @@ public class UiAScreensTests : UiATest
         rewards.rewards[2] = new DevilSquareRewardInfo { reward = 5001, rewardNum = 1 };
         manager.SetLotteryReward(rewards);
         Transform view = View<DevilSquareLotteryUI>();
-        Assert.Equal("2", Text(view, "LotTimesLabel"));
-        Assert.Equal("5,000", Text(view, "LotteryUI/Wheel/0/CountLabel"));
+        Assert.Equal("2", Label(view, "LotTimesLabel"));
+        Assert.Equal("5,000", Label(view, "LotteryUI/Wheel/0/CountLabel"));
         Assert.True(view.Find("LotteryUI/Wheel/2").gameObject.activeSelf);
         Assert.False(view.Find("LotteryUI/Wheel/3").gameObject.activeSelf);
 
@@ -335,14 +334,14 @@ public class UiAScreensTests : UiATest
         Assert.False(view.Find("LotteryUI/AllLottery").GetComponent<Collider>().enabled);
         Wait(5f);
         Assert.Equal(new[] { 0 }, Marked(view));
-        Assert.Equal("1", Text(view, "LotTimesLabel"));
+        Assert.Equal("1", Label(view, "LotTimesLabel"));
 
         Tap(view, "LotteryUI/AllLottery");
         Wait(5f);
         Assert.Equal(new[] { 0, 1 }, Marked(view));
         Assert.True(view.Find("RstUI").gameObject.activeSelf);
-        Assert.Equal("5,000", Text(view, "RstUI/Rows/0/textLabel"));
-        Assert.Equal("3", Text(view, "RstUI/Rows/1/textLabel"));
+        Assert.Equal("5,000", Label(view, "RstUI/Rows/0/textLabel"));
+        Assert.Equal("3", Label(view, "RstUI/Rows/1/textLabel"));
         Assert.False(view.Find("RstUI/Rows/2").gameObject.activeSelf);
 
         Tap(view, "RstUI/ConfirmInRst");
@@ -358,8 +357,8 @@ public class UiAScreensTests : UiATest
         MenuPlatform.Ins.Show("FightEvaluationUI");
         Transform view = View<FightEvaluationUI>();
         Transform rows = view.Find("List/Rows");
-        Assert.Equal(new[] { "Strengthen", "Pet", "Wing" }, new[] { Text(rows, "0/Name"), Text(rows, "1/Name"), Text(rows, "2/Name") });
-        Assert.Equal("Not active yet.", Text(rows, "1/Locked"));
+        Assert.Equal(new[] { "Strengthen", "Pet", "Wing" }, new[] { Label(rows, "0/Name"), Label(rows, "1/Name"), Label(rows, "2/Name") });
+        Assert.Equal("Not active yet.", Label(rows, "1/Locked"));
         GUIGlobalEvent.Instance().FightingDefeatRes(87);
         Assert.Equal(new[] { "8", "7" }, Array.ConvertAll(view.Find("DefeatRate").GetComponentsInChildren<UISprite>(), d => d.spriteName));
 
@@ -496,9 +495,9 @@ public class UiAScreensTests : UiATest
         ev.SetRewardBoxState(1, E_DailyTask_RewardBoxState.Close);
         ev.SetDailyTaskRemainCount(3, 5);
         Transform view = View<DailyTasksUI>();
-        Assert.Equal("120/400", Text(view, "Mission/Exp/m_label"));
+        Assert.Equal("120/400", Label(view, "Mission/Exp/m_label"));
         Assert.Equal(2f / 6f, view.Find("m_leftSlider").GetComponent<UISlider>().value, 3);
-        Assert.Equal("3/5", Text(view, "Dial/RemainCount"));
+        Assert.Equal("3/5", Label(view, "Dial/RemainCount"));
         Assert.Equal("ChestsGold_Open", view.Find("Chests/chests_0/Box").GetComponent<UISprite>().spriteName);
         Tap(view, "ExitMenuBtn");
         Assert.Empty(asked);
@@ -508,13 +507,13 @@ public class UiAScreensTests : UiATest
         Tap(view, "Dial/UseAddDiceBtn");
         ev.DiceEnd(4);
         Wait(3f);
-        Assert.Equal("4", Text(view, "m_point_NumLabel"));
+        Assert.Equal("4", Label(view, "m_point_NumLabel"));
         Assert.Equal(180f, view.Find("Dial/Roll").eulerAngles.z, 1);
         Tap(view, "Chests/chests_1");
         Tap(view, "Chests/chests_0");
         view.Find("Chests/chests_1").SendMessage("OnPress", true);
-        Assert.Equal(new[] { "Healing Potion", "Iron Sword" }, new[] { Text(view, "m_RewardTip/Items/Award_0/Name"), Text(view, "m_RewardTip/Items/Award_1/Name") });
-        Assert.Equal("3", Text(view, "m_RewardTip/Items/Award_0/Count"));
+        Assert.Equal(new[] { "Healing Potion", "Iron Sword" }, new[] { Label(view, "m_RewardTip/Items/Award_0/Name"), Label(view, "m_RewardTip/Items/Award_1/Name") });
+        Assert.Equal("3", Label(view, "m_RewardTip/Items/Award_0/Count"));
         Tap(view, "ExitMenuBtn");
         Assert.Equal(new[] { "dice", "add dice", "walk", "chest 0", "close" }, asked);
     }
@@ -529,21 +528,21 @@ public class UiAScreensTests : UiATest
         ev.RefreshDailyTask_GetReward(new DailyTaskStruct { taskID = 1, challengeNum = 1 }, 3);
         Transform view = View<DailyTasksUI>();
         Transform awards = view.Find("Mission/Awards");
-        Assert.Equal(new[] { "Experience 700", "Gold 1200", "Healing Potion 1" }, new[] { 0, 1, 2 }.Select(i => Text(awards, "DTAward_" + i + "/Name") + " " + Text(awards, "DTAward_" + i + "/Count")));
+        Assert.Equal(new[] { "Experience 700", "Gold 1200", "Healing Potion 1" }, new[] { 0, 1, 2 }.Select(i => Label(awards, "DTAward_" + i + "/Name") + " " + Label(awards, "DTAward_" + i + "/Count")));
         Wait(2f);
         Tap(view, "Mission/GoToMissionBtn");
         Tap(view, "Mission/CompleteMissionBtn");
         Tap(view, "Mission/AbandonMissionBtn");
         ev.RefreshDailyTasksStep("3");
-        Assert.Equal("3", Text(view, "m_numLabel"));
+        Assert.Equal("3", Label(view, "m_numLabel"));
 
         int done = 0;
         ev.RefreshDailyTasksFixedAward(520, 320);
         ev.SetDailyTaskRadomAward(DailyTasksConfigManager.Instance().GetRandGridForDailyTaskConfigs()[1], 2, () => done++);
         Assert.False(view.Find("Random/ConfirmBtn").GetComponent<Collider>().enabled);
         Wait(8f);
-        Assert.Equal("520", Text(view, "m_random_Coin"));
-        Assert.Equal("Walk 2 steps", Text(view, "m_radomAwardMsg"));
+        Assert.Equal("520", Label(view, "m_random_Coin"));
+        Assert.Equal("Walk 2 steps", Label(view, "m_radomAwardMsg"));
         Tap(view, "Random/ConfirmBtn");
         Tap(view, "Random/ConfirmBtn");
         Assert.Equal(1, done);
@@ -570,7 +569,7 @@ public class UiAScreensTests : UiATest
         }));
         EngineLoop.RunFrame();
         Transform view = View<NewbieUI>();
-        Assert.Equal("Trade here", Text(view, "m_arrowlabel"));
+        Assert.Equal("Trade here", Label(view, "m_arrowlabel"));
         Assert.Equal(view.localPosition.z, target.center.z);
         view.Find("Modal").SendMessage("OnPress", true);
         Assert.Equal(0, steps);
@@ -602,7 +601,7 @@ public class UiAScreensTests : UiATest
         guide.PlayOpenFunctionAnim(() => banners++);
         guide.PlayOpenFunctionAnim(() => banners++);
         Wait(0.7f);
-        Assert.Equal("New function open", Text(View<NewbieUI>(), "m_activeGNLabel"));
+        Assert.Equal("New function open", Label(View<NewbieUI>(), "m_activeGNLabel"));
         Wait(1f);
         Assert.Equal(1, banners);
         Assert.Null(View<NewbieUI>());

@@ -5,7 +5,7 @@ using Xunit;
 
 // The widgets whose screens are not in the program run as the engine runs them: made inactive as in
 // their prefab, wired, then shown.
-public class UiAWidgetsTests : UiATest
+public class UiAWidgetsTests : EngineTest
 {
     static T Make<T>(string name) where T : Component
     {

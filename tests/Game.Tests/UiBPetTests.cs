@@ -5,14 +5,6 @@ using Xunit;
 // The pet screen, opened as the common menus open it, fed by the pet events.
 public class UiBPetTests : UiBTest
 {
-    static DragonData Pet(int index, uint cfg, bool locked, int force)
-    {
-        DragonData data = PetManager.Instance().genDragonData(index, cfg, 1, 0);
-        data.isLock = locked;
-        data.force = force;
-        return data;
-    }
-
     static GameObject Open()
     {
         MyPlayerInfo.Instance().MyAssetProperty = new AssetProperty(new DetailRoleInfo_CSharp());
@@ -60,8 +52,8 @@ public class UiBPetTests : UiBTest
         GUIGlobalEventHandler.Instance().OnRequestUnLockDragon += d => asks.Add("unlock " + d.uiIndex);
         GUIGlobalEventHandler.Instance().OnPetEvolutionRequest += d => asks.Add("evolve " + d.uiIndex);
         PetInfoElement[] pets = Cells<PetInfoElement>(Find(view, "Pets"));
-        pets[1].gameObject.SendMessage("OnClick");
-        Find(pets[0].gameObject, "EvolutionBtn_0").SendMessage("OnClick");
+        Click(pets[1]);
+        Click(pets[0].gameObject, "EvolutionBtn_0");
         Assert.True(Find(view, "Evolution").activeSelf);
         Click(view, "BtnEvolution");
         Assert.Equal(new[] { "unlock 1", "evolve 0" }, asks.ToArray());

@@ -31,8 +31,8 @@ public class UiBQualifyingTests : UiBTest
         }
         Assert.Equal("P32", byButton["32$0$12"].labels[0].text);
         Assert.Equal("Top", byButton["7$0$1"].labels[0].text);
-        byButton["32$0$12"].buttons[0].gameObject.SendMessage("OnClick");
-        byButton["7$0$1"].buttons[0].gameObject.SendMessage("OnClick");
+        Click(byButton["32$0$12"].buttons[0]);
+        Click(byButton["7$0$1"].buttons[0]);
         Assert.Equal(new[] { "ranks", "challenge 32", "worship 1 7" }, asks.ToArray());
     }
 

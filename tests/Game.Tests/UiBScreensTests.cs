@@ -31,7 +31,15 @@ public abstract class UiBTest : EngineTest
 
     protected static void Click(GameObject root, string name)
     {
-        Find(root, name).SendMessage("OnClick");
+        Click(Find(root, name));
+    }
+
+    protected static DragonData Pet(int index, uint cfg, bool locked, int force)
+    {
+        DragonData data = PetManager.Instance().genDragonData(index, cfg, 1, 0);
+        data.isLock = locked;
+        data.force = force;
+        return data;
     }
 }
 
@@ -67,8 +75,8 @@ public class UiBScreensTests : UiBTest
 
         List<int> jumps = new List<int>();
         GlobalEvent.Instance().OnJumpSystem += (id, exit) => { jumps.Add(id); exit(); };
-        links[0].gameObject.SendMessage("OnClick");
-        Find(topic, "IconBtn").SendMessage("OnClick");
+        Click(links[0]);
+        Click(topic, "IconBtn");
         Assert.Equal(new[] { 1, 5 }, jumps.ToArray());
         Assert.False(ComponentSingleton<PlayGuideUI>.Ins.IsActive);
 
@@ -97,7 +105,7 @@ public class UiBTowerTests : UiBTest
         GUIGlobalEvent.Instance().RefreshTowerStartInfo(3f, string.Empty, () => over++);
         UIVisitor[] boosts = Cells<UIVisitor>(Find(view, "Boosts"));
         Assert.Equal(new[] { "10", "20", "30" }, System.Array.ConvertAll(boosts, b => b.labels[1].text));
-        boosts[1].buttons[1].gameObject.SendMessage("OnClick");
+        Click(boosts[1].buttons[1]);
         Assert.Equal(new[] { E_UI_TOWER_BTNTYPE.GUARDS }, bought.ToArray());
         GUIGlobalEvent.Instance().BuyTowerBuffFeedback(E_UI_TOWER_BTNTYPE.GUARDS, 1);
         EngineLoop.RunFrames(45);
@@ -117,7 +125,7 @@ public class UiBTowerTests : UiBTest
         GUIGlobalEventHandler.Instance().OnTowerStartDirect += () => direct++;
         GUIGlobalEvent.Instance().RefreshTowerStartInfo(3f, string.Empty, () => over++);
         EngineLoop.RunFrames(10);
-        Find(view, "DirectEnter").SendMessage("OnClick");
+        Click(view, "DirectEnter");
         EngineLoop.RunFrames(120);
         Assert.Equal(1, direct);
         Assert.Equal(0, over);
@@ -217,8 +225,8 @@ public class UiBGiftAndNoticeTests : UiBTest
 
         List<string> ops = new List<string>();
         GUIGlobalEventHandler.Instance().HandleOnTransOpRst += (index, op, skill) => ops.Add(index + " " + op + " " + skill);
-        acc.m_GuardSkills[2].buttons[0].gameObject.SendMessage("OnClick");
-        acc.m_GuardSkills[0].buttons[0].gameObject.SendMessage("OnClick");
+        Click(acc.m_GuardSkills[2].buttons[0]);
+        Click(acc.m_GuardSkills[0].buttons[0]);
         Assert.Equal(new[] { "2 ETransUpgradeSkill 1", "2 ETransUpgradeStar 0" }, ops.ToArray());
 
         info.transTgtInfos[1].tgtMonsterStarNum = 2;
@@ -234,7 +242,7 @@ public class UiBGiftAndNoticeTests : UiBTest
         TotalLoginManager.Instance().OnEnter();
         GameObject view = ComponentSingleton<TotalLoginUI>.Ins.GetWinObj();
         GCGetLoginSevenGiftStatusRes res = new GCGetLoginSevenGiftStatusRes { result = (2u << 16) | 1u };
-        MsgHandlers.HandleMsg(MComm.CommIns, GCGetLoginSevenGiftStatusRes.wCmd, res.GetMsgLen(), res.GetBytes(), 0);
+        Feed(res);
         TotalLoginAccessor acc = view.GetComponent<TotalLoginAccessor>();
         Assert.True(acc.UpItems[1].SelectSprite.enabled);
         Assert.True(acc.UpItems[0].RcvSprite.enabled);
@@ -272,7 +280,7 @@ public class UiBGiftAndNoticeTests : UiBTest
         UIVisitor[] buttons = Cells<UIVisitor>(Find(view, "Buttons"));
         Assert.Equal("Sale", buttons[1].labels[0].text);
         Assert.Equal("New maps.", acc.m_lblContent.text);
-        buttons[1].gameObject.SendMessage("OnClick");
+        Click(buttons[1]);
         Assert.Equal("Half price.", acc.m_lblContent.text);
         Assert.True(buttons[1].sprites[0].enabled);
         Assert.False(buttons[0].sprites[0].enabled);
@@ -295,7 +303,7 @@ public class UiBGiftAndNoticeTests : UiBTest
         Assert.Same(banners[0].m_texture, acc.m_btnTexture.mainTexture);
         EngineLoop.RunFrames(120);
         Assert.Same(banners[1].m_texture, acc.m_btnTexture.mainTexture);
-        Find(Find(acc.gameObject, "Banners"), "0").SendMessage("OnClick");
+        Click(Find(acc.gameObject, "Banners"), "0");
         Assert.Equal(1, lottery);
         Assert.False(ComponentSingleton<PopupUI>.Ins.IsShow);
 

@@ -26,7 +26,7 @@ public class UiBUnionTests : UiBTest
         GUIGlobalEvent.Instance().RefreshUnionJoinDatas(0, new[] { new UnionInfoData { unionID = 4, name = "Wolves", memberCount = 3, LimitCount = 20 } });
         UnionCommon row = Assert.Single(Cells<UnionCommon>(Find(view, "Unions")));
         Assert.Equal("(3/20)", row.m_memberCount.text);
-        row.m_btn.gameObject.SendMessage("OnClick");
+        Click(row.m_btn);
 
         Click(view, "NotUnion_1");
         UnionCreateCom create = view.GetComponentInChildren<UnionCreateCom>();
@@ -59,7 +59,7 @@ public class UiBUnionTests : UiBTest
         Assert.Equal(new[] { "Leader", "Member" }, Array.ConvertAll(rows, r => r.labels[3].text));
         Assert.Equal("2 hours ago", rows[1].labels[4].text);
         Assert.True(rows[0].sprites[1].enabled);
-        rows[1].gameObject.SendMessage("OnClick");
+        Click(rows[1]);
         Assert.Equal(6ul, picked);
     }
 
@@ -80,7 +80,7 @@ public class UiBUnionTests : UiBTest
         Assert.True(manor.gameObject.activeSelf);
         EngineLoop.RunFrame();
         Assert.NotEmpty(manor.m_manorTimeScaleTrans.GetComponent<UILabel>().text);
-        manor.MapLevelVisitors[0].gameObject.SendMessage("OnClick");
+        Click(manor.MapLevelVisitors[0]);
         GUIGlobalEvent.Instance().RefreshUnionManorInfo(1, "M1", EMobileUnionManorState.MUMS_BID_STATE, false, false, string.Empty, null, 0);
         Assert.Equal("Fights Sat 20:00-20:30, Sun 20:00-20:30", manor.m_leftTimeExplain.text);
         Assert.Equal("Bids Sat 10:00-Sat 12:00, Sun 10:00-Sun 12:00", manor.m_rightTimeExplain.text);
@@ -129,7 +129,7 @@ public class UiBUnionTests : UiBTest
         UnionShopCom shop = view.GetComponentInChildren<UnionShopCom>();
         UIVisitor goods = Assert.Single(Cells<UIVisitor>(shop.gameObject));
         Assert.Equal("30", goods.labels[1].text);
-        goods.gameObject.SendMessage("OnClick");
+        Click(goods);
         GUIGlobalEvent.Instance().RefreshUnionShopItem(new UnionItem { uiIndex = 3, cfg = new ItemConfig() });
         EngineLoop.RunFrame();
         Assert.Empty(Cells<UIVisitor>(shop.gameObject));
@@ -177,7 +177,7 @@ public class UiBUnionTests : UiBTest
         UnionBossElement[] bosses = Cells<UnionBossElement>(Find(view, "Bosses"));
         Assert.Equal("Golem", bosses[1].m_lockLabel.text);
         Assert.False(bosses[1].m_openBtn.isEnabled);
-        bosses[0].m_openBtn.gameObject.SendMessage("OnClick");
+        Click(bosses[0].m_openBtn);
         GUIGlobalEvent.Instance().RefreshUnionBossFighting(first, 3600);
         EngineLoop.RunFrame();
         Assert.Equal("00:59:59", Find(view, "Left").GetComponent<UILabel>().text);

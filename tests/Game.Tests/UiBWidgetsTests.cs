@@ -131,14 +131,6 @@ public class UiBWidgetsTests : UiBTest
         Assert.Equal(2, grid.m_activeLen);
     }
 
-    static DragonData Pet(int index, uint cfg, bool locked, int force)
-    {
-        DragonData data = PetManager.Instance().genDragonData(index, cfg, 1, 0);
-        data.isLock = locked;
-        data.force = force;
-        return data;
-    }
-
     static StrengthenGemSlot GemSlot(StrengthenGemHandler handler, int index, bool unlock, uint type)
     {
         StrengthenGemSlot slot = Make<StrengthenGemSlot>("Gem" + index);
@@ -194,7 +186,7 @@ public class UiBWidgetsTests : UiBTest
         equip.AddItemToCell(BagManager.Instance().genUIItem(new ItemInMsg_CSharp { itemUID = 99, itemType = 5001, itemLev = 2 }), controller.transform);
         Assert.Equal("+2", equip.visitor.labels[0].text);
         Assert.Equal(99ul, equip.itemUID);
-        equip.visitor.gameObject.SendMessage("OnClick");
+        Click(equip.visitor);
         equip.SetCanOperation(false);
         Assert.False(equip.visitor.GetComponent<BoxCollider>().enabled);
         equip.ClearItem();

@@ -72,7 +72,7 @@ public class WorldBossTests : WorldLevelTests
         Run(qte, 2.1f);
         GameObject tap = ComponentSingleton<QTEUI>.Ins.GetWinObj().transform.Find("Tap").gameObject;
         Assert.True(tap.activeSelf);
-        tap.SendMessage("OnClick");
+        Click(tap);
         Assert.Equal(310f, qte.QTEScore);
 
         Run(qte, 2.5f);
@@ -119,7 +119,7 @@ public class WorldBossTests : WorldLevelTests
         EngineLoop.RunFrame();
         Transform box = ComponentSingleton<MSGBoxUI>.Ins.GetWinObj().transform;
         Assert.True(box.gameObject.activeInHierarchy);
-        box.Find("ConfirmBtn").gameObject.SendMessage("OnClick");
+        Click(box.Find("ConfirmBtn"));
         Assert.True(Application.isQuitting);
     }
 }

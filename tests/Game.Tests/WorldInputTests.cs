@@ -9,7 +9,7 @@ public class WorldInputTests : WorldLevelTests
     {
         LocalPlayer hero = EnterLevel(1001, "attack1", 0.5f);
         Transform screen = ComponentSingleton<MainBattleUI>.Ins.GetWinObj().transform;
-        screen.Find("AttackBtn").gameObject.SendMessage("OnClick");
+        Click(screen.Find("AttackBtn"));
         EngineLoop.RunFrame();
         Assert.Equal(EActorState.Skill, hero.State);
         Frames(0.6f);
@@ -46,12 +46,8 @@ public class WorldInputTests : WorldLevelTests
     public void TheBattleCameraSnapsBehindTheHeroAndAPinchZoomsWithinItsLimits()
     {
         LocalPlayer hero = EnterLevel();
-        GameObject cam = new GameObject("Main Camera");
-        cam.tag = "MainCamera";
-        cam.AddComponent<Camera>();
-        TargetFollowCamera follow = cam.AddComponent<TargetFollowCamera>();
-        EngineLoop.RunFrame();
-        Assert.Equal(hero.CamFocus.position + GamePlayConfig.PlayerCameraOffset, cam.transform.position);
+        TargetFollowCamera follow = MainCamera();
+        Assert.Equal(hero.CamFocus.position + GamePlayConfig.PlayerCameraOffset, follow.transform.position);
 
         IInputHandler touch = follow;
         InputEvent pinch = new InputEvent();

@@ -4,13 +4,6 @@ using UnityEngine;
 // and the fighters its code makes there.
 public abstract class WorldLevelTests : EngineTest
 {
-
-    protected static void Feed(MsgBase msg)
-    {
-        byte[] bytes = msg.GetBytes();
-        MsgHandlers.HandleMsg(MComm.CommIns, System.BitConverter.ToUInt16(bytes, 2), msg.GetMsgLen(), bytes, 0);
-    }
-
     // The program started and logged in: the selected role's detail as the server sends it.
     protected static DetailRoleInfo_CSharp StartAs(E_JOB_TYPE eJob = E_JOB_TYPE.WARRIOR)
     {
@@ -46,8 +39,9 @@ public abstract class WorldLevelTests : EngineTest
         return ActorManager.Instance().LocalPlayer;
     }
 
-    // The town as the program enters it; the hero comes when the server has sent his equipment.
-    protected static LocalPlayer EnterTown()
+    // The town as the program enters it, the server's messages fed; the hero comes when the server has
+    // sent his equipment.
+    protected static LocalPlayer EnterTownFed()
     {
         StartAs();
         GameDirector.Instance().ChangeGameState(EGameState.Loading, 1401);
@@ -75,6 +69,17 @@ public abstract class WorldLevelTests : EngineTest
             clip.length = (float)namesAndLengths[i + 1];
             anim.AddClip(clip, (string)namesAndLengths[i]);
         }
+    }
+
+    // The main camera, following the hero from its first frame.
+    protected static TargetFollowCamera MainCamera()
+    {
+        GameObject cam = new GameObject("Main Camera");
+        cam.tag = "MainCamera";
+        cam.AddComponent<Camera>();
+        TargetFollowCamera follow = cam.AddComponent<TargetFollowCamera>();
+        EngineLoop.RunFrame();
+        return follow;
     }
 
     // A finger on the left half of the screen, dragged by (dx, dy) pixels: the battle stick.

@@ -230,16 +230,16 @@ public class WorldObjectTests : WorldLevelTests
     [Fact]
     public void TheWingPreviewListsTheJobsWingStatsCountsDownToTheOpeningAndClosesByItsButton()
     {
-        EnterTown();
+        EnterTownFed();
         MyPlayerInfo.Instance().wingData = new WingClientData();
         MyPlayerInfo.Instance().wingData.refWingData = new WingData();
         WingPreviewManager.Instance().OnEnter();
         Transform view = ComponentSingleton<WingPreviewUI>.Ins.GetWinObj().transform;
         Assert.True(view.gameObject.activeInHierarchy);
-        Assert.EndsWith("+100", view.Find("Props/P0").GetComponent<UILabel>().text);
-        Assert.EndsWith("+50", view.Find("Props/P1").GetComponent<UILabel>().text);
+        Assert.EndsWith("+100", Label(view, "Props/P0"));
+        Assert.EndsWith("+50", Label(view, "Props/P1"));
 
-        view.Find("CloseBtn").gameObject.SendMessage("OnClick");
+        Click(view.Find("CloseBtn"));
         Assert.False(ComponentSingleton<WingPreviewUI>.Ins.IsShowAndActive());
     }
 }

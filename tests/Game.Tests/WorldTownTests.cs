@@ -8,7 +8,7 @@ public class WorldTownTests : WorldLevelTests
     [Fact]
     public void ASpawnerPutsItsNpcInTheTownUnderItsNameAndSpawnsItOnce()
     {
-        LocalPlayer hero = EnterTown();
+        LocalPlayer hero = EnterTownFed();
         ComponentSingleton<NPCBillboardUI>.Ins.Show();
         new GameObject("Main Camera").AddComponent<Camera>().tag = "MainCamera";
         NpcSpawner spawner = new GameObject("SmithSpawner").AddComponent<NpcSpawner>();
@@ -34,7 +34,7 @@ public class WorldTownTests : WorldLevelTests
     [Fact]
     public void TheTownsOtherPlayersStandAboutTheEntryMoveAsSyncedAndGoWithTheTown()
     {
-        LocalPlayer hero = EnterTown();
+        LocalPlayer hero = EnterTownFed();
         GCGetOtherPlayerInfoInMC others = new GCGetOtherPlayerInfoInMC();
         others.remotePlayerInfoList[0].playerID = 501;
         others.remotePlayerInfoList[0].playerRoleName = "Ally";
@@ -67,33 +67,29 @@ public class WorldTownTests : WorldLevelTests
     [Fact]
     public void TheTownsCameraFollowsTheHeroFromTheTownsOffsetAndBlendsToATarget()
     {
-        LocalPlayer hero = EnterTown();
-        GameObject cam = new GameObject("Main Camera");
-        cam.tag = "MainCamera";
-        cam.AddComponent<Camera>();
-        TargetFollowCamera follow = cam.AddComponent<TargetFollowCamera>();
-        EngineLoop.RunFrame();
-        Assert.Equal(hero.CamFocus.position + GamePlayConfig.CityCameraOffset, cam.transform.position);
+        LocalPlayer hero = EnterTownFed();
+        TargetFollowCamera follow = MainCamera();
+        Assert.Equal(hero.CamFocus.position + GamePlayConfig.CityCameraOffset, follow.transform.position);
 
         follow.SetTarget(hero.CamFocus, GamePlayConfig.CityCameraOffset);
         hero.OnTeleport(new Vector3(5, 0, 0));
         Frames(1f);
-        Assert.True(Vector3.Distance(hero.Position + GamePlayConfig.CityCameraOffset, cam.transform.position) < 0.1f);
+        Assert.True(Vector3.Distance(hero.Position + GamePlayConfig.CityCameraOffset, follow.transform.position) < 0.1f);
 
         Transform mark = new GameObject("Mark").transform;
         mark.position = new Vector3(-10, 0, 0);
         follow.SetTarget(mark, new Vector3(0, 4, -4), 1f);
         Frames(0.5f);
-        Assert.InRange(cam.transform.position.x, -6f, 4f);
+        Assert.InRange(follow.transform.position.x, -6f, 4f);
         Frames(0.7f);
-        Assert.True(Vector3.Distance(new Vector3(-10, 4, -4), cam.transform.position) < 0.1f);
+        Assert.True(Vector3.Distance(new Vector3(-10, 4, -4), follow.transform.position) < 0.1f);
         Assert.Same(mark, follow.m_Target);
     }
 
     [Fact]
     public void TheGamepadsConfirmBringsUpTheMenuCursorAndFiveIdleSecondsPutItAway()
     {
-        LocalPlayer hero = EnterTown();
+        LocalPlayer hero = EnterTownFed();
         Input.SetButton("Joy A", true);
         EngineLoop.RunFrame();
         Input.SetButton("Joy A", false);
