@@ -213,6 +213,17 @@ public abstract class EngineTest : IDisposable
         EngineLoop.RunFrame();
     }
 
+    // A widget's object, under the parent if one is given.
+    protected static T Make<T>(string name, Component parent = null) where T : Component
+    {
+        GameObject go = new GameObject(name);
+        if (parent != null)
+        {
+            go.transform.SetParent(parent.transform, false);
+        }
+        return go.AddComponent<T>();
+    }
+
     // The frames of the time and one more.
     protected static void Wait(float seconds)
     {

@@ -136,7 +136,7 @@ public class LevelPolicyTests : LevelTest
         EngineLoop.RunFrames(60);
         Assert.Null(m_Server.Received<CGBloodyCastleForceGetRewardReq>());
         EngineLoop.RunFrames(45);
-        Assert.NotNull(Sent<CGBloodyCastleForceGetRewardReq>());
+        Sent<CGBloodyCastleForceGetRewardReq>();
         ForAllActors(actor => Assert.True(actor.IsInputPaused()));
         Assert.False(_Level.Instance().GetComponent<Reactor>().enabled);
     }
@@ -163,7 +163,7 @@ public class LevelPolicyTests : LevelTest
 
         // Leaving the square ends it with its reward rather than a plain leave.
         Tap(View<MainBattleUI>(), "ExitBtn");
-        Assert.NotNull(Sent<CGMobileDevilSquareForceGetRewardReq>());
+        Sent<CGMobileDevilSquareForceGetRewardReq>();
         Assert.Null(m_Server.Received<CGMobileLeaveCopyReq>());
     }
 
@@ -207,7 +207,7 @@ public class LevelPolicyTests : LevelTest
         EnterTown(30);
         Feed(new GCGetSelfEscortInfoRst());
         GUIGlobalEventHandler.Instance().RequestStartEscortOrPlunder(true, 0, 1, false);
-        Assert.NotNull(Sent<CGStartEscortOrPlunderReq>());
+        Sent<CGStartEscortOrPlunderReq>();
         Feed(new GCStartEscortOrPlunderRst() { rst = 82000, isEscort = true });
         EnterLevel(2017);
         Assert.Equal(Vector3.zero, ActorManager.Instance().LocalPlayer.Position);
@@ -303,6 +303,6 @@ public class LevelPolicyTests : LevelTest
         Assert.Equal("Occupant", Label(View<AutoPVPUI>(), "Right/Name"));
         Assert.True(RunUntil(() => director.CurGameState is GameStateCity, 300));
         Assert.Null(View<AutoPVPUI>());
-        Assert.NotNull(Sent<CGGetTowerInfoReq>());
+        Sent<CGGetTowerInfoReq>();
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -16,9 +15,9 @@ public class TownTests : EngineTest
         Assert.Equal("30", Label(main, "m_LevelLabel"));
         Assert.Null(View<LoadingUI>());
         Assert.Equal(30u, Sent<CGGetOtherPlayerInfoInMC>().playerLevel);
-        Assert.NotNull(Sent<CGGetPlayerLevelStateReq>());
-        Assert.NotNull(Sent<CGGetDailyTaskListReq>());
-        Assert.NotNull(Sent<CGGetBranchTaskReq>());
+        Sent<CGGetPlayerLevelStateReq>();
+        Sent<CGGetDailyTaskListReq>();
+        Sent<CGGetBranchTaskReq>();
 
         GCGetOtherPlayerInfoInMC others = new GCGetOtherPlayerInfoInMC();
         others.remotePlayerInfoList[0].playerID = 77;
@@ -36,7 +35,7 @@ public class TownTests : EngineTest
     {
         EnterTown(30);
         GUIGlobalEventHandler.Instance().OpenAbyssMenu();
-        Assert.NotNull(Sent<CGGetAbyssLevelReq>());
+        Sent<CGGetAbyssLevelReq>();
 
         GCGetAbyssLevelRes res = new GCGetAbyssLevelRes() { result = 39000, highFightNumYesterday = 1000 };
         AbyssLevel[] levels = res.abyssSys.abyssLevel;
@@ -68,13 +67,13 @@ public class TownTests : EngineTest
         GameDirector director = GameDirector.Instance();
         Feed(new GCReceiveBagMark() { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
         GUIGlobalEventHandler.Instance().OpenBloodCastle();
-        Assert.NotNull(Sent<CGGetBloodyCastleInfoReq>());
+        Sent<CGGetBloodyCastleInfoReq>();
         Feed(new GCGetBloodyCastleInfoRst() { leftTimes = 2, maxScore = 900, levelType = 1601 });
         Transform view = View<BloodCastleUI>();
         Assert.Equal("2/" + WorldParConfigManager.Instance().getParConfig(E_WORLD_PAR.BLOOD_CASTLE_COUNT).parValue, Label(view, "m_LeftTimesLabel"));
 
         Tap(view, "MatchBtn");
-        Assert.NotNull(Sent<CGBloodyCastleStartMatchReq>());
+        Sent<CGBloodyCastleStartMatchReq>();
         GCBloodyCastleMatchResultRst match = new GCBloodyCastleMatchResultRst() { matchPlayerNum = 1, isFinal = true };
         match.matchPlayers[0].name = "Me";
         Feed(match);
@@ -114,7 +113,7 @@ public class TownTests : EngineTest
 
         EngineLoop.RunFrames(60);
         Tap(view, "Dial/BeginRollBtn");
-        Assert.NotNull(Sent<CGDiceReq>());
+        Sent<CGDiceReq>();
         Feed(new GCDiceRes() { result = 54800, curGridID = 3 });
         Assert.Equal("4/5", Label(view, "Dial/RemainCount"));
         Assert.Equal(3, DailyTaskInfo.Instance().curGirdID);
@@ -126,7 +125,7 @@ public class TownTests : EngineTest
         EnterTown(30);
         Tap(View<MainUI>(), "ActivityBtn");
         Tap(View<ActivityUI>(), "DevilSquareBtn");
-        Assert.NotNull(Sent<CGMobileGetDevilSquareInfoReq>());
+        Sent<CGMobileGetDevilSquareInfoReq>();
         Assert.Null(View<ActivityUI>());
         Feed(new GCMobileGetDevilSquareInfoRst() { leftTimes = 1, maxWave = 3 });
         Transform view = View<DevilSquareEntranceUI>();
@@ -143,7 +142,7 @@ public class TownTests : EngineTest
     {
         EnterTown(30);
         GUIGlobalEventHandler.Instance().intoCastleUI(0);
-        Assert.NotNull(Sent<CGGoldenHallInfoReq>());
+        Sent<CGGoldenHallInfoReq>();
         GCGoldenHallInfoRst hall = new GCGoldenHallInfoRst();
         hall.goldenHallInfo.guardUnionID = 9;
         hall.goldenHallInfo.guardUnionName = "Lions";
@@ -161,7 +160,7 @@ public class TownTests : EngineTest
     {
         EnterTown(30);
         GUIGlobalEventHandler.Instance().QuickEnterUnionBoss(MainUI.E_QUICK_ENTER_TYPE.QET_DUNGEON_BOSS);
-        Assert.NotNull(Sent<CGMobileKindomBossInfoReq>());
+        Sent<CGMobileKindomBossInfoReq>();
         GCMobileKindomBossInfoRst info = new GCMobileKindomBossInfoRst();
         info.kindomBossInfo.currentBossIndex = 2;
         info.kindomBossInfo.fightConsum = 200;
@@ -195,7 +194,7 @@ public class TownTests : EngineTest
         Feed(chg);
         Assert.Equal("Rival", Label(view, "Rival/Name"));
         Tap(view, "RankBtn");
-        Assert.NotNull(Sent<CGIngroupPvpCurStatusReq>());
+        Sent<CGIngroupPvpCurStatusReq>();
         GCIngroupPvpCurStatusRst rank = new GCIngroupPvpCurStatusRst();
         rank.firstPlayers[0].playerInfo.playerRoleName = "Champion";
         rank.firstPlayers[0].playerInfo.roleUID = 5;
@@ -220,7 +219,7 @@ public class TownTests : EngineTest
         GlobalEvent.Instance().OpenLotteryBoxUI();
         Assert.Null(View<MainUI>());
         Transform view = View<LotteryBoxUI>();
-        Assert.NotNull(Sent<CGOpenValueableBoxInfoReq>());
+        Sent<CGOpenValueableBoxInfoReq>();
         Feed(new GCOpenValueableBoxInfoRes());
 
         Tap(view, "Box0/OnceBtn");
@@ -240,7 +239,7 @@ public class TownTests : EngineTest
     {
         EnterTown(30);
         GUIGlobalEventHandler.Instance().OpenMineMenu();
-        Assert.NotNull(Sent<CGScoopMineSysReq>());
+        Sent<CGScoopMineSysReq>();
         GCScoopMineSysRes res = new GCScoopMineSysRes();
         res.scoopMineSys.curMineStatus = (uint)CurMineStatus.Scooping_Mine;
         res.scoopMineSys.mineID = 2;
@@ -255,7 +254,7 @@ public class TownTests : EngineTest
 
         Feed(new GCReceiveBagMark() { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
         Tap(view, "StopBtn");
-        Assert.NotNull(Sent<CGGetMineRewardReq>());
+        Sent<CGGetMineRewardReq>();
     }
 
     [Fact]
@@ -263,7 +262,7 @@ public class TownTests : EngineTest
     {
         EnterTown(30);
         GUIGlobalEventHandler.Instance().OpenPVPArenaMenu();
-        Assert.NotNull(Sent<CGMobilePvpInfoReq>());
+        Sent<CGMobilePvpInfoReq>();
         GCMobilePvpInfoRst info = new GCMobilePvpInfoRst() { curMatchSeasonID = 3 };
         info.curMatchInfo.curScore = 1200;
         info.curMatchInfo.winNum = 3;
@@ -312,7 +311,7 @@ public class TownTests : EngineTest
 
         Tap(rows.GetChild(2), "Go");
         Assert.Null(View<RoutineTasksUI>());
-        Assert.NotNull(Sent<CGGetTowerInfoReq>());
+        Sent<CGGetTowerInfoReq>();
     }
 
     [Fact]
@@ -321,7 +320,7 @@ public class TownTests : EngineTest
         EnterTown(30);
         Tap(View<MainUI>(), "ActivityBtn");
         Tap(View<ActivityUI>(), "TowerBtn");
-        Assert.NotNull(Sent<CGGetTowerInfoReq>());
+        Sent<CGGetTowerInfoReq>();
         Assert.Equal(LoadingUI.E_LOADING_TYPE.UI, ComponentSingleton<LoadingUI>.Ins.LoadingType);
         Feed(new GCGetSelfTowerInfoRes() { selfChallengePVETowerNum = 1, selfChallengePVELastTowerNum = 1, nextChallengeTime = 2 });
         Transform view = View<TowerUI>();
@@ -339,7 +338,7 @@ public class TownTests : EngineTest
     {
         EnterTown(30);
         GUIGlobalEventHandler.Instance().PlayGuideJumpSystem(2);
-        Assert.NotNull(Sent<CGCrossBattleStatusReq>());
+        Sent<CGCrossBattleStatusReq>();
         Transform view = View<SacredRuinsUI>();
         Feed(new GCCrossBattleStatusRst() { statusType = (uint)ECrossBattleStatusType.ECBST_OPENING, seconds = 600 });
         Assert.True(view.Find("MatchBtn").GetComponent<UIButton>().isEnabled);
@@ -391,9 +390,9 @@ public class TownTests : EngineTest
     {
         EnterTown(30);
         GUIGlobalEventHandler.Instance().RequestUnionBossMenu();
-        Assert.NotNull(Sent<CGMobileUnionBossInfoReq>());
+        Sent<CGMobileUnionBossInfoReq>();
         Feed(new GCMobileUnionBossInfoRst());
-        Assert.NotNull(Sent<CGMobileUnionBossFastestKillInfoReq>());
+        Sent<CGMobileUnionBossFastestKillInfoReq>();
 
         GCMobileUnionBossInfoRst fighting = new GCMobileUnionBossInfoRst();
         fighting.unionBossInfo.currentFightingBossIndex = 3;
@@ -410,7 +409,7 @@ public class TownTests : EngineTest
     {
         EnterTown(30);
         GUIGlobalEventHandler.Instance().RefreshUnionManor();
-        Assert.NotNull(Sent<CGMobileUnionGetManorInfoReq>());
+        Sent<CGMobileUnionGetManorInfoReq>();
         GCMobileUnionGetManorInfoRst manors = new GCMobileUnionGetManorInfoRst() { realCount = 1, isEnd = true };
         manors.manors[0].manorId = 1;
         manors.manors[0].firstUnionID = 7;
@@ -445,7 +444,7 @@ public class TownTests : EngineTest
         Assert.True(main.Find("WorldBossBtn").gameObject.activeSelf);
 
         Tap(main, "WorldBossBtn");
-        Assert.NotNull(Sent<CG_Mobile_GetWorldBossListReq>());
+        Sent<CG_Mobile_GetWorldBossListReq>();
         GC_Mobile_GetWorldBossListRst list = new GC_Mobile_GetWorldBossListRst() { curOpenWorldBossId = 1, curOpenWorldBossState = (uint)EWorldBossActiveState.E_WBAT_Fighting };
         list.arrayWorldBoss[0] = 1;
         Feed(list);
@@ -462,14 +461,14 @@ public class TownTests : EngineTest
         EnterTown(30);
         Tap(View<MainUI>(), "ActivityBtn");
         Tap(View<ActivityUI>(), "EscortBtn");
-        Assert.NotNull(Sent<CGGetSelfEscortInfoReq>());
+        Sent<CGGetSelfEscortInfoReq>();
         GCGetSelfEscortInfoRst info = new GCGetSelfEscortInfoRst();
         info.selfEscortData.successTotalCount = 1;
         info.selfEscortData.progressRewardPickedInfos = true;
         Feed(info);
         Transform view = View<EscortDartCarUI>();
         Assert.Equal("2/3", Label(view, "EscortTimes"));
-        Assert.NotNull(Sent<CGGetCanBePlunderListReq>());
+        Sent<CGGetCanBePlunderListReq>();
 
         Tap(view, "NoEscort/RandomBtn");
         Assert.False(Sent<CGSelectEscortReq>().isCrystalEscort);
@@ -489,13 +488,13 @@ public class TownTests : EngineTest
         EnterTown(30);
         Transform main = View<MainUI>();
         Tap(main, "AddActionPointBtn");
-        Assert.NotNull(Sent<CGGetAddActionPointStatusReq>());
+        Sent<CGGetAddActionPointStatusReq>();
         Transform view = View<ActionPointUI>();
         Assert.Equal("0", Label(view, "BuyTimes"));
 
         MyPlayerInfo.Instance().MyAssetProperty.blue_crystal = 20;
         Tap(view, "ConfirmBtn");
-        Assert.NotNull(Sent<CGAddActionPointByCrystal>());
+        Sent<CGAddActionPointByCrystal>();
         Assert.Null(View<ActionPointUI>());
         Feed(new GCMobileGetActionPointUpdateTime() { nextAddOnePointTime = 120 });
         EngineLoop.RunFrame();
@@ -511,7 +510,7 @@ public class TownTests : EngineTest
         Feed(new GCPlayerLevelUp() { playerID = MyPlayerInfo.Instance().ID, curLevel = 30 });
         Assert.Equal(30, MyPlayerInfo.Instance().Level);
         Assert.Equal("30", Label(View<LevelUpHintUI>(), "Level"));
-        Assert.NotNull(Sent<CGGetSelfEscortInfoReq>());
+        Sent<CGGetSelfEscortInfoReq>();
     }
 
     [Fact]
@@ -546,7 +545,7 @@ public class TownTests : EngineTest
     public void TheFirstTownEntryOfALoginCountsItAndAsksForTheAchievements()
     {
         EnterTown(30);
-        Assert.NotNull(Sent<CGMobileAchievementListReq>());
+        Sent<CGMobileAchievementListReq>();
         Assert.Equal(1, PlayerPrefs.GetInt(Helper.LoginCountStr));
 
         GameStateCity first = GameStateCity.Instance();
@@ -567,9 +566,9 @@ public class TownTests : EngineTest
         Tap(main, "ExchangeBtn");
         Assert.NotNull(View<ExchangeInMainUI>());
         Tap(main, "SignSysBtn");
-        Assert.NotNull(Sent<CGGetSignDailySysInfoReq>());
+        Sent<CGGetSignDailySysInfoReq>();
         Tap(main, "GoldTreeBtn");
-        Assert.NotNull(Sent<CGMobileGetGoldTreeInfoReq>());
+        Sent<CGMobileGetGoldTreeInfoReq>();
         Tap(main, "AchievementBtn");
         Assert.NotNull(View<AChievementUI>());
         Assert.Null(View<MainUI>());
@@ -604,7 +603,7 @@ public class TownTests : EngineTest
         Settle();
         Assert.Null(m_Server.Received<CGBloodyCastleStartMatchReq>());
         Tap(box, "CancelBtn");
-        Assert.NotNull(Sent<CGBloodyCastleStartMatchReq>());
+        Sent<CGBloodyCastleStartMatchReq>();
 
         GUIGlobalEventHandler.Instance().BuyOpenValueableBoxReq(0, true, true, 1);
         Assert.Equal("Clean the bag first: 1 free slots are needed.", Label(View<MSGBoxUI>(), "m_MSGLabel"));

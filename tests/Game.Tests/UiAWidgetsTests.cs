@@ -7,25 +7,19 @@ using Xunit;
 // their prefab, wired, then shown.
 public class UiAWidgetsTests : EngineTest
 {
-    static T Make<T>(string name) where T : Component
+    // A widget as its prefab holds it: inactive until shown.
+    static T Prefab<T>(string name) where T : Component
     {
         GameObject go = new GameObject(name);
         go.SetActive(false);
         return go.AddComponent<T>();
     }
 
-    static T Child<T>(Component parent, string name) where T : Component
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go.AddComponent<T>();
-    }
-
     [Fact]
     public void ForceRankPanelFadesInAndItsRowsShowTheirRankSelectionAndCallBack()
     {
-        ForceRankAccessor panel = Make<ForceRankAccessor>("ForceRank");
-        UISprite[] parts = { Child<UISprite>(panel, "First"), Child<UISprite>(panel, "Second"), Child<UISprite>(panel, "Third") };
+        ForceRankAccessor panel = Prefab<ForceRankAccessor>("ForceRank");
+        UISprite[] parts = { Make<UISprite>("First", panel), Make<UISprite>("Second", panel), Make<UISprite>("Third", panel) };
         panel.FirstTween = parts[0].gameObject;
         panel.SecondTween = parts[1].gameObject;
         panel.ThirdTween = parts[2].gameObject;
@@ -35,8 +29,8 @@ public class UiAWidgetsTests : EngineTest
         Wait(1.2f);
         Assert.Equal(new[] { 1f, 1f, 1f }, System.Array.ConvertAll(parts, p => p.alpha));
 
-        UISprite badge = Child<UISprite>(panel, "Badge");
-        UILabel number = Child<UILabel>(panel, "Number");
+        UISprite badge = Make<UISprite>("Badge", panel);
+        UILabel number = Make<UILabel>("Number", panel);
         panel.SetRank(2, badge, number);
         Assert.Equal("2nd", badge.spriteName);
         Assert.False(number.enabled);
@@ -46,11 +40,11 @@ public class UiAWidgetsTests : EngineTest
         Assert.Equal("12", number.text);
         Assert.False(badge.enabled);
 
-        ForceRankItem row = Make<ForceRankItem>("Row");
-        row.RankLabel = Child<UILabel>(row, "Rank");
-        row.RankSprite = Child<UISprite>(row, "RankSprite");
-        row.SelectSprite = Child<UISprite>(row, "Select");
-        row.SelectSprite000 = Child<UISprite>(row, "Unselected");
+        ForceRankItem row = Prefab<ForceRankItem>("Row");
+        row.RankLabel = Make<UILabel>("Rank", row);
+        row.RankSprite = Make<UISprite>("RankSprite", row);
+        row.SelectSprite = Make<UISprite>("Select", row);
+        row.SelectSprite000 = Make<UISprite>("Unselected", row);
         row.gameObject.SetActive(true);
         row.SetIndexAndRank(0, 1);
         Assert.Equal("1st", row.RankSprite.spriteName);
@@ -81,10 +75,10 @@ public class UiAWidgetsTests : EngineTest
         Tap(tabObject);
         Assert.Equal(new[] { ForceRankManager.EType.Level }, chosen);
 
-        ForceRankWingPress wing = Make<ForceRankWingPress>("Wing");
+        ForceRankWingPress wing = Prefab<ForceRankWingPress>("Wing");
         wing.wingTipRoot = new GameObject("Tip");
-        wing.wingName = Child<UILabel>(wing, "Name");
-        wing.wingRank = Child<UILabel>(wing, "Rank");
+        wing.wingName = Make<UILabel>("Name", wing);
+        wing.wingRank = Make<UILabel>("Rank", wing);
         wing.wc = new WingConfig { name = "Storm", level = 3, rank = 2 };
         wing.gameObject.SetActive(true);
         EngineLoop.RunFrame();
@@ -100,18 +94,18 @@ public class UiAWidgetsTests : EngineTest
     [Fact]
     public void FriendRankRowShowsItsRankAndSelectionAndFriendIconsAreDownloaded()
     {
-        FriendRankAccessor panel = Make<FriendRankAccessor>("FriendRank");
+        FriendRankAccessor panel = Prefab<FriendRankAccessor>("FriendRank");
         panel.gameObject.SetActive(true);
-        UISprite badge = Child<UISprite>(panel, "Badge");
-        UILabel number = Child<UILabel>(panel, "Number");
+        UISprite badge = Make<UISprite>("Badge", panel);
+        UILabel number = Make<UILabel>("Number", panel);
         panel.SetRank(3, badge, number);
         Assert.Equal("3rd", badge.spriteName);
 
-        FriendRankItem row = Make<FriendRankItem>("Row");
-        row.RankLabel = Child<UILabel>(row, "Rank");
-        row.RankSprite = Child<UISprite>(row, "RankSprite");
-        row.SelectSprite = Child<UISprite>(row, "Select");
-        row.SelectSprite000 = Child<UISprite>(row, "Unselected");
+        FriendRankItem row = Prefab<FriendRankItem>("Row");
+        row.RankLabel = Make<UILabel>("Rank", row);
+        row.RankSprite = Make<UISprite>("RankSprite", row);
+        row.SelectSprite = Make<UISprite>("Select", row);
+        row.SelectSprite000 = Make<UISprite>("Unselected", row);
         row._friendinfo = new FriendListItem { targetId = 42 };
         row.gameObject.SetActive(true);
         row.SetIndexAndRank(1);
@@ -124,7 +118,7 @@ public class UiAWidgetsTests : EngineTest
         string icon = Path.Combine(Application.persistentDataPath, "friend.png");
         File.WriteAllBytes(icon, new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A });
         List<string> got = new List<string>();
-        FriendIconDownload download = Make<FriendIconDownload>("Icons");
+        FriendIconDownload download = Prefab<FriendIconDownload>("Icons");
         download.gameObject.SetActive(true);
         download.GetIcon("open1", "file://" + icon, (id, tex) => got.Add(id));
         download.GetIcon("open2", "file://" + icon + ".missing", (id, tex) => got.Add(id));
@@ -132,7 +126,7 @@ public class UiAWidgetsTests : EngineTest
         EngineLoop.RunFrames(2);
         Assert.Equal(new[] { "open1" }, got);
 
-        FriendIconDownloadEx again = Make<FriendIconDownloadEx>("IconEx");
+        FriendIconDownloadEx again = Prefab<FriendIconDownloadEx>("IconEx");
         again.gameObject.SetActive(true);
         again.GetIcon("open3", "file://" + icon, (id, tex) => got.Add(id));
         EngineLoop.RunFrames(2);
@@ -145,10 +139,10 @@ public class UiAWidgetsTests : EngineTest
     [Fact]
     public void MayaPanelSlidesItsThreeGroupsInOrPlacesThemWhenAnimationIsOff()
     {
-        MayaUIAccessor maya = Make<MayaUIAccessor>("Maya");
-        maya.tweenLeft = Child<UIWidget>(maya, "Left").gameObject;
-        maya.tweenRight = Child<UIWidget>(maya, "Right").gameObject;
-        maya.tweenUp = Child<UIWidget>(maya, "Up").gameObject;
+        MayaUIAccessor maya = Prefab<MayaUIAccessor>("Maya");
+        maya.tweenLeft = Make<UIWidget>("Left", maya).gameObject;
+        maya.tweenRight = Make<UIWidget>("Right", maya).gameObject;
+        maya.tweenUp = Make<UIWidget>("Up", maya).gameObject;
         maya.gameObject.SetActive(true);
         EngineLoop.RunFrame();
         Assert.True(maya.tweenLeft.transform.localPosition.x < -500f);

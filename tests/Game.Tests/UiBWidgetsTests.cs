@@ -5,16 +5,6 @@ using Xunit;
 // The widgets of group B as the engine runs them: frames, tweens, NGUI's press and drop messages.
 public class UiBWidgetsTests : UiBTest
 {
-    static T Make<T>(string name, Transform parent = null) where T : Component
-    {
-        GameObject go = new GameObject(name);
-        if (parent != null)
-        {
-            go.transform.SetParent(parent, false);
-        }
-        return go.AddComponent<T>();
-    }
-
     [Fact]
     public void BagItemsUnpackBindAttachAndGemHolesAndCheckJobAndLevel()
     {
