@@ -146,7 +146,8 @@ public class LevelPolicyTests : LevelTest
     {
         EnterTown(20);
         EnterLevel(2012);
-        Assert.Equal(0, Sent<CGMobileRegionEndReq>().rgnID);
+        CGMobileRegionEndReq first = Sent<CGMobileRegionEndReq>();
+        Assert.Equal(0, first.rgnID);
         System.Collections.Generic.List<Vector3> spawned = new System.Collections.Generic.List<Vector3>();
         GamePlayEvent.Instance().OnMonsterSpawned += monster => spawned.Add(monster.Position);
         Feed(new GCMobileRegionEndRst() { isSucceed = true, rgnID = 0 });
@@ -159,7 +160,7 @@ public class LevelPolicyTests : LevelTest
             monster.BeAttacked(null, 100000u);
         }
         EngineLoop.RunFrames(2 * 30 + 10);
-        Assert.Equal(1, Sent<CGMobileRegionEndReq>().rgnID);
+        Assert.Equal(1, Sent(first).rgnID);
 
         // Leaving the square ends it with its reward rather than a plain leave.
         Tap(View<MainBattleUI>(), "ExitBtn");

@@ -244,7 +244,7 @@ public class LevelTests : LevelTest
         Tap(dialog, "NextBtn");
         Assert.True(dialog.Find("AwardBtn").gameObject.activeSelf);
         Tap(dialog, "AwardBtn");
-        CGMobileTaskReq submit = Sent<CGMobileTaskReq>();
+        CGMobileTaskReq submit = Sent(accept);
         Assert.Equal((int)CGMobileTaskReq.EReqType.Submit, submit.reqType);
     }
 
