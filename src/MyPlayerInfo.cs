@@ -61,6 +61,9 @@ public class MyPlayerInfo : PlayerInfo
         GlobalEvent.Instance().OnRoleListRst += HandleOnRoleListRst;
         GlobalEvent.Instance().OnRoleDetailInfoRcved += HandleOnRoleDetailInfoRcved;
         GamePlayEvent.Instance().OnLevelUp += HandleOnLevelUp;
+        GlobalEvent.Instance().OnChangeActionPoint += HandleOnChangeActionPoint;
+        GamePlayEvent.Instance().OnAddRedCrystal += HandleOnAddRedCrystal;
+        GamePlayEvent.Instance().OnAddBlueCrystal += HandleOnAddBlueCrystal;
     }
 
     /// <summary>
@@ -143,5 +146,29 @@ public class MyPlayerInfo : PlayerInfo
         {
             Level = (int)uiLevel;
         }
+    }
+
+    /// <summary>
+    /// The server's new action point total, in the town and in levels alike; the HUD follows it.
+    /// </summary>
+    private void HandleOnChangeActionPoint(uint playerID, int chgVal, uint curActionPoint)
+    {
+        MyAssetProperty.ap = curActionPoint;
+        GUIGlobalEvent.Instance().RefreshActionPoint((int)curActionPoint, AssetProperty.MAX_AP, MyAssetProperty.getAPFullTime());
+    }
+
+    /// <summary>
+    /// The crystal events carry only the change, which is applied here; the HUD follows.
+    /// </summary>
+    private void HandleOnAddRedCrystal(uint uiActorID, int iAddValue)
+    {
+        MyAssetProperty.red_crystal = (uint)(MyAssetProperty.red_crystal + iAddValue);
+        GUIGlobalEvent.Instance().RefreshRedCrystal(MyAssetProperty.red_crystal);
+    }
+
+    private void HandleOnAddBlueCrystal(uint uiActorID, int iAddValue)
+    {
+        MyAssetProperty.blue_crystal = (uint)(MyAssetProperty.blue_crystal + iAddValue);
+        GUIGlobalEvent.Instance().RefreshBlueCrystal(MyAssetProperty.blue_crystal);
     }
 }

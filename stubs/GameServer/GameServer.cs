@@ -171,7 +171,7 @@ public class GameServer
         }
     }
 
-    private List<GameServerSession> _Sessions()
+    internal List<GameServerSession> _Sessions()
     {
         lock (m_sessions)
         {

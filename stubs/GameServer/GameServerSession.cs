@@ -10,6 +10,9 @@ internal class GameServerSession
     // The 6-byte StEncDec packet: its length, then the four check bytes.
     private static readonly byte[] ENC_SWITCH = { 0x06, 0x00, 0x11, 0x5B, 0x1B, 0xED };
 
+    // The unlocked slots of a role's normal bag, as the offline levels' bag (LevelTester) has them.
+    private const int BAG_GRIDS = 64;
+
     private readonly GameServer m_server;
     private readonly Socket m_socket;
     private readonly object m_sendLock = new object();
@@ -21,6 +24,8 @@ internal class GameServerSession
     private bool m_isRcvEncrypt;
     private string m_account = string.Empty;
     private uint m_playerID;
+    // The role this client plays, once selected.
+    private BasicRoleInfo_CSharp m_role;
 
     public GameServerSession(GameServer server, Socket socket)
     {
@@ -191,6 +196,9 @@ internal class GameServerSession
             case CGSelectRole.wCmd:
                 _OnSelectRole(buf);
                 break;
+            case CGGetOtherPlayerInfoInMC.wCmd:
+                _SendOthersInTown();
+                break;
             case CGMobileCopyLoadingComplete.wCmd:
                 // The client has its level loaded: the server takes note, which ends the loading.
                 Send(new GCPlayerSceneLoadedAck());
@@ -295,7 +303,8 @@ internal class GameServerSession
 
     /// <summary>
     /// Sends what the client needs to enter the town: the selection result, the role's detail,
-    /// the map entry and the switch to the town level.
+    /// its bags (the equipment's list lets the town spawn the hero), the map entry and the switch
+    /// to the town level.
     /// </summary>
     private void _OnSelectRole(byte[] buf)
     {
@@ -310,10 +319,13 @@ internal class GameServerSession
         {
             return;
         }
+        m_role = role;
         GCRoleDetailInfo detail = new GCRoleDetailInfo();
         detail.roleID = m_playerID;
         detail.detailRoleInfo.basicInfo = role;
         Send(detail);
+        _SendBag(BagType.EquipBlob);
+        _SendBag(BagType.Bag_Normal);
         GCEnterMap enterMap = new GCEnterMap();
         enterMap.playerID = m_playerID;
         enterMap.mapID = (uint)m_server.TownLevelID;
@@ -322,5 +334,55 @@ internal class GameServerSession
         switchMap.switchRst = 30000;
         switchMap.tgtMapID = (uint)m_server.TownLevelID;
         Send(switchMap);
+    }
+
+    /// <summary>
+    /// Lists a bag as the server does, its mark (with the normal bag's unlocked slots) and then its
+    /// first page; a new role's bags are empty.
+    /// </summary>
+    private void _SendBag(BagType bagType)
+    {
+        GCReceiveBagMark mark = new GCReceiveBagMark();
+        mark.bagType = (int)bagType;
+        mark.unlockEndGrid_Normal = BAG_GRIDS;
+        Send(mark);
+        GCReceiveBagItemList list = new GCReceiveBagItemList();
+        list.bagType = (uint)bagType;
+        Send(list);
+    }
+
+    /// <summary>
+    /// The players around in the town: every other client's selected role, two to a page, then the
+    /// end of the list.
+    /// </summary>
+    private void _SendOthersInTown()
+    {
+        GCGetOtherPlayerInfoInMC page = new GCGetOtherPlayerInfoInMC();
+        int count = 0;
+        foreach (GameServerSession other in m_server._Sessions())
+        {
+            BasicRoleInfo_CSharp role = other.m_role;
+            if (other == this || role == null)
+            {
+                continue;
+            }
+            RemotePlayerInfoForMC info = page.remotePlayerInfoList[count++];
+            info.playerID = other.m_playerID;
+            info.roleUID = role.roleID;
+            info.playerRoleName = role.roleName;
+            info.playerRoleLevel = role.roleLevel;
+            info.playerRoleJob = (uint)role.roleClass;
+            if (count == page.remotePlayerInfoList.Length)
+            {
+                Send(page);
+                page = new GCGetOtherPlayerInfoInMC();
+                count = 0;
+            }
+        }
+        if (count > 0)
+        {
+            Send(page);
+        }
+        Send(new GCGetOtherPlayerInfoInMCEnd { end = true });
     }
 }
