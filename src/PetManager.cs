@@ -12,6 +12,8 @@ public class PetManager : ICommonManager
     PetManager()
     {
         GlobalEvent.Instance().OnPetInfo += HandleOnPetInfo;
+        GlobalEvent.Instance().OnPetLevelUpRst += HandleOnPetLevelUpRst;
+        GlobalEvent.Instance().OnPetSoulCompositeRst += HandleOnPetSoulCompositeRst;
     }
 
     public static PetManager Instance()
@@ -54,6 +56,36 @@ public class PetManager : ICommonManager
     }
 
     /// <summary>
+    /// A pet fed with souls (result 0) is its new row (the next level's when it levelled up) with its new
+    /// experience; the pet screen shows it again. A refused feeding reaches the screen as null, which
+    /// lets it ask again.
+    /// </summary>
+    void HandleOnPetLevelUpRst(uint petIndex, uint soulType, uint rst, uint newPetType, uint newSoul, uint newExp)
+    {
+        if (rst != 0 || m_petInfo == null || petIndex >= m_petInfo.pets.Length)
+        {
+            GUIGlobalEvent.Instance().PetLevelUpRst(null);
+            return;
+        }
+        PetData pet = m_petInfo.pets[petIndex];
+        pet.petType = newPetType;
+        pet.exp = newExp;
+        resetActiveIndex();
+        DragonData data = genDragonData((int)petIndex, newPetType, pet.evolutionLevel, 0);
+        data.battleActive = petIndex == m_petInfo.fightingPet;
+        data.UpdateForce();
+        GUIGlobalEvent.Instance().PetLevelUpRst(data);
+    }
+
+    /// <summary>
+    /// Soul chips crafted into a soul (result 0) fly into it on the pet screen.
+    /// </summary>
+    void HandleOnPetSoulCompositeRst(uint rst, uint soulType)
+    {
+        GUIGlobalEvent.Instance().PetCompositeRst(rst == 0, (int)soulType);
+    }
+
+    /// <summary>
     /// Makes the active pet the one the server says fights again (after a fight that changed it).
     /// </summary>
     public void resetActiveIndex()
@@ -79,7 +111,8 @@ public class PetManager : ICommonManager
     }
 
     /// <summary>
-    /// A pet's data at an evolution level (the evolution preview). The last argument is not read.
+    /// A pet's data at an evolution level (the evolution preview, a fed pet). The last argument is not
+    /// read.
     /// </summary>
     public DragonData genDragonData(int uiIndex, uint cfgId, uint evolutionLevel, int reserve)
     {

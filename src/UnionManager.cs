@@ -31,11 +31,30 @@ public class UnionManager : ICommonManager
         return ms_instance;
     }
 
+    /// <summary>
+    /// The screen opens at once on the tabs of the union the player is known to be in (the callers pick
+    /// a tab right after), and asks again who the union is.
+    /// </summary>
     public void OnEnter()
     {
         m_inUnionMenu = true;
         ComponentSingleton<UnionUI>.Ins.Show();
+        ShowUnionType();
         NetworkProxy.SendMobileSelfUnionInfoReq();
+    }
+
+    /// <summary>
+    /// With a union, the first tab (its members) is chosen as a click on it chooses it, which asks for
+    /// the member list; without one, the first no-union tab asks for the unions to join by itself.
+    /// </summary>
+    void ShowUnionType()
+    {
+        bool hasUnion = GetUnionID() != 0;
+        GUIGlobalEvent.Instance().SetUnionType(hasUnion);
+        if (hasUnion)
+        {
+            GUIGlobalEvent.Instance().ClickUnionMenu(0);
+        }
     }
 
     public void OnExit()
@@ -68,18 +87,26 @@ public class UnionManager : ICommonManager
     }
 
     /// <summary>
-    /// A failed query (a player in no union) clears the union.
+    /// A failed query (a player in no union) clears the union. An open union screen turns to the other
+    /// tabs when the player joined or left a union.
     /// </summary>
     void HandleOnSelfUnionInfo(uint selfUnionQryRst, MobileUnionDetailInfo selfUnionInfo, MobileUnionMemberDetailInfo selfMemberInfo, uint bidManorId)
     {
+        uint lastUnionID = GetUnionID();
         if (selfUnionQryRst != 0)
         {
             OnReset();
-            return;
         }
-        m_unionInfo = selfUnionInfo;
-        m_selfInfo = selfMemberInfo;
-        m_bidManorId = bidManorId;
+        else
+        {
+            m_unionInfo = selfUnionInfo;
+            m_selfInfo = selfMemberInfo;
+            m_bidManorId = bidManorId;
+        }
+        if (m_inUnionMenu && (lastUnionID != 0) != (GetUnionID() != 0))
+        {
+            ShowUnionType();
+        }
     }
 
     /// <summary>

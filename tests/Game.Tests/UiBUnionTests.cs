@@ -8,8 +8,12 @@ public class UiBUnionTests : UiBTest
 {
     static GameObject Open(bool hasUnion)
     {
+        // The manager opens it on the no-union tabs (it knows of no union here).
         UnionManager.Instance().OnEnter();
-        GUIGlobalEvent.Instance().SetUnionType(hasUnion);
+        if (hasUnion)
+        {
+            GUIGlobalEvent.Instance().SetUnionType(true);
+        }
         return ComponentSingleton<UnionUI>.Ins.GetWinObj();
     }
 

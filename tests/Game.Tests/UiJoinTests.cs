@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The joins between the screens and their managers: the town entered through the game server
+// stand-in, server messages fed where MComm feeds them, requests read back at the server.
+public class UiJoinTests : ManagersTestBase
+{
+    static T Shown<T>() where T : UILogicBase<T>
+    {
+        return ComponentSingleton<T>.Ins;
+    }
+
+    // How many requests of type T reached the server, once there are as many as expected.
+    int SentCount<T>(int expected) where T : MsgBase
+    {
+        ushort cmd = (ushort)typeof(T).GetField("wCmd").GetValue(null);
+        Func<int> count = () => Array.FindAll(m_server.AllReceived.ToArray(), b => BitConverter.ToUInt16(b, 2) == cmd).Length;
+        RunUntil(() => count() >= expected, 300);
+        return count();
+    }
+
+    static GameObject Find(GameObject root, string name)
+    {
+        return Array.Find(root.GetComponentsInChildren<Transform>(true), t => t.name == name).gameObject;
+    }
+
+    static GCMobileSelfUnionInfoRst SelfUnion(uint rst, uint unionID)
+    {
+        GCMobileSelfUnionInfoRst msg = new GCMobileSelfUnionInfoRst { selfUnionQryRst = rst };
+        msg.selfUnionInfo.simpleInfo.unionID = unionID;
+        return msg;
+    }
+
+    [Fact]
+    public void UnionScreenOpensOnTheKnownUnionsMembersAndTurnsWhenThePlayerLeaves()
+    {
+        EnterTown();
+        int memberAsks = 0, joinAsks = 0;
+        GUIGlobalEventHandler.Instance().OnRequestMyUnionMemebers += () => memberAsks++;
+        GUIGlobalEventHandler.Instance().OnRequestUnionJoinDatas += page => joinAsks++;
+        Feed(SelfUnion(0, 7));
+
+        Helper.QuickOpenMenu(E_COMMON_UI.UNION);
+        UnionAccessor acc = Shown<UnionUI>().GetWinObj().GetComponent<UnionAccessor>();
+        Assert.Equal(1, memberAsks);
+        Assert.Equal(0, joinAsks);
+        Assert.True(acc.m_root_unionInfo.gameObject.activeSelf);
+        Sent<CGMobileSelfUnionInfoReq>();
+        // The town picks a tab right after opening (the union boss's quick entry).
+        GUIGlobalEvent.Instance().ClickUnionMenu(2);
+        Assert.Equal(7u, Sent<CGMobileUnionBossInfoReq>().selfUnionID);
+
+        Feed(SelfUnion(0, 7));
+        Assert.Equal(0, joinAsks);
+        Feed(SelfUnion(1, 0));
+        Assert.Equal(1, joinAsks);
+        Assert.Equal(1, memberAsks);
+        Assert.False(acc.m_root_unionInfo.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void PetFeedingAndSoulCraftingResultsReachThePetScreen()
+    {
+        EnterTown();
+        GCMobilePetInfo info = new GCMobilePetInfo();
+        info.petInfo.pets[0].petType = 101;
+        Feed(info);
+        Assert.Equal(1u, PetManager.Instance().ActivePet.cfg.level);
+        MyPlayerInfo.Instance().MyAssetProperty = new AssetProperty(new DetailRoleInfo_CSharp());
+        Helper.QuickOpenMenu(E_COMMON_UI.PET);
+        GameObject view = Shown<PetUI>().GetWinObj();
+        // Nothing lists the pets yet (see the report): the list is raised as the screen takes it.
+        GUIGlobalEvent.Instance().RefreshDragonMainInfo(PetManager.Instance().genDragonData(0, 101, 0, 0));
+        GUIGlobalEvent.Instance().RefreshDragonMainInfo(null);
+        int asks = 0;
+        GUIGlobalEventHandler.Instance().OnPetLevelUpRequest += (d, t) => asks++;
+
+        Find(view, "Middle").SendMessage("OnPress", true);
+        EngineLoop.RunFrames(10);
+        Assert.Equal(1, asks);
+        Feed(new GCMobilePetLevelupRst { petIndex = 0, soulType = 1, rst = 0, newPetType = 102, newExp = 5 });
+        PetInfoElement row = Find(view, "Pets").GetComponentInChildren<PetInfoElement>();
+        Assert.Equal("Lv2", row.m_levelLabel.text);
+        Assert.True(row.m_battleFlag.enabled);
+        Assert.Equal(2u, PetManager.Instance().ActivePet.cfg.level);
+        EngineLoop.RunFrames(10);
+        Assert.Equal(2, asks);
+        // A refused feeding lets the held button ask again; without an answer it waits.
+        Feed(new GCMobilePetLevelupRst { petIndex = 0, rst = 1 });
+        EngineLoop.RunFrames(10);
+        Assert.Equal(3, asks);
+        EngineLoop.RunFrames(10);
+        Assert.Equal(3, asks);
+        Find(view, "Middle").SendMessage("OnPress", false);
+
+        GUIGlobalEvent.Instance().ClickPetUIBtn(PetUI.EButtonType.Soul);
+        Transform soul = Find(view, "Soul").transform;
+        int before = soul.childCount;
+        Feed(new GCMobilePetSoulCompositeRst { rst = 1, soulType = 1 });
+        Assert.Equal(before, soul.childCount);
+        Feed(new GCMobilePetSoulCompositeRst { rst = 0, soulType = 1 });
+        Assert.Equal(before + 4, soul.childCount);
+    }
+
+    static PopupDataTexture Banner(POPUP_OPENSYS_ID sys)
+    {
+        return new PopupDataTexture { m_ID = (int)sys, m_texture = new Texture2D(4, 4) };
+    }
+
+    static PopupData Notice(string title)
+    {
+        return new PopupData { m_btnTitle = title, m_contentTitle = title, m_contentList = new[] { "today", "body", "tips" } };
+    }
+
+    [Fact]
+    public void GrowthRewardsFromTheirBannerAskForTheLevelGiftsAndSendEachClaim()
+    {
+        EnterTown();
+        Feed(new GCReceiveBagMark { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
+        MyPlayerInfo.Instance().Level = 15;
+        Shown<PopupUI>().Show();
+        GUIGlobalEvent.Instance().PopupDataToUI(new[] { Notice("News") }, new[] { Banner(POPUP_OPENSYS_ID.POS_DAYLINE) }, false);
+        Find(Find(Shown<PopupUI>().GetWinObj(), "Banners"), "0").SendMessage("OnClick");
+        Assert.Equal(1, SentCount<CGGetRewardToReachLevelInfo>(1));
+
+        // The warrior's gifts in table order: level 10 (gift 1) and, for every job, level 20 (gift 3).
+        Feed(new GCGetRewardToReachLevelInfo());
+        Transform view = Shown<DailyMissionUI>().GetWinObj().transform;
+        DailyMissionItem due = view.Find("Lists/Level").GetChild(0).GetComponent<DailyMissionItem>();
+        Assert.False(view.Find("Lists/Level").GetChild(1).GetComponent<DailyMissionItem>().rewardButton.isEnabled);
+        Click(due.rewardButton);
+        Assert.Equal(1u, Sent<CGReceiveReachLevelGiftReq>().giftID);
+        Feed(new GCReceiveReachLevelGiftRes { result = 0 });
+        Assert.Equal(2, SentCount<CGGetRewardToReachLevelInfo>(2));
+        GCGetRewardToReachLevelInfo received = new GCGetRewardToReachLevelInfo();
+        received.info[0].hasReceiveGift = true;
+        Feed(received);
+        Assert.False(due.rewardButton.gameObject.activeSelf);
+        Assert.True(due.rewardLabel.enabled);
+
+        Click(view.Find("Tabs/StrengthReward"));
+        GUIGlobalEvent.Instance().SetStrengthReward(new List<ForgingEquipConfig> { new ForgingEquipConfig { ID = 4, ForgingGrade = 5, Item1ID = 5001, Item1Num = 1 } }, 5);
+        Click(view.Find("Lists/StrengthReward").GetChild(0).GetComponent<DailyMissionItem>().rewardButton);
+        Assert.Equal(4u, Sent<CGMobilePickItemUpRewardReq>().rewardId);
+        Click(view.Find("Tabs/ActionPoint"));
+        GUIGlobalEvent.Instance().SetDailyMissionActionPoint(new List<DailyMissionActionPoint> { new DailyMissionActionPoint { index = 2, ap = 50, des = "Dinner" } });
+        Click(view.Find("Lists/ActionPoint").GetChild(0).GetComponent<DailyMissionItem>().rewardButton);
+        Assert.Equal(1, SentCount<CGAddActionPointTiming>(1));
+        Click(view.Find("Close"));
+        Assert.False(Shown<DailyMissionUI>().IsShow);
+    }
+}
