@@ -105,6 +105,58 @@ public class UiJoinTests : ManagersTestBase
         Assert.Equal(before + 4, soul.childCount);
     }
 
+    // The resource server stand-in's activities (the second pinned) and their picture 101 (system 5),
+    // read once the hero is in the town, shown by the popup menu's request.
+    GameObject OpenActivities()
+    {
+        bool news = false;
+        GUIGlobalEvent.Instance().OnPopupRedTip += on => news = on;
+        EnterTown();
+        Feed(new GCReceiveBagItemList { bagType = 1 });
+        Assert.True(RunUntil(() => news, 100));
+        GUIGlobalEventHandler.Instance().OpenPopupMenu();
+        return Shown<PopupUI>().GetWinObj();
+    }
+
+    [Fact]
+    public void ActivitiesReadAtTheStartBecomeThePopupsNoticesThePinnedOneFirst()
+    {
+        GameObject view = OpenActivities();
+        PopupUIAccessor acc = view.GetComponent<PopupUIAccessor>();
+        UIVisitor[] notices = Array.FindAll(Find(view, "Buttons").GetComponentsInChildren<UIVisitor>(), v => v.gameObject.activeSelf);
+        Assert.Equal(new[] { "Tower race", "Double gold" }, Array.ConvertAll(notices, v => v.labels[0].text));
+        Assert.Equal(new[] { "zuixin", "cuxiao" }, Array.ConvertAll(notices, v => v.sprites[1].spriteName));
+        notices[1].gameObject.SendMessage("OnClick");
+        Assert.Equal("Double gold all week", acc.m_lblTitle.text);
+        Assert.Equal("All week", acc.m_lblActivityTime.text);
+        Assert.Equal("Every gold drop counts twice.", acc.m_lblContent.text);
+        Assert.Equal("From level 10.", acc.m_lblFeedback.text);
+    }
+
+    [Fact]
+    public void EachBannerPageKeepsItsPictureAndSystemWhichAClickOpensPastItsLevelGate()
+    {
+        GameObject view = OpenActivities();
+        GameObject page = Find(Find(view, "Banners"), "0");
+        PopupDataTexture picture = page.GetComponent<TextureDataVisitor>().m_textData;
+        Assert.Equal((int)POPUP_OPENSYS_ID.POS_MALL, picture.m_ID);
+        Assert.Same(picture.m_texture, page.GetComponent<UITexture>().mainTexture);
+        Assert.Equal("picture 101", System.Text.Encoding.ASCII.GetString(((Texture2D)picture.m_texture).EncodeToPNG()));
+
+        // Not while the player is in the first guide; past it, the mall opens from level 5 (world
+        // parameter 59).
+        MyPlayerInfo.Instance().Level = 4;
+        page.SendMessage("OnClick");
+        Assert.False(Shown<MSGBoxUI>().IsShow);
+        TSingleton<GuideHandler>.Instance().HandleOnLoadGuideAchieved(3);
+        page.SendMessage("OnClick");
+        Assert.True(Shown<MSGBoxUI>().IsShow);
+        Assert.True(Shown<PopupUI>().IsShow);
+        MyPlayerInfo.Instance().Level = 5;
+        page.SendMessage("OnClick");
+        Assert.False(Shown<PopupUI>().IsShow);
+    }
+
     static PopupDataTexture Banner(POPUP_OPENSYS_ID sys)
     {
         return new PopupDataTexture { m_ID = (int)sys, m_texture = new Texture2D(4, 4) };
