@@ -44,6 +44,20 @@ public static class ActorHelper
     }
 
     /// <summary>
+    /// Makes a player's fighting pet (its config's model with a Pet) just behind its master, under the
+    /// instance ID the map entry gave it.
+    /// </summary>
+    public static void CreatePet(uint uiID, PetOneData data, LocalPlayer master)
+    {
+        ActorConfig cfg = ActorConfigManager.Instance().GetActorConfig(data.cfg.actorCfgId);
+        Pet pet = _CreatePlayer("Pet", data.cfg.name, uiID, null, cfg, GetPetNewPos(master), master.Rotation) as Pet;
+        pet.PetCfg = data.cfg;
+        pet.EvolutionCfg = PetConfigManager.Instance().getEvolutionConfig(data.cfg.group_id, data.evoLevel);
+        pet.Master = master;
+        ActorManager.Instance().AddPet(pet);
+    }
+
+    /// <summary>
     /// A player turns into a monster: its actor is made again in the monster's model, where it
     /// stood, and announced as a variant.
     /// </summary>

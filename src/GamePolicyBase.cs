@@ -96,11 +96,22 @@ public class GamePolicyBase
     }
 
     /// <summary>
-    /// iTeamID -1 keeps the player's own team.
+    /// iTeamID -1 keeps the player's own team. The player's fighting pet comes with him (a player made
+    /// again keeps the pet he had).
     /// </summary>
     public virtual void OnLocalPlayerCreated(Actor actor, int iTeamID = -1)
     {
         actor.ActorData.TeamID = iTeamID == -1 ? MyPlayerInfo.Instance().TeamID : iTeamID;
+        MyPlayerInfo info = MyPlayerInfo.Instance();
+        Pet pet = ActorManager.Instance().GetPet(info.PetInstID);
+        if (pet != null)
+        {
+            pet.Master = actor;
+        }
+        else if (info.PetData != null && info.PetData.cfg != null && info.PetInstID != 0)
+        {
+            ActorHelper.CreatePet(info.PetInstID, info.PetData, actor as LocalPlayer);
+        }
     }
 
     public virtual void OnRemotePlayerCreated(Actor actor, int iTeamID = -1)

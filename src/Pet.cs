@@ -62,6 +62,7 @@ public class Pet : Actor
     {
         _Init();
         ChangeState(EActorState.Born);
+        GamePlayEvent.Instance().PetInited(this);
     }
 
     private void Update()

@@ -7,7 +7,6 @@ public class PetManager : ICommonManager
     static PetManager ms_instance;
 
     DBPetInfo m_petInfo;
-    PetOneData m_activePet;
 
     PetManager()
     {
@@ -24,11 +23,11 @@ public class PetManager : ICommonManager
     }
 
     /// <summary>
-    /// The fighting pet, or null when none fights.
+    /// The fighting pet, or null when none fights: the player's pet, which comes into the levels with him.
     /// </summary>
     public PetOneData ActivePet
     {
-        get { return m_activePet; }
+        get { return MyPlayerInfo.Instance().PetData; }
     }
 
     public void OnEnter()
@@ -44,7 +43,7 @@ public class PetManager : ICommonManager
     public void OnReset()
     {
         m_petInfo = null;
-        m_activePet = null;
+        MyPlayerInfo.Instance().PetData = null;
     }
 
     void HandleOnPetInfo(DBPetInfo petInfo)
@@ -58,7 +57,7 @@ public class PetManager : ICommonManager
     /// </summary>
     public void resetActiveIndex()
     {
-        m_activePet = null;
+        MyPlayerInfo.Instance().PetData = null;
         if (m_petInfo == null || m_petInfo.fightingPet >= m_petInfo.pets.Length)
         {
             return;
@@ -75,7 +74,7 @@ public class PetManager : ICommonManager
         data.evoLevel = pet.evolutionLevel;
         data.maxHp = pet.petMaxHp;
         data.currHp = pet.petMaxHp;
-        m_activePet = data;
+        MyPlayerInfo.Instance().PetData = data;
     }
 
     /// <summary>
