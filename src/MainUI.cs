@@ -246,6 +246,20 @@ public class MainUI : UILogicBase<MainUI>
         GUIHelper.ShowActive(m_accessor.m_RoutineTaskRedTip, show);
     }
 
+    /// <summary>
+    /// Talks to the NPC the hero stands by: the task it gives, else the one it takes back, else its own talk.
+    /// </summary>
+    private void NPCBtnOnClick()
+    {
+        Npc npc = Npc.Near;
+        if (npc != null)
+        {
+            ENpcDlgType eType = npc.AcceptableTask != 0 ? ENpcDlgType.AcceptTask
+                : npc.SubmitableTask != 0 ? ENpcDlgType.SubmitTask : ENpcDlgType.Normal;
+            TSingleton<TaskHandler>.Instance().OpenNpcDialog(npc, eType);
+        }
+    }
+
     private void HeroBtnOnClick()
     {
         GUIGlobalEventHandler.Instance().OpenCommonSystemMenu();

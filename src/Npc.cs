@@ -15,6 +15,21 @@ public class Npc : Actor
 
     public bool ShowDialogButton { get; set; }
 
+    /// <summary>
+    /// Ground distance within which the hero may talk to an NPC (the main screen's NPC button).
+    /// </summary>
+    private const float DIALOG_DISTANCE = 3f;
+
+    private static Npc ms_Near;
+
+    /// <summary>
+    /// The NPC the hero stands by, whose talk the main screen's NPC button opens; null when none.
+    /// </summary>
+    public static Npc Near
+    {
+        get { return ms_Near; }
+    }
+
     public int Mark { get; set; }
 
     /// <summary>
@@ -60,8 +75,32 @@ public class Npc : Actor
         GlobalEvent.Instance().NpcInited(this);
     }
 
+    /// <summary>
+    /// The hero coming within talking distance shows the NPC button (for the first NPC he reaches),
+    /// going away hides it.
+    /// </summary>
     private void Update()
     {
         _Update();
+        LocalPlayer player = ActorManager.Instance().LocalPlayer;
+        bool bNear = ShowDialogButton && player != null && ActorHelper.SimpleDistance(this, player) <= DIALOG_DISTANCE;
+        if (bNear ? ms_Near == null : ms_Near == this)
+        {
+            _SetNear(bNear);
+        }
+    }
+
+    private void OnDestroy()
+    {
+        if (ms_Near == this)
+        {
+            _SetNear(false);
+        }
+    }
+
+    private void _SetNear(bool bNear)
+    {
+        ms_Near = bNear ? this : null;
+        GUIGlobalEvent.Instance().ShowNPCButtonBtn(bNear);
     }
 }

@@ -35,4 +35,39 @@ public class LevelJoinTests : LevelTest
         Assert.Equal("Wolf", pet.PetCfg.name);
         Assert.Contains(88u, friends);
     }
+
+    [Fact]
+    public void TheNpcButtonShowsWhileTheHeroStandsByAnNpcAndOpensItsTaskTalk()
+    {
+        EnterTown();
+        Feed(new GCReceiveBagItemList() { bagType = (uint)BagType.EquipBlob });
+        GameObject spawner = new GameObject("SmithSpawner");
+        spawner.transform.position = new Vector3(10, 0, 0);
+        spawner.AddComponent<NpcSpawner>().m_NpcCfgID = 1;
+        spawner.GetComponent<NpcSpawner>().m_AutoSpawn = true;
+        EngineLoop.RunFrames(2);
+        Transform main = View<MainUI>();
+        GameObject button = main.Find("NPCBtn").gameObject;
+        Assert.False(button.activeSelf);
+
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        hero.transform.position = new Vector3(8, 0, 0);
+        EngineLoop.RunFrame();
+        Assert.True(button.activeSelf);
+        Click(main, "NPCBtn");
+        Transform dialog = View<DialogUI>();
+        Assert.Equal("Need a blade sharpened?", dialog.Find("Text").GetComponent<UILabel>().text);
+        Assert.False(button.activeSelf);
+        // The smith gives the first task: the talk ends in its acceptance.
+        Click(dialog, "NextBtn");
+        Click(dialog, "NextBtn");
+        Assert.Equal(10u, Sent<CGMobileTaskReq>().taskID);
+        Click(dialog, "NextBtn");
+        Assert.Null(View<DialogUI>());
+        Assert.True(button.activeSelf);
+
+        hero.transform.position = Vector3.zero;
+        EngineLoop.RunFrame();
+        Assert.False(button.activeSelf);
+    }
 }
