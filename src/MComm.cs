@@ -1206,6 +1206,11 @@ public class MComm
                 Logger.Log("ReceivedDataCallback, null == m_testSocket!");
                 return;
             }
+            // The receive of a socket that a reconnect has replaced ends here.
+            if (_iar.AsyncState != m_testSocket)
+            {
+                return;
+            }
 
             // A reset or closed socket fails the receive; that is a drop like a zero-byte read.
             int rcvedLen = 0;

@@ -77,6 +77,11 @@ public abstract class EngineTest : IDisposable
                 typeof(TSingleton<>).MakeGenericType(t).GetMethod("Release").Invoke(null, null);
             }
         }
+        // The spawners' managers (closed generics, not among the types above).
+        foreach (Type t in new[] { typeof(TManager<NpcSpawner, Npc>), typeof(TManager<MonsterSpawner, Monster>) })
+        {
+            t.GetField("ms_Instance", flags).SetValue(null, null);
+        }
     }
 
     void OnLog(string condition, string stackTrace, LogType type)

@@ -54,15 +54,15 @@ public class LevelJoinTests : LevelTest
         hero.transform.position = new Vector3(8, 0, 0);
         EngineLoop.RunFrame();
         Assert.True(button.activeSelf);
-        Click(main, "NPCBtn");
+        Tap(main, "NPCBtn");
         Transform dialog = View<DialogUI>();
-        Assert.Equal("Need a blade sharpened?", dialog.Find("Text").GetComponent<UILabel>().text);
+        Assert.Equal("Need a blade sharpened?", Label(dialog, "Text"));
         Assert.False(button.activeSelf);
         // The smith gives the first task: the talk ends in its acceptance.
-        Click(dialog, "NextBtn");
-        Click(dialog, "NextBtn");
+        Tap(dialog, "NextBtn");
+        Tap(dialog, "NextBtn");
         Assert.Equal(10u, Sent<CGMobileTaskReq>().taskID);
-        Click(dialog, "NextBtn");
+        Tap(dialog, "NextBtn");
         Assert.Null(View<DialogUI>());
         Assert.True(button.activeSelf);
 

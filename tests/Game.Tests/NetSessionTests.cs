@@ -15,9 +15,13 @@ public abstract class NetTest : EngineTest
         StartServer(0);
     }
 
+    // The town's list of the players around has come in (it would hide a spinner a test shows).
+    protected bool m_TownListed;
+
     protected override GameDirector StartProgram()
     {
         GameDirector director = StartDirector();
+        GlobalEvent.Instance().OnGetOtherPlayerInfoMCEnd += end => m_TownListed = end;
         Assert.True(RunUntil(() => GameInfo.Instance().ServerList != null));
         Assert.False(MComm.CommIns.IsRSAInited);
         foreach (ServerListItemConfig server in GameInfo.Instance().ServerList)
@@ -110,6 +114,7 @@ public class NetSessionTests : NetTest
     public void ServerClockRunsOnFromTheServersTickAndDateWhichMsgHandlersNeverSee()
     {
         EnterTown();
+        Assert.True(RunUntil(() => m_TownListed));
         ComponentSingleton<UILoadingUI>.Ins.Show();
         DateTime date = new DateTime(2030, 1, 1, 12, 0, 0, DateTimeKind.Utc);
         m_Server.Push(new GCTimeAdjust { srvTick = 5000000 });
@@ -179,8 +184,10 @@ public class NetSessionTests : NetTest
     public void ARequestShowsTheSpinnerUntilAnAnswerOtherThanTheFrequentOnes()
     {
         EnterTown();
+        bool online = false;
+        GlobalEvent.Instance().OnOnlineRst += (rst, timeZone) => online = true;
         m_Server.Push(new GCOnlineRst());
-        Assert.True(RunUntil(() => !Loading()));
+        Assert.True(RunUntil(() => m_TownListed && online && !Loading()));
         NetworkProxy.SendCGTransInfoReq();
         Assert.True(Loading());
 

@@ -595,6 +595,7 @@ public class TownTests : EngineTest
     public void AFullBagAsksBeforeTheBloodCastleMatchAndStopsTheLotteryDraw()
     {
         EnterTown(30);
+        Feed(new GCReceiveBagMark() { bagType = (int)BagType.Bag_Normal });
         GUIGlobalEventHandler.Instance().OpenBloodCastle();
         Feed(new GCGetBloodyCastleInfoRst() { leftTimes = 2, levelType = 1601 });
         Tap(View<BloodCastleUI>(), "MatchBtn");

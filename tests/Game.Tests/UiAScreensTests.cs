@@ -374,6 +374,8 @@ public class UiAScreensTests : EngineTest
     public void GrowthRewardsFillEachTabFromItsDataSwitchTabsAndClaimWhatIsDue()
     {
         EnterTown();
+        // A bag with no slot unlocked: the claim asks first.
+        Feed(new GCReceiveBagMark { bagType = (int)BagType.Bag_Normal });
         int opens = 0;
         List<EDailyMsToggle> tabs = new List<EDailyMsToggle>();
         List<uint> claims = new List<uint>();

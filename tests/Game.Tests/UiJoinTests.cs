@@ -6,7 +6,7 @@ using Xunit;
 
 // The joins between the screens and their managers: the town entered through the game server
 // stand-in, server messages fed where MComm feeds them, requests read back at the server.
-public class UiJoinTests : ManagersTestBase
+public class UiJoinTests : EngineTest
 {
     static T Shown<T>() where T : UILogicBase<T>
     {
@@ -17,7 +17,7 @@ public class UiJoinTests : ManagersTestBase
     int SentCount<T>(int expected) where T : MsgBase
     {
         ushort cmd = (ushort)typeof(T).GetField("wCmd").GetValue(null);
-        Func<int> count = () => Array.FindAll(m_server.AllReceived.ToArray(), b => BitConverter.ToUInt16(b, 2) == cmd).Length;
+        Func<int> count = () => Array.FindAll(m_Server.AllReceived.ToArray(), b => BitConverter.ToUInt16(b, 2) == cmd).Length;
         RunUntil(() => count() >= expected, 300);
         return count();
     }
