@@ -41,6 +41,22 @@ public class ManagersSettingTests : EngineTest
         SettingManager.Instance().OnEnter();
         Assert.False(screen.m_music.value);
 
+        // Music back on plays the town's; sound off stops the sounds but not the music; music off stops it.
+        AudioController audio = new GameObject("AudioController").AddComponent<AudioController>();
+        audio.AudioCategories = new[] { new AudioCategory { AudioItems = new[] {
+            new AudioItem { Name = "bgm_town" }, new AudioItem { Name = "bgm_town_night" }, new AudioItem { Name = "hit", ClipLength = 9f } } } };
+        Click(screen.m_music);
+        AudioObject music = AudioController.GetCurrentMusic();
+        Assert.Equal(Helper.IsDay() ? "bgm_town" : "bgm_town_night", music.audioItem.Name);
+        AudioObject hit = AudioController.Play("hit");
+        Click(screen.m_sound);
+        Assert.True(hit.IsPlaying());
+        Click(screen.m_sound);
+        Assert.False(hit.IsPlaying());
+        Assert.True(music.IsPlaying());
+        Click(screen.m_music);
+        Assert.False(music.IsPlaying());
+
         screen.m_suggestion.value = " The boss is too strong. ";
         Click(view.Find("SubmitBtn"));
         Assert.Equal("The boss is too strong.", Sent<CGMobileSendFeedBackReq>().content);

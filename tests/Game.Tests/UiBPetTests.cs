@@ -55,6 +55,10 @@ public class UiBPetTests : UiBTest
         Click(pets[1]);
         Click(pets[0].gameObject, "EvolutionBtn_0");
         Assert.True(Find(view, "Evolution").activeSelf);
+        PetSkillElement panel = view.GetComponentInChildren<PetSkillElement>(true);
+        Assert.Equal("Wolf +1", panel.m_lblName.text);
+        Assert.Equal("Lv1", panel.m_lblLevel.text);
+        Assert.Equal("300", panel.m_lblForce.text);
         Click(view, "BtnEvolution");
         Assert.Equal(new[] { "unlock 1", "evolve 0" }, asks.ToArray());
     }

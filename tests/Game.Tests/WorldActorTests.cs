@@ -145,6 +145,13 @@ public class WorldActorTests : WorldLevelTests
         pet.SwitchCtrlType(ELocalCtrlType.AI);
         Frames(2f);
         Assert.True(foe.ActorData.HP < 100);
+
+        // In hybrid the pet fights on its own too.
+        pet.SwitchCtrlType(ELocalCtrlType.Hybrid);
+        Assert.True(pet.IsHybridInput());
+        int iHP = foe.ActorData.HP;
+        Frames(2f);
+        Assert.True(foe.ActorData.HP < iHP);
     }
 
     [Fact]

@@ -233,11 +233,17 @@ public class WorldObjectTests : WorldLevelTests
         EnterTownFed();
         MyPlayerInfo.Instance().wingData = new WingClientData();
         MyPlayerInfo.Instance().wingData.refWingData = new WingData();
+        MyPlayerInfo.Instance().WingDataForActive.wingOpenTime = (uint)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;
         WingPreviewManager.Instance().OnEnter();
         Transform view = ComponentSingleton<WingPreviewUI>.Ins.GetWinObj().transform;
         Assert.True(view.gameObject.activeInHierarchy);
         Assert.EndsWith("+100", Label(view, "Props/P0"));
         Assert.EndsWith("+50", Label(view, "Props/P1"));
+        UILabel countdown = view.GetComponent<WingPreviewAccessor>().m_CoolDownLabel;
+        System.TimeSpan left = System.TimeSpan.Parse(countdown.text);
+        Assert.InRange(left.TotalSeconds, 3590, 3600);
+        Wait(1f);
+        Assert.InRange((left - System.TimeSpan.Parse(countdown.text)).TotalSeconds, 1, 2);
 
         Click(view.Find("CloseBtn"));
         Assert.False(ComponentSingleton<WingPreviewUI>.Ins.IsShowAndActive());
