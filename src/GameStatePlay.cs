@@ -1261,6 +1261,10 @@ public class GameStatePlay : GameStateBase
 
         TaskHandler.Instance().Update();
         PickableItem.StaticUpdate();
+        if (QTEHandler.Instance(false) != null)
+        {
+            QTEHandler.Instance().Update();
+        }
 
         if (null != m_GamePolicy)
         {

@@ -166,11 +166,21 @@ public class Monster : Actor
         }
     }
 
+    /// <summary>
+    /// The local player's killing blow on a boss with a QTE finisher leaves it its last point, and the
+    /// finisher (QTEHandler) begins: it kills the boss at its end.
+    /// </summary>
     public override void SubtractHP(Actor attacker, int iDamage, int iHP = -1, ECriticalType eCrit = ECriticalType.None)
     {
         int iLastHP = m_ActorData.HP;
-        base.SubtractHP(attacker, iDamage, iHP, eCrit);
+        bool bQTE = MonsterCfg.QteID != 0 && !InQTE && attacker != null && attacker.PlayerType == EPlayerType.Local
+            && (iHP >= 0 ? iHP : iLastHP - iDamage) <= 0;
+        base.SubtractHP(attacker, iDamage, bQTE ? 1 : iHP, eCrit);
         _RefreshMiddleHp(iLastHP);
+        if (bQTE)
+        {
+            QTEHandler.Instance().QTEBegin(this);
+        }
     }
 
     public override void SubtractHPSync(Actor attacker, int iDamage, int iHP = -1, ECriticalType eCrit = ECriticalType.None)

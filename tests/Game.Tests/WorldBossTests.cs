@@ -37,7 +37,7 @@ public class WorldBossTests : WorldLevelTests
         cam.tag = "MainCamera";
         cam.AddComponent<Camera>();
         cam.AddComponent<TargetFollowCamera>();
-        Monster boss = Spawn(2, new Vector3(3, 0, 0), 2, 1000);
+        Monster boss = Spawn(5, new Vector3(3, 0, 0), 2, 1000);
         foreach (string strPart in new[] { "QTECam", "QTECamFocus", "Bip01 Head", "Bip01 Spine" })
         {
             new GameObject(strPart).transform.SetParent(boss.transform, false);
@@ -49,44 +49,37 @@ public class WorldBossTests : WorldLevelTests
         return boss;
     }
 
-    static void Run(QTEHandler qte, float fSeconds)
-    {
-        for (int i = 0; i < fSeconds * 30; i++)
-        {
-            qte.Update();
-            EngineLoop.RunFrame();
-        }
-    }
-
     [Fact]
     public void TheQTEPausesTheFightScoresATapAndTheCutsThenKillsTheBossAndLetsTheFightGoOn()
     {
         LocalPlayer hero = EnterLevel();
         Monster boss = QTEBoss(hero);
-        QTEHandler qte = TSingleton<QTEHandler>.Instance();
-        qte.QTEBegin(boss);
+        // The hero's killing blow leaves the boss its last point and begins the finisher.
+        boss.BeAttacked(hero, 100000);
+        Assert.Equal(1, boss.ActorData.HP);
+        QTEHandler qte = QTEHandler.Instance(false);
         Assert.True(ComponentSingleton<QTEUI>.Ins.IsShowAndActive());
         Assert.True(hero.IsInputPaused() && boss.IsInputPaused());
         Assert.False(BattleHelper.CanBeEnemy(hero, boss));
 
-        Run(qte, 2.1f);
+        Frames(2.1f);
         GameObject tap = ComponentSingleton<QTEUI>.Ins.GetWinObj().transform.Find("Tap").gameObject;
         Assert.True(tap.activeSelf);
         Click(tap);
         Assert.Equal(310f, qte.QTEScore);
 
-        Run(qte, 2.5f);
+        Frames(2.5f);
         Input.SetMousePosition(new Vector3(100, 300, 0));
         Input.SetMouseButton(0, true);
         for (int i = 0; i < 6; i++)
         {
-            Run(qte, 0.1f);
+            Frames(0.1f);
             Input.SetMousePosition(new Vector3(i % 2 == 0 ? 1100 : 100, 300, 0));
         }
         Input.SetMouseButton(0, false);
         Assert.InRange(qte.QTEScore, 390f, 430f);
 
-        Run(qte, 8f);
+        Frames(8f);
         Assert.False(boss.IsAlive);
         Assert.False(hero.IsInputPaused());
         Assert.False(ComponentSingleton<QTEUI>.Ins.IsShowAndActive());
@@ -101,7 +94,7 @@ public class WorldBossTests : WorldLevelTests
     {
         LocalPlayer hero = EnterLevel();
         Monster boss = QTEBoss(hero);
-        TSingleton<QTEHandler>.Instance().QTEBegin(boss);
+        boss.BeAttacked(hero, 100000);
         GCMobileSrvNotify notice = new GCMobileSrvNotify();
         notice.notifyType = (uint)ESrvNotifyType.MonsterDie;
         notice.notiParam1 = boss.ID;
