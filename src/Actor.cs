@@ -746,6 +746,21 @@ public class Actor : MonoBehaviour
         info.hitDirection = (ushort)(HitHandler.DirectionToYaw(dir) / 360.0f * ushort.MaxValue);
         info.infoFlag = (int)eCrit;
 
+        // The hero's hurts from monsters go into the level's fight report.
+        Monster monster = attacker as Monster;
+        if (!bServer && m_ePlayerType == EPlayerType.Local && monster != null && LevelStatistics.Instance() != null)
+        {
+            ReportHurtInfo report = new ReportHurtInfo();
+            report.atkerID = monster.ID;
+            report.defenderID = ID;
+            report.skillTypeID = skill != null ? skill.ID : 0;
+            report.isNormalSkill = skill != null && skill.IsNormalAttack;
+            report.resMonsterTypeID = (uint)monster.MonsterCfg.ID;
+            report.damage = (uint)iDamage;
+            report.infoFlag = (uint)eCrit;
+            LevelStatistics.Instance().AddReportHurtInfo(report);
+        }
+
         if (!IsAlive)
         {
             _Die(attacker);

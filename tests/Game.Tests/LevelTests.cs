@@ -304,7 +304,8 @@ public class LevelTests : LevelTest
         Assert.Equal(1u, stats.PlayerBlockTimes);
         Assert.Equal(1u, stats.LevelKillMonsterInfo[0].Single().monsterNum);
 
-        stats.AddReportHurtInfo(new ReportHurtInfo() { atkerID = 7500, defenderID = hero.ID, damage = 30 });
+        // The goblin's hit on the hero goes into the report.
+        hero.BeAttacked(goblin, 30);
         boss.ActorData.MaxHP = boss.ActorData.HP = 100;
         boss.BeAttacked(hero, 50u);
         boss.BeAttacked(hero, 50u);
