@@ -173,7 +173,7 @@ public class Monster : Actor
     public override void SubtractHP(Actor attacker, int iDamage, int iHP = -1, ECriticalType eCrit = ECriticalType.None)
     {
         int iLastHP = m_ActorData.HP;
-        bool bQTE = MonsterCfg.QteID != 0 && !InQTE && attacker != null && attacker.PlayerType == EPlayerType.Local
+        bool bQTE = MonsterCfg != null && MonsterCfg.QteID != 0 && !InQTE && attacker != null && attacker.PlayerType == EPlayerType.Local
             && (iHP >= 0 ? iHP : iLastHP - iDamage) <= 0;
         base.SubtractHP(attacker, iDamage, bQTE ? 1 : iHP, eCrit);
         _RefreshMiddleHp(iLastHP);
