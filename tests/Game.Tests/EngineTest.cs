@@ -229,6 +229,17 @@ public abstract class EngineTest : IDisposable
         return go.AddComponent<T>();
     }
 
+    // The next whole message a server sends on a raw socket: its length first, then the rest.
+    protected static byte[] ReadFrame(System.Net.Sockets.Socket s)
+    {
+        byte[] head = new byte[2];
+        for (int got = 0; got < 2; ) got += s.Receive(head, got, 2 - got, System.Net.Sockets.SocketFlags.None);
+        byte[] frame = new byte[BitConverter.ToUInt16(head, 0)];
+        head.CopyTo(frame, 0);
+        for (int got = 2; got < frame.Length; ) got += s.Receive(frame, got, frame.Length - got, System.Net.Sockets.SocketFlags.None);
+        return frame;
+    }
+
     // The frames of the time and one more.
     protected static void Wait(float seconds)
     {

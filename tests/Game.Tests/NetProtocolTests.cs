@@ -174,16 +174,6 @@ public class NetProtocolTests : EngineTest
         }
     }
 
-    static byte[] ReadFrame(Socket s)
-    {
-        byte[] head = new byte[2];
-        for (int got = 0; got < 2; ) got += s.Receive(head, got, 2 - got, SocketFlags.None);
-        byte[] frame = new byte[BitConverter.ToUInt16(head, 0)];
-        head.CopyTo(frame, 0);
-        for (int got = 2; got < frame.Length; ) got += s.Receive(frame, got, frame.Length - got, SocketFlags.None);
-        return frame;
-    }
-
     [Fact]
     public void ServerAnswersTheHandshakeAndTheLoginChallenge()
     {

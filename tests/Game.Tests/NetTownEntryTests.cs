@@ -54,14 +54,7 @@ public class NetTownEntryTests : NetTest
     {
         ushort cmd = (ushort)typeof(T).GetField("wCmd").GetValue(null);
         byte[] frame;
-        do
-        {
-            byte[] head = new byte[2];
-            for (int got = 0; got < 2; got += socket.Receive(head, got, 2 - got, SocketFlags.None)) { }
-            frame = new byte[BitConverter.ToUInt16(head, 0)];
-            head.CopyTo(frame, 0);
-            for (int got = 2; got < frame.Length; got += socket.Receive(frame, got, frame.Length - got, SocketFlags.None)) { }
-        }
+        do frame = ReadFrame(socket);
         while (BitConverter.ToUInt16(frame, 2) != cmd);
         T msg = new T();
         msg.FromByteArray(frame, 0, frame.Length);
