@@ -18,7 +18,18 @@ public class MemoryPool
             m_listPool.Add(bytes);
         }
     }
+    /// <summary>
+    /// MsgHead's finalizers release chunks on the finalizer thread, so the list is used under a lock.
+    /// </summary>
     public byte[] Allocate()
+    {
+        lock (m_listPool)
+        {
+            return _Allocate();
+        }
+    }
+
+    private byte[] _Allocate()
     {
         // Takes from the front. When empty, it allocates a new chunk instead of failing, so
         // Allocate never returns null.
@@ -46,7 +57,10 @@ public class MemoryPool
             // Cleared on return so a reused chunk never carries old data. A chunk released twice
             // ends up in the list twice.
             Array.Clear(chunk, 0, chunk.Length);
-            m_listPool.Add(chunk);
+            lock (m_listPool)
+            {
+                m_listPool.Add(chunk);
+            }
         }
     }
 }

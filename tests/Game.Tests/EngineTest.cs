@@ -92,13 +92,27 @@ public abstract class EngineTest : IDisposable
         }
     }
 
+    static DateTime ms_LastStart = DateTime.MinValue;
+
     // The program's start, as the host does it.
     protected static GameDirector StartDirector()
     {
+        ms_LastStart = DateTime.UtcNow;
         GameObject go = new GameObject("GameDirector");
         GameDirector director = go.AddComponent<GameDirector>();
         EngineLoop.RunFrame();
         return director;
+    }
+
+    // A program started by an earlier test makes its RSA key on a thread a second after its start,
+    // into the cipher plug-in's one key pair: a test that uses the plug-in itself waits that out.
+    protected static void WaitForEarlierRsaKeys()
+    {
+        TimeSpan left = ms_LastStart.AddSeconds(1.5) - DateTime.UtcNow;
+        if (left > TimeSpan.Zero)
+        {
+            System.Threading.Thread.Sleep(left);
+        }
     }
 
     // Runs frames at a pace that lets the sockets' threads answer, until the condition holds.

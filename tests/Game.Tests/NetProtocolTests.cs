@@ -130,6 +130,7 @@ public class NetProtocolTests : EngineTest
     [Fact]
     public void SessionKeyFromCommInfoEncryptsBothWaysAndSurvivesUninit()
     {
+        WaitForEarlierRsaKeys();
         byte[] pub = new byte[DsBfPluginImport.PUBLIC_KEY_SIZE];
         DsBfPluginImport.CSharpRSASrvInit(pub);
         DsBfPluginImport.Uninit();
@@ -177,6 +178,7 @@ public class NetProtocolTests : EngineTest
     [Fact]
     public void ServerAnswersTheHandshakeAndTheLoginChallenge()
     {
+        WaitForEarlierRsaKeys();
         GameServer server = StartServer(0);
         using Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         s.ReceiveTimeout = 5000;
