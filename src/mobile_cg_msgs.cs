@@ -386,6 +386,32 @@ public class CGBroadcastWorldBossStatus : MsgBase
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
 }
 
+public class CGBuffInfoOfUnionReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_GET_BUFF_OF_UNION_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGBuffInfoOfUnionReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
 public class CGCancelSelectEscortReq : MsgBase
 {
     public const ushort wCmd = Constants.CG_CANCEL_SELECT_ESCORT_REQ;
@@ -2699,6 +2725,35 @@ public class CGMobileCopyTeamReq : MsgBase
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
 }
 
+public class CGMobileCreateUnionReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_CREATE_UNION_REQ;
+    public const bool isTCP = true;
+    public string unionName = string.Empty;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileCreateUnionReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 46; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(26, unionName);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, 26, ref unionName);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
 public class CGMobileDevilSquareBuyTimesReq : MsgBase
 {
     public const ushort wCmd = Constants.CG_MOBILE_DEVIL_SQUARE_BUY_TIMES_REQ;
@@ -4239,6 +4294,61 @@ public class CGMobileTowerBufReq : MsgBase
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
 }
 
+public class CGMobileUnionApplyListReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_UNION_APPLY_LIST_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileUnionApplyListReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileUnionApplyReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_UNION_APPLY_REQ;
+    public const bool isTCP = true;
+    public uint unionToApply;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileUnionApplyReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 24; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(unionToApply);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref unionToApply);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
 public class CGMobileUnionBidReq : MsgBase
 {
     public const ushort wCmd = Constants.CG_MOBILE_UNION_BID_REQ;
@@ -4388,6 +4498,35 @@ public class CGMobileUnionBossInfoReq : MsgBase
     {
         msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
         msgHead.Read(inByteArray, inLen, ref selfUnionID);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileUnionDonateReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_UNION_DONATE_REQ;
+    public const bool isTCP = true;
+    public uint donateId;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileUnionDonateReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 24; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(donateId);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref donateId);
         return true;
     }
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
@@ -4561,6 +4700,61 @@ public class CGMobileUnionGetManorInfoReq : MsgBase
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
 }
 
+public class CGMobileUnionGetUnionListReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_UNION_GET_UNION_LIST_REQ;
+    public const bool isTCP = true;
+    public uint pageIndex;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileUnionGetUnionListReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 24; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(pageIndex);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref pageIndex);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileUnionMemberListReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_UNION_MEMBER_LIST_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileUnionMemberListReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
 public class CGMobileUnionRankListReq : MsgBase
 {
     public const ushort wCmd = Constants.CG_MOBILE_UNION_RANK_LIST_REQ;
@@ -4585,6 +4779,90 @@ public class CGMobileUnionRankListReq : MsgBase
     {
         msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
         msgHead.Read(inByteArray, inLen, ref pageIndex);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileUnionSearchReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_UNION_SEARCH_REQ;
+    public const bool isTCP = true;
+    public string unionName = string.Empty;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileUnionSearchReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 46; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(26, unionName);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, 26, ref unionName);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileUnionShopBuyReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_UNION_SHOP_BUY_REQ;
+    public const bool isTCP = true;
+    public uint itemIndex;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileUnionShopBuyReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 24; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(itemIndex);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref itemIndex);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileUnionShopInfoReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_UNION_SHOP_INFO_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileUnionShopInfoReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
         return true;
     }
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }

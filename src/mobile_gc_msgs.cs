@@ -10737,23 +10737,31 @@ public class GCMobileUnionMemberListExtInfo : MsgBase
 {
     public const ushort wCmd = Constants.GC_MOBILE_UNION_MEMBER_LIST_EXTINFO_RST;
     public const bool isTCP = true;
+    public MobileUnionMemberSimpleInfoExt[] unionMemberExtList = new MobileUnionMemberSimpleInfoExt[8];
+    public uint validEleNum;
     public MsgHead msgHead = new MsgHead();
     public GCMobileUnionMemberListExtInfo()
     {
+        for (int i = 0; i < 8; ++i)
+            unionMemberExtList[i] = new MobileUnionMemberSimpleInfoExt();
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 20; }
+    public override ushort GetMsgLen() { return 120; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
     {
         msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(unionMemberExtList);
+        msgHead.Write(validEleNum);
         return msgHead.innerBuf;
     }
 
     public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
     {
         msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref unionMemberExtList);
+        msgHead.Read(inByteArray, inLen, ref validEleNum);
         return true;
     }
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
