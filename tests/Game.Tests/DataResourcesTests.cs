@@ -24,18 +24,18 @@ public class DataResourcesTests : EngineTest
         RunUntil(() => false, 10);
         Commands();
 
-        // Entering the town marked the union's and the exchange's data; a level-up refreshes
-        // every mark, then clears it.
+        // Entering the town marked the union's blessings and the exchange's data; a level-up
+        // refreshes every mark, then clears it.
         m_Server.Push(new GCPlayerLevelUp { playerID = MyPlayerInfo.Instance().ID, curLevel = 2 });
         RunUntil(() => false, 20);
         List<ushort> sent = Commands();
-        Assert.Contains(CGMobileSelfUnionInfoReq.wCmd, sent);
+        Assert.Contains(CGBuffInfoOfUnionReq.wCmd, sent);
         Assert.Contains(CGGetOperationActionTaskInfoReq.wCmd, sent);
 
         m_Server.Push(new GCPlayerLevelUp { playerID = MyPlayerInfo.Instance().ID, curLevel = 3 });
         RunUntil(() => false, 20);
         sent = Commands();
-        Assert.DoesNotContain(CGMobileSelfUnionInfoReq.wCmd, sent);
+        Assert.DoesNotContain(CGBuffInfoOfUnionReq.wCmd, sent);
         Assert.DoesNotContain(CGGetOperationActionTaskInfoReq.wCmd, sent);
     }
 

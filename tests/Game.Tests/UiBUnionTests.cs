@@ -194,3 +194,197 @@ public class UiBUnionTests : UiBTest
         Assert.Equal(new[] { "bosses", "open 1", "blessings" }, asks.ToArray());
     }
 }
+
+// The union screen opened as the town opens it, with the game server stand-in: its asks reach the
+// server, the answers pushed to it fill the screen.
+public class UiBUnionJoinTests : EngineTest
+{
+    static GameObject Find(GameObject root, string name)
+    {
+        return Array.Find(root.GetComponentsInChildren<Transform>(true), t => t.name == name).gameObject;
+    }
+
+    static T[] Cells<T>(GameObject root) where T : Component
+    {
+        return Array.FindAll(root.GetComponentsInChildren<T>(true), c => c.gameObject.activeSelf);
+    }
+
+    static GameObject Open()
+    {
+        Helper.QuickOpenMenu(E_COMMON_UI.UNION);
+        return ComponentSingleton<UnionUI>.Ins.GetWinObj();
+    }
+
+    // The player's union 7 "Lions", the player its leader.
+    static GCMobileSelfUnionInfoRst MyUnion()
+    {
+        GCMobileSelfUnionInfoRst msg = new GCMobileSelfUnionInfoRst();
+        msg.selfUnionInfo.simpleInfo.unionID = 7;
+        msg.selfUnionInfo.simpleInfo.unionName = "Lions";
+        msg.selfUnionInfo.unionMoney = 500;
+        msg.selfMemberInfo.simpleInfo.roleUID = MyPlayerInfo.Instance().RoleID;
+        msg.selfMemberInfo.simpleInfo.infoFlag = 1;
+        msg.selfMemberInfo.roleContribution = 40;
+        return msg;
+    }
+
+    [Fact]
+    public void WithoutAUnionThePlayerPagesJoinsSearchesAndFoundsOne()
+    {
+        EnterTown();
+        GameObject view = Open();
+        Assert.Equal(0u, Sent<CGMobileUnionGetUnionListReq>().pageIndex);
+        GCMobileUnionGetUnionListRst page = new GCMobileUnionGetUnionListRst { isListStart = true, validEleNum = 1 };
+        page.unionList[0].unionID = 4;
+        page.unionList[0].unionName = "Wolves";
+        page.unionList[0].displayMemberNum = 3;
+        Feed(page);
+        UnionCommon row = Assert.Single(Cells<UnionCommon>(Find(view, "Unions")));
+        Assert.Equal("Wolves", row.m_nameLabel.text);
+        Assert.True(view.GetComponentInChildren<UnionJionCom>().m_TransBackUnionInfo.isEnabled);
+        Click(row.m_btn);
+        Assert.Equal(4u, Sent<CGMobileUnionApplyReq>().unionToApply);
+
+        Click(Find(view, "NotUnion_2"));
+        view.GetComponentInChildren<UnionFindCom>().m_find_input.value = "Owls";
+        Click(Find(view, "FindUnionBtn"));
+        Assert.Equal("Owls", Sent<CGMobileUnionSearchReq>().unionName);
+        GCMobileUnionSearchRst found = new GCMobileUnionSearchRst { memberNum = 9 };
+        found.unionSearched.unionName = "Owls";
+        Feed(found);
+        Assert.Equal("Owls", view.GetComponentInChildren<UnionFindCom>().m_find_info.m_nameLabel.text);
+
+        Click(Find(view, "NotUnion_1"));
+        view.GetComponentInChildren<UnionCreateCom>().m_create_input.value = "Bears";
+        Click(Find(view, "CreateUnionBtn"));
+        Assert.Equal("Bears", Sent<CGMobileCreateUnionReq>().unionName);
+        CGMobileSelfUnionInfoReq asked = Sent<CGMobileSelfUnionInfoReq>();
+        Feed(new GCMobileCreateUnionRst());
+        Sent(asked);
+        Feed(MyUnion());
+        Sent<CGMobileUnionMemberListReq>();
+        Assert.True(view.GetComponent<UnionAccessor>().m_root_unionInfo.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void WithAUnionItShowsTheUnionItsMembersAndApplicants()
+    {
+        EnterTown();
+        Feed(MyUnion());
+        GameObject view = Open();
+        Sent<CGMobileUnionMemberListReq>();
+        Feed(MyUnion());
+        Assert.Equal("Lions", view.GetComponent<UnionAccessor>().m_union_info.labels[0].text);
+        GCMobileUnionMemberList list = new GCMobileUnionMemberList { validEleNum = 2 };
+        list.unionMemberList[0].roleUID = MyPlayerInfo.Instance().RoleID;
+        list.unionMemberList[0].roleName = "Me";
+        list.unionMemberList[0].infoFlag = 1;
+        list.unionMemberList[1].roleUID = 6;
+        list.unionMemberList[1].roleName = "Bob";
+        Feed(list);
+        Assert.Empty(Cells<UIVisitor>(Find(view, "List")));
+        GCMobileUnionMemberListExtInfo ext = new GCMobileUnionMemberListExtInfo { validEleNum = 1 };
+        ext.unionMemberExtList[0].roleUID = 6;
+        ext.unionMemberExtList[0].lastOfflineTime = (uint)(DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 7300);
+        Feed(ext);
+        UIVisitor[] rows = Cells<UIVisitor>(Find(view, "List"));
+        Assert.Equal(new[] { "Me", "Bob" }, Array.ConvertAll(rows, r => r.labels[0].text));
+        Assert.Equal(new[] { "Leader", "Member" }, Array.ConvertAll(rows, r => r.labels[3].text));
+        Assert.True(rows[0].sprites[1].enabled);
+        Assert.Equal("2 hours ago", rows[1].labels[4].text);
+        Click(rows[1]);
+        Assert.Equal("Bob", view.GetComponentInChildren<ChatOption>().m_nameLabel.text);
+
+        Click(Find(view, "UnionManagerBtn"));
+        Click(Find(Find(view, "SecondList"), "0"));
+        Sent<CGMobileUnionApplyListReq>();
+        GCMobileUnionApplyListRst applicants = new GCMobileUnionApplyListRst { validEleNum = 1 };
+        applicants.applyList[0].applyerInfo.roleUID = 9;
+        applicants.applyList[0].applyerInfo.roleName = "Cid";
+        Feed(applicants);
+        Assert.Equal("Cid", Assert.Single(Cells<UIVisitor>(Find(view, "Applicants"))).labels[0].text);
+        Click(Find(view, "SecondBackBtn"));
+        Click(Find(view, "UnionManagerBtn"));
+        Click(Find(Find(view, "SecondList"), "5"));
+        Assert.Equal("Bob", Assert.Single(Cells<UIVisitor>(Find(view, "FiredList"))).labels[0].text);
+    }
+
+    [Fact]
+    public void TheUnionsDonationsShopAndBlessingsAnswerTheirAsksAndTheCloseGoesBackToTown()
+    {
+        EnterTown();
+        Feed(MyUnion());
+        GameObject view = Open();
+        Sent<CGMobileUnionShopInfoReq>();
+        Feed(MyUnion());
+        GCMobileUnionShopInfoRst shop = new GCMobileUnionShopInfoRst();
+        shop.unionShopInfo.unionShopItems[0].itemTypeID = 5003;
+        shop.unionShopInfo.unionShopItems[0].itemNum = 2;
+        shop.unionShopInfo.unionShopItems[0].needContribution = 30;
+        Feed(shop);
+
+        Click(Find(view, "HasUnion_1"));
+        UnionDonateCom donate = view.GetComponentInChildren<UnionDonateCom>();
+        Assert.Equal("20", donate.m_donate_middle_visitor.labels[2].text);
+        Assert.Equal("500", donate.m_donate_UnionMoney.text);
+        Click(Find(view, "DonateMiddleBtn"));
+        Assert.Equal(2u, Sent<CGMobileUnionDonateReq>().donateId);
+        GCMobileUnionDonateRst donated = new GCMobileUnionDonateRst();
+        donated.selfMemberInfo.donateTimeOfToday = 2;
+        Feed(donated);
+        Assert.False(donate.m_btnDonate[1].isEnabled);
+
+        Click(Find(view, "UnionShopBtn"));
+        UIVisitor goods = Assert.Single(Cells<UIVisitor>(view.GetComponentInChildren<UnionShopCom>().gameObject));
+        Assert.Equal("30", goods.labels[1].text);
+        Click(goods);
+        Assert.Equal(0u, Sent<CGMobileUnionShopBuyReq>().itemIndex);
+        Feed(new GCMobileUnionShopBuyRst());
+        EngineLoop.RunFrame();
+        Assert.Empty(Cells<UIVisitor>(view.GetComponentInChildren<UnionShopCom>().gameObject));
+
+        Click(Find(view, "HasUnion_4"));
+        Sent<CGBuffInfoOfUnionReq>();
+        Feed(new GCBuffInfoOfUnionRes());
+        Assert.Equal(6, Cells<UIVisitor>(Find(view, "Blessings")).Length);
+
+        Click(Find(view, "CloseUIBtn"));
+        Assert.Null(View<UnionUI>());
+        Assert.Null(View<CommonUI>());
+        Assert.NotNull(View<MainUI>());
+    }
+
+    [Fact]
+    public void TheManorPageShowsTheTablesManorFromTheTownsManorList()
+    {
+        EnterTown();
+        Feed(MyUnion());
+        GameObject view = Open();
+        Click(Find(view, "HasUnion_3"));
+        Sent<CGMobileUnionGetManorInfoReq>();
+        GCMobileUnionGetManorInfoRst manors = new GCMobileUnionGetManorInfoRst { realCount = 1, isEnd = true };
+        manors.manors[0].manorId = 1;
+        Feed(manors);
+        UnionManorCom manor = view.GetComponentInChildren<UnionManorCom>();
+        Assert.True(manor.gameObject.activeSelf);
+        Assert.Contains("Lorencia Keep", Assert.Single(manor.MapLevelVisitors).labels[0].text);
+    }
+
+    [Fact]
+    public void AForbiddenUnionNameIsRefusedOnTheScreenAndAServerRefusalIsShown()
+    {
+        EnterTown();
+        GameObject view = Open();
+        Click(Find(view, "NotUnion_1"));
+        UnionCreateCom create = view.GetComponentInChildren<UnionCreateCom>();
+        create.m_create_input.value = "gm club";
+        Click(Find(view, "CreateUnionBtn"));
+        create.m_create_input.value = "Bears";
+        Click(Find(view, "CreateUnionBtn"));
+        Assert.Equal("Bears", Sent<CGMobileCreateUnionReq>().unionName);
+        Assert.Single(Got<CGMobileCreateUnionReq>());
+        Assert.Null(View<MSGBoxUI>());
+        Feed(new GCMobileCreateUnionRst { unionCreateRst = 5 });
+        Assert.NotNull(View<MSGBoxUI>());
+    }
+}
