@@ -24,6 +24,13 @@ public class GuideConfigManager : TSingleton<GuideConfigManager>
             }
             GuideConfig.GuideStep step = new GuideConfig.GuideStep();
             step.Level = int.Parse(sc["Level"]);
+            step.Menu = (GUIMenuConfig.E_UINameType)int.Parse(sc["Menu"]);
+            step.Target = sc["Target"];
+            step.Region = (NewbieUI.E_EquipRegion)int.Parse(sc["Region"]);
+            step.Click = (NewbieUI.E_ClickType)int.Parse(sc["Click"]);
+            step.Mode = (NewbieUI.E_OperationMode)int.Parse(sc["Mode"]);
+            step.Dir = (NewbieUI.E_ArrowDir)int.Parse(sc["Dir"]);
+            step.Hint = sc["Hint"];
             cfg.Steps.Add(step);
         }
     }

@@ -1,11 +1,17 @@
 /// <summary>
 /// The newbie guide: the last guide the player finished (saved in the client space), and whether the
 /// next one is due at the player's level. A guide in progress keeps other prompts and the quest
-/// guide away.
+/// guide away. While one is due, each town frame points the newbie overlay at its current step's
+/// target once that step's screen shows; the player's action on the target moves on to the next
+/// step, and the last one finishes the guide.
 /// </summary>
 public class GuideHandler : TSingleton<GuideHandler>
 {
     private int m_iGuideAchievedID;
+
+    private int m_iStep;
+
+    private bool m_bStepShown;
 
     public int GuideAchievedID
     {
@@ -21,11 +27,67 @@ public class GuideHandler : TSingleton<GuideHandler>
     public void HandleOnLoadGuideAchieved(short sAchievedID)
     {
         m_iGuideAchievedID = sAchievedID;
+        m_iStep = 0;
         JudgeUIButtonOpenClose();
     }
 
     public void Updata()
     {
+        JudgeUIButtonOpenClose();
+        // A step whose overlay went away with its screen shows again when the screen is back.
+        if (!InGuide || (m_bStepShown && ComponentSingleton<NewbieUI>.Ins.IsShowAndActive()))
+        {
+            return;
+        }
+        m_bStepShown = false;
+        GuideConfig.GuideStep step = TSingleton<GuideConfigManager>.Instance().GetGuideConfig(m_iGuideAchievedID + 1).Steps[m_iStep];
+        IMenu menu = MenuPlatform.Ins.GetMenuLogic(step.Menu);
+        if (menu == null || !menu.IsShowAndActive())
+        {
+            return;
+        }
+        if (m_iStep == 0)
+        {
+            m_bStepShown = true;
+            ComponentSingleton<NewbieUI>.Ins.PlayOpenFunctionAnim(ShowStep);
+            return;
+        }
+        ShowStep();
+    }
+
+    void ShowStep()
+    {
+        GuideConfig.GuideStep step = TSingleton<GuideConfigManager>.Instance().GetGuideConfig(m_iGuideAchievedID + 1).Steps[m_iStep];
+        NewbieParms parms = new NewbieParms();
+        parms.curMenuType = step.Menu;
+        parms.targetName = step.Target;
+        parms.equipRegion = step.Region;
+        parms.clickType = step.Click;
+        parms.operaionMode = step.Mode;
+        parms.dir = step.Dir;
+        parms.msg = step.Hint;
+        parms.callback = NextStep;
+        // Not found yet: the next frame tries again.
+        m_bStepShown = ComponentSingleton<NewbieUI>.Ins.CreateArrowBox(parms);
+    }
+
+    void NextStep()
+    {
+        ComponentSingleton<NewbieUI>.Ins.Hide(true);
+        m_bStepShown = false;
+        if (++m_iStep == TSingleton<GuideConfigManager>.Instance().GetGuideConfig(m_iGuideAchievedID + 1).Steps.Count)
+        {
+            FinishGuide();
+        }
+    }
+
+    void FinishGuide()
+    {
+        m_iStep = 0;
+        m_iGuideAchievedID++;
+        NetworkProxy.SendGuideFinish((uint)m_iGuideAchievedID);
+        TSingleton<ClientSpaceInfo>.Instance().Set((short)m_iGuideAchievedID, EClientSpacePos.GuideAchieved);
+        TSingleton<ClientSpaceInfo>.Instance().Save();
         JudgeUIButtonOpenClose();
     }
 
@@ -47,8 +109,8 @@ public class GuideHandler : TSingleton<GuideHandler>
         {
             return;
         }
-        m_iGuideAchievedID++;
-        TSingleton<ClientSpaceInfo>.Instance().Set((short)m_iGuideAchievedID, EClientSpacePos.GuideAchieved);
-        JudgeUIButtonOpenClose();
+        ComponentSingleton<NewbieUI>.Ins.Hide(true);
+        m_bStepShown = false;
+        FinishGuide();
     }
 }

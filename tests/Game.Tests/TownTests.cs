@@ -505,6 +505,10 @@ public class TownTests : EngineTest
     public void LevelUpOffTheMainScreenIsShownAndOpensTheEscortAtItsLevel()
     {
         EnterTown(29);
+        // The guides are done: the overlay of one would keep the level-up hint away.
+        GCClientSpaceRst space = new GCClientSpaceRst();
+        space.cliData.cliSpace[(int)EClientSpacePos.GuideAchieved] = 3;
+        Feed(space);
         Assert.Null(m_Server.Received<CGGetSelfEscortInfoReq>());
         Tap(View<MainUI>(), "ActivityBtn");
         Feed(new GCPlayerLevelUp() { playerID = MyPlayerInfo.Instance().ID, curLevel = 30 });

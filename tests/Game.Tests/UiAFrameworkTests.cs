@@ -143,3 +143,21 @@ public class UiACommonMenuTests : EngineTest
         Assert.Null(CommonUIManager.Instance().CurManager);
     }
 }
+
+public class UiAGuideTests : EngineTest
+{
+    [Fact]
+    public void ANewRolesFirstGuidePointsAtEachStepInTurnAndEndsSaved()
+    {
+        EnterTown();
+        Assert.True(RunUntil(() => View<NewbieUI>() != null && Label(View<NewbieUI>(), "m_arrowlabel") == "Tap your task to go to the one who gives it."));
+        Tap(View<MainUI>(), "MissionBtn");
+        Assert.True(RunUntil(() => View<NewbieUI>() != null && Label(View<NewbieUI>(), "m_arrowlabel") == "Tap your hero to see your bag and skills."));
+        Tap(View<MainUI>(), "HeroBtn");
+
+        Assert.Equal(1u, Sent<CGMobileGuideFinish>().guideID);
+        Assert.Equal(1, Sent<CGClientSpaceSaveReq>().cliData.cliSpace[(int)EClientSpacePos.GuideAchieved]);
+        Assert.False(TSingleton<GuideHandler>.Instance().InGuide);
+        Assert.Null(View<NewbieUI>());
+    }
+}
