@@ -216,10 +216,18 @@ public class GameDirector : MonoBehaviour
     }
 
     /// <summary>
-    /// The login's answer carries the server's time zone, which the server's times count from.
+    /// The login's answer (0 ok, 1 timeout, 2 failed) carries the server's time zone, which the
+    /// server's times count from. A refused login is told to the player and its link closed.
     /// </summary>
     private void HandleOnOnlineRst(int iOnlineRst, int iTimeZone)
     {
+        if (iOnlineRst != 0)
+        {
+            Logger.LogError("GameDirector: login refused: " + iOnlineRst);
+            MComm.CommIns.ResetCommStat();
+            Helper.showOpMsg((int)(iOnlineRst == 1 ? OperationFeedBackType.LOGIN_TIMEOUT : OperationFeedBackType.LOGIN_FAILED));
+            return;
+        }
         GameInfo.Instance().UpdateTimeZone(iTimeZone);
     }
 
@@ -339,7 +347,9 @@ public class GameDirector : MonoBehaviour
     }
 
     /// <summary>
-    /// Leaves the current state and starts the game over, as after a duplicate login.
+    /// Leaves the current state and starts the game over, as after a duplicate login: the link
+    /// closes, the held-back requests go, and the next network frame dials the server again and
+    /// logs in as at the start (a fresh login, naming no previous player).
     /// </summary>
     public void Restart()
     {
@@ -349,6 +359,11 @@ public class GameDirector : MonoBehaviour
             m_CurGameState.OnExit();
             m_CurGameState = null;
         }
+        m_bRoleSelected = false;
+        m_GameServer = null;
+        MyPlayerInfo.Instance().SetID(0);
+        MComm.CommIns.ResetCommStat();
+        NetworkProxy.Reset();
         m_bInRestart = false;
     }
 }

@@ -1,8 +1,11 @@
 /// <summary>
-/// Operation feedback string ids of the kick notices.
+/// Operation feedback string ids of the login's and the kick's notices (numbered after
+/// ErrorCodeManager.OperationID's codes, whose texts share the table).
 /// </summary>
 public enum OperationFeedBackType
 {
-    ONLY_LOGIN = 1,
-    DUP_LOGIN = 2,
+    ONLY_LOGIN = 6,
+    DUP_LOGIN = 7,
+    LOGIN_TIMEOUT = 8,
+    LOGIN_FAILED = 9,
 }

@@ -3,7 +3,8 @@
 /// it). While it connects, NetworkProxy holds back all messages that are not forced in its failed
 /// queue. MComm dials again and names the previous player ID in CGInitCommRsa; the login and the
 /// selection of the same role run as at the first login (GameDirector), and the role's selection
-/// result ends the reconnect: the held-back messages are sent then.
+/// result ends the reconnect: the held-back messages are sent then, and its end is raised
+/// (GlobalEvent.ReconnnectedCallback).
 /// </summary>
 public class Reconnector : TSingleton<Reconnector>
 {
@@ -68,5 +69,6 @@ public class Reconnector : TSingleton<Reconnector>
         m_bInConnect = false;
         Logger.Log("Reconnector: reconnected, select result:" + uiSelectRst);
         NetworkProxy.ResendFailedMsg();
+        GlobalEvent.Instance().ReconnnectedCallback();
     }
 }

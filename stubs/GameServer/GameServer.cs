@@ -16,6 +16,12 @@ public class GameServer
     public const int DEFAULT_PORT = 27001;
 
     /// <summary>
+    /// The login's result that GCOnlineRst carries (0 ok, 1 timeout, 2 failed); a refused login
+    /// gets no role list.
+    /// </summary>
+    public int OnlineRst = 0;
+
+    /// <summary>
     /// The level a selected role is switched to (the town).
     /// </summary>
     public int TownLevelID = 1401;

@@ -186,9 +186,13 @@ internal class GameServerSession
                 break;
             case CGChkStr.wCmd:
                 GCOnlineRst onlineRst = new GCOnlineRst();
+                onlineRst.onlineRst = m_server.OnlineRst;
                 onlineRst.timeZone = (int)TimeZoneInfo.Local.BaseUtcOffset.TotalHours;
                 Send(onlineRst);
-                _SendRoleList();
+                if (onlineRst.onlineRst == 0)
+                {
+                    _SendRoleList();
+                }
                 break;
             case CGCreateRole.wCmd:
                 _OnCreateRole(buf);

@@ -165,6 +165,50 @@ public class NetSessionTests : NetTest
     }
 
     [Fact]
+    public void ARefusedLoginIsToldToThePlayerAndGoesNoFurther()
+    {
+        m_Server.OnlineRst = 2;
+        GameDirector director = StartProgram();
+        Assert.True(RunUntil(() => View<MSGBoxUI>() != null));
+        Assert.Equal("The login failed. Please try again later.", Label(View<MSGBoxUI>(), "m_MSGLabel"));
+        Wait(2);
+        Assert.False(MComm.CommIns.IsConnected());
+        Assert.Single(Got<CGInitCommRsa>());
+        Assert.Empty(Got<CGSelectRole>());
+        Assert.Null(director.CurGameState);
+    }
+
+    [Fact]
+    public void TheReconnectsEndAsksTheTownForTheBloodCastleInfoAgain()
+    {
+        EnterTown();
+        Assert.Empty(Got<CGGetBloodyCastleInfoReq>());
+        m_Server.Drop();
+        Assert.True(RunUntil(() => TSingleton<Reconnector>.Instance().IsInConnect()));
+        Assert.True(RunUntil(() => !TSingleton<Reconnector>.Instance().IsInConnect()));
+        Assert.True(RunUntil(() => Got<CGGetBloodyCastleInfoReq>().Count == 1));
+    }
+
+    [Fact]
+    public void TheDuplicateLoginKicksOKLogsInAgainAndComesBackToTheTown()
+    {
+        GameDirector director = EnterTown();
+        GameStateBase town = director.CurGameState;
+        ulong role = Got<CGSelectRole>().Single().roleID;
+        m_Server.Push(new GCPlayerKicked { kickReason = "dup_online_be_kicked" });
+        Assert.True(RunUntil(() => View<MSGBoxUI>() != null));
+        Assert.Equal("Your account logged in on another device. The game starts over.", Label(View<MSGBoxUI>(), "m_MSGLabel"));
+
+        Tap(View<MSGBoxUI>(), "ConfirmBtn");
+        Assert.True(RunUntil(() => director.CurGameState is GameStateCity && director.CurGameState != town));
+        Assert.Equal(2, Got<CGAccount>().Count);
+        Assert.Equal(0u, Got<CGInitCommRsa>()[1].reconnPrePlayerID);
+        Assert.Equal(role, Got<CGSelectRole>()[1].roleID);
+        Assert.False(GameInfo.Instance().Kicked);
+        Assert.True(RunUntil(() => View<MainUI>() != null));
+    }
+
+    [Fact]
     public void AKickAskingForAReconnectDialsAgainWithoutTheSpinnerAndKeepsTheRole()
     {
         EnterTown();
