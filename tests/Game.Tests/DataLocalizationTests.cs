@@ -85,6 +85,17 @@ public class DataLocalizationTests : EngineTest
     }
 
     [Fact]
+    public void TheBackKeyInTheTownAsksToQuitInTheQuestionsText()
+    {
+        EnterTown();
+        Input.SetKey(KeyCode.Escape, true);
+        EngineLoop.RunFrame();
+        Input.SetKey(KeyCode.Escape, false);
+        EngineLoop.RunFrame();
+        Assert.Equal("Quit the game?", Label(View<MSGBoxUI>(), "m_MSGLabel"));
+    }
+
+    [Fact]
     public void GuestAccountsAreKeptPerGroupReplacedAndCleared()
     {
         Assert.Null(LocalDataAccessor.getGuestAccPassByGroupId("1"));

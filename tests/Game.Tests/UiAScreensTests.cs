@@ -35,7 +35,7 @@ public class UiAScreensTests : EngineTest
         Assert.Equal("Shake for \\ue998 10 to 50.", Label(view, "GetLabel"));
         Assert.Equal("Time left:2h5min", Label(view, "LeftTimeLabel"));
         Assert.StartsWith("Ann", Label(view, "Winners/0/NameLabel"));
-        Assert.Equal("[2fff2d]20[-]\\ue998[2fa0ff]500[-]\\ue998", Label(view, "Winners/0/GemLabel"));
+        Assert.Equal("[2fff2d]20[-]\\ue998 for [2fa0ff]500[-]\\ue998", Label(view, "Winners/0/GemLabel"));
         Assert.Equal(string.Empty, Label(view, "Winners/1/NameLabel"));
 
         int shakes = 0;
