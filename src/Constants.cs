@@ -126,17 +126,27 @@ public static class Constants
     public const ushort GC_MOBILE_FINDUNIONNAME_RST = 2109;
     public const ushort GC_MOBILE_CURRENT_TASK_INFO_RST = 2110;
     public const ushort GC_MOBILE_TASK_RST = 2111;
+    // The pet requests stand beside their answers and share their ids (the sources name only the answers).
     public const ushort GC_MOBILE_PET_INFO_RST = 2112;
+    public const ushort CG_MOBILE_PET_INFO_REQ = GC_MOBILE_PET_INFO_RST;
     public const ushort GC_MOBILE_PET_FIGHTING_NTF_RST = 2113;
     public const ushort GC_MOBILE_PET_BASE_RST = 2114;
+    public const ushort CG_MOBILE_PET_BASE_REQ = GC_MOBILE_PET_BASE_RST;
     public const ushort GC_MOBILE_PET_LEVEL_UP_RST = 2115;
+    public const ushort CG_MOBILE_PET_LEVEL_UP_REQ = GC_MOBILE_PET_LEVEL_UP_RST;
     public const ushort GC_MOBILE_PET_SOUL_CHANGE_NTF = 2116;
     public const ushort GC_MOBILE_PET_SOUL_COMPOSITE_RST = 2117;
+    public const ushort CG_MOBILE_PET_SOUL_COMPOSITE_REQ = GC_MOBILE_PET_SOUL_COMPOSITE_RST;
     public const ushort GC_MOBILE_PET_SOUL_DRAW_RST = 2118;
+    public const ushort CG_MOBILE_PET_SOUL_DRAW_REQ = GC_MOBILE_PET_SOUL_DRAW_RST;
     public const ushort GC_MOBILE_PET_SOUL_PLUNDER_MATCH_RST = 2119;
+    public const ushort CG_MOBILE_PET_SOUL_PLUNDER_MATCH_REQ = GC_MOBILE_PET_SOUL_PLUNDER_MATCH_RST;
     public const ushort GC_MOBILE_PET_SOUL_PLUNDER_RST = 2120;
+    public const ushort CG_MOBILE_PET_SOUL_PLUNDER_REQ = GC_MOBILE_PET_SOUL_PLUNDER_RST;
     public const ushort GC_MOBILE_PET_SOUL_START_RST = 2121;
+    public const ushort CG_MOBILE_PET_SOUL_START_REQ = GC_MOBILE_PET_SOUL_START_RST;
     public const ushort GC_MOBILE_PET_SOUL_QUICK_PLUNDER_RST = 2122;
+    public const ushort CG_MOBILE_PET_SOUL_QUICK_PLUNDER_REQ = GC_MOBILE_PET_SOUL_QUICK_PLUNDER_RST;
     public const ushort GC_MOBILE_WING_ACTIVEATE_RST = 2123;
     public const ushort GC_MOBILE_WING_SHOWONOFF_RST = 2124;
     public const ushort GC_MOBILE_WING_LEVELUP_RST = 2125;

@@ -3663,6 +3663,246 @@ public class CGMobileOpenConsignmentReq : MsgBase
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
 }
 
+public class CGMobilePetBaseReq : MsgBase
+{
+    // The operations its answer (GCMobilePetBaseRst) serves, in the order its handler names them.
+    public enum EOperateType { Fighting, Evolution }
+    public const ushort wCmd = Constants.CG_MOBILE_PET_BASE_REQ;
+    public const bool isTCP = true;
+    public uint operateType;
+    public uint petIndex;
+    public uint fightingIndex;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobilePetBaseReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 32; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(operateType);
+        msgHead.Write(petIndex);
+        msgHead.Write(fightingIndex);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref operateType);
+        msgHead.Read(inByteArray, inLen, ref petIndex);
+        msgHead.Read(inByteArray, inLen, ref fightingIndex);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobilePetInfoReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_PET_INFO_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobilePetInfoReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobilePetLevelupReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_PET_LEVEL_UP_REQ;
+    public const bool isTCP = true;
+    public uint petIndex;
+    public uint soulType;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobilePetLevelupReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 28; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(petIndex);
+        msgHead.Write(soulType);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref petIndex);
+        msgHead.Read(inByteArray, inLen, ref soulType);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobilePetSoulCompositeReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_PET_SOUL_COMPOSITE_REQ;
+    public const bool isTCP = true;
+    public uint soulType;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobilePetSoulCompositeReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 24; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(soulType);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref soulType);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobilePetSoulDrawReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_PET_SOUL_DRAW_REQ;
+    public const bool isTCP = true;
+    public uint soulType;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobilePetSoulDrawReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 24; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(soulType);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref soulType);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobilePetSoulPlunderMatchReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_PET_SOUL_PLUNDER_MATCH_REQ;
+    public const bool isTCP = true;
+    public uint soulType;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobilePetSoulPlunderMatchReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 24; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(soulType);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref soulType);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobilePetSoulPlunderReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_PET_SOUL_PLUNDER_REQ;
+    public const bool isTCP = true;
+    public uint roleIndex;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobilePetSoulPlunderReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 24; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(roleIndex);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref roleIndex);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobilePetSoulStartReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_PET_SOUL_START_REQ;
+    public const bool isTCP = true;
+    public uint soulType;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobilePetSoulStartReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 24; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(soulType);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref soulType);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
 public class CGMobilePickItemUpRewardReq : MsgBase
 {
     public const ushort wCmd = Constants.CG_MOBILE_PICK_ITEM_UP_REWARD_REQ;
@@ -5141,6 +5381,35 @@ public class CGPassAbyssLevelReq : MsgBase
         msgHead.Read(inByteArray, inLen, ref sweep);
         msgHead.Read(inByteArray, inLen, ref fightNum);
         msgHead.Read(inByteArray, inLen, ref isSuccess);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGPetSoulQuickPlunderReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_PET_SOUL_QUICK_PLUNDER_REQ;
+    public const bool isTCP = true;
+    public uint soulType;
+    public MsgHead msgHead = new MsgHead();
+    public CGPetSoulQuickPlunderReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 24; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(soulType);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref soulType);
         return true;
     }
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }

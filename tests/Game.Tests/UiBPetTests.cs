@@ -1,126 +1,182 @@
-using System.Collections.Generic;
+using System;
 using UnityEngine;
 using Xunit;
 
-// The pet screen, opened as the common menus open it, fed by the pet events.
-public class UiBPetTests : UiBTest
+// The pet screen, opened as the program opens it, filled by the server's pet info and answers; its
+// buttons' requests read back at the game server stand-in.
+public class UiBPetTests : EngineTest
 {
-    static GameObject Open()
+    static GameObject Find(GameObject root, string name)
     {
+        return Array.Find(root.GetComponentsInChildren<Transform>(true), t => t.name == name).gameObject;
+    }
+
+    static T[] Cells<T>(GameObject root) where T : Component
+    {
+        return Array.FindAll(root.GetComponentsInChildren<T>(true), c => c.gameObject.activeSelf);
+    }
+
+    static string Count(GameObject view, string chip)
+    {
+        return Find(view, chip).GetComponent<UIVisitor>().labels[0].text;
+    }
+
+    // The pet info: the pets (Wolf 101, Hawk 201), the first fighting, the souls' work begun or not,
+    // the low and middle tiers' fragments as bits.
+    static GCMobilePetInfo Info(bool soulStart, uint lowChips, uint middleChips, params uint[] pets)
+    {
+        GCMobilePetInfo info = new GCMobilePetInfo();
+        for (int i = 0; i < pets.Length; i++)
+        {
+            info.petInfo.pets[i].petType = pets[i];
+        }
+        info.petInfo.isSoulStart = soulStart;
+        info.petInfo.petSoul[0] = 2;
+        info.petInfo.PetSoulFragments[0] = lowChips;
+        info.petInfo.PetSoulFragments[1] = middleChips;
+        info.petInfo.leftDrawCount = 2;
+        info.petInfo.plunderCount = 1;
+        return info;
+    }
+
+    GameObject Open(GCMobilePetInfo info)
+    {
+        EnterTown(35);
+        Feed(info);
         MyPlayerInfo.Instance().MyAssetProperty = new AssetProperty(new DetailRoleInfo_CSharp());
         Helper.QuickOpenMenu(E_COMMON_UI.PET);
         return ComponentSingleton<PetUI>.Ins.GetWinObj();
     }
 
-    static GameObject OpenWithPets()
-    {
-        Open();
-        GUIGlobalEvent.Instance().RefreshDragonMainInfo(Pet(0, 101, false, 300));
-        GUIGlobalEvent.Instance().RefreshDragonMainInfo(Pet(1, 201, true, 100));
-        GUIGlobalEvent.Instance().RefreshDragonMainInfo(null);
-        return ComponentSingleton<PetUI>.Ins.GetWinObj();
-    }
-
     [Fact]
-    public void PetListShowsThePetsAndItsTabsSwitchOnceTheListIsIn()
+    public void PetListFillsFromThePetInfoAndItsEvolutionAndBattleSlotsAskTheServer()
     {
-        GameObject view = Open();
-        List<PetUI.EButtonType> tabs = new List<PetUI.EButtonType>();
-        int soulAsks = 0;
-        GUIGlobalEventHandler.Instance().OnNoticeLogicPetMenuChange += t => tabs.Add(t);
-        GUIGlobalEventHandler.Instance().OnRequestRefreshDragonSoulChip += () => soulAsks++;
-        Click(view, "Pet_1");
-        Assert.Empty(tabs);
-
-        OpenWithPets();
+        GameObject view = Open(Info(false, 0, 0, 101));
         PetInfoElement[] pets = Cells<PetInfoElement>(Find(view, "Pets"));
-        Assert.Equal(2, pets.Length);
-        Assert.True(pets[1].m_unlockBtn.gameObject.activeSelf);
-        Assert.False(pets[0].m_unlockBtn.gameObject.activeSelf);
-        Click(view, "Pet_1");
-        Assert.Equal(new[] { PetUI.EButtonType.Soul }, tabs.ToArray());
-        Assert.Equal(1, soulAsks);
-        Assert.True(Find(view, "Soul").activeSelf);
-        Assert.False(Find(view, "Main").activeSelf);
-    }
-
-    [Fact]
-    public void PetRowsAskToUnlockOrOpenTheEvolutionWhoseButtonAsksToEvolve()
-    {
-        GameObject view = OpenWithPets();
-        List<string> asks = new List<string>();
-        GUIGlobalEventHandler.Instance().OnRequestUnLockDragon += d => asks.Add("unlock " + d.uiIndex);
-        GUIGlobalEventHandler.Instance().OnPetEvolutionRequest += d => asks.Add("evolve " + d.uiIndex);
-        PetInfoElement[] pets = Cells<PetInfoElement>(Find(view, "Pets"));
-        Click(pets[1]);
-        Click(pets[0].gameObject, "EvolutionBtn_0");
-        Assert.True(Find(view, "Evolution").activeSelf);
-        PetSkillElement panel = view.GetComponentInChildren<PetSkillElement>(true);
-        Assert.Equal("Wolf +1", panel.m_lblName.text);
-        Assert.Equal("Lv1", panel.m_lblLevel.text);
-        Assert.Equal("300", panel.m_lblForce.text);
-        Click(view, "BtnEvolution");
-        Assert.Equal(new[] { "unlock 1", "evolve 0" }, asks.ToArray());
-    }
-
-    [Fact]
-    public void PetSoulButtonHeldLevelsUpWithOneRequestInFlight()
-    {
-        GameObject view = OpenWithPets();
-        List<E_DragonSoulType> asks = new List<E_DragonSoulType>();
-        GUIGlobalEventHandler.Instance().OnPetLevelUpRequest += (d, t) => asks.Add(t);
-        Find(view, "Middle").SendMessage("OnPress", true);
-        EngineLoop.RunFrames(10);
-        Assert.Single(asks);
-        GUIGlobalEvent.Instance().PetLevelUpRst(Pet(0, 102, false, 350));
-        EngineLoop.RunFrames(4);
-        Find(view, "Middle").SendMessage("OnPress", false);
-        EngineLoop.RunFrames(10);
-        Assert.Equal(new[] { E_DragonSoulType.Middle, E_DragonSoulType.Middle }, asks.ToArray());
-    }
-
-    [Fact]
-    public void PetSoulsCraftWhenFullPlunderTargetsAskToPlunderAndRevengeListsTheRobbers()
-    {
-        GameObject view = OpenWithPets();
-        List<string> asks = new List<string>();
-        GUIGlobalEventHandler.Instance().OnRequestSynthesisDragonSoul += t => asks.Add("craft " + t);
-        GUIGlobalEventHandler.Instance().OnRequestRobPlayer += p => asks.Add("plunder " + p);
-        GUIGlobalEvent.Instance().ClickPetUIBtn(PetUI.EButtonType.Soul);
-        GUIGlobalEvent.Instance().RefreshDragonSoulChipLockInfo(0, false, 0, 0);
-        GUIGlobalEvent.Instance().RefreshDragonSoulChipLockInfo(1, false, 0, 0);
-        GUIGlobalEvent.Instance().RefreshDragonSoulChips(new[] { 1, 3, 2 }, new[] { 2, 2, 2 }, new[] { 4, 4, 4, 4 }, new[] { 1, 1, 1, 1 }, new int[5], new int[5]);
-        Assert.Equal("1/2", Find(view, "Low1").GetComponent<UIVisitor>().labels[0].text);
-        Click(view, "LowSoulBtn");
-        Click(view, "MiddleSoulBtn");
-
-        GUIGlobalEvent.Instance().RefreshRobPlayerInfos(2, 77, "Thief", E_JOB_TYPE.ARCHER, 30, 1, E_DragonSoulType.Middle, 0, null);
-        UIVisitor target = Assert.Single(Cells<UIVisitor>(Find(view, "Players")));
-        Assert.Equal("Thief", target.labels[0].text);
-        Click(view, "RobBtn_2");
-        Assert.Equal(new[] { "craft Middle", "plunder 2" }, asks.ToArray());
-
-        GUIGlobalEvent.Instance().InitPetRevengeList(new List<PetRevengeData> { new PetRevengeData(new PetRevengeInfo { roleName = "Robber", roleLevel = 12 }) });
-        Assert.True(Find(view, "Revenge").activeSelf);
-        Assert.Contains(Cells<PetRevengeElement>(Find(view, "Revenge")), r => r.m_nameLabel.text == "Robber");
-    }
-
-    [Fact]
-    public void PetBattleSlotsShowTheServersListAndADraggedPetSendsTheNewList()
-    {
-        GameObject view = OpenWithPets();
-        PetEquipItem first = new PetEquipItem { cfg = PetConfigManager.Instance().GetPetConfig(101u), uiIndex = 0 };
-        GUIGlobalEvent.Instance().RefreshPetBattleSlot(new PetEquipItem[] { first, null, null });
-        PetInfoElement[] pets = Cells<PetInfoElement>(Find(view, "Pets"));
+        Assert.Equal(new[] { "Wolf", "Hawk" }, Array.ConvertAll(pets, p => p.m_nameLabel.text));
         Assert.True(pets[0].m_battleFlag.enabled);
-        Assert.False(pets[1].m_battleFlag.enabled);
-        List<PetEquipItem[]> sent = new List<PetEquipItem[]>();
-        GUIGlobalEventHandler.Instance().OnRefreshLastPetEquipDatas += list => sent.Add(list);
+        Assert.True(pets[1].m_unlockBtn.gameObject.activeSelf);
+
+        Click(Find(view, "EvolutionBtn_0"));
+        Click(Find(view, "BtnEvolution"));
+        CGMobilePetBaseReq evolve = Sent<CGMobilePetBaseReq>();
+        Assert.Equal((uint)CGMobilePetBaseReq.EOperateType.Evolution, evolve.operateType);
+        Assert.Equal(0u, evolve.petIndex);
+        Feed(new GCMobilePetBaseRst { operateType = evolve.operateType, petIndex = 0, newEvolutionLevel = 1 });
+        Assert.Equal("Wolf +1", pets[0].m_nameLabel.text);
+        Assert.Equal("Wolf +1", view.GetComponentInChildren<PetSkillElement>(true).m_lblName.text);
+
+        // The pet dragged to the second battle slot is asked to fight; the server's one fighting pet
+        // stands in the first.
         Find(view, "One").SendMessage("OnPress", true);
         Find(view, "Two").SendMessage("OnDrop", Find(view, "One"));
-        Assert.Empty(sent);
         EngineLoop.RunFrame();
-        PetEquipItem[] battle = Assert.Single(sent);
-        Assert.Equal(new PetEquipItem[] { null, first, null }, battle);
+        CGMobilePetBaseReq fight = Sent<CGMobilePetBaseReq>(evolve);
+        Assert.Equal((uint)CGMobilePetBaseReq.EOperateType.Fighting, fight.operateType);
+        Assert.Equal(0u, fight.fightingIndex);
+        Feed(new GCMobilePetBaseRst { operateType = fight.operateType, fightingIndex = 0 });
+        Assert.Equal(0, ((PetEquipItem)Find(view, "One").GetComponent<PetEquipSlot>().m_item).uiIndex);
+        Assert.Null(Find(view, "Two").GetComponent<PetEquipSlot>().m_item);
+    }
+
+    [Fact]
+    public void EvolutionArrowsGoThroughTheUnlockedPetsStrongestFirst()
+    {
+        GameObject view = Open(Info(false, 0, 0, 101, 201));
+        PetSkillElement panel = view.GetComponentInChildren<PetSkillElement>(true);
+        PetInfoElement[] pets = Cells<PetInfoElement>(Find(view, "Pets"));
+        PetInfoElement strong = pets[0].PetData.force >= pets[1].PetData.force ? pets[0] : pets[1];
+        PetInfoElement weak = strong == pets[0] ? pets[1] : pets[0];
+        Click(Find(view, "EvolutionBtn_" + strong.Index));
+        Click(Find(view, "LeftArrow"));
+        Assert.Equal(strong.m_nameLabel.text, panel.m_lblName.text);
+        Click(Find(view, "RightArrow"));
+        Assert.Equal(weak.m_nameLabel.text, panel.m_lblName.text);
+        Click(Find(view, "RightArrow"));
+        Assert.Equal(weak.m_nameLabel.text, panel.m_lblName.text);
+    }
+
+    [Fact]
+    public void SoulTiersOpenFragmentsShowAndTheirButtonsAskTheServer()
+    {
+        GameObject view = Open(Info(false, 3, 15, 101));
+        Click(Find(view, "Pet_1"));
+        Sent<CGMobilePetInfoReq>();
+        Assert.True(Find(view, "LowLock").activeSelf);
+        Click(Find(view, "LowUnlockBtn"));
+        Assert.Equal(0u, Sent<CGMobilePetSoulStartReq>().soulType);
+        Feed(new GCMobilePetSoulStartRst { soulType = 0 });
+        // The level (35) opens the low and middle tiers; the high one opens at 40.
+        Assert.False(Find(view, "LowLock").activeSelf);
+        Assert.True(Find(view, "MiddleUnlock").activeSelf);
+        Assert.True(Find(view, "HighLock").activeSelf);
+        Assert.Equal(new[] { "1/1", "1/1", "0/1" }, new[] { Count(view, "Low1"), Count(view, "Low2"), Count(view, "Low3") });
+        Assert.Equal("2", Find(view, "LowSouls").GetComponent<UILabel>().text);
+        Assert.Equal("2/3", Find(view, "Plunders").GetComponent<UILabel>().text);
+
+        Click(Find(view, "MiddleSoulBtn"));
+        Assert.Equal(1u, Sent<CGMobilePetSoulCompositeReq>().soulType);
+        Click(Find(view, "LowDrawSoulBtn"));
+        Assert.Equal(0u, Sent<CGMobilePetSoulDrawReq>().soulType);
+        Click(Find(view, "LowQuickRobBtn"));
+        Assert.Equal(0u, Sent<CGPetSoulQuickPlunderReq>().soulType);
+        Feed(new GCMobilePetSoulChangeNtf { soul = 2, soulFragment = 7, soulType = 0 });
+        Assert.Equal("1/1", Count(view, "Low3"));
+    }
+
+    [Fact]
+    public void PlunderTargetsListThePlayersAndAWonPlunderShowsTheFragmentOnTheVictoryScreen()
+    {
+        GameObject view = Open(Info(true, 3, 0, 101));
+        Click(Find(view, "Pet_1"));
+        Click(Find(view, "LowSoulBtn"));
+        Assert.Equal(0u, Sent<CGMobilePetSoulPlunderMatchReq>().soulType);
+        GCMobilePetSoulPlunderMatchRst match = new GCMobilePetSoulPlunderMatchRst { soulType = 0 };
+        match.roleList[1] = new PetSoulPlunderTargetInfo { roleId = 77, roleName = "Thief", roleLevel = 30, soulFragmentId = 12103, fightingPet = 201 };
+        Feed(match);
+        UIVisitor target = Assert.Single(Cells<UIVisitor>(Find(view, "Players")));
+        Assert.Equal(new[] { "Thief", "Lv30", "C", "Hawk" }, new[] { target.labels[0].text, target.labels[1].text, target.labels[3].text, target.labels[5].text });
+
+        Click(Find(view, "RobBtn_1"));
+        Assert.Equal(1u, Sent<CGMobilePetSoulPlunderReq>().roleIndex);
+        GCMobilePetSoulPlunderRst plunder = new GCMobilePetSoulPlunderRst { roleIndex = 1, plunderCount = 2 };
+        plunder.remotePlayerInfo.playerID = 900;
+        Feed(plunder);
+        Assert.Equal("1/3", Find(view, "Plunders").GetComponent<UILabel>().text);
+        Feed(new GCMobileSwitchMap { switchRst = 30000, tgtMapID = 2013 });
+        Assert.True(RunUntil(() => GameStatePlay.Instance() != null && _Level.Instance() != null, 300));
+        Assert.NotNull(ActorManager.Instance().GetRemotePlayer(900));
+        Feed(new GCMobileCopyScore());
+        EngineLoop.RunFrames(3);
+        GameObject won = ComponentSingleton<LevelClearingUI>.Ins.GetWinObj();
+        Assert.True(Find(won, "Pet").activeSelf);
+        Assert.Equal("C", Assert.Single(Cells<UIVisitor>(Find(won, "Chips"))).labels[1].text);
+        Assert.Equal(GUIMenuConfig.E_UINameType.MenuPet, GameInfo.Instance().BeforeBattlePage);
+    }
+
+    [Fact]
+    public void RevengeTabListsThoseWhoPlunderedThePlayer()
+    {
+        GameObject view = Open(Info(true, 0, 0, 101));
+        GCMobilePetRevengeListRst list = new GCMobilePetRevengeListRst { isLastPage = true };
+        list.revengeList[0] = new PetRevengeInfo { roleId = 5, roleName = "Robber", roleLevel = 12, plunderSoulFragmentId = 12101, soulFragmentNum = 2 };
+        Feed(list);
+        Click(Find(view, "Pet_2"));
+        Assert.True(Find(view, "Revenge").activeSelf);
+        PetRevengeElement row = Assert.Single(Cells<PetRevengeElement>(Find(view, "Revenge")));
+        Assert.Equal("Robber", row.m_nameLabel.text);
+        Assert.Equal("x2", row.m_fragmentCount.text);
+    }
+
+    [Fact]
+    public void QuickPlunderOfAFullTierIsRefusedOnTheScreenAndSendsNothing()
+    {
+        GameObject view = Open(Info(true, 7, 0, 101));
+        Click(Find(view, "Pet_1"));
+        Click(Find(view, "LowQuickRobBtn"));
+        Click(Find(view, "MiddleQuickRobBtn"));
+        Assert.True(ComponentSingleton<MSGBoxUI>.Ins.IsShow);
+        Assert.Equal(1u, Sent<CGPetSoulQuickPlunderReq>().soulType);
+        Assert.Single(Got<CGPetSoulQuickPlunderReq>());
     }
 }

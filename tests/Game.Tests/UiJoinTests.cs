@@ -72,9 +72,6 @@ public class UiJoinTests : EngineTest
         MyPlayerInfo.Instance().MyAssetProperty = new AssetProperty(new DetailRoleInfo_CSharp());
         Helper.QuickOpenMenu(E_COMMON_UI.PET);
         GameObject view = Shown<PetUI>().GetWinObj();
-        // Nothing lists the pets yet (see the report): the list is raised as the screen takes it.
-        GUIGlobalEvent.Instance().RefreshDragonMainInfo(PetManager.Instance().genDragonData(0, 101, 0, 0));
-        GUIGlobalEvent.Instance().RefreshDragonMainInfo(null);
         int asks = 0;
         GUIGlobalEventHandler.Instance().OnPetLevelUpRequest += (d, t) => asks++;
 
