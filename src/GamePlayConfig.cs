@@ -42,10 +42,11 @@ public static class GamePlayConfig
     public static bool VIOLENCE_EFFECT_OPEN = true;
 
     /// <summary>
-    /// Level IDs of the mirror fight and of the tower's PVP fight.
+    /// Level IDs of the mirror fight, of the tower's PVP fight and of the qualifying challenge.
     /// </summary>
     public static int MIRROR_PVP_LEVEL = 1501;
     public static int TOWER_PVP_LEVEL = 1502;
+    public static int QUALIFYING_PVP_LEVEL = 1503;
 
     /// <summary>
     /// The basic attack skill of each job, indexed by E_JOB_TYPE.

@@ -9,6 +9,11 @@ public class GamePolicyPVP : GamePolicyBase
     private const int SELF_TEAM = 1;
     private const int ENEMY_TEAM = 2;
 
+    /// <summary>
+    /// An arena duel begun with no challenge left (the automatic match lets one start) brings no award.
+    /// </summary>
+    private bool m_bNoAward;
+
     public GamePolicyPVP(LevelConfig cfg)
         : base(cfg)
     {
@@ -17,6 +22,7 @@ public class GamePolicyPVP : GamePolicyBase
     public override void OnEnter()
     {
         base.OnEnter();
+        m_bNoAward = m_LevelConfig.Type == ELevelType.PVP && MyPlayerInfo.Instance().LeftPVPTimes == 0;
         GamePlayEvent.Instance().OnPvpFightEnd += HandleOnPvpFightEnd;
     }
 
@@ -74,7 +80,7 @@ public class GamePolicyPVP : GamePolicyBase
 
     /// <summary>
     /// The server ended the duel (winOrLost 1: the local player won): everyone stops and the result
-    /// shows.
+    /// shows (an arena win without award as such).
     /// </summary>
     void HandleOnPvpFightEnd(GCMobilePvpFightEnd msg)
     {
@@ -87,6 +93,11 @@ public class GamePolicyPVP : GamePolicyBase
         }
         BattleHelper.ShowFightEndAnim(msg.winOrLost == 1);
         ComponentSingleton<LevelClearingUI>.Ins.Show();
+        if (m_bNoAward && msg.winOrLost == 1)
+        {
+            GUIGlobalEvent.Instance().SetPVPWinNoAward();
+            return;
+        }
         GUIGlobalEvent.Instance().SetLocalPvpFightEnd(new UIItem[0], msg.winOrLost == 1);
     }
 }

@@ -228,6 +228,11 @@ public partial class GameStateCity : GameStateBase
                 EnterPetSoulUI();
             }
         }
+        // Back from a qualifying challenge, the arena opens again.
+        if (GameInfo.Instance().BeforeBattlePage == GUIMenuConfig.E_UINameType.MenuQualifying)
+        {
+            HandleOnOpenQualifyingMenu();
+        }
         // The pet fight type is reset on every entry, so a later return does not reuse the revenge
         // path.
         Helper.m_sPetFightType = Helper.E_PET_FIGHT_TYPE.NORMAL;

@@ -72,6 +72,32 @@ public class QualifyingGlobalRewardConfigManager
     }
 
     /// <summary>
+    /// The row of the band that holds the rank: a row's ID is its band's last rank, and its band
+    /// starts (rankMin) after the row with the next smaller ID. Null past the last band.
+    /// </summary>
+    public QualifyingGlobalRewardConfig GetDataByRank(int rank, out int rankMin)
+    {
+        QualifyingGlobalRewardConfig found = null;
+        int before = 0;
+        foreach (KeyValuePair<int, QualifyingGlobalRewardConfig> pair in m_CSVConfigs)
+        {
+            if (pair.Key >= rank && (found == null || pair.Key < found.ID))
+            {
+                found = pair.Value;
+            }
+        }
+        foreach (int id in m_CSVConfigs.Keys)
+        {
+            if (found != null && id < found.ID && id > before)
+            {
+                before = id;
+            }
+        }
+        rankMin = before + 1;
+        return found;
+    }
+
+    /// <summary>
     /// Blank cells leave the field at its default (0 or null) rather than failing.
     /// </summary>
     QualifyingGlobalRewardConfig AnalyzeParConfig(SingleContent sc)

@@ -3779,6 +3779,316 @@ public class CGMobilePvpRankListReq : MsgBase
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
 }
 
+public class CGMobileQualifyingBaseInfoReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_QUALIFYING_BASE_INFO_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileQualifyingBaseInfoReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileQualifyingChallengeRecordReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_QUALIFYING_CHALLENGE_RECORD_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileQualifyingChallengeRecordReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileQualifyingChallengeReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_QUALIFYING_CHALLENGE_REQ;
+    public const bool isTCP = true;
+    public ulong playerId;
+    public uint targetType;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileQualifyingChallengeReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 32; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(playerId);
+        msgHead.Write(targetType);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref playerId);
+        msgHead.Read(inByteArray, inLen, ref targetType);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileQualifyingMatchChallengeTargetReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_QUALIFYING_MATCH_CHALLENGE_TARGET_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileQualifyingMatchChallengeTargetReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileQualifyingPickRewardReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_QUALIFYING_PICK_REWARD_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileQualifyingPickRewardReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileQualifyingPrayReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_QUALIFYING_PRAY_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileQualifyingPrayReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileQualifyingRankListReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_QUALIFYING_RANK_LIST_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileQualifyingRankListReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileQualifyingRankListRoleInfoReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_QUALIFYING_RANK_LIST_ROLE_INFO_REQ;
+    public const bool isTCP = true;
+    public bool isRankListItem;
+    public uint rank;
+    public ulong roleUID;
+    public uint robotDataId;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileQualifyingRankListRoleInfoReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 37; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(isRankListItem);
+        msgHead.Write(rank);
+        msgHead.Write(roleUID);
+        msgHead.Write(robotDataId);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref isRankListItem);
+        msgHead.Read(inByteArray, inLen, ref rank);
+        msgHead.Read(inByteArray, inLen, ref roleUID);
+        msgHead.Read(inByteArray, inLen, ref robotDataId);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileQualifyingResetChallengeCDReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_QUALIFYING_RESET_CHALLENGE_CD_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileQualifyingResetChallengeCDReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileQualifyingResetLeftCountReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_QUALIFYING_RESET_LEFT_COUNT_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileQualifyingResetLeftCountReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobileQualifyingWorshipReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_QUALIFYING_WORSHIP_REQ;
+    public const bool isTCP = true;
+    public uint rankIndex;
+    public ulong targetRoleUID;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileQualifyingWorshipReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 32; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(rankIndex);
+        msgHead.Write(targetRoleUID);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref rankIndex);
+        msgHead.Read(inByteArray, inLen, ref targetRoleUID);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
 public class CGMobileQueryGlobalEventReq : MsgBase
 {
     public const ushort wCmd = Constants.CG_MOBILE_QUERY_GLOBAL_EVENT_REQ;
