@@ -264,21 +264,27 @@ public class ChallengeManager
     /// </summary>
     void HandleOnResetCD(uint rst)
     {
-        if (rst != QUALIFYING_OK || m_data == null)
+        if (rst != QUALIFYING_OK)
+        {
+            Helper.showOpMsg(rst);
+            GUIGlobalEvent.Instance().ActiveQualifyRevertButton(false);
+        }
+        else if (m_data != null)
+        {
+            RefreshChallengeCount(0);
+        }
+    }
+
+    void HandleOnResetLeftCount(uint rst, uint leftCount, uint resetChallengeLeftCountTimes)
+    {
+        if (rst != QUALIFYING_OK)
         {
             Helper.showOpMsg(rst);
             GUIGlobalEvent.Instance().ActiveQualifyRevertButton(false);
             return;
         }
-        RefreshChallengeCount(0);
-    }
-
-    void HandleOnResetLeftCount(uint rst, uint leftCount, uint resetChallengeLeftCountTimes)
-    {
-        if (rst != QUALIFYING_OK || m_data == null)
+        if (m_data == null)
         {
-            Helper.showOpMsg(rst);
-            GUIGlobalEvent.Instance().ActiveQualifyRevertButton(false);
             return;
         }
         m_data.challengeLeftCount = leftCount;
