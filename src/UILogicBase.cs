@@ -76,11 +76,11 @@ public abstract class UILogicBase<T> : MonoBehaviour, IMenu where T : UILogicBas
     }
 
     /// <summary>
-    /// The view is loaded (shown, or hidden by Hide()).
+    /// The screen is showing: its view is loaded and not hidden by Hide().
     /// </summary>
     public bool IsShow
     {
-        get { return uiCtrlObj != null; }
+        get { return uiCtrlObj != null && uiCtrlObj.activeSelf; }
     }
 
     public bool IsActive

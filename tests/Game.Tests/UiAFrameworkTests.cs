@@ -48,7 +48,7 @@ public class UiAFrameworkTests : EngineTest
         platform.CloseAndCacheMenus(true);
         Assert.Null(View<GoldTreeUI>());
         Assert.Null(View<CrystalConvertUI>());
-        Assert.True(ComponentSingleton<GoldTreeUI>.Ins.IsShow);
+        Assert.NotNull(ComponentSingleton<GoldTreeUI>.Ins.GetWinObj());
         platform.OpenAllCacheMenus();
         Assert.NotNull(View<GoldTreeUI>());
         Assert.NotNull(View<CrystalConvertUI>());
