@@ -26,6 +26,11 @@ public class GameDirector : MonoBehaviour
 
     private GameStateBase m_CurGameState;
 
+    /// <summary>
+    /// The town is one state for the whole login: it keeps its data between entries.
+    /// </summary>
+    private GameStateCity m_CityState;
+
     private List<ErrorLog> m_listErrorLog = new List<ErrorLog>();
 
     /// <summary>
@@ -310,7 +315,7 @@ public class GameDirector : MonoBehaviour
             case EGameState.Loading:
                 return new GameStateLoading();
             case EGameState.City:
-                return new GameStateCity();
+                return m_CityState ?? (m_CityState = new GameStateCity());
             case EGameState.Play:
                 return new GameStatePlay();
         }
@@ -344,6 +349,7 @@ public class GameDirector : MonoBehaviour
     public void Restart()
     {
         m_bInRestart = true;
+        m_CityState = null;
         if (m_CurGameState != null)
         {
             m_CurGameState.OnExit();

@@ -548,9 +548,9 @@ public class TownTests : EngineTest
         Sent<CGMobileAchievementListReq>();
         Assert.Equal(1, PlayerPrefs.GetInt(Helper.LoginCountStr));
 
-        GameStateCity first = GameStateCity.Instance();
         Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1401 });
-        Assert.True(RunUntil(() => GameStateCity.Instance() != first && View<MainUI>() != null, 30));
+        Assert.Null(GameStateCity.Instance());
+        Assert.True(RunUntil(() => GameStateCity.Instance() != null && View<MainUI>() != null, 30));
         Assert.Equal(1, PlayerPrefs.GetInt(Helper.LoginCountStr));
     }
 
