@@ -25,6 +25,11 @@ public class CommonUIManager
     /// </summary>
     private bool m_changedEquipMark = false;
 
+    /// <summary>
+    /// A session runs (its handlers are subscribed) from OnEnter to OnExit or ClearCurManager.
+    /// </summary>
+    private bool m_bInSession = false;
+
     private static CommonUIManager m_instance;
 
     private CommonUIManager()
@@ -64,6 +69,16 @@ public class CommonUIManager
     /// </summary>
     public void OnEnter(E_COMMON_UI commonUI)
     {
+        // A jump from inside a running session (whose screens a close-all may have hidden) only
+        // turns it to the page: its handlers stay subscribed once.
+        if (m_bInSession)
+        {
+            ComponentSingleton<CommonUI>.Ins.Show();
+            OpenSubMenu(commonUI);
+            return;
+        }
+        m_bInSession = true;
+
         GUIGlobalEventHandler.Instance().OnOpenBagMenu += this.HandleOnOpenBagMenu;
         GUIGlobalEventHandler.Instance().OnOpenForgingMenu += this.HandleOnOpenForgingMenu;
         GUIGlobalEventHandler.Instance().OnOpenMainMenu += this.HandleOnOpenMainMenu;
@@ -87,6 +102,11 @@ public class CommonUIManager
         // The resource bar is refreshed before the first sub-menu opens.
         this.refreshAssets();
 
+        OpenSubMenu(commonUI);
+    }
+
+    private void OpenSubMenu(E_COMMON_UI commonUI)
+    {
         // Opens the requested sub-menu right away. Types without a case, such as SELL, leave no
         // manager active until an event picks one.
         switch (commonUI)
@@ -380,6 +400,7 @@ public class CommonUIManager
             GUIGlobalEventHandler.Instance().OnOpenRoleTitleUI -= this.HandleOnOpenRoleTitleSystem;
             GlobalEvent.Instance().OnOpenSupplicationUI -= this.ShowSupplicationUI;
             GUIGlobalEventHandler.Instance().OnopenTransSystemUI -= ShowTransSystemUI;
+            m_bInSession = false;
             if (m_curManager != null)
                 m_curManager.OnExit();
 
@@ -416,6 +437,7 @@ public class CommonUIManager
         GUIGlobalEventHandler.Instance().OnOpenMayaTrainMenu -= this.HandleOnOpenMayaTrainMenu;
         GUIGlobalEventHandler.Instance().OnOpenSetting -= this.HandleOnOpenSetting;
         GUIGlobalEventHandler.Instance().OnopenTransSystemUI -= ShowTransSystemUI;
+        m_bInSession = false;
         if (m_curManager != null)
             m_curManager.OnExit();
 
