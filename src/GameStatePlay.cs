@@ -86,6 +86,7 @@ public class GameStatePlay : GameStateBase
         GUIGlobalEventHandler.Instance().OnConfirmReborn += HandleOnConfirmReborn;
         GUIGlobalEventHandler.Instance().OnExitLevelAfterDead += HandleOnExitLevelAfterDead;
         GUIGlobalEventHandler.Instance().OnExitLevel += HandleOnExitLevel;
+        GUIGlobalEventHandler.Instance().OnLevelClearingGetRewards += HandleOnLevelClearingGetRewards;
         GUIGlobalEventHandler.Instance().OnAutoBattleClick += HandleOnAutoBattleClick;
         GUIGlobalEventHandler.Instance().OnPullbackPet += this.GameStatePlay_OnPullbackPet;
 
@@ -1223,6 +1224,19 @@ public class GameStatePlay : GameStateBase
         NetworkProxy.SendLeaveCopyRequest();
 
     }
+
+    /// <summary>
+    /// The victory screen's rewards are taken: the level is left as its exit leaves it. The devil
+    /// square's policy takes its own rewards (its lottery) and leaves.
+    /// </summary>
+    void HandleOnLevelClearingGetRewards()
+    {
+        if (GetLevelType() != ELevelType.DevilSquare)
+        {
+            HandleOnExitLevel();
+        }
+    }
+
     public void LeveDone()
     {
         if (null != m_GamePolicy)
@@ -1338,6 +1352,7 @@ public class GameStatePlay : GameStateBase
         GUIGlobalEventHandler.Instance().OnConfirmReborn -= HandleOnConfirmReborn;
         GUIGlobalEventHandler.Instance().OnExitLevelAfterDead -= HandleOnExitLevelAfterDead;
         GUIGlobalEventHandler.Instance().OnExitLevel -= HandleOnExitLevel;
+        GUIGlobalEventHandler.Instance().OnLevelClearingGetRewards -= HandleOnLevelClearingGetRewards;
         GUIGlobalEventHandler.Instance().OnAutoBattleClick -= HandleOnAutoBattleClick;
         GUIGlobalEventHandler.Instance().OnPullbackPet -= this.GameStatePlay_OnPullbackPet;
 
