@@ -38,6 +38,11 @@ public class CrystalConvertManager : ICommonManager
         GUIGlobalEventHandler.Instance().OnSetCrystalConvertRequest -= HandleOnConvertRequest;
         m_info = null;
         ComponentSingleton<CrystalConvertUI>.Ins.Hide(true);
+        // Its jump closed every screen: in the town, the main screen comes back.
+        if (GameStateCity.Instance() != null)
+        {
+            GUIHelper.OpenAndRefreshMainUI(false);
+        }
     }
 
     public void OnReset()

@@ -525,6 +525,17 @@ public partial class GameStateCity : GameStateBase
     private void HandleOnOpenMainMenu()
     {
         TSingleton<TaskHandler>.Instance().RefreshTaskUI();
+        RefreshMainUI();
+    }
+
+    /// <summary>
+    /// The main screen shows the player as he is now: his assets and hero bar, and the qualify
+    /// button from level 17.
+    /// </summary>
+    private void RefreshMainUI()
+    {
+        CommonUIManager.Instance().refreshAssets();
+        GUIGlobalEvent.Instance().AcitveQualifyBtn(MyPlayerInfo.Instance().Level >= 17);
     }
 
     private void requestRemotePlayers()
@@ -583,6 +594,7 @@ public partial class GameStateCity : GameStateBase
 
         TSingleton<TaskHandler>.Instance().RefreshTaskUI();
         getTasksinfo();
+        RefreshMainUI();
 
         TSingleton<GuideHandler>.Instance().JudgeUIButtonOpenClose();
 

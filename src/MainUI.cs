@@ -74,6 +74,7 @@ public class MainUI : UILogicBase<MainUI>
         ge.OnShowNPCButtonBtn += ShowNPCButtonBtn;
         ge.OnGetDialogBtnIsShow += GetDialogBtnIsShow;
         ge.OnRoutineMissionTip += RoutineMissionTip;
+        GlobalEvent.Instance().OnVipLevelChangeDelegate += RefreshVIPInfo;
         OnShowActive();
     }
 
@@ -101,6 +102,7 @@ public class MainUI : UILogicBase<MainUI>
         ge.OnShowNPCButtonBtn -= ShowNPCButtonBtn;
         ge.OnGetDialogBtnIsShow -= GetDialogBtnIsShow;
         ge.OnRoutineMissionTip -= RoutineMissionTip;
+        GlobalEvent.Instance().OnVipLevelChangeDelegate -= RefreshVIPInfo;
         m_missionGuide = null;
         base.DestroyMenuProc();
     }
