@@ -185,7 +185,7 @@ public class Actor : MonoBehaviour
     /// </summary>
     public Transform CamFocus
     {
-        get { return m_CamFocus; }
+        get { return m_CamFocus != null ? m_CamFocus : transform; }
         set { m_CamFocus = value; }
     }
 

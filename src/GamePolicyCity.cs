@@ -12,10 +12,12 @@ public class GamePolicyCity : GamePolicyBase
     }
 
     /// <summary>
-    /// The town's screen is MainUI, which GameStateCity opens itself.
+    /// The town's screen is MainUI, which GameStateCity opens itself; the names over the NPCs' heads
+    /// show with it (GameStateCity takes them down on leaving).
     /// </summary>
     protected override void _ShowMainUI()
     {
+        ComponentSingleton<NPCBillboardUI>.Ins.Show();
     }
 
     /// <summary>

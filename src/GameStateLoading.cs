@@ -1,11 +1,13 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 
 /// <summary>
 /// Loading a level: entered with the level's ID by ChangeGameState(EGameState.Loading, levelID). It
-/// notes the level in GameInfo, shows the loading screen, loads the level's scene and adds its
-/// LevelStarter (which adds the level's objects), then hands over to the town (GameStateCity) or the
-/// level (GameStatePlay) with the level's config; the server is told when a copy is loaded.
+/// notes the level in GameInfo, shows the loading screen, extracts the level's bundles, loads the
+/// level's scene and adds its LevelStarter (which adds the level's objects and its design works), then
+/// hands over to the town (GameStateCity) or the level (GameStatePlay) with the level's config; the
+/// server is told when a copy is loaded.
 /// </summary>
 public class GameStateLoading : GameStateBase
 {
@@ -36,7 +38,33 @@ public class GameStateLoading : GameStateBase
         GameInfo.Instance().LevelType = cfg.Type;
 
         ComponentSingleton<LoadingUI>.Ins.Show();
-        GameDirector.Instance().StartCoroutine(_Load(cfg));
+        AssetBundleHelper.extractLevelAssets(_LevelBundles(cfg), loaded =>
+        {
+            if (GameDirector.Instance().CurGameState == this && m_iLevelID == cfg.ID)
+            {
+                GameDirector.Instance().StartCoroutine(_Load(cfg));
+            }
+        });
+    }
+
+    /// <summary>
+    /// The level's bundles as the level harness (LevelTester) lists them: the models of the design
+    /// works' monsters and of those the level's logic summons, then the design works.
+    /// </summary>
+    static string[] _LevelBundles(LevelConfig cfg)
+    {
+        List<string> bundles = new List<string>();
+        List<string> prefabs = MonsterSpawnConfigManager.Instance().getPrefabList(cfg.DesignWorks);
+        if (prefabs != null)
+        {
+            foreach (string prefab in prefabs)
+            {
+                bundles.Add(AssetBundleHelper.getMonsterFolderPath() + prefab + ".assetbundle");
+            }
+        }
+        SummonMonsterConfigManager.Instance().appendPrefab(AssetBundleHelper.getMonsterPrefabRawName(cfg.Reactable), bundles, true);
+        bundles.Add(AssetBundleHelper.getDesignWorkABPath(cfg.DesignWorks));
+        return bundles.ToArray();
     }
 
     IEnumerator _Load(LevelConfig cfg)

@@ -105,9 +105,10 @@ namespace UnityEngine
             set { m_Enabled = value; }
         }
 
+        // A prefab asset's behaviours (not in the scene) are not.
         public bool isActiveAndEnabled
         {
-            get { return m_Enabled && m_GameObject != null && m_GameObject.activeInHierarchy; }
+            get { return m_Enabled && m_GameObject != null && m_GameObject.m_InScene && m_GameObject.activeInHierarchy; }
         }
 
         // The frame's work of an engine part (navigation agent, animation), run after Update.

@@ -11,11 +11,13 @@
 //
 // A line "field = Path, Path..." under an object sets a reference field of its components to the
 // objects at those paths below it ('.' is the object itself; a path that names no object makes one);
-// "field = value" sets a number, text or enum field. A
-// reference field (GameObject, Transform or a component) that the view leaves unnamed gets a blank child
-// named after the field, holding a component of the field's type, as the editor's wiring would give it;
-// an array or list field left unnamed gets an empty one, and a field of a plain [Serializable] class
-// its default values. Lines starting with '#' are comments. The art stays blank.
+// "field = value" sets a number, text or enum field, "field = x, y, z" a Vector3 field; "tag = Name"
+// sets the object's tag and "position = x, y, z" its place below its parent; "field =" leaves a
+// reference field empty (None, as the editor shows it). A reference field (GameObject, Transform or a
+// component) that the view leaves unnamed gets a blank child named after the field, holding a
+// component of the field's type, as the editor's wiring would give it; an array or list field left
+// unnamed gets an empty one, and a field of a plain [Serializable] class its default values. Lines
+// starting with '#' are comments. The art stays blank.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -97,7 +99,11 @@ namespace UnityEngine
             {
                 int eq = pair.Value.IndexOf('=');
                 string field = pair.Value.Substring(0, eq).Trim();
-                SetField(pair.Key, field, pair.Value.Substring(eq + 1).Split(','));
+                string value = pair.Value.Substring(eq + 1);
+                if (value.Trim().Length > 0)
+                {
+                    SetField(pair.Key, field, value.Split(','));
+                }
                 named.Add(pair.Key.GetInstanceID() + ":" + field);
             }
             foreach (Component c in declared)
@@ -238,6 +244,16 @@ namespace UnityEngine
 
         static void SetField(GameObject owner, string field, string[] paths)
         {
+            if (field == "tag")
+            {
+                owner.tag = paths[0].Trim();
+                return;
+            }
+            if (field == "position")
+            {
+                owner.transform.localPosition = ToVector3(paths);
+                return;
+            }
             foreach (Component c in owner.GetComponents<Component>())
             {
                 FieldInfo f = null;
@@ -255,7 +271,7 @@ namespace UnityEngine
                 if (!IsReference(ElementType(f.FieldType)))
                 {
                     string value = paths[0].Trim();
-                    f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value) : Convert.ChangeType(value, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                    f.SetValue(c, f.FieldType == typeof(Vector3) ? ToVector3(paths) : f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value) : Convert.ChangeType(value, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
                     return;
                 }
                 if (!IsList(f.FieldType))
@@ -282,6 +298,12 @@ namespace UnityEngine
                 return;
             }
             throw new ArgumentException("View sets an unknown field: " + owner.name + "." + field);
+        }
+
+        static Vector3 ToVector3(string[] parts)
+        {
+            float[] xyz = Array.ConvertAll(parts, p => float.Parse(p.Trim(), System.Globalization.CultureInfo.InvariantCulture));
+            return new Vector3(xyz[0], xyz[1], xyz[2]);
         }
     }
 }

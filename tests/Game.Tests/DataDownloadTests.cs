@@ -6,7 +6,7 @@ public class DataDownloadTests : EngineTest
 {
     static string SavedBundle
     {
-        get { return Path.Combine(Application.persistentDataPath, "Assetbundles/Android/monster/goblin.assetbundle"); }
+        get { return Path.Combine(Application.persistentDataPath, "Assetbundles/Android/monster/Goblin.assetbundle"); }
     }
 
     [Fact]

@@ -41,10 +41,6 @@ public class LevelJoinTests : LevelTest
     {
         EnterTown();
         Feed(new GCReceiveBagItemList() { bagType = (uint)BagType.EquipBlob });
-        GameObject spawner = new GameObject("SmithSpawner");
-        spawner.transform.position = new Vector3(10, 0, 0);
-        spawner.AddComponent<NpcSpawner>().m_NpcCfgID = 1;
-        spawner.GetComponent<NpcSpawner>().m_AutoSpawn = true;
         EngineLoop.RunFrames(2);
         Transform main = View<MainUI>();
         GameObject button = main.Find("NPCBtn").gameObject;

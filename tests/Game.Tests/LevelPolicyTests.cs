@@ -212,12 +212,6 @@ public class LevelPolicyTests : LevelTest
         Feed(new GCStartEscortOrPlunderRst() { rst = 82000, isEscort = true });
         EnterLevel(2017);
         Assert.Equal(Vector3.zero, ActorManager.Instance().LocalPlayer.Position);
-        for (int i = 0; i < 3; i++)
-        {
-            GameObject flag = new GameObject("PathFlag" + i);
-            flag.transform.position = new Vector3(0, 0, 10 * i);
-            flag.AddComponent<PathFlag>().m_Index = i;
-        }
         Monster cart = SpawnMonster(4, 7300, 0, 0);
         EngineLoop.RunFrame();
         Assert.Equal(1, cart.ActorData.TeamID);

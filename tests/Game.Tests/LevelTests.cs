@@ -210,19 +210,16 @@ public class LevelTests : LevelTest
     {
         EnterTown(30);
         Feed(new GCReceiveBagItemList() { bagType = (uint)BagType.EquipBlob });
-        GameObject spawner = new GameObject("SmithSpawner");
-        spawner.transform.position = new Vector3(2, 0, 0);
-        NpcSpawner npcSpawner = spawner.AddComponent<NpcSpawner>();
-        npcSpawner.m_NpcCfgID = 1;
-        npcSpawner.m_AutoSpawn = true;
-        System.Action guide = null;
-        GUIGlobalEvent.Instance().OnShowMissionHUD += (data, callback) => guide = callback;
         EngineLoop.RunFrame();
 
-        // No task yet: the guide walks to the first task's NPC, whose talk offers it.
+        // No task yet: the mission button walks the hero to the first task's NPC, the town's smith,
+        // whose talk offers it.
         Feed(new GCMobileCurrentTaskInfo());
-        guide();
-        EngineLoop.RunFrames(2);
+        Wait(0.2f);
+        Tap(View<MainUI>(), "MissionBtn");
+        Assert.True(RunUntil(() => View<DialogUI>() != null, 200));
+        Npc smith = ActorManager.Instance().GetNpcByNpcCfgID(1);
+        Assert.True(ActorHelper.SimpleDistance(ActorManager.Instance().LocalPlayer, smith) < 3f);
         Transform dialog = View<DialogUI>();
         Assert.Equal("Need a blade sharpened?", Label(dialog, "Text"));
         Tap(dialog, "NextBtn");
@@ -254,16 +251,16 @@ public class LevelTests : LevelTest
         GameDirector director = EnterTown(30);
         Assert.Null(_Level.Instance().GetComponent<Statistics>());
         Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1001 });
-        GameObject design = new GameObject("DesignWorks");
-        GameObject art = new GameObject("ArtWorks");
-        Assert.True(RunUntil(() => director.CurGameState is GameStatePlay, 20));
+        Assert.True(RunUntil(() => director.CurGameState is GameStatePlay, 60));
 
+        // The design works come from the level's bundle; they hold no manager, so the level gets one.
         GameObject level = _Level.Instance().gameObject;
         LevelObjectManager objects = level.GetComponent<LevelObjectManager>();
-        Assert.Same(art, LevelObjectManager.ArtWorks);
         Assert.Same(objects.m_DesignWorks, LevelObjectManager.DesignWorks);
         Assert.Equal("DesignWorks", objects.m_DesignWorks.name);
-        Assert.NotSame(design, objects.m_DesignWorks);
+        Assert.Null(LevelObjectManager.ArtWorks);
+        Assert.Equal(4, MonsterSpawner.GetAllMonsterSpawners().Count);
+        Assert.Equal(new Vector3(20, 0, 0), PathFlag.GetPathFlag(1).transform.position);
         Assert.Equal(1001, _Level.Instance().Config.ID);
 
         Statistics stats = level.GetComponent<Statistics>();
@@ -279,6 +276,21 @@ public class LevelTests : LevelTest
         {
             Statistics.ShowDebugText = false;
         }
+    }
+
+    [Fact]
+    public void TheBloodCastleComesWithItsSpawnersAndItsBossStandsThereFromTheStart()
+    {
+        // From a level the castle loads at once (from the town, once its match screen ends).
+        EnterTown(30);
+        EnterLevel(1001);
+        EnterLevel(2014);
+        EngineLoop.RunFrame();
+        Assert.Equal(3, MonsterSpawner.GetAllMonsterSpawners().Count);
+        Monster boss = Assert.Single(ActorManager.Instance().Monsters.Values);
+        Assert.Equal(ESpecialMonsterType.BloodCastleBoss, boss.SpecialMonsterType);
+        Assert.Equal(2, boss.MonsterCfg.ID);
+        Assert.Equal(new Vector3(0, 0, 30), boss.Position);
     }
 
     [Fact]

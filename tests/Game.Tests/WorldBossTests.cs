@@ -33,10 +33,6 @@ public class WorldBossTests : WorldLevelTests
     // The boss model's parts the QTE looks for: its camera marks and its bones.
     static Monster QTEBoss(LocalPlayer hero)
     {
-        GameObject cam = new GameObject("Main Camera");
-        cam.tag = "MainCamera";
-        cam.AddComponent<Camera>();
-        cam.AddComponent<TargetFollowCamera>();
         Monster boss = Spawn(5, new Vector3(3, 0, 0), 2, 1000);
         foreach (string strPart in new[] { "QTECam", "QTECamFocus", "Bip01 Head", "Bip01 Spine" })
         {

@@ -215,23 +215,18 @@ public class WorldCombatTests : WorldLevelTests
     [Fact]
     public void AHurtingZoneBurnsAShareOfTheHerosHPOnEntryAndEveryIntervalUntilHeLeaves()
     {
+        // Forest Path's burning patch, off its path.
         LocalPlayer hero = EnterLevel();
-        GameObject lava = new GameObject("Lava");
-        lava.transform.position = new Vector3(0, 0, 5);
-        BoxCollider box = lava.AddComponent<BoxCollider>();
-        box.isTrigger = true;
-        box.size = new Vector3(2, 2, 2);
-        HurtArea zone = lava.AddComponent<HurtArea>();
-        zone.m_HurtFactor = 0.05f;
+        Vector3 fire = Object.FindObjectOfType<HurtArea>().transform.position;
 
-        hero.OnTeleport(new Vector3(0, 0, 5));
+        hero.OnTeleport(fire);
         EngineLoop.RunFrame();
-        Assert.Equal(950, hero.ActorData.HP);
+        Assert.Equal(990, hero.ActorData.HP);
         Frames(1.05f);
-        Assert.Equal(900, hero.ActorData.HP);
+        Assert.Equal(980, hero.ActorData.HP);
         hero.OnTeleport(new Vector3(0, 0, 0));
         Frames(2f);
-        Assert.Equal(900, hero.ActorData.HP);
+        Assert.Equal(980, hero.ActorData.HP);
     }
 
     [Fact]

@@ -71,15 +71,11 @@ public abstract class WorldLevelTests : EngineTest
         }
     }
 
-    // The main camera, following the hero from its first frame.
+    // The level's main camera, following the hero.
     protected static TargetFollowCamera MainCamera()
     {
-        GameObject cam = new GameObject("Main Camera");
-        cam.tag = "MainCamera";
-        cam.AddComponent<Camera>();
-        TargetFollowCamera follow = cam.AddComponent<TargetFollowCamera>();
         EngineLoop.RunFrame();
-        return follow;
+        return Camera.main.GetComponent<TargetFollowCamera>();
     }
 
     // A finger on the left half of the screen, dragged by (dx, dy) pixels: the battle stick.

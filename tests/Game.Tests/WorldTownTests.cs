@@ -9,18 +9,13 @@ public class WorldTownTests : WorldLevelTests
     public void ASpawnerPutsItsNpcInTheTownUnderItsNameAndSpawnsItOnce()
     {
         LocalPlayer hero = EnterTownFed();
-        ComponentSingleton<NPCBillboardUI>.Ins.Show();
-        new GameObject("Main Camera").AddComponent<Camera>().tag = "MainCamera";
-        NpcSpawner spawner = new GameObject("SmithSpawner").AddComponent<NpcSpawner>();
-        spawner.transform.position = new Vector3(4, 0, 4);
-        spawner.m_NpcCfgID = 1;
-        spawner.m_AutoSpawn = true;
         Frames(0.2f);
 
+        NpcSpawner spawner = Object.FindObjectOfType<NpcSpawner>();
         Npc smith = TManager<NpcSpawner, Npc>.Instance().Get(spawner);
         Assert.Same(smith, ActorManager.Instance().FindActor(smith.ID));
         Assert.Equal("NpcRoot", smith.transform.parent.name);
-        Assert.Equal(new Vector3(4, 0, 4), smith.Position);
+        Assert.Equal(new Vector3(10, 0, 0), smith.Position);
         Assert.Equal(EActorState.Move, smith.State);
         Assert.Equal(1u, smith.DialogID);
         NPCBillboardElement billboard = Object.FindObjectOfType<NPCBillboardElement>();
@@ -71,7 +66,6 @@ public class WorldTownTests : WorldLevelTests
         TargetFollowCamera follow = MainCamera();
         Assert.Equal(hero.CamFocus.position + GamePlayConfig.CityCameraOffset, follow.transform.position);
 
-        follow.SetTarget(hero.CamFocus, GamePlayConfig.CityCameraOffset);
         hero.OnTeleport(new Vector3(5, 0, 0));
         Frames(1f);
         Assert.True(Vector3.Distance(hero.Position + GamePlayConfig.CityCameraOffset, follow.transform.position) < 0.1f);
