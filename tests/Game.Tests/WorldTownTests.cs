@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// The town's actors and what watches them: its NPCs and their names, the other players the server
-// lists, the town's camera and the gamepad's cursor.
+// The town's actors and what watches them: its NPCs and their names, its golden palace, the other
+// players the server lists, the town's camera and the gamepad's cursor.
 public class WorldTownTests : WorldLevelTests
 {
     [Fact]
@@ -24,6 +24,28 @@ public class WorldTownTests : WorldLevelTests
 
         spawner.Spawn();
         Assert.Single(ActorManager.Instance().Npcs);
+    }
+
+    [Fact]
+    public void TheTownShowsItsGoldenPalaceWhileTheHerosUnionGuardsTheGoldenHall()
+    {
+        EnterTownFed();
+        GameObject common = LevelObjectManager.Find("Commen");
+        GameObject golden = LevelObjectManager.Find("Golden palace");
+        Assert.False(golden.activeSelf);
+        GCMobileSelfUnionInfoRst self = new GCMobileSelfUnionInfoRst();
+        self.selfUnionInfo.simpleInfo.unionID = 5;
+        Feed(self);
+
+        GCGoldenHallInfoRst hall = new GCGoldenHallInfoRst();
+        hall.goldenHallInfo.guardUnionID = 5;
+        Feed(hall);
+        Assert.True(golden.activeSelf);
+        Assert.False(common.activeSelf);
+        hall.goldenHallInfo.guardUnionID = 6;
+        Feed(hall);
+        Assert.False(golden.activeSelf);
+        Assert.True(common.activeSelf);
     }
 
     [Fact]
