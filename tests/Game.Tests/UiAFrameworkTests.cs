@@ -108,7 +108,7 @@ public class UiAFrameworkTests : EngineTest
         Assert.Equal(1, converts);
     }
 
-    static void PressBack()
+    internal static void PressBack()
     {
         Input.SetKey(KeyCode.Escape, true);
         EngineLoop.RunFrame();
@@ -159,5 +159,37 @@ public class UiAGuideTests : EngineTest
         Assert.Equal(1, Sent<CGClientSpaceSaveReq>().cliData.cliSpace[(int)EClientSpacePos.GuideAchieved]);
         Assert.False(TSingleton<GuideHandler>.Instance().InGuide);
         Assert.Null(View<NewbieUI>());
+    }
+
+    [Fact]
+    public void WithTheGuidesDoneTheBackKeyClosesEachScreenOpenedFromTheTownBackToItsMainScreen()
+    {
+        EnterTown(20);
+        GCClientSpaceRst space = new GCClientSpaceRst();
+        space.cliData.cliSpace[(int)EClientSpacePos.GuideAchieved] = 3;
+        Feed(space);
+        foreach (string button in new[] { "HeroBtn", "AddActionPointBtn", "ChatBtn", "ActivityBtn", "RoutineTasksBtn", "SettingBtn", "VipBtn", "AchievementBtn", "ExchangeBtn", "GoldTreeBtn", "QualifyBtn" })
+        {
+            Tap(View<MainUI>(), button);
+            Assert.NotEqual(new[] { "MenuMainUI" }, Shown());
+            UiAFrameworkTests.PressBack();
+            Assert.True(RunUntil(() => Shown().Count == 1 && View<MainUI>() != null), button + ": " + string.Join(",", Shown()));
+        }
+        UiAFrameworkTests.PressBack();
+        Assert.NotNull(View<MSGBoxUI>());
+    }
+
+    // The screens showing, besides the wait screen.
+    static List<string> Shown()
+    {
+        List<string> names = new List<string>();
+        foreach (Transform t in MenuPlatform.Ins.GUIRoot)
+        {
+            if (t.gameObject.activeSelf && t.name != "MenuUILoading")
+            {
+                names.Add(t.name);
+            }
+        }
+        return names;
     }
 }
