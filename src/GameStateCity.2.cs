@@ -352,6 +352,7 @@ public partial class GameStateCity : GameStateBase
         GUIGlobalEvent.Instance().OnRefreshPVPMedal -= PvprefreshPVPMedal;
         GlobalEvent.Instance().OnBuyMallGoodsRst -= HandleOnBuyMallGoodsRst;
 		GlobalEvent.Instance ().OnAddActionPointByCrystal -= HandleOnAddActionPointByCrystal;
+        GlobalEvent.Instance().OnGetAddActionPointStatusRes -= HandleOnGetAddActionPointStatusRes;
         UnRegistDailyTasks_ServerEvent();
 
         GamePlayEvent.Instance().OnChangedEquip -= HandleOnChangedEquip;

@@ -100,6 +100,7 @@ public partial class GameStateCity : GameStateBase
         GUIGlobalEvent.Instance().OnRefreshPVPMedal += PvprefreshPVPMedal;
         GlobalEvent.Instance().OnBuyMallGoodsRst += HandleOnBuyMallGoodsRst;
         GlobalEvent.Instance().OnAddActionPointByCrystal += HandleOnAddActionPointByCrystal;
+        GlobalEvent.Instance().OnGetAddActionPointStatusRes += HandleOnGetAddActionPointStatusRes;
         #region 每日任务
         
         RegistDailyTasks_ServerEvent();
@@ -377,7 +378,7 @@ public partial class GameStateCity : GameStateBase
     private void HandleOnAddActionPoint()
     {
         // This returns early so an open dialog is not initialised again.
-        if (ComponentSingleton<ActionPointUI>.Ins.IsShow)
+        if (ComponentSingleton<ActionPointUI>.Ins.IsShowAndActive())
         {
             return;
         }
@@ -387,6 +388,17 @@ public partial class GameStateCity : GameStateBase
             return;
         }
         ComponentSingleton<ActionPointUI>.Ins.Show();
+        InitActionPointUI(player);
+        int addTimes = VipPlusConfigManager.Instance().GetIntData(VipPlusConfig.Type.ActionPointTimes,(int)VipManager.Instance().VipLevel);
+        CGGetAddActionPointStatusReq req = new CGGetAddActionPointStatusReq();
+        NetworkProxy.SendMsg(req, true, false);
+    }
+
+    /// <summary>
+    /// Fills the dialog with the price of the next purchase.
+    /// </summary>
+    void InitActionPointUI(MyPlayerInfo player)
+    {
         string content = string.Empty;
         // The config for the next purchase is looked up by times already bought plus one. A null
         // result means no further purchase is configured, and the UI is set up with zero cost and
@@ -404,13 +416,18 @@ public partial class GameStateCity : GameStateBase
         {
             GUIGlobalEvent.Instance().SetActionPointUIInit(player.addApTimes, null, 0, 0);
         }
-        int addTimes = VipPlusConfigManager.Instance().GetIntData(VipPlusConfig.Type.ActionPointTimes,(int)VipManager.Instance().VipLevel);
-        CGGetAddActionPointStatusReq req = new CGGetAddActionPointStatusReq();
-        NetworkProxy.SendMsg(req, true, false);
     }
 
+    /// <summary>
+    /// The purchases made today: the next one is priced from them, and an open dialog shows it.
+    /// </summary>
     void HandleOnGetAddActionPointStatusRes(uint alreadyUseNum)
     {
+        MyPlayerInfo.Instance().addApTimes = (int)alreadyUseNum;
+        if (ComponentSingleton<ActionPointUI>.Ins.IsShowAndActive())
+        {
+            InitActionPointUI(MyPlayerInfo.Instance());
+        }
     }
 
     void OnActionPointConfirm()

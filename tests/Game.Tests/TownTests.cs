@@ -502,6 +502,38 @@ public class TownTests : EngineTest
     }
 
     [Fact]
+    public void EachPurchaseOfActionPointsCostsTheNextRowAndWithoutCrystalsThePayScreenListsTheCards()
+    {
+        EnterTown(30);
+        Transform main = View<MainUI>();
+        MyPlayerInfo.Instance().MyAssetProperty.blue_crystal = 50;
+        // Rows of 20, 40 and 80 crystals: the server's count of purchases picks the row.
+        for (uint bought = 0; bought < 2; bought++)
+        {
+            Tap(main, "AddActionPointBtn");
+            Assert.Equal(bought.ToString(), Label(View<ActionPointUI>(), "BuyTimes"));
+            Tap(View<ActionPointUI>(), "ConfirmBtn");
+            Assert.True(RunUntil(() => Got<CGAddActionPointByCrystal>().Count == bought + 1));
+            Feed(new GCGetAddActionPointStatusRes() { alreadyUseNum = bought + 1 });
+        }
+        Tap(main, "AddActionPointBtn");
+        Tap(View<ActionPointUI>(), "ConfirmBtn");
+        Transform pay = View<GamePayUI>();
+        Assert.NotNull(pay);
+        GCGetRechargeListRst cards = new GCGetRechargeListRst() { validEleNum = 1 };
+        cards.rechargeList[0].getCrystal = 60;
+        cards.rechargeList[0].needMoney = 30;
+        Feed(cards);
+        Assert.Equal("60", Label(pay, "Cards/0/Crystal"));
+        Tap(pay, "Cards/0");
+        Assert.Equal(0, Sent<CGBeforeRechargeNoti>().cardID);
+        Tap(pay, "CloseBtn");
+        Assert.Null(View<GamePayUI>());
+        Assert.Equal(2, Got<CGAddActionPointByCrystal>().Count);
+        Assert.NotNull(View<MainUI>());
+    }
+
+    [Fact]
     public void LevelUpOffTheMainScreenIsShownAndOpensTheEscortAtItsLevel()
     {
         EnterTown(29);
