@@ -259,6 +259,7 @@ public static class Constants
     public const ushort GC_GET_VALUABLE_IN_DAILY_BOX_RES = 2242;
     public const ushort GC_ADD_DICE_COUNT_RES = 2243;
     public const ushort GC_FIGHTING_DEFEAT_RATE_RST = 2244;
+    public const ushort CG_MOBILE_FIGHTING_DEFEAT_RATE_REQ = GC_FIGHTING_DEFEAT_RATE_RST;
     public const ushort GC_MOBILE_LOCK_CHAT_LEFT_TIME_CHANGE = 2245;
     public const ushort GC_MOBILE_LOCK_CHAT_LEFT_TIME_INFO = 2246;
     public const ushort GC_PVP_FIGHT_END_NTF = 2247;

@@ -1,8 +1,9 @@
 /// <summary>
 /// The fight evaluation: how much of the player's power each growth system gives, read from the
 /// player's property layers (the equipment, refining, guardian, supplication and pet layers; a system
-/// with no layer of its own gives none), against the best power the player has reached. A system is
-/// open unless it has nothing yet (the pet system without a fighting pet).
+/// with no layer of its own gives none), against the best power the player has reached, and the share of
+/// players the player beats (asked of the server). A system is open unless it has nothing yet (the pet
+/// system without a fighting pet).
 /// </summary>
 public class FightEvaluationManager
 {
@@ -18,6 +19,7 @@ public class FightEvaluationManager
     FightEvaluationManager()
     {
         GUIGlobalEventHandler.Instance().OnAllSystemPowerReq += HandleOnAllSystemPowerReq;
+        GlobalEvent.Instance().OnFightingDefeatRateRst += HandleOnFightingDefeatRateRst;
     }
 
     public static FightEvaluationManager Instance()
@@ -84,5 +86,14 @@ public class FightEvaluationManager
             percents[(int)E_FIGHTEVALUATION_TYPE.PET] = LayerPower(E_PROPERTY_ITEM_TYPE.PET_ADD) / m_totalMaxPower;
         }
         GUIGlobalEvent.Instance().AllSystemPowerPercentsRes(percents, m_totalMaxPower);
+        NetworkProxy.SendMsg(new CGMobileFightingDefeatRateReq(), true, false);
+    }
+
+    /// <summary>
+    /// The share of players whose power the player's beats, in percent.
+    /// </summary>
+    void HandleOnFightingDefeatRateRst(GCMobileFightingDefeatRateRst gc_res)
+    {
+        GUIGlobalEvent.Instance().FightingDefeatRes((int)gc_res.defeatRate);
     }
 }

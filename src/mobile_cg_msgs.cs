@@ -2861,6 +2861,32 @@ public class CGMobileExchangeItemReq : MsgBase
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
 }
 
+public class CGMobileFightingDefeatRateReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_FIGHTING_DEFEAT_RATE_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileFightingDefeatRateReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
 public class CGMobileFightingRankListReq : MsgBase
 {
     public const ushort wCmd = Constants.CG_MOBILE_FIGHTING_RANK_LIST_REQ;

@@ -6527,23 +6527,26 @@ public class GCMobileFightingDefeatRateRst : MsgBase
 {
     public const ushort wCmd = Constants.GC_FIGHTING_DEFEAT_RATE_RST;
     public const bool isTCP = true;
+    public uint defeatRate;
     public MsgHead msgHead = new MsgHead();
     public GCMobileFightingDefeatRateRst()
     {
         msgHead.IncKeyMsgSeq();
     }
-    public override ushort GetMsgLen() { return 20; }
+    public override ushort GetMsgLen() { return 24; }
     public override bool IsTcp() { return isTCP; }
 
     public override byte[] GetBytes()
     {
         msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(defeatRate);
         return msgHead.innerBuf;
     }
 
     public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
     {
         msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref defeatRate);
         return true;
     }
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }

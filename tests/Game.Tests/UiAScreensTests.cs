@@ -359,7 +359,8 @@ public class UiAScreensTests : EngineTest
         Transform rows = view.Find("List/Rows");
         Assert.Equal(new[] { "Strengthen", "Pet", "Wing" }, new[] { Label(rows, "0/Name"), Label(rows, "1/Name"), Label(rows, "2/Name") });
         Assert.Equal("Not active yet.", Label(rows, "1/Locked"));
-        GUIGlobalEvent.Instance().FightingDefeatRes(87);
+        Sent<CGMobileFightingDefeatRateReq>();
+        Feed(new GCMobileFightingDefeatRateRst() { defeatRate = 87 });
         Assert.Equal(new[] { "8", "7" }, Array.ConvertAll(view.Find("DefeatRate").GetComponentsInChildren<UISprite>(), d => d.spriteName));
 
         Wait(3f);
