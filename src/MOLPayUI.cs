@@ -294,7 +294,7 @@ public class MOLPayUI : UILogicBase<MOLPayUI>
         if (molconfig.PSW > 0)
         {
             MOLPSW = m_UIAccessor.AccountPSW.value;
-            if (string.IsNullOrEmpty(MOLSerial))
+            if (string.IsNullOrEmpty(MOLPSW))
             {
                 MOLPSW = string.Empty;
             }
@@ -302,7 +302,7 @@ public class MOLPayUI : UILogicBase<MOLPayUI>
         else
         {
             MOLPSW = m_UIAccessor.AccountPSW.value;
-            if (string.IsNullOrEmpty(MOLSerial))
+            if (string.IsNullOrEmpty(MOLPSW))
             {
                 Logger.Log("请输入密码");
                 return;

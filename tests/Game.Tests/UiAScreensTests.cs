@@ -248,8 +248,12 @@ public class UiAScreensTests : EngineTest
         EnterTown();
         MenuPlatform.Ins.Show("MOLPayUI");
         Transform view = View<MOLPayUI>();
+        // Channel i lists the cards of type i + 1.
+        Tap(view, "Channels/1");
         Assert.Equal("120 diamonds", Label(view, "Items/List/0/MOLDesInfo"));
-        Assert.Equal("100 THB", Label(view, "Items/List/0/Money"));
+        Tap(view, "Channels/0");
+        Assert.Equal("60 diamonds", Label(view, "Items/List/0/MOLDesInfo"));
+        Assert.Equal("50 THB", Label(view, "Items/List/0/Money"));
         Assert.True(view.Find("Channels/0/Selected").gameObject.activeSelf);
 
         Tap(view, "Items/List/0/Button");
@@ -261,7 +265,7 @@ public class UiAScreensTests : EngineTest
         CGMolRechargeReq req = Sent<CGMolRechargeReq>();
         Assert.Equal("MOL-0001", req.molCardNo);
         Assert.Equal("7788", req.molCardPassword);
-        Assert.Equal(100u, req.money);
+        Assert.Equal(50u, req.money);
         Assert.Equal((int)MOLTYPE.DtacHappy, req.molCardType);
         Wait(1f);
         Assert.True(view.Find("Inputs").gameObject.activeSelf);
