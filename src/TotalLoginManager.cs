@@ -3,11 +3,17 @@ using System.Collections.Generic;
 /// <summary>
 /// The login gift calendar: one row of gifts a login day. The server's status word holds the days
 /// logged in (high 16 bits) and one claimed flag a day (bit n-1 for day n); a row is claimed, waits
-/// to be claimed once its day is reached, or cannot be claimed yet.
+/// to be claimed once its day is reached, or cannot be claimed yet. A day's equipment or wing is
+/// previewed on the player's figure.
 /// </summary>
 public class TotalLoginManager : ICommonManager
 {
     static TotalLoginManager ms_instance;
+
+    /// <summary>
+    /// The player's figures previewing a gift, by the gift's slot.
+    /// </summary>
+    Dictionary<int, RoleDisplay> m_displays = new Dictionary<int, RoleDisplay>();
 
     public static TotalLoginManager Instance()
     {
@@ -24,6 +30,7 @@ public class TotalLoginManager : ICommonManager
         GlobalEvent.Instance().OnSetRequestTotalLoginGiftRst += HandleOnGiftRst;
         GUIGlobalEventHandler.Instance().OnSetRequestTotalLoginGift += HandleOnRequestGift;
         GUIGlobalEventHandler.Instance().OnSetCloseTotalLoginUI += OnExit;
+        GUIGlobalEventHandler.Instance().OnSetShowTottalLoginModel += HandleOnShowModel;
         ComponentSingleton<TotalLoginUI>.Ins.Show();
         NetworkProxy.SendMsg(new CGGetLoginSevenGiftStatusReq(), true, false);
     }
@@ -34,7 +41,13 @@ public class TotalLoginManager : ICommonManager
         GlobalEvent.Instance().OnSetRequestTotalLoginGiftRst -= HandleOnGiftRst;
         GUIGlobalEventHandler.Instance().OnSetRequestTotalLoginGift -= HandleOnRequestGift;
         GUIGlobalEventHandler.Instance().OnSetCloseTotalLoginUI -= OnExit;
+        GUIGlobalEventHandler.Instance().OnSetShowTottalLoginModel -= HandleOnShowModel;
         ComponentSingleton<TotalLoginUI>.Ins.Hide(true);
+        foreach (RoleDisplay display in m_displays.Values)
+        {
+            display.Clear();
+        }
+        m_displays.Clear();
     }
 
     public void OnReset()
@@ -62,6 +75,30 @@ public class TotalLoginManager : ICommonManager
             }
         }
         GUIGlobalEvent.Instance().TotalLoginInfo(rows, loginNum);
+    }
+
+    /// <summary>
+    /// A day's equipment or wing is previewed on the player's own figure, made for the day's slot
+    /// (the screen takes it by that id).
+    /// </summary>
+    void HandleOnShowModel(int index)
+    {
+        List<TotalLoginConfig> rows = TotalLoginConfigManager.Instance().GetData((E_JOB_TYPE)MyPlayerInfo.Instance().JobType);
+        TotalLoginConfig row = rows.Find(r => r.TotalDay == index + 1);
+        RoleDisplayConfig cfg = new RoleDisplayConfig();
+        if (row != null && index == TotalLoginUI.const_wing)
+        {
+            cfg.wingID = (int)row.Item1ID;
+        }
+        else if (row != null)
+        {
+            cfg.weaponID = (int)row.Item1ID;
+        }
+        if (!m_displays.ContainsKey(index))
+        {
+            m_displays[index] = new RoleDisplay();
+        }
+        m_displays[index].CreateActor(MyPlayerInfo.Instance().JobID, (ulong)index, cfg, RoleUI.DisplayType.TotalLogin);
     }
 
     void HandleOnRequestGift(uint id)

@@ -534,6 +534,19 @@ public class TownTests : EngineTest
     }
 
     [Fact]
+    public void TheLoginGiftsPreviewADaysEquipmentOnThePlayersOwnFigure()
+    {
+        EnterTown();
+        TotalLoginManager.Instance().OnEnter();
+        Feed(new GCGetLoginSevenGiftStatusRes { result = 1u << 16 });
+        Tap(View<TotalLoginUI>(), "Strip/Day1");
+        Actor figure = Assert.Single(Object.FindObjectsOfType<Actor>(), a => a.PlayerType == EPlayerType.LocalUI);
+        Tap(View<TotalLoginUI>(), "CloseButton");
+        Assert.Null(View<TotalLoginUI>());
+        Assert.True(figure == null);
+    }
+
+    [Fact]
     public void LevelUpOffTheMainScreenIsShownAndOpensTheEscortAtItsLevel()
     {
         EnterTown(29);
