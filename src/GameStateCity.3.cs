@@ -586,6 +586,8 @@ public partial class GameStateCity : GameStateBase {
                 
                 ComponentSingleton<DailyTasksUI>.Ins.PlayOpenAwardAnim(itemDatas);
             }
+            // The chest's items are shown by its opening, so the bubbles come back after it.
+            ComponentSingleton<GetItemUI>.Ins.IsSkipQueue = false;
             // The box is marked as taken even if its reward config is missing, so the box state
             // still follows the server.
             MyDailyTaskData.roundValuableBoxStates[cacheGetAwardPosition] = E_DailyTask_RewardBoxState.HasGet;

@@ -208,8 +208,7 @@ public partial class GameStateCity : GameStateBase
     }
     /// <summary>
     /// Negative positions are ignored. The position is sent as the round and kept in
-    /// cacheGetAwardPosition. Reward items skip the queue until AnalysisErrorRes or
-    /// RequestGetTaskGiftForDailyTask clears the flag.
+    /// cacheGetAwardPosition. Reward items skip the queue until the chest's answer clears the flag.
     /// </summary>
     public void RequestGetChest(int position)
     {

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The opening of a daily-task chest: the chest's items pop up in a grid, made from the item
-/// template (a UIVisitor: icon, quality frame, count).
+/// template (a UIVisitor: icon, quality frame, count); a tap closes it.
 /// </summary>
 public class OpenAwardBoxAnim : MonoBehaviour
 {
@@ -15,5 +15,10 @@ public class OpenAwardBoxAnim : MonoBehaviour
         gameObject.SetActive(true);
         GUIHelper.ShowItemDatas(m_itemGrid, m_itemTemplate, datas);
         TweenScale.Begin(m_itemGrid.gameObject, m_popDur, Vector3.one).from = Vector3.zero;
+    }
+
+    private void OnClick()
+    {
+        gameObject.SetActive(false);
     }
 }

@@ -120,6 +120,35 @@ public class TownTests : EngineTest
     }
 
     [Fact]
+    public void AReachedChestOpensOnItsItemsAndTheBoardLeavesForTheMainScreen()
+    {
+        EnterTown(30);
+        Tap(View<MainUI>(), "DailyTasksBtn");
+        GCGetDailyTaskListRes list = new GCGetDailyTaskListRes() { result = 54800 };
+        list.dailyTaskList.curGirdID = 1;
+        list.dailyTaskList.round = 1;
+        list.dailyTaskList.roundValuableBox[0].canRev = true;
+        Feed(list);
+        Transform view = View<DailyTasksUI>();
+        EngineLoop.RunFrames(60);
+
+        Tap(view, "Chests/chests_0");
+        Assert.Equal(0u, Sent<CGGetValuableBoxInDailyBoxReq>().round);
+        Assert.True(ComponentSingleton<GetItemUI>.Ins.IsSkipQueue);
+        Feed(new GCGetValuableBoxInDailyBoxRes() { result = 54800 });
+        OpenAwardBoxAnim opening = view.GetComponentInChildren<OpenAwardBoxAnim>();
+        UIVisitor item = Assert.Single(opening.m_itemGrid.GetComponentsInChildren<UIVisitor>());
+        Assert.Equal("2", item.labels[0].text);
+        Assert.False(ComponentSingleton<GetItemUI>.Ins.IsSkipQueue);
+        Tap(opening.gameObject);
+        Assert.False(opening.gameObject.activeSelf);
+
+        Tap(view, "ExitMenuBtn");
+        Assert.Null(View<DailyTasksUI>());
+        Assert.NotNull(View<MainUI>());
+    }
+
+    [Fact]
     public void DevilSquareOpensFromTheActivityHallAndStartsASoloFight()
     {
         EnterTown(30);
