@@ -217,6 +217,7 @@ public static class Constants
     public const ushort GE_COMPLEXITEM_NOTI = 2200;
     public const ushort GE_GLOBALEVENT_NTF = 2201;
     public const ushort GE_PICKGLOBAL_REWARD_RST = 2202;
+    public const ushort CG_MOBILE_PICK_GLOBAL_REWARD_REQ = GE_PICKGLOBAL_REWARD_RST;
     public const ushort GC_SYSTEM_BROADCAST = 2203;
     public const ushort GC_USE_SMASH_EGG_RST = 2204;
     public const ushort GC_FIGHTING_RANK_LIST_RST = 2205;
@@ -244,6 +245,7 @@ public static class Constants
     public const ushort GC_GET_REWARD_TOREACHLEVEL_RES = 2227;
     public const ushort GC_RECEIVE_REACHLEVEL_GIFT_RES = 2228;
     public const ushort GC_ITEM_UP_REWARD_INFO = 2229;
+    public const ushort CG_MOBILE_ITEM_UP_REWARD_INFO_REQ = GC_ITEM_UP_REWARD_INFO;
     public const ushort GC_PICK_ITEM_UP_REWARD_RES = 2230;
     public const ushort GC_REFRESH_COPY_LEVEL_STATUS_RES = 2231;
     public const ushort GC_ADD_COPY_LEVEL_CHALLENGE_RES = 2232;

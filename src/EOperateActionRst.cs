@@ -3,4 +3,5 @@
 /// </summary>
 public enum EOperateActionRst
 {
+    Success = 0,
 }

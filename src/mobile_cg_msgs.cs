@@ -3368,6 +3368,32 @@ public class CGMobileIncopyCustomMsg : MsgBase
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
 }
 
+public class CGMobileItemUpRewardInfoReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_ITEM_UP_REWARD_INFO_REQ;
+    public const bool isTCP = true;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileItemUpRewardInfoReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 20; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
 public class CGMobileKillProcedure : MsgBase
 {
     public const ushort wCmd = Constants.CG_MOBILE_KILL_PROCEDURE;
@@ -3684,6 +3710,35 @@ public class CGMobileOpenConsignmentReq : MsgBase
     public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
     {
         msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
+public class CGMobilePickGlobalRewardReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_PICK_GLOBAL_REWARD_REQ;
+    public const bool isTCP = true;
+    public uint globalEventId;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobilePickGlobalRewardReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 24; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(globalEventId);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref globalEventId);
         return true;
     }
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }

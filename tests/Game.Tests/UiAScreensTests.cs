@@ -474,6 +474,64 @@ public class UiAScreensTests : EngineTest
         Assert.Equal(new[] { "rank 6", "strength 1", "fight 3", "tower 4" }, claims);
     }
 
+    [Fact]
+    public void GrowthRewardsEachTabIsFilledFromTheServersAnswerAndEachClaimIsAskedAndShown()
+    {
+        EnterTown();
+        Feed(new GCReceiveBagMark { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
+        Feed(new GCUpdatePlayerFightNum { curDisplayFightNum = 2500 });
+        DailyMissionManager.Instance().OnEnter();
+        Transform view = View<DailyMissionUI>();
+        CGOperateOtherActionReq asked = Sent<CGOperateOtherActionReq>();
+        Sent<CGMobileQueryGlobalEventReq>();
+        Sent<CGMobileItemUpRewardInfoReq>();
+        Feed(new GCMobileGlobalEventNtf { eventType = 1, globalEventId = 7 });
+        Feed(new GCMobileItemUpRewardInfo { pickFlags = 1 });
+        Feed(new GCOperateOtherActionRes());
+        // The badges: the event's reward, the timed points, no strengthening gift (the first taken,
+        // the second at grade 10), the power gift (2000), no tower gift (floor 5).
+        string[] tabs = { "Rank", "ActionPoint", "StrengthReward", "FightNum", "TowerNum" };
+        Assert.Equal(new[] { "1", "1", "0", "1", "0" }, Array.ConvertAll(tabs, t => view.Find("Tabs/" + t).GetComponent<DailyMissionRadio>().tipLabel.text));
+        Func<string, DailyMissionItem> row = tab =>
+        {
+            Tap(view, "Tabs/" + tab);
+            Assert.True(view.Find("Lists/" + tab).gameObject.activeSelf);
+            return view.Find("Lists/" + tab).GetChild(0).GetComponent<DailyMissionItem>();
+        };
+
+        DailyMissionItem rank = row("Rank");
+        Assert.Equal("Iron Colossus", rank.titleLabel.text);
+        Tap(rank.rewardButton.gameObject);
+        Assert.Equal(7u, Sent<CGMobilePickGlobalRewardReq>().globalEventId);
+        Feed(new GCMobilePickGlobalRewardRst { globalEventId = 7 });
+        Assert.Equal("0", view.Find("Tabs/Rank").GetComponent<DailyMissionRadio>().tipLabel.text);
+
+        DailyMissionItem ap = row("ActionPoint");
+        Tap(ap.rewardButton.gameObject);
+        Sent<CGAddActionPointTiming>();
+        Feed(new GCGetAddSixtyActionPointTime { nextAddSixtyPointTime = 3600 });
+        Assert.False(ap.rewardButton.isEnabled);
+
+        DailyMissionItem strength = row("StrengthReward");
+        Assert.True(strength.rewardLabel.enabled);
+        Assert.False(view.Find("Lists/StrengthReward").GetChild(1).GetComponent<DailyMissionItem>().rewardButton.gameObject.activeSelf);
+
+        DailyMissionItem fight = row("FightNum");
+        asked = Sent(asked);
+        Tap(fight.rewardButton.gameObject);
+        CGGetOperateOtherActionGiftReq claim = Sent<CGGetOperateOtherActionGiftReq>();
+        Assert.Equal(new[] { 1, 3 }, new[] { claim.task, (int)claim.ID_Config });
+        Feed(new GCGetOperateOtherActionGiftRes());
+        Sent(asked);
+        Feed(new GCOperateOtherActionRes { operateOtherActionList = 1 << 2 });
+        Assert.False(fight.rewardButton.gameObject.activeSelf);
+
+        Assert.False(row("TowerNum").rewardButton.gameObject.activeSelf);
+        Tap(view, "Close");
+        Assert.Null(View<DailyMissionUI>());
+        Assert.NotNull(View<MainUI>());
+    }
+
     // The board's requests and events as the town hears them.
     static List<string> DailyTaskRequests()
     {
