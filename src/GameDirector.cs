@@ -116,7 +116,7 @@ public class GameDirector : MonoBehaviour
 
     /// <summary>
     /// The download flow's end: the servers of the server list become the game's, and the login
-    /// notices it fetched are shown.
+    /// notices it fetched are read (the town's notice button shows them).
     /// </summary>
     private void OnRemoteResourcesLoaded(object param)
     {

@@ -32,4 +32,5 @@ public class MainAccessor : UIAccessorBase
     public UILabel m_WorldBossTimeLabel;
     public Transform m_NPCBtn;
     public Transform m_RoutineTaskRedTip;
+    public Transform m_PopupRedTip;
 }

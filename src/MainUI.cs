@@ -74,6 +74,7 @@ public class MainUI : UILogicBase<MainUI>
         ge.OnShowNPCButtonBtn += ShowNPCButtonBtn;
         ge.OnGetDialogBtnIsShow += GetDialogBtnIsShow;
         ge.OnRoutineMissionTip += RoutineMissionTip;
+        ge.OnPopupRedTip += PopupRedTip;
         OnShowActive();
     }
 
@@ -101,6 +102,7 @@ public class MainUI : UILogicBase<MainUI>
         ge.OnShowNPCButtonBtn -= ShowNPCButtonBtn;
         ge.OnGetDialogBtnIsShow -= GetDialogBtnIsShow;
         ge.OnRoutineMissionTip -= RoutineMissionTip;
+        ge.OnPopupRedTip -= PopupRedTip;
         m_missionGuide = null;
         base.DestroyMenuProc();
     }
@@ -244,6 +246,25 @@ public class MainUI : UILogicBase<MainUI>
     private void RoutineMissionTip(bool show)
     {
         GUIHelper.ShowActive(m_accessor.m_RoutineTaskRedTip, show);
+    }
+
+    /// <summary>
+    /// New activities wait on the popup button (a first login gets this mark instead of the popups).
+    /// </summary>
+    private void PopupRedTip(bool show)
+    {
+        GUIHelper.ShowActive(m_accessor.m_PopupRedTip, show);
+    }
+
+    private void PopupBtnOnClick()
+    {
+        GUIHelper.ShowActive(m_accessor.m_PopupRedTip, false);
+        GUIGlobalEventHandler.Instance().OpenPopupMenu();
+    }
+
+    private void NoticeBtnOnClick()
+    {
+        NoticeManager.Instance().ShowNoticeBoard();
     }
 
     /// <summary>

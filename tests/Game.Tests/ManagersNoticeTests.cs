@@ -40,13 +40,28 @@ public class ManagersNoticeTests : EngineTest
         Assert.Equal("Welcome", board[0].m_contentTitle);
         Assert.Equal("The servers are open.", board[0].m_contentList[1]);
 
-        GUIGlobalEventHandler.Instance().OpenPopupMenu();
+        Transform main = View<MainUI>();
+        Assert.True(main.Find("PopupBtn/RedTip").gameObject.activeSelf);
+        Tap(main, "PopupBtn");
+        Assert.False(main.Find("PopupBtn/RedTip").gameObject.activeSelf);
         Assert.Equal(new[] { "Climb the tower", "Double gold all week" }, System.Array.ConvertAll(m_shown, d => d.m_contentTitle));
         Assert.Equal(E_POPUP_PROMOTION_SIGN.NEW, m_shown[0].m_sign);
         Assert.Single(m_pictures);
         Assert.Equal(5, m_pictures[0].m_ID);
         Assert.Equal("picture 101", Picture(m_pictures[0]));
         Assert.Equal("v1", PlayerPrefs.GetString("101"));
+        Tap(View<PopupUI>(), "ExitBtn");
+        Assert.Null(View<PopupUI>());
+
+        // The notice board, in the popup's server layout.
+        Tap(main, "NoticeBtn");
+        PopupUIAccessor popup = View<PopupUI>().GetComponent<PopupUIAccessor>();
+        Assert.True(popup.m_transServerMain.gameObject.activeSelf);
+        Assert.Equal("Welcome", popup.m_lblTitle.text);
+        Assert.Equal("The servers are open.", popup.m_lblServerContent.text);
+        Tap(View<PopupUI>(), "ExitBtn");
+        Assert.Null(View<PopupUI>());
+        Assert.NotNull(View<MainUI>());
     }
 
     [Fact]
