@@ -400,11 +400,12 @@ public partial class GameStateCity : GameStateBase
                     WorldMapManager.Instance().dailyTaskBigID = taskCfg.LevelChapter;
                     WorldMapManager.Instance().OnBeforeShowUIAction = delegate { CloseDailyTasksMenu(false); };
                     HandleOnOpenMapLevelMenu();
-                    // The map menu is opened either way. A message is added only when the task
-                    // level is not open.
+                    // The map menu is opened either way. An open task level is offered for a quick
+                    // sweep; a message tells when it is not open.
                     if (WorldMapManager.Instance().CheckLevelIsOpen(taskCfg.levelID))
                     {
-                        
+                        ComponentSingleton<SpeedySweepUI>.Ins.Show();
+                        GUIGlobalEvent.Instance().SpeedySweepRefreshData(WorldMapManager.Instance().GetLevelMap(WorldMapConfigManager.Instance().FindWorldMapCfgByLevelID(taskCfg.levelID)[0].ID));
                     }
                     else
                     {

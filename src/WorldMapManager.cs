@@ -60,6 +60,7 @@ public class WorldMapManager
     {
         GlobalEvent.Instance().OnInitLevelInfs += HandleOnInitLevelInfs;
         GlobalEvent.Instance().OnRefreshWipOutData += HandleOnRefreshWipOutData;
+        GamePlayEvent.Instance().OnLevelUp += HandleOnLevelUp;
     }
 
     public static WorldMapManager Instance()
@@ -200,6 +201,17 @@ public class WorldMapManager
         if (m_sweepResults.Count == m_sweepCount)
         {
             GUIGlobalEvent.Instance().RefreshWipeOutDatas(new List<GCMobileCopySweepRst>(m_sweepResults), GetLevelMap(m_sweepMapId));
+        }
+    }
+
+    /// <summary>
+    /// The player's level-up (a sweep's experience) ends the sweep dialog.
+    /// </summary>
+    void HandleOnLevelUp(uint uiActorID, uint uiLevel)
+    {
+        if (uiActorID == MyPlayerInfo.Instance().ID)
+        {
+            GUIGlobalEvent.Instance().LevelUpCallBack();
         }
     }
 

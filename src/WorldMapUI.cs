@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The world map's level menu, as the sweep dialogs use it: it sends the sweeps of a level and
-/// tells whether the sweep reward list is to play its animation.
+/// The world map's level menu, as the sweep dialogs use it: it sends the sweeps of a level (a full
+/// bag is offered its cleaning first) and tells whether the sweep reward list is to play its
+/// animation.
 /// </summary>
 public class WorldMapUI : MonoBehaviour
 {
@@ -33,8 +34,23 @@ public class WorldMapUI : MonoBehaviour
             return;
         }
         m_raidMapId = mapId;
+        // A full bag is cleaned first (the sweep dialog closes for it) or swept anyway.
+        if (BagManager.Instance().getEmptySlot() < 0)
+        {
+            GUIHelper.CreateCleanBagHint(1, () =>
+            {
+                GUIGlobalEvent.Instance().HandleCloseUIWhenGotoCleanBag();
+                GUIGlobalEventHandler.Instance().OpenCommonSystemMenu();
+            }, () => Sweep((int)levelId, count, nandu));
+            return;
+        }
+        Sweep((int)levelId, count, nandu);
+    }
+
+    private void Sweep(int levelId, int count, WorldMapManager.ELevelNandu nandu)
+    {
         playWipeOutAnim = true;
         // The world map's difficulties are numbered as the copy difficulties the server takes.
-        WorldMapManager.Instance().HandleWipeOutLevel((int)levelId, count, WorldMapManager.ELevelType.NormalLevel, (EMobileCopyDiffcult)(int)nandu);
+        WorldMapManager.Instance().HandleWipeOutLevel(levelId, count, WorldMapManager.ELevelType.NormalLevel, (EMobileCopyDiffcult)(int)nandu);
     }
 }

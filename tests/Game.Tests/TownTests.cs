@@ -149,6 +149,32 @@ public class TownTests : EngineTest
     }
 
     [Fact]
+    public void AKillTaskOnAnOpenLevelOffersItsQuickSweepWhichALevelUpEnds()
+    {
+        EnterTown(30);
+        Feed(new GCReceiveBagMark() { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
+        // The map's levels, all unlocked.
+        Feed(new GCGetPlayerLevelState());
+        Tap(View<MainUI>(), "DailyTasksBtn");
+        GCGetDailyTaskListRes list = new GCGetDailyTaskListRes() { result = 54800 };
+        list.dailyTaskList.curGirdID = 1;
+        list.dailyTaskList.alreadyAcceptTask.taskID = 2;
+        list.dailyTaskList.alreadyAcceptTask.curTaskStatus = (int)TaskStatusForDailyTask.AcceptTask_DailyTask;
+        Feed(list);
+        EngineLoop.RunFrames(60);
+        Tap(View<DailyTasksUI>(), "Mission/GoToMissionBtn");
+
+        // Task 2 kills monsters in Forest Path (level 1001).
+        Transform sweep = View<SpeedySweepUI>();
+        Assert.Equal("Forest Path", sweep.GetComponent<SpeedySweepAccessor>().m_levelName.text);
+        Tap(sweep, "OneSweepBtn");
+        Assert.Equal(1001u, Sent<CGMobileCopySweepReq>().levelTypeID);
+        Feed(new GCPlayerLevelUp() { playerID = MyPlayerInfo.Instance().ID, curLevel = 31 });
+        Tap(View<MSGBoxUI>(), "ConfirmBtn");
+        Assert.Null(View<SpeedySweepUI>());
+    }
+
+    [Fact]
     public void DevilSquareOpensFromTheActivityHallAndStartsASoloFight()
     {
         EnterTown(30);

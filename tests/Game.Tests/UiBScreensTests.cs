@@ -159,6 +159,7 @@ public class UiBSweepTests : UiBTest
     [Fact]
     public void SpeedySweepShowsItsLevelSweepsAndShowsTheRewardsWithoutGaps()
     {
+        Feed(new GCReceiveBagMark { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
         GameObject view = MenuPlatform.Ins.Show("SpeedySweepUI").GetComponent<SpeedySweepUI>().GetWinObj();
         LevelMap map = WorldMapManager.Instance().GetLevelMap(2);
         GUIGlobalEvent.Instance().SpeedySweepRefreshData(map);
@@ -189,17 +190,21 @@ public class UiBSweepTests : UiBTest
     [Fact]
     public void SweepDialogsCloseOnceTheLevelUpMessageIsConfirmedOrTheBagIsToBeCleaned()
     {
+        // A full bag: the sweep offers the bag's cleaning, for which the dialog closes.
+        GameObject view = MenuPlatform.Ins.Show("SpeedySweepUI").GetComponent<SpeedySweepUI>().GetWinObj();
+        GUIGlobalEvent.Instance().SpeedySweepRefreshData(WorldMapManager.Instance().GetLevelMap(2));
+        Click(view, "OneSweepBtn");
+        Assert.True(ComponentSingleton<SpeedySweepUI>.Ins.IsShow);
+        Click(ComponentSingleton<MSGBoxUI>.Ins.GetWinObj(), "ConfirmBtn");
+        Assert.False(ComponentSingleton<SpeedySweepUI>.Ins.IsShow);
+
         MenuPlatform.Ins.Show("SpeedySweepUI");
         ComponentSingleton<SweepRewardUI>.Ins.Show();
-        GUIGlobalEvent.Instance().LevelUpCallBack();
+        Feed(new GCPlayerLevelUp { playerID = MyPlayerInfo.Instance().ID, curLevel = 2 });
         Assert.True(ComponentSingleton<SpeedySweepUI>.Ins.IsShow);
         Click(ComponentSingleton<MSGBoxUI>.Ins.GetWinObj(), "ConfirmBtn");
         Assert.False(ComponentSingleton<SpeedySweepUI>.Ins.IsShow);
         Assert.False(ComponentSingleton<SweepRewardUI>.Ins.IsShow);
-
-        MenuPlatform.Ins.Show("SpeedySweepUI");
-        GUIGlobalEvent.Instance().HandleCloseUIWhenGotoCleanBag();
-        Assert.False(ComponentSingleton<SpeedySweepUI>.Ins.IsShow);
     }
 }
 
