@@ -129,8 +129,8 @@ public class ArenaUI : UILogicBase<ArenaUI>
     }
 
     /// <summary>
-    /// A failed match goes back to the main page; a found one keeps the rival shown and can no longer
-    /// be cancelled.
+    /// A failed match goes back to the main page; a found one keeps the rival shown, can no longer
+    /// be cancelled, and enters the fray (the arena is the page to come back to).
     /// </summary>
     private void RefreshPVPMatchEnd(bool matched, string roleOpenID)
     {
@@ -140,6 +140,7 @@ public class ArenaUI : UILogicBase<ArenaUI>
             return;
         }
         GUIHelper.ShowActive(m_accessor.m_CancelMatchBtn.transform, false);
+        GUIGlobalEventHandler.Instance().StartPVPEnterFray();
     }
 
     private void RefreshPVPRibalHeroInfo(E_JOB_TYPE job, string roleName, ushort roleLevel, int fightForce, uint winNum, uint lostNum, ushort curScore)

@@ -134,9 +134,13 @@ public class GoldenCastleUI : UILogicBase<GoldenCastleUI>
         }
     }
 
+    /// <summary>
+    /// Back on the castle page, the castle is asked for again (as the dungeon page asks its bosses).
+    /// </summary>
     private void CastlePageBtnOnClick()
     {
         CurrUIindex = PAGE_CASTLE;
+        GUIGlobalEventHandler.Instance().GetGoldenCastleInfo();
     }
 
     private void DungeonPageBtnOnClick()

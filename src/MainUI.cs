@@ -7,7 +7,7 @@ using UnityEngine;
 /// and the buttons into every menu and activity (the managers' screens open through their OnEnter),
 /// with the entries the server opens for a while (union boss or dungeon boss, union fight, world
 /// boss, buy limit). Each time it opens it tells the
-/// game (OnOpenMainUIBC).
+/// game (OnOpenMainUIBC) and has the routine tasks' mark worked out again.
 /// </summary>
 public class MainUI : UILogicBase<MainUI>
 {
@@ -81,6 +81,7 @@ public class MainUI : UILogicBase<MainUI>
     protected override void OnShowActive()
     {
         GUIGlobalEventHandler.Instance().OnOpenMainUIBC();
+        GUIGlobalEventHandler.Instance().ExamineRoutineTaskRedTip();
     }
 
     protected override void DestroyMenuProc()

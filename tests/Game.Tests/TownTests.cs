@@ -197,13 +197,17 @@ public class TownTests : EngineTest
     {
         EnterTown(30);
         GUIGlobalEventHandler.Instance().intoCastleUI(0);
-        Sent<CGGoldenHallInfoReq>();
+        CGGoldenHallInfoReq asked = Sent<CGGoldenHallInfoReq>();
         GCGoldenHallInfoRst hall = new GCGoldenHallInfoRst();
         hall.goldenHallInfo.guardUnionID = 9;
         hall.goldenHallInfo.guardUnionName = "Lions";
         Feed(hall);
         Transform view = View<GoldenCastleUI>();
         Assert.Equal("Lions", Label(view, "Castle/GuardUnion"));
+        // Back from the dungeon page, the castle is asked for again.
+        Tap(view, "DungeonPageBtn");
+        Tap(view, "CastlePageBtn");
+        Sent(asked);
 
         Tap(view, "Castle/StartWarBtn");
         Assert.Equal(2u, Sent<CGMobileCopyTeamReq>().copyTypeID);
