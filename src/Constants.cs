@@ -248,6 +248,7 @@ public static class Constants
     public const ushort GE_COMPLEXITEM_NOTI = 2200;
     public const ushort GE_GLOBALEVENT_NTF = 2201;
     public const ushort GE_PICKGLOBAL_REWARD_RST = 2202;
+    public const ushort CG_MOBILE_PICK_GLOBAL_REWARD_REQ = GE_PICKGLOBAL_REWARD_RST;
     public const ushort GC_SYSTEM_BROADCAST = 2203;
     public const ushort GC_USE_SMASH_EGG_RST = 2204;
     public const ushort GC_FIGHTING_RANK_LIST_RST = 2205;
@@ -275,6 +276,7 @@ public static class Constants
     public const ushort GC_GET_REWARD_TOREACHLEVEL_RES = 2227;
     public const ushort GC_RECEIVE_REACHLEVEL_GIFT_RES = 2228;
     public const ushort GC_ITEM_UP_REWARD_INFO = 2229;
+    public const ushort CG_MOBILE_ITEM_UP_REWARD_INFO_REQ = GC_ITEM_UP_REWARD_INFO;
     public const ushort GC_PICK_ITEM_UP_REWARD_RES = 2230;
     public const ushort GC_REFRESH_COPY_LEVEL_STATUS_RES = 2231;
     public const ushort GC_ADD_COPY_LEVEL_CHALLENGE_RES = 2232;
@@ -290,6 +292,7 @@ public static class Constants
     public const ushort GC_GET_VALUABLE_IN_DAILY_BOX_RES = 2242;
     public const ushort GC_ADD_DICE_COUNT_RES = 2243;
     public const ushort GC_FIGHTING_DEFEAT_RATE_RST = 2244;
+    public const ushort CG_MOBILE_FIGHTING_DEFEAT_RATE_REQ = GC_FIGHTING_DEFEAT_RATE_RST;
     public const ushort GC_MOBILE_LOCK_CHAT_LEFT_TIME_CHANGE = 2245;
     public const ushort GC_MOBILE_LOCK_CHAT_LEFT_TIME_INFO = 2246;
     public const ushort GC_PVP_FIGHT_END_NTF = 2247;

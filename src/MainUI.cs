@@ -7,7 +7,7 @@ using UnityEngine;
 /// and the buttons into every menu and activity (the managers' screens open through their OnEnter),
 /// with the entries the server opens for a while (union boss or dungeon boss, union fight, world
 /// boss, buy limit). Each time it opens it tells the
-/// game (OnOpenMainUIBC).
+/// game (OnOpenMainUIBC) and has the routine tasks' mark worked out again.
 /// </summary>
 public class MainUI : UILogicBase<MainUI>
 {
@@ -75,12 +75,14 @@ public class MainUI : UILogicBase<MainUI>
         ge.OnGetDialogBtnIsShow += GetDialogBtnIsShow;
         ge.OnRoutineMissionTip += RoutineMissionTip;
         GlobalEvent.Instance().OnVipLevelChangeDelegate += RefreshVIPInfo;
+        ge.OnPopupRedTip += PopupRedTip;
         OnShowActive();
     }
 
     protected override void OnShowActive()
     {
         GUIGlobalEventHandler.Instance().OnOpenMainUIBC();
+        GUIGlobalEventHandler.Instance().ExamineRoutineTaskRedTip();
     }
 
     protected override void DestroyMenuProc()
@@ -103,6 +105,7 @@ public class MainUI : UILogicBase<MainUI>
         ge.OnGetDialogBtnIsShow -= GetDialogBtnIsShow;
         ge.OnRoutineMissionTip -= RoutineMissionTip;
         GlobalEvent.Instance().OnVipLevelChangeDelegate -= RefreshVIPInfo;
+        ge.OnPopupRedTip -= PopupRedTip;
         m_missionGuide = null;
         base.DestroyMenuProc();
     }
@@ -246,6 +249,25 @@ public class MainUI : UILogicBase<MainUI>
     private void RoutineMissionTip(bool show)
     {
         GUIHelper.ShowActive(m_accessor.m_RoutineTaskRedTip, show);
+    }
+
+    /// <summary>
+    /// New activities wait on the popup button (a first login gets this mark instead of the popups).
+    /// </summary>
+    private void PopupRedTip(bool show)
+    {
+        GUIHelper.ShowActive(m_accessor.m_PopupRedTip, show);
+    }
+
+    private void PopupBtnOnClick()
+    {
+        GUIHelper.ShowActive(m_accessor.m_PopupRedTip, false);
+        GUIGlobalEventHandler.Instance().OpenPopupMenu();
+    }
+
+    private void NoticeBtnOnClick()
+    {
+        NoticeManager.Instance().ShowNoticeBoard();
     }
 
     /// <summary>

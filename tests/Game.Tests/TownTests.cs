@@ -120,6 +120,61 @@ public class TownTests : EngineTest
     }
 
     [Fact]
+    public void AReachedChestOpensOnItsItemsAndTheBoardLeavesForTheMainScreen()
+    {
+        EnterTown(30);
+        Tap(View<MainUI>(), "DailyTasksBtn");
+        GCGetDailyTaskListRes list = new GCGetDailyTaskListRes() { result = 54800 };
+        list.dailyTaskList.curGirdID = 1;
+        list.dailyTaskList.round = 1;
+        list.dailyTaskList.roundValuableBox[0].canRev = true;
+        Feed(list);
+        Transform view = View<DailyTasksUI>();
+        EngineLoop.RunFrames(60);
+
+        Tap(view, "Chests/chests_0");
+        Assert.Equal(0u, Sent<CGGetValuableBoxInDailyBoxReq>().round);
+        Assert.True(ComponentSingleton<GetItemUI>.Ins.IsSkipQueue);
+        Feed(new GCGetValuableBoxInDailyBoxRes() { result = 54800 });
+        OpenAwardBoxAnim opening = view.GetComponentInChildren<OpenAwardBoxAnim>();
+        UIVisitor item = Assert.Single(opening.m_itemGrid.GetComponentsInChildren<UIVisitor>());
+        Assert.Equal("2", item.labels[0].text);
+        Assert.False(ComponentSingleton<GetItemUI>.Ins.IsSkipQueue);
+        Tap(opening.gameObject);
+        Assert.False(opening.gameObject.activeSelf);
+
+        Tap(view, "ExitMenuBtn");
+        Assert.Null(View<DailyTasksUI>());
+        Assert.NotNull(View<MainUI>());
+    }
+
+    [Fact]
+    public void AKillTaskOnAnOpenLevelOffersItsQuickSweepWhichALevelUpEnds()
+    {
+        EnterTown(30);
+        Feed(new GCReceiveBagMark() { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
+        // The map's levels, all unlocked.
+        Feed(new GCGetPlayerLevelState());
+        Tap(View<MainUI>(), "DailyTasksBtn");
+        GCGetDailyTaskListRes list = new GCGetDailyTaskListRes() { result = 54800 };
+        list.dailyTaskList.curGirdID = 1;
+        list.dailyTaskList.alreadyAcceptTask.taskID = 2;
+        list.dailyTaskList.alreadyAcceptTask.curTaskStatus = (int)TaskStatusForDailyTask.AcceptTask_DailyTask;
+        Feed(list);
+        EngineLoop.RunFrames(60);
+        Tap(View<DailyTasksUI>(), "Mission/GoToMissionBtn");
+
+        // Task 2 kills monsters in Forest Path (level 1001).
+        Transform sweep = View<SpeedySweepUI>();
+        Assert.Equal("Forest Path", sweep.GetComponent<SpeedySweepAccessor>().m_levelName.text);
+        Tap(sweep, "OneSweepBtn");
+        Assert.Equal(1001u, Sent<CGMobileCopySweepReq>().levelTypeID);
+        Feed(new GCPlayerLevelUp() { playerID = MyPlayerInfo.Instance().ID, curLevel = 31 });
+        Tap(View<MSGBoxUI>(), "ConfirmBtn");
+        Assert.Null(View<SpeedySweepUI>());
+    }
+
+    [Fact]
     public void DevilSquareOpensFromTheActivityHallAndStartsASoloFight()
     {
         EnterTown(30);
@@ -142,13 +197,17 @@ public class TownTests : EngineTest
     {
         EnterTown(30);
         GUIGlobalEventHandler.Instance().intoCastleUI(0);
-        Sent<CGGoldenHallInfoReq>();
+        CGGoldenHallInfoReq asked = Sent<CGGoldenHallInfoReq>();
         GCGoldenHallInfoRst hall = new GCGoldenHallInfoRst();
         hall.goldenHallInfo.guardUnionID = 9;
         hall.goldenHallInfo.guardUnionName = "Lions";
         Feed(hall);
         Transform view = View<GoldenCastleUI>();
         Assert.Equal("Lions", Label(view, "Castle/GuardUnion"));
+        // Back from the dungeon page, the castle is asked for again.
+        Tap(view, "DungeonPageBtn");
+        Tap(view, "CastlePageBtn");
+        Sent(asked);
 
         Tap(view, "Castle/StartWarBtn");
         Assert.Equal(2u, Sent<CGMobileCopyTeamReq>().copyTypeID);
@@ -499,6 +558,51 @@ public class TownTests : EngineTest
         Feed(new GCMobileGetActionPointUpdateTime() { nextAddOnePointTime = 120 });
         EngineLoop.RunFrame();
         Assert.Equal("02:59", Label(main, "m_ActionPointTimeLabel"));
+    }
+
+    [Fact]
+    public void EachPurchaseOfActionPointsCostsTheNextRowAndWithoutCrystalsThePayScreenListsTheCards()
+    {
+        EnterTown(30);
+        Transform main = View<MainUI>();
+        MyPlayerInfo.Instance().MyAssetProperty.blue_crystal = 50;
+        // Rows of 20, 40 and 80 crystals: the server's count of purchases picks the row.
+        for (uint bought = 0; bought < 2; bought++)
+        {
+            Tap(main, "AddActionPointBtn");
+            Assert.Equal(bought.ToString(), Label(View<ActionPointUI>(), "BuyTimes"));
+            Tap(View<ActionPointUI>(), "ConfirmBtn");
+            Assert.True(RunUntil(() => Got<CGAddActionPointByCrystal>().Count == bought + 1));
+            Feed(new GCGetAddActionPointStatusRes() { alreadyUseNum = bought + 1 });
+        }
+        Tap(main, "AddActionPointBtn");
+        Tap(View<ActionPointUI>(), "ConfirmBtn");
+        Transform pay = View<GamePayUI>();
+        Assert.NotNull(pay);
+        GCGetRechargeListRst cards = new GCGetRechargeListRst() { validEleNum = 1 };
+        cards.rechargeList[0].getCrystal = 60;
+        cards.rechargeList[0].needMoney = 30;
+        Feed(cards);
+        Assert.Equal("60", Label(pay, "Cards/0/Crystal"));
+        Tap(pay, "Cards/0");
+        Assert.Equal(0, Sent<CGBeforeRechargeNoti>().cardID);
+        Tap(pay, "CloseBtn");
+        Assert.Null(View<GamePayUI>());
+        Assert.Equal(2, Got<CGAddActionPointByCrystal>().Count);
+        Assert.NotNull(View<MainUI>());
+    }
+
+    [Fact]
+    public void TheLoginGiftsPreviewADaysEquipmentOnThePlayersOwnFigure()
+    {
+        EnterTown();
+        TotalLoginManager.Instance().OnEnter();
+        Feed(new GCGetLoginSevenGiftStatusRes { result = 1u << 16 });
+        Tap(View<TotalLoginUI>(), "Strip/Day1");
+        Actor figure = Assert.Single(Object.FindObjectsOfType<Actor>(), a => a.PlayerType == EPlayerType.LocalUI);
+        Tap(View<TotalLoginUI>(), "CloseButton");
+        Assert.Null(View<TotalLoginUI>());
+        Assert.True(figure == null);
     }
 
     [Fact]
