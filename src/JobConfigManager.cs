@@ -1,15 +1,19 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The job table, loaded on the first Instance() call and looked up by job ID or job kind.
+/// The job table and its job level table, loaded on the first Instance() call and looked up by job ID
+/// or job kind, and by job ID and level.
 /// </summary>
 public class JobConfigManager
 {
     private const string CSV_PATH = "job_mobile";
+    public const string LEVEL_CSV_PATH = "jobLevel_mobile";
 
     private static JobConfigManager ms_Instance;
 
     private Dictionary<int, JobConfig> m_Dict = new Dictionary<int, JobConfig>();
+
+    private Dictionary<long, JobLevelConfig> m_LevelDict = new Dictionary<long, JobLevelConfig>();
 
     public static JobConfigManager Instance()
     {
@@ -36,6 +40,27 @@ public class JobConfigManager
             cfg.VoiceDie2 = sc["VoiceDie2"];
             m_Dict[cfg.JobID] = cfg;
         }
+        foreach (SingleContent sc in CSVHelper.ReadConfigFromCSV(LEVEL_CSV_PATH, true))
+        {
+            JobLevelConfig cfg = new JobLevelConfig();
+            cfg.JobID = int.Parse(sc["JobID"]);
+            cfg.Level = int.Parse(sc["Level"]);
+            cfg.MaxHP = float.Parse(sc["MaxHP"]);
+            cfg.MaxMP = float.Parse(sc["MaxMP"]);
+            cfg.AtkFinal = float.Parse(sc["AtkFinal"]);
+            cfg.Hit = float.Parse(sc["Hit"]);
+            m_LevelDict[((long)cfg.JobID << 32) + cfg.Level] = cfg;
+        }
+    }
+
+    /// <summary>
+    /// Null for an unknown job ID or a level the table does not hold.
+    /// </summary>
+    public JobLevelConfig GetJobLevelConfig(int iJobID, int iLevel)
+    {
+        JobLevelConfig cfg;
+        m_LevelDict.TryGetValue(((long)iJobID << 32) + iLevel, out cfg);
+        return cfg;
     }
 
     /// <summary>

@@ -84,6 +84,12 @@ public class Monster : Actor
         {
             _Init();
         }
+        else
+        {
+            // A pooled monster may come back as another monster of the same model.
+            _InitProperty();
+            _InitActorData();
+        }
         IsAlive = true;
         IsInUse = true;
         InQTE = false;
@@ -245,7 +251,7 @@ public class Monster : Actor
 
     protected override void _InitProperty()
     {
-        m_Property = new MonsterProperty(m_ActorConfig);
+        m_Property = new MonsterProperty(m_ActorConfig, MonsterCfg);
         if (InitMaxHP > 0)
         {
             m_Property.setProperty(E_PROPERTY_ITEM_TYPE.BASE, E_PROPERTY.MAX_HP, InitMaxHP, true);

@@ -1,6 +1,6 @@
 /// <summary>
 /// One monster of the monster table (MonsterConfigManager): its name, rank and level, its actor
-/// model, the experience it gives, its skills and the QTE its boss fight plays.
+/// model, the experience it gives, its skills, the QTE its boss fight plays and its base properties.
 /// </summary>
 public class MonsterConfig
 {
@@ -20,4 +20,11 @@ public class MonsterConfig
     /// The skills its AI casts, the basic attack first.
     /// </summary>
     public uint[] Skills;
+    /// <summary>
+    /// Its base properties (MonsterProperty puts them into BASE).
+    /// </summary>
+    public float MaxHP;
+    public float MaxMP;
+    public float AtkFinal;
+    public float Hit;
 }

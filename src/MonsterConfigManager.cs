@@ -37,6 +37,10 @@ public class MonsterConfigManager
             cfg.RingScale = float.Parse(sc["RingScale"]);
             cfg.QteID = int.Parse(sc["QteID"]);
             cfg.Skills = CSVHelper.ArrayDataConvertToUint(CSVHelper.ConvertToArrayData(sc["Skills"]));
+            cfg.MaxHP = float.Parse(sc["MaxHP"]);
+            cfg.MaxMP = float.Parse(sc["MaxMP"]);
+            cfg.AtkFinal = float.Parse(sc["AtkFinal"]);
+            cfg.Hit = float.Parse(sc["Hit"]);
             m_Dict[cfg.ID] = cfg;
         }
     }

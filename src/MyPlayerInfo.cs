@@ -138,13 +138,15 @@ public class MyPlayerInfo : PlayerInfo
     }
 
     /// <summary>
-    /// The player's own level-up: the stored level follows it before the town and the level read it.
+    /// The player's own level-up: the stored level and the properties of the new level follow it before
+    /// the town and the level read them.
     /// </summary>
     private void HandleOnLevelUp(uint uiActorID, uint uiLevel)
     {
         if (uiActorID == ID)
         {
             Level = (int)uiLevel;
+            UpdateActorProperty();
         }
     }
 

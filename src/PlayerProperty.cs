@@ -1,5 +1,6 @@
 /// <summary>
-/// A player's properties. The added layers (base, equipment, refining, guardian, title,
+/// A player's properties: the base layer is the job's row of the job level table for the player's
+/// level, with the walking speed of the job's model. The added layers (base, equipment, refining, guardian, title,
 /// supplication, the pet's share) are summed, raised by the scale layers (percent) and by the
 /// player's energy into STATIC (and STATICFINAL); FINAL is STATIC plus the buffs. Writing a layer
 /// works its property out again.
@@ -20,26 +21,37 @@ public class PlayerProperty : ActorProperty
 
     private float m_fEnergy = 1.0f;
 
+    private JobConfig m_JobCfg;
+
     /// <summary>
-    /// The base speed is the walking speed of the job's model.
+    /// Starts at level 1 of the job.
     /// </summary>
     public PlayerProperty(JobConfig jobCfg)
     {
+        m_JobCfg = jobCfg;
         ActorConfig actorCfg = jobCfg != null ? ActorConfigManager.Instance().GetActorConfig(jobCfg.ActorCfgID) : null;
         if (actorCfg != null)
         {
             m_base.setProperty(E_PROPERTY.SPEED, actorCfg.Speed);
         }
-        relcaculateAll();
+        upgradeLevel(1);
     }
 
     /// <summary>
-    /// Works every property out again with the energy the player fights with (1: full strength);
-    /// the level adds nothing of its own, as no growth table comes with the job.
+    /// Takes the base properties of the job at this level and works every property out again with
+    /// the energy the player fights with (1: full strength).
     /// </summary>
     public override void upgradeLevel(int level, float fEnergy = 1.0f)
     {
         m_fEnergy = fEnergy;
+        JobLevelConfig cfg = m_JobCfg != null ? JobConfigManager.Instance().GetJobLevelConfig(m_JobCfg.JobID, level) : null;
+        if (cfg != null)
+        {
+            m_base.setProperty(E_PROPERTY.MAX_HP, cfg.MaxHP);
+            m_base.setProperty(E_PROPERTY.MAX_MP, cfg.MaxMP);
+            m_base.setProperty(E_PROPERTY.ATK_FINAL, cfg.AtkFinal);
+            m_base.setProperty(E_PROPERTY.HIT, cfg.Hit);
+        }
         relcaculateAll();
     }
 

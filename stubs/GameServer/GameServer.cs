@@ -36,10 +36,25 @@ public class GameServer
     private readonly List<GameServerSession> m_sessions = new List<GameServerSession>();
     private readonly Dictionary<string, List<BasicRoleInfo_CSharp>> m_roles = new Dictionary<string, List<BasicRoleInfo_CSharp>>();
     private uint m_nextID = 10000;
+    // A role's max HP and MP by its job kind and level: the rows of the game's job level table.
+    private readonly Dictionary<string, uint[]> m_hpMp = new Dictionary<string, uint[]>();
 
     public GameServer(int port = DEFAULT_PORT)
     {
         m_listener = new TcpListener(IPAddress.Loopback, port);
+        Dictionary<string, string> jobKinds = new Dictionary<string, string>();
+        foreach (SingleContent sc in CSVHelper.ReadConfigFromCSV("job_mobile"))
+        {
+            jobKinds[sc["JobID"]] = sc["JobType"];
+        }
+        foreach (SingleContent sc in CSVHelper.ReadConfigFromCSV(JobConfigManager.LEVEL_CSV_PATH))
+        {
+            string kind;
+            if (jobKinds.TryGetValue(sc["JobID"], out kind))
+            {
+                m_hpMp[kind + "/" + sc["Level"]] = new uint[] { (uint)float.Parse(sc["MaxHP"]), (uint)float.Parse(sc["MaxMP"]) };
+            }
+        }
     }
 
     public int Port
@@ -147,6 +162,15 @@ public class GameServer
     internal uint NewID()
     {
         return Interlocked.Increment(ref m_nextID);
+    }
+
+    /// <summary>
+    /// The role's max HP and MP (0 for a level the table does not hold).
+    /// </summary>
+    internal uint[] HpMpOf(BasicRoleInfo_CSharp role)
+    {
+        uint[] hpMp;
+        return m_hpMp.TryGetValue(role.roleClass + "/" + role.roleLevel, out hpMp) ? hpMp : new uint[2];
     }
 
     internal List<BasicRoleInfo_CSharp> RolesOf(string account)

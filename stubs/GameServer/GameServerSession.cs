@@ -302,7 +302,8 @@ internal class GameServerSession
     }
 
     /// <summary>
-    /// Sends what the client needs to enter the town: the selection result, the role's detail,
+    /// Sends what the client needs to enter the town: the selection result, the role's detail (full
+    /// HP and MP of its job at its level),
     /// its bags (the equipment's list lets the town spawn the hero), the map entry and the switch
     /// to the town level.
     /// </summary>
@@ -323,6 +324,9 @@ internal class GameServerSession
         GCRoleDetailInfo detail = new GCRoleDetailInfo();
         detail.roleID = m_playerID;
         detail.detailRoleInfo.basicInfo = role;
+        uint[] hpMp = m_server.HpMpOf(role);
+        detail.detailRoleInfo.curHp = detail.detailRoleInfo.maxHp = hpMp[0];
+        detail.detailRoleInfo.curMp = detail.detailRoleInfo.maxMp = hpMp[1];
         Send(detail);
         _SendBag(BagType.EquipBlob);
         _SendBag(BagType.Bag_Normal);

@@ -17,11 +17,12 @@ public class WorldActorTests : WorldLevelTests
         Assert.Equal(165f, prop.getStaticProperty(E_PROPERTY.ATK), 3);
         Assert.Equal(185f, hero.GetFinalProperty(E_PROPERTY.ATK), 3);
 
+        // The warrior's own hit rate is 0.05.
         prop.setProperty(E_PROPERTY_ITEM_TYPE.EQUIP, E_PROPERTY.HIT, 0.9f);
         prop.setProperty(E_PROPERTY_ITEM_TYPE.BUFF, E_PROPERTY.HIT, 0.1f);
-        Assert.Equal(1f, prop.getFinalProperty(E_PROPERTY.HIT), 3);
+        Assert.Equal(1.05f, prop.getFinalProperty(E_PROPERTY.HIT), 3);
         prop.EnableStaticFinal = true;
-        Assert.Equal(0.9f, prop.getFinalProperty(E_PROPERTY.HIT), 3);
+        Assert.Equal(0.95f, prop.getFinalProperty(E_PROPERTY.HIT), 3);
         Assert.Equal(185f, prop.getFinalProperty(E_PROPERTY.ATK), 3);
         Assert.Equal(1f, prop.getFinalProperty(E_PROPERTY.MP_CONSUME));
     }

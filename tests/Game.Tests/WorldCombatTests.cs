@@ -71,38 +71,40 @@ public class WorldCombatTests : WorldLevelTests
     }
 
     [Fact]
-    public void AMissArmsTheDodgersCounterAndShowsAsAMissOverTheFoe()
+    public void AMissArmsTheDodgersCounterAndShowsOverTheDodger()
     {
         LocalPlayer hero = EnterLevel();
-        Monster goblin = Spawn(1, new Vector3(0, 0, 2), 2, 1000);
+        // The supply cart's row has no hit rate.
+        Monster cart = Spawn(4, new Vector3(0, 0, 2), 2, 1000);
         EngineLoop.RunFrame();
-        goblin.FirstVisibled();
-        goblin.SetInputPaused(true);
+        cart.FirstVisibled();
+        cart.SetInputPaused(true);
         ReactSkillConfig slash = SkillConfigManager.Instance().GetSkillConfig(10001);
+        int iHP = hero.ActorData.HP;
 
-        Assert.False(BattleHelper.DoCombatSkillEffect(hero, slash, new SkillDamageRegionFan(hero.Position, Vector3.forward, 3, 120)));
-        Assert.True(goblin.ActorData.InDodge);
-        Assert.Equal(1000, goblin.ActorData.HP);
+        Assert.False(BattleHelper.DoCombatSkillEffect(cart, slash, new SkillDamageRegionFan(cart.Position, Vector3.back, 3, 120)));
+        Assert.True(hero.ActorData.InDodge);
+        Assert.Equal(iHP, hero.ActorData.HP);
         Assert.NotNull(Object.FindObjectOfType<BattleHUDUIHurt>());
 
-        Gear(goblin, E_PROPERTY.HIT, 1f);
-        Gear(goblin, E_PROPERTY.COUNTER_ATTACK, 1f);
-        Assert.True(BattleHelper.DoCombatSkillEffect(goblin, slash, new SkillDamageRegionFan(goblin.Position, Vector3.back, 3, 120)));
-        Assert.False(goblin.ActorData.InDodge);
-        Assert.InRange(1000 - hero.ActorData.HP, 18, 45);
+        // The level 10 warrior's slash: 10 + his attack of 100, four times with the counter.
+        Gear(hero, E_PROPERTY.COUNTER_ATTACK, 3f);
+        Assert.True(BattleHelper.DoCombatSkillEffect(hero, slash, new SkillDamageRegionFan(hero.Position, Vector3.forward, 3, 120)));
+        Assert.False(hero.ActorData.InDodge);
+        Assert.InRange(1000 - cart.ActorData.HP, 418, 924);
     }
 
     [Fact]
     public void DamageIsHitOrMissThenCriticalThenBlockedWithAFivePercentSpread()
     {
+        // The level 10 warrior's attack is 100; the supply cart has no hit rate.
         LocalPlayer hero = EnterLevel();
         Monster goblin = Spawn(1, new Vector3(0, 0, 20), 2, 1000);
+        Monster cart = Spawn(4, new Vector3(0, 0, 25), 2, 1000);
         EngineLoop.RunFrame();
-        Gear(hero, E_PROPERTY.ATK_FINAL, 100f);
         Gear(goblin, E_PROPERTY.TOUGH, 100000f);
-        Assert.False(DamageCalculator.CalculateAttackDamage(hero, goblin).bHit);
+        Assert.False(DamageCalculator.CalculateAttackDamage(cart, goblin).bHit);
 
-        Gear(hero, E_PROPERTY.HIT, 1f);
         int iCrits = 0;
         for (int i = 0; i < 300; i++)
         {
