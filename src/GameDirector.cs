@@ -96,6 +96,9 @@ public class GameDirector : MonoBehaviour
         // The player's settings block comes from the server at login.
         TSingleton<ClientSpaceInfo>.Instance();
 
+        // The money and experience a level the client runs gives are dropped and counted from now on.
+        TSingleton<LocalLevelDropManager>.Instance();
+
         // The game server login: the RSA key is made on a worker thread meanwhile; each connect
         // logs in with the server group's guest account (registering one first if there is none),
         // then selects the role or creates one.

@@ -704,6 +704,7 @@ public partial class GameStateCity : GameStateBase
         m_dictTeamate.Clear();
         m_iPlayeyIdx = 0;
         m_iLevelID = cache_worldMapCfg.LevelID;
+        WorldMapManager.Instance().CurBigid = cache_worldMapCfg.ID;
 
         // If the team menu is closed, the join waits until it opens; if it is open, the join is
         // sent at once.

@@ -108,7 +108,8 @@ public class SynchronizerReceiver : InputHandler
             m_Direction = q * Vector3.forward;
         }
 
-        m_ActorEvent.RequestMove( m_Direction, m_OwnerActor.Speed );
+        // The remote actor walks on at the speed it reported until its next move.
+        m_ActorEvent.RequestMove( m_Direction, fSpeed );
     }
 
     //---------------------------------------------------------------------

@@ -40,6 +40,7 @@ public class SynchronizerSender
             m_bStopMove = true;
         }
         m_Direction = direction;
+        m_fSpeed = fSpeed;
     }
 
     //---------------------------------------------------------------------
@@ -83,7 +84,7 @@ public class SynchronizerSender
             Quaternion q = Quaternion.LookRotation( m_Direction );
             q.ToAngleAxis( out fAngle, out vAxis );
 
-            fSpeed = m_NavMeshAgent.speed;
+            fSpeed = m_fSpeed;
         }
         if( vAxis.y < 0 )
             fAngle = 360 - fAngle;
@@ -158,6 +159,8 @@ public class SynchronizerSender
 
     private bool m_bStopMove = false;
     private Vector3 m_Direction = Vector3.zero;
+    // The speed the actor was asked to move at, which goes with its heading.
+    private float m_fSpeed = 0;
     private float m_fError = 0;
     private float m_fSendAngle = 0;
     private float m_fSendElapsed = 0;

@@ -72,11 +72,12 @@ public class WorldMapManager
     }
 
     /// <summary>
-    /// The chapter the map shows.
+    /// The chapter the map shows: the world map entry whose copy the team match is for.
     /// </summary>
     public int CurBigid
     {
         get { return m_curBigId; }
+        set { m_curBigId = value; }
     }
 
     public void OnEnter()

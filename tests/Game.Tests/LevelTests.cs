@@ -81,6 +81,12 @@ public class LevelTests : LevelTest
         move.moveInfo.stPt = Vec(30, 0);
         Feed(move);
         Assert.Equal(30f, ally.Position.x, 1);
+        // From there it walks on along its heading at the speed it reported, until its next move.
+        move.moveInfo.speed = 150;
+        move.moveInfo.direction = 16383;
+        Feed(move);
+        Wait(2);
+        Assert.InRange(ally.Position.x, 32.5f, 33.5f);
 
         // The server's hurt: the HP it counts, and the attacker turns on the one it hit; the server's
         // echo of the local player's own hit is left alone (this client worked it out).
@@ -101,6 +107,19 @@ public class LevelTests : LevelTest
         EngineLoop.RunFrame();
         Assert.Null(ActorManager.Instance().GetRemotePlayer(501));
         Assert.True(PlayerInfoManager.Instance().GetPlayerInfo(501).IsLeaved);
+    }
+
+    [Fact]
+    public void TheHerosMovesGoToTheServerWithTheSpeedHeWalksAt()
+    {
+        EnterTown(30);
+        EnterLevel(1001);
+        // The map entry says the level is not solo: the hero's moves go out.
+        Feed(new GCEnterMap() { playerID = MyPlayerInfo.Instance().ID, mapID = 1001 });
+        WorldLevelTests.Stick(100, 0);
+        Assert.True(RunUntil(() => Got<CGMobileMoveInfo>().Exists(m => m.moveInfo.speed > 0)));
+        Assert.Equal(600, Got<CGMobileMoveInfo>().Find(m => m.moveInfo.speed > 0).moveInfo.speed);
+        WorldLevelTests.Release();
     }
 
     [Fact]

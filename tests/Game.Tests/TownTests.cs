@@ -369,6 +369,10 @@ public class TownTests : EngineTest
         Assert.Equal(55u, req.inviteCopyTeamID);
         Transform view = View<TeamMatchUI>();
         Assert.Equal("Forest Camp", Label(view, "CopyName"));
+        // The screen is for the joined team's copy: an invite from it asks for the same copy.
+        Wait(1);
+        Tap(view, "InviteWorldBtn");
+        Assert.Equal(1002u, Sent(req).copyTypeID);
 
         Feed(new GCMobileCopyTeamRst() { rstType = (uint)ECopyTeamRstType.ECopyTeamTeamQueuing, copyTypeID = 1002, copyTeamID = 55, isInviteMode = true, isAcceptInvite = true, countdownOfCopyStart = 30 });
         GCMobileCopyTeamInfoChg leader = new GCMobileCopyTeamInfoChg() { copyTypeID = 1002, copyTeamID = 55 };

@@ -83,7 +83,7 @@ public abstract class WorldLevelTests : EngineTest
     }
 
     // A finger on the left half of the screen, dragged by (dx, dy) pixels: the battle stick.
-    protected static void Stick(float dx, float dy)
+    internal static void Stick(float dx, float dy)
     {
         Input.SetMousePosition(new Vector3(100, 100, 0));
         Input.SetMouseButton(0, true);
@@ -91,7 +91,7 @@ public abstract class WorldLevelTests : EngineTest
         Input.SetMousePosition(new Vector3(100 + dx, 100 + dy, 0));
     }
 
-    protected static void Release()
+    internal static void Release()
     {
         Input.SetMouseButton(0, false);
     }
