@@ -6,7 +6,7 @@ using UnityEngine;
 /// The battle's overlay: a HUD (HP bar, name, damage numbers) over each fighter, the status popups
 /// (block, dodge, immune, miss), the low-MP and low-HP warnings, the loot labels, the boss's HP bar,
 /// the combo count, the arrows at the screen's edge pointing to enemies and PVP targets off screen,
-/// the revive countdown and the boss death flash.
+/// the revive countdown, the boss death flash, and the boss fights' buff buttons and quiz countdown.
 /// </summary>
 public class BattleHUDUI : UILogicBase<BattleHUDUI>
 {
@@ -91,6 +91,10 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
         ge.OnAddComobo += AddComobo;
         ge.OnResetComobo += ResetComobo;
         ge.OnRefreshMiddleHp += RefreshMiddleHp;
+        ge.OnSetBuffBuyBtnEnable += SetBuffBuyBtnEnable;
+        ge.OnShowQuesWorldBoss += ShowQuesWorldBoss;
+        UIEventListener.Get(m_accessor.m_bufGoldBtn.gameObject).onClick = go => GUIGlobalEventHandler.Instance().BuffGoldBtnCallBack(go);
+        UIEventListener.Get(m_accessor.m_bufCrystalBtn.gameObject).onClick = go => GUIGlobalEventHandler.Instance().BuffCrystalBtnCallBack(go);
     }
 
     protected override void DestroyMenuProc()
@@ -107,6 +111,8 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
         ge.OnAddComobo -= AddComobo;
         ge.OnResetComobo -= ResetComobo;
         ge.OnRefreshMiddleHp -= RefreshMiddleHp;
+        ge.OnSetBuffBuyBtnEnable -= SetBuffBuyBtnEnable;
+        ge.OnShowQuesWorldBoss -= ShowQuesWorldBoss;
         m_HUDs.Clear();
         m_Hurts.Clear();
         m_DropHints.Clear();
@@ -292,6 +298,31 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
     /// <summary>
     /// The flash of a boss's death over the boss.
     /// </summary>
+    /// <summary>
+    /// A boss fight's buff panel shows once its policy sets the buy buttons; they take a buy while
+    /// enabled.
+    /// </summary>
+    private void SetBuffBuyBtnEnable(bool bEnable)
+    {
+        GUIHelper.ShowActive(m_accessor.m_worldBossBuff, true);
+        m_accessor.m_bufGoldBtn.isEnabled = bEnable;
+        m_accessor.m_bufCrystalBtn.isEnabled = bEnable;
+    }
+
+    /// <summary>
+    /// The quiz panel counts the question's seconds down; at zero it goes and the answer time is up.
+    /// </summary>
+    private void ShowQuesWorldBoss(Question question, int iSeconds)
+    {
+        GUIHelper.ShowActive(m_accessor.m_questionPanel, true);
+        TimeCoolDown tcd = TimeCoolDown.Begin(m_accessor.m_questionTimerlbl.gameObject, iSeconds);
+        tcd.OnFinish = delegate
+        {
+            GUIHelper.ShowActive(m_accessor.m_questionPanel, false);
+            GUIGlobalEventHandler.Instance().QuestionTimerFinish();
+        };
+    }
+
     public void AtachBossDieVFX(Camera gameCamera, Transform boss)
     {
         NcCurveAnimation nca = m_accessor.m_NCA;

@@ -85,6 +85,7 @@ public class DevilSquareManager
         GUIGlobalEventHandler.Instance().OnSetDevilSquareConfirmRst -= HandleOnConfirmRst;
         ComponentSingleton<DevilSquareLotteryUI>.Ins.Hide(true);
         NetworkProxy.SendDevilSquareForceGetRewardReq();
-        NetworkProxy.SendLeaveCopyRequest();
+        // The square's rules leave the copy once its lottery closes.
+        GUIGlobalEventHandler.Instance().DevilSquareLotteryClose();
     }
 }

@@ -763,6 +763,11 @@ public partial class MsgHandlers
         packlet.FromByteArray(msgBuf, msgBufOffset, msgLen);
 
         GamePlayEvent.Instance().TowerCompleteFloor(packlet);
+        // A floor done (38015, as the tower's rules read it) is the player's best tower floor.
+        if (packlet.result == 38015)
+        {
+            GlobalEvent.Instance().CompleteFloorRes(packlet.completeFloor);
+        }
 
         return true;
 

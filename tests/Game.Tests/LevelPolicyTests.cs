@@ -78,14 +78,15 @@ public class LevelPolicyTests : LevelTest
     }
 
     [Fact]
-    public void AKingdomBossFighterBuysBuffsAndTheLostFightShowsHisRankAndDamageRewards()
+    public void AKingdomBossFightersBuffsAreClosedAtTheirMaxAndTheLostFightShowsHisRankAndDamageRewards()
     {
         EnterTown(30);
         GUIGlobalEventHandler.Instance().RequestEnterDungeonBossFight(2, 0);
         Assert.Equal(2u, Sent<CGMobileUnionBossFightingReq>().bossIndex);
         EnterLevel(2009);
-        GUIGlobalEventHandler.Instance().BuffGoldBtnCallBack(null);
-        Assert.Equal(1, Sent<CG_Mobile_BossBuyBuffReq>().useGoldCoin);
+        // The Lich King's buffs stand at their max (none).
+        Tap(View<BattleHUDUI>(), "BossBuff/GoldBtn");
+        Assert.Null(m_Server.Received<CG_Mobile_BossBuyBuffReq>());
 
         Feed(new GCMobileGeneralRewardNtf() { rewardType = GeneralRewardType.EGeneralRewardType_Boss_Offensive_Rank, gold = 700, exp = 90 });
         GCMobileUnionBossFightingNewRank rank = new GCMobileUnionBossFightingNewRank() { bossType = (uint)EBossFightType.E_BFT_UNIONBOSS, bossHpMax = 1000, bossHpLeft = 400 };
@@ -100,21 +101,27 @@ public class LevelPolicyTests : LevelTest
     }
 
     [Fact]
-    public void TheWorldBossQuizPausesTheBossAndJudgesTheSideTheHeroStandsOn()
+    public void AWorldBossFighterBuysABuffAndTheQuizPausesTheBossAndJudgesTheSideTheHeroStandsOn()
     {
         EnterTown(30);
         GUIGlobalEventHandler.Instance().EnterWorldBossLevelReq(1);
         Assert.Equal(1, Sent<CG_Mobile_JoinWorldBossFightReq>().worldBossId);
         Feed(new GC_Mobile_JoinWorldBossFightRst() { responseCode = 53000, worldBossId = 1 });
         EnterLevel(2011);
+        Transform hud = View<BattleHUDUI>();
+        Tap(hud, "BossBuff/CrystalBtn");
+        Assert.Equal(0, Sent<CG_Mobile_BossBuyBuffReq>().useGoldCoin);
+        Assert.False(hud.Find("BossBuff/GoldBtn").GetComponent<UIButton>().isEnabled);
         Monster boss = SpawnMonster(3, 7200, 0, 10, 90000);
         Feed(new GC_Mobile_AskWorldBossQuestion() { questionId = 1 });
         Assert.True(boss.AIPaused);
 
-        // The question's time is up: the walls part the field, and a second later the side the hero
-        // stands on is his answer (left: the first, which is right).
+        // The question's ten seconds are up: the walls part the field, and a second later the side
+        // the hero stands on is his answer (left: the first, which is right).
         ActorManager.Instance().LocalPlayer.OnTeleport(new Vector3(-4, 0, 0));
-        GUIGlobalEventHandler.Instance().QuestionTimerFinish();
+        Assert.True(hud.Find("Question").gameObject.activeSelf);
+        Wait(10);
+        Assert.False(hud.Find("Question").gameObject.activeSelf);
         EngineLoop.RunFrames(35);
         CG_Mobile_ReplyWorldBossQuestion reply = Sent<CG_Mobile_ReplyWorldBossQuestion>();
         Assert.Equal(1, reply.questionId);
@@ -144,7 +151,8 @@ public class LevelPolicyTests : LevelTest
     [Fact]
     public void DevilSquareWavesComeOnceTheServerOpensTheirRegionEndWhenAllAreDeadAndLeavingTakesTheReward()
     {
-        EnterTown(20);
+        // A level 30 hero fights the waves of devil square level 2.
+        EnterTown(30);
         EnterLevel(2012);
         CGMobileRegionEndReq first = Sent<CGMobileRegionEndReq>();
         Assert.Equal(0, first.rgnID);
@@ -152,7 +160,7 @@ public class LevelPolicyTests : LevelTest
         GamePlayEvent.Instance().OnMonsterSpawned += monster => spawned.Add(monster.Position);
         Feed(new GCMobileRegionEndRst() { isSucceed = true, rgnID = 0 });
         EngineLoop.RunFrames(3 * 30 + 30);
-        Assert.Equal(5, spawned.Count);
+        Assert.Equal(6, spawned.Count);
         Assert.All(spawned, pos => Assert.InRange(pos.magnitude, 7.9f, 15.1f));
 
         foreach (Monster monster in ActorManager.Instance().Monsters.Values.ToArray())
@@ -187,6 +195,17 @@ public class LevelPolicyTests : LevelTest
             Assert.Equal(expected.x, wave[i].x, 2);
             Assert.Equal(expected.z, wave[i].z, 2);
         }
+    }
+
+    [Fact]
+    public void AFloorTheServerCountsDoneIsTheHerosBestTowerFloor()
+    {
+        EnterTown(30);
+        Feed(new GCGetSelfTowerInfoRes());
+        Feed(new GCCompleteFloorRes() { result = 38016, completeFloor = 4 });
+        Assert.Equal(0u, TowerInfo.Instance().LocalTowerInfo.uiPVEFloor);
+        Feed(new GCCompleteFloorRes() { result = 38015, completeFloor = 4 });
+        Assert.Equal(4u, TowerInfo.Instance().LocalTowerInfo.uiPVEFloor);
     }
 
     [Fact]
