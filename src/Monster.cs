@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A level's monster: made by a spawner from its MonsterConfig, it sleeps until a player comes near
-/// or targets it (FirstVisibled), then shows its HUD and fights on AI. Its HP may come from the
+/// A level's monster: made by a spawner from its MonsterConfig, it sleeps until the main camera sees
+/// it or a fighter targets it (FirstVisibled), then shows its HUD and fights on AI. Its HP may come from the
 /// server (InitCurrHP, InitMaxHP).
 /// </summary>
 [RequireComponent(typeof(NavMeshAgent))]
@@ -281,7 +281,28 @@ public class Monster : Actor
 
     private void Update()
     {
+        _CheckFirstVisibled();
         _Update();
+    }
+
+    /// <summary>
+    /// A sleeping monster wakes the first time the level's main camera sees it, as its model's
+    /// renderer would tell (the art is blank: its place in the camera's view stands for that), and
+    /// the level's other players are told.
+    /// </summary>
+    private void _CheckFirstVisibled()
+    {
+        Camera cam = Camera.main;
+        if (m_bFirstVisibled || !m_bInitialized || cam == null)
+        {
+            return;
+        }
+        Vector3 v = cam.WorldToViewportPoint(Position);
+        if (v.z > cam.nearClipPlane && v.z < cam.farClipPlane && v.x >= 0 && v.x <= 1 && v.y >= 0 && v.y <= 1)
+        {
+            FirstVisibled();
+            NetworkProxy.SendMonsterFirstVisibled(ID);
+        }
     }
 
     private void FixedUpdate()

@@ -313,6 +313,65 @@ public class LevelTests : LevelTest
     }
 
     [Fact]
+    public void TheHerosHitsOnTheCastlesBossLandAndItsDeathGoesToTheServerWithTheFightReport()
+    {
+        EnterTown(30);
+        EnterLevel(1001);
+        EnterLevel(2014);
+        EngineLoop.RunFrame();
+        // The stand-in's level 30 warrior and the boss, as their rows make them.
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        Monster boss = ActorManager.Instance().Monsters.Values.Single();
+        Assert.Equal(2200, hero.ActorData.MaxHP);
+        Assert.Equal(1500, boss.ActorData.HP);
+
+        WorldLevelTests.Stick(0, 100);
+        Assert.True(RunUntil(() => Vector3.Distance(hero.Position, boss.Position) < 2.5f, 10 * 30));
+        WorldLevelTests.Release();
+        Transform battle = View<MainBattleUI>();
+        Assert.True(RunUntil(() => { Tap(battle, "AttackBtn"); return boss.ActorData.HP < 1500; }, 60));
+        Assert.True(RunUntil(() => { Tap(battle, "AttackBtn"); return !boss.IsAlive; }, 30 * 30));
+        Assert.Equal(2u, Sent<CGMobileCopyBossDie>().bossTypeID);
+        Sent<CGSoloCopyFightReport>();
+    }
+
+    [Fact]
+    public void AClientRunLevelsGoldDropsFromItsMonstersIsPickedUpAndGoesToTheServerWithTheBossKill()
+    {
+        EnterTown(30);
+        EnterLevel(1001);
+        // The level's money and experience, shared among two monsters that the server spawns.
+        Feed(new GCCopyProcDropMoneyExp() { moneyNum = 301, expNum = 41, monsterNum = 2 });
+        Transform battle = View<MainBattleUI>();
+        Monster goblin = SpawnMonster(1, 7600, 2, 0);
+        Assert.True(RunUntil(() => { Tap(battle, "AttackBtn"); return !goblin.IsAlive; }, 300));
+        PickableItem gold = Object.FindObjectOfType<PickableItem>();
+        Assert.Equal(150, gold.LocalDropMoney);
+        Assert.True(RunUntil(() => !gold.gameObject.activeInHierarchy, 3 * 30));
+
+        Monster boss = SpawnMonster(2, 7601, 2, 0);
+        Assert.True(RunUntil(() => { Tap(battle, "AttackBtn"); return !boss.IsAlive; }, 300));
+        CGIncopyMoneyExpGainReq gain = Sent<CGIncopyMoneyExpGainReq>();
+        Assert.Equal(150u, gain.moneyNum);
+        Assert.Equal(20u, gain.expNum);
+        Sent<CGMobileCopyBossDie>();
+        Assert.Equal(151, Object.FindObjectOfType<PickableItem>().LocalDropMoney);
+    }
+
+    [Fact]
+    public void APoisonTheServerPutsOnTheHeroTakesTwoPercentOfHisMaxHPEachSecond()
+    {
+        EnterTown(30);
+        EnterLevel(1001);
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        Feed(new GCEnterMap() { playerID = hero.ID, mapID = 1001, isSrvLogic = true });
+        Feed(new GCNewLogicBuffStart() { targeterID = hero.ID, buffIssuerID = hero.ID, buffTypeID = 2 });
+        Assert.Equal(2200 - 44, hero.ActorData.HP);
+        Wait(1);
+        Assert.Equal(2200 - 88, hero.ActorData.HP);
+    }
+
+    [Fact]
     public void LevelStatisticsCountTheHerosBestHitCombosAndKillsAndGoToTheServerWithTheBossKill()
     {
         EnterTown(30);
@@ -321,6 +380,8 @@ public class LevelTests : LevelTest
         LocalPlayer hero = ActorManager.Instance().LocalPlayer;
         Monster goblin = SpawnMonster(1, 7500, 3, 0);
         Monster boss = SpawnMonster(2, 7501, 5, 0);
+        goblin.SetInputPaused(true);
+        boss.SetInputPaused(true);
 
         stats.OnDamage(hero, goblin, 50, ECriticalType.Common, false, false);
         goblin.IsAlive = false;

@@ -12,20 +12,22 @@ public class WorldCombatTests : WorldLevelTests
     }
 
     [Fact]
-    public void AnEnemyIsTheNearestBeatableFoeThatCanBeSeenAndItIsWokenByBeingChosen()
+    public void AnEnemyIsTheNearestBeatableFoeThatCanBeSeenAndItIsWokenByTheCameraOrByBeingChosen()
     {
         LocalPlayer hero = EnterLevel();
         Monster shadow = Spawn(1, new Vector3(1, 0, 0));
         Monster shielded = Spawn(1, new Vector3(2, 0, 0));
-        Monster far = Spawn(1, new Vector3(6, 0, 0));
+        // Behind the main camera, which follows the hero.
+        Monster far = Spawn(1, new Vector3(0, 0, -10));
         Monster ally = Spawn(1, new Vector3(0, 0, 1), 0);
         EngineLoop.RunFrame();
         shadow.Invisible = true;
         shielded.Unbeatable = true;
+        Assert.True(shielded.IsActived());
+        Assert.False(far.IsActived());
 
         Assert.Same(far, BattleHelper.SelectEnemy(hero));
         Assert.True(far.IsActived());
-        Assert.False(shielded.IsActived());
         Assert.Same(shielded, BattleHelper.SelectEnemy(hero, 5f, far));
         Assert.False(BattleHelper.CanBeEnemy(hero, ally));
         Assert.True(BattleHelper.HaveEnemyInRange(hero, 1.5f));
