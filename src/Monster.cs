@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A level's monster: made by a spawner from its MonsterConfig, it sleeps until a player comes near
-/// or targets it (FirstVisibled), then shows its HUD and fights on AI. Its HP may come from the
+/// A level's monster: made by a spawner from its MonsterConfig, it sleeps until the main camera sees
+/// it or a fighter targets it (FirstVisibled), then shows its HUD and fights on AI. Its HP may come from the
 /// server (InitCurrHP, InitMaxHP).
 /// </summary>
 [RequireComponent(typeof(NavMeshAgent))]
@@ -83,6 +83,12 @@ public class Monster : Actor
         if (!m_bInitialized)
         {
             _Init();
+        }
+        else
+        {
+            // A pooled monster may come back as another monster of the same model.
+            _InitProperty();
+            _InitActorData();
         }
         IsAlive = true;
         IsInUse = true;
@@ -245,7 +251,7 @@ public class Monster : Actor
 
     protected override void _InitProperty()
     {
-        m_Property = new MonsterProperty(m_ActorConfig);
+        m_Property = new MonsterProperty(m_ActorConfig, MonsterCfg);
         if (InitMaxHP > 0)
         {
             m_Property.setProperty(E_PROPERTY_ITEM_TYPE.BASE, E_PROPERTY.MAX_HP, InitMaxHP, true);
@@ -275,7 +281,28 @@ public class Monster : Actor
 
     private void Update()
     {
+        _CheckFirstVisibled();
         _Update();
+    }
+
+    /// <summary>
+    /// A sleeping monster wakes the first time the level's main camera sees it, as its model's
+    /// renderer would tell (the art is blank: its place in the camera's view stands for that), and
+    /// the level's other players are told.
+    /// </summary>
+    private void _CheckFirstVisibled()
+    {
+        Camera cam = Camera.main;
+        if (m_bFirstVisibled || !m_bInitialized || cam == null)
+        {
+            return;
+        }
+        Vector3 v = cam.WorldToViewportPoint(Position);
+        if (v.z > cam.nearClipPlane && v.z < cam.farClipPlane && v.x >= 0 && v.x <= 1 && v.y >= 0 && v.y <= 1)
+        {
+            FirstVisibled();
+            NetworkProxy.SendMonsterFirstVisibled(ID);
+        }
     }
 
     private void FixedUpdate()
