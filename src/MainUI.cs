@@ -265,9 +265,19 @@ public class MainUI : UILogicBase<MainUI>
         GUIGlobalEventHandler.Instance().OpenPopupMenu();
     }
 
+    /// <summary>
+    /// The server's notice board, in the popup's server layout.
+    /// </summary>
     private void NoticeBtnOnClick()
     {
-        NoticeManager.Instance().ShowNoticeBoard();
+        PopupData[] notices = NoticeManager.Instance().NoticePopUpData;
+        if (notices == null || notices.Length == 0)
+        {
+            Helper.ShowOpHint(1030002);
+            return;
+        }
+        ComponentSingleton<PopupUI>.Ins.Show();
+        GUIGlobalEvent.Instance().PopupDataToUI(notices, null, true);
     }
 
     /// <summary>

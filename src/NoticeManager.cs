@@ -68,20 +68,6 @@ public class NoticeManager{
     }
 
     /// <summary>
-    /// The server's notice board, in the popup's server layout (the main screen's notice button).
-    /// </summary>
-    public void ShowNoticeBoard()
-    {
-        if (m_noticePopUpList == null || m_noticePopUpList.Length == 0)
-        {
-            Helper.ShowOpHint(1030002);
-            return;
-        }
-        ComponentSingleton<PopupUI>.Ins.Show();
-        GUIGlobalEvent.Instance().PopupDataToUI(m_noticePopUpList, null, true);
-    }
-
-    /// <summary>
     /// Handles the on open popup menu.
     /// </summary>
     private void HandleOnOpenPopupMenu()
