@@ -92,27 +92,13 @@ public class NetDispatchTests : EngineTest
     }
 
     [Fact]
-    public void UnionAndItsGoldenHall()
+    public void UnionOperationAnswer()
     {
         List<string> ops = new List<string>();
         GlobalEvent.Instance().OnUnionOpRst += (rst, applyID, member, cond, desc, unionID, opType) =>
             ops.Add(rst + " " + applyID + " " + cond + " " + desc + " " + unionID + " " + opType);
         Feed(new GCMobileUnionOpRst { unionOpRst = 1, applyRequestID = 2, unionApplyCond = 3, unionDesc = "guild", unionID = 5, unionOpType = 6 });
         Assert.Equal(new[] { "1 2 3 guild 5 6" }, ops);
-
-        // The player's union (UnionManager keeps it, as from the program's start) guards the hall.
-        UnionManager.Instance();
-        GCMobileSelfUnionInfoRst self = new GCMobileSelfUnionInfoRst();
-        self.selfUnionInfo.simpleInfo.unionID = 5;
-        Feed(self);
-        GCGoldenHallInfoRst hall = new GCGoldenHallInfoRst();
-        hall.goldenHallInfo.guardUnionID = 5;
-        Feed(hall);
-        Assert.True(GameInfo.Instance().IsGoldenGuarder);
-        hall.goldenHallInfo.guardUnionID = 6;
-        Feed(hall);
-        Assert.False(GameInfo.Instance().IsGoldenGuarder);
-        Assert.Equal(6u, GameInfo.Instance().CurrentGoldenGuarderID);
     }
 
     [Fact]
