@@ -26,7 +26,7 @@ public class WorldActorStateTests : WorldLevelTests
     public void ADisplayShowsItsClipUnforcedChangesWaitThenItLoopsIdleOrMovesOn()
     {
         LocalPlayer hero = EnterLevel();
-        Monster goblin = Spawn(1, new Vector3(10, 0, 0), 0);
+        Monster goblin = Spawn(1, new Vector3(10, 0, 0));
         Clips(goblin, "cheer", 1f, "idle", 1f);
         goblin.FirstVisibled();
         Frames(0.5f);
@@ -64,7 +64,7 @@ public class WorldActorStateTests : WorldLevelTests
     public void APatrolWalksToPointsInItsRadiusAroundTheSpawnAndRests()
     {
         EnterLevel();
-        Monster goblin = Spawn(1, new Vector3(10, 0, 0), 0);
+        Monster goblin = Spawn(1, new Vector3(10, 0, 0));
         goblin.FirstVisibled();
         Frames(0.5f);
         goblin.ChangeState(EActorState.Patrol, 4f);
@@ -102,7 +102,7 @@ public class WorldActorStateTests : WorldLevelTests
     public void AHitFlinchesForItsClipAndOnlyAPlayerMayCastOutOfIt()
     {
         LocalPlayer hero = EnterLevel(1001, "hit", 1f, "attack1", 1f);
-        Monster goblin = Spawn(1, new Vector3(10, 0, 0), 0);
+        Monster goblin = Spawn(1, new Vector3(10, 0, 0));
         Clips(goblin, "hit", 0.5f);
         goblin.FirstVisibled();
         Frames(0.5f);
@@ -128,7 +128,7 @@ public class WorldActorStateTests : WorldLevelTests
     public void AHitFlyThrowsTheActorAlongTheHitAndLandsItInMove()
     {
         LocalPlayer hero = EnterLevel();
-        Monster goblin = Spawn(1, new Vector3(10, 0, 0), 0);
+        Monster goblin = Spawn(1, new Vector3(10, 0, 0));
         goblin.FirstVisibled();
         Frames(0.5f);
 
@@ -145,7 +145,7 @@ public class WorldActorStateTests : WorldLevelTests
     public void AKilledMonsterDiesIsReportedAndLeavesTheLevelAfterItsDeathTime()
     {
         LocalPlayer hero = EnterLevel();
-        Monster goblin = Spawn(1, new Vector3(10, 0, 0), 0);
+        Monster goblin = Spawn(1, new Vector3(10, 0, 0));
         goblin.FirstVisibled();
         Frames(0.5f);
         Actor dead = null;

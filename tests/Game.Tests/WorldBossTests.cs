@@ -8,7 +8,7 @@ public class WorldBossTests : WorldLevelTests
     public void ABossBarCountsItsLayersAndABigHitDrainsThemDownToTheHPLeft()
     {
         LocalPlayer hero = EnterLevel();
-        Monster boss = Spawn(2, new Vector3(0, 0, 30), 2, 30000);
+        Monster boss = Spawn(2, new Vector3(0, 0, 30), 30000);
         EngineLoop.RunFrame();
         BossSpecialHP bar = ComponentSingleton<BattleHUDUI>.Ins.m_accessor.m_bossHp;
         Assert.False(bar.gameObject.activeSelf);
@@ -33,7 +33,7 @@ public class WorldBossTests : WorldLevelTests
     // The boss model's parts the QTE looks for: its camera marks and its bones.
     static Monster QTEBoss(LocalPlayer hero)
     {
-        Monster boss = Spawn(5, new Vector3(3, 0, 0), 2, 1000);
+        Monster boss = Spawn(5, new Vector3(3, 0, 0), 1000);
         foreach (string strPart in new[] { "QTECam", "QTECamFocus", "Bip01 Head", "Bip01 Spine" })
         {
             new GameObject(strPart).transform.SetParent(boss.transform, false);

@@ -19,7 +19,12 @@ public class WorldCombatTests : WorldLevelTests
         Monster shielded = Spawn(1, new Vector3(2, 0, 0));
         // Behind the main camera, which follows the hero.
         Monster far = Spawn(1, new Vector3(0, 0, -10));
-        Monster ally = Spawn(1, new Vector3(0, 0, 1), 0);
+        // A player of the hero's team the server says came into the level, where the hero stands.
+        GCPlayerAppear appear = new GCPlayerAppear();
+        appear.playerInfo.playerID = 501;
+        appear.playerInfo.playerRoleName = "Ally";
+        Feed(appear);
+        RemotePlayer ally = ActorManager.Instance().GetRemotePlayer(501);
         EngineLoop.RunFrame();
         shadow.Invisible = true;
         shielded.Unbeatable = true;
@@ -41,9 +46,9 @@ public class WorldCombatTests : WorldLevelTests
         LocalPlayer hero = EnterLevel(1001, "attack1", 1f);
         Gear(hero, E_PROPERTY.HIT, 1f);
         Gear(hero, E_PROPERTY.ATK_FINAL, 100f);
-        Monster front = Spawn(1, new Vector3(2, 0, 0), 2, 1000);
-        Monster behind = Spawn(1, new Vector3(-2, 0, 0), 2, 1000);
-        Monster shielded = Spawn(1, new Vector3(2, 0, 1), 2, 1000);
+        Monster front = Spawn(1, new Vector3(2, 0, 0), 1000);
+        Monster behind = Spawn(1, new Vector3(-2, 0, 0), 1000);
+        Monster shielded = Spawn(1, new Vector3(2, 0, 1), 1000);
         EngineLoop.RunFrame();
         foreach (Monster m in new[] { front, behind, shielded })
         {
@@ -77,7 +82,7 @@ public class WorldCombatTests : WorldLevelTests
     {
         LocalPlayer hero = EnterLevel();
         // The supply cart's row has no hit rate.
-        Monster cart = Spawn(4, new Vector3(0, 0, 2), 2, 1000);
+        Monster cart = Spawn(4, new Vector3(0, 0, 2), 1000);
         EngineLoop.RunFrame();
         cart.FirstVisibled();
         cart.SetInputPaused(true);
@@ -89,11 +94,12 @@ public class WorldCombatTests : WorldLevelTests
         Assert.Equal(iHP, hero.ActorData.HP);
         Assert.NotNull(Object.FindObjectOfType<BattleHUDUIHurt>());
 
-        // The level 10 warrior's slash: 10 + his attack of 100, four times with the counter.
+        // The level 10 warrior's slash: 10 + his attack of 100 (spread and cut to whole points), four times
+        // with the counter.
         Gear(hero, E_PROPERTY.COUNTER_ATTACK, 3f);
         Assert.True(BattleHelper.DoCombatSkillEffect(hero, slash, new SkillDamageRegionFan(hero.Position, Vector3.forward, 3, 120)));
         Assert.False(hero.ActorData.InDodge);
-        Assert.InRange(1000 - cart.ActorData.HP, 418, 924);
+        Assert.InRange(1000 - cart.ActorData.HP, 416, 924);
     }
 
     [Fact]
@@ -101,8 +107,8 @@ public class WorldCombatTests : WorldLevelTests
     {
         // The level 10 warrior's attack is 100; the supply cart has no hit rate.
         LocalPlayer hero = EnterLevel();
-        Monster goblin = Spawn(1, new Vector3(0, 0, 20), 2, 1000);
-        Monster cart = Spawn(4, new Vector3(0, 0, 25), 2, 1000);
+        Monster goblin = Spawn(1, new Vector3(0, 0, 20), 1000);
+        Monster cart = Spawn(4, new Vector3(0, 0, 25), 1000);
         EngineLoop.RunFrame();
         Gear(goblin, E_PROPERTY.TOUGH, 100000f);
         Assert.False(DamageCalculator.CalculateAttackDamage(cart, goblin).bHit);
@@ -125,7 +131,12 @@ public class WorldCombatTests : WorldLevelTests
         Assert.True(ex.bBlock);
         Assert.InRange(ex.uiDamage, 71u, 79u);
 
-        DamageResult skill = DamageCalculator.CalculateSkillDamage(hero.Property, goblin.Property, SkillConfigManager.Instance().GetSkillConfig(10002));
+        // The whirlwind hits 95% of the time: its first hit of a few casts.
+        DamageResult skill = null;
+        for (int i = 0; i < 10 && (skill == null || !skill.bHit); i++)
+        {
+            skill = DamageCalculator.CalculateSkillDamage(hero.Property, goblin.Property, SkillConfigManager.Instance().GetSkillConfig(10002));
+        }
         Assert.InRange(skill.uiDamage, 149u, 166u);
     }
 
@@ -152,7 +163,7 @@ public class WorldCombatTests : WorldLevelTests
     public void ABuffRaisesItsPropertyOnTheBuffLayerWhileItLastsAndAPoisonTicksItsDurationOnly()
     {
         LocalPlayer hero = EnterLevel();
-        Monster goblin = Spawn(1, new Vector3(0, 0, 30), 0, 1000);
+        Monster goblin = Spawn(1, new Vector3(0, 0, 30), 1000);
         EngineLoop.RunFrame();
         goblin.FirstVisibled();
         Gear(hero, E_PROPERTY.ATK, 100f);
@@ -195,8 +206,8 @@ public class WorldCombatTests : WorldLevelTests
     {
         LocalPlayer hero = EnterLevel();
         Gear(hero, E_PROPERTY.HIT, 1f);
-        Monster first = Spawn(1, new Vector3(4, 0, 0), 2, 1000);
-        Monster second = Spawn(1, new Vector3(8, 0, 0), 2, 1000);
+        Monster first = Spawn(1, new Vector3(4, 0, 0), 1000);
+        Monster second = Spawn(1, new Vector3(8, 0, 0), 1000);
         EngineLoop.RunFrame();
         first.FirstVisibled();
         second.FirstVisibled();
@@ -237,7 +248,7 @@ public class WorldCombatTests : WorldLevelTests
     public void AFanReachesABodyByItsRadiusWithinItsHalfAngleWhateverTheBodysHeight()
     {
         LocalPlayer hero = EnterLevel();
-        Monster goblin = Spawn(1, new Vector3(0, 0, 3), 0);
+        Monster goblin = Spawn(1, new Vector3(0, 0, 3));
         EngineLoop.RunFrame();
         Assert.True(new SkillDamageRegionFan(Vector3.zero, Vector3.forward, 10, 20).IsIn(goblin));
         Assert.True(new SkillDamageRegionFan(Vector3.zero, Vector3.forward, 2.5f, 20).IsIn(goblin));

@@ -53,10 +53,15 @@ public abstract class WorldLevelTests : EngineTest
         return ActorManager.Instance().LocalPlayer;
     }
 
-    // A monster as the level's spawns make it (team 2 fights the hero's team 0).
-    protected static Monster Spawn(int iCfgID, Vector3 pos, int iTeam = 2, int iHP = 100)
+    static uint ms_uiMonsterID = 7000;
+
+    // A monster the server spawns into the level (the program puts it on the monsters' team).
+    protected static Monster Spawn(int iCfgID, Vector3 pos, int iHP = 100)
     {
-        return MonsterSpawner.SpawnMonster(iCfgID, MonsterSpawner.GenMonsterID(), pos, Quaternion.identity, iTeam, 0, 0, true, iHP, iHP);
+        GCMobileUnionBossFightingNewMonster spawn = new GCMobileUnionBossFightingNewMonster() { monsterTypeID = (uint)iCfgID, monsterInsID = ++ms_uiMonsterID, monsterHp = (uint)iHP, monsterMaxHp = (uint)iHP };
+        spawn.monsterPos = new PosInMsg_CSharp() { intX = (int)(pos.x * 100), intY = (int)(pos.y * 100), intZ = (int)(pos.z * 100) };
+        Feed(spawn);
+        return ActorManager.Instance().GetMonster(spawn.monsterInsID);
     }
 
     // The model's clips, before the actor starts: the art is blank, a clip is a name and a length.

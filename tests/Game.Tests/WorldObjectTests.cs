@@ -8,8 +8,8 @@ public class WorldObjectTests : WorldLevelTests
     public void ADeadMonsterWaitsInThePoolAndTheNextSpawnOfItsModelTakesItBackBornAgain()
     {
         LocalPlayer hero = EnterLevel();
-        Monster goblin = Spawn(1, new Vector3(10, 0, 0), 0);
-        Monster chief = Spawn(2, new Vector3(-10, 0, 0), 0);
+        Monster goblin = Spawn(1, new Vector3(10, 0, 0));
+        Monster chief = Spawn(2, new Vector3(-10, 0, 0));
         goblin.FirstVisibled();
         chief.FirstVisibled();
         Frames(0.5f);
@@ -60,7 +60,7 @@ public class WorldObjectTests : WorldLevelTests
     public void ADropLiesLabelledThenFliesToTheHeroOrIsAskedForWhenUsedOnPickup()
     {
         LocalPlayer hero = EnterLevel();
-        Monster goblin = Spawn(1, new Vector3(4, 0, 0), 0);
+        Monster goblin = Spawn(1, new Vector3(4, 0, 0));
         GCMobilePickableItems drop = new GCMobilePickableItems();
         drop.monsterID = goblin.ID;
         drop.pickableItems[0] = Drop(5003, 5, 71);

@@ -75,13 +75,13 @@ public class WorldRulesTests : WorldLevelTests
     public void AMonsterTakenBackFromThePoolSleepsUntilSeenAndThenShowsItsBarAgain()
     {
         LocalPlayer hero = EnterLevel();
-        Monster goblin = Spawn(1, new Vector3(10, 0, 0), 0);
+        Monster goblin = Spawn(1, new Vector3(10, 0, 0));
         EngineLoop.RunFrame();
         goblin.FirstVisibled();
         goblin.BeAttacked(hero, 500);
         Frames(2.6f);
 
-        Monster again = Spawn(1, new Vector3(30, 0, 0), 0);
+        Monster again = Spawn(1, new Vector3(30, 0, 0));
         Assert.Same(goblin, again);
         Assert.False(again.IsActived());
         again.FirstVisibled();
