@@ -296,9 +296,6 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
     }
 
     /// <summary>
-    /// The flash of a boss's death over the boss.
-    /// </summary>
-    /// <summary>
     /// A boss fight's buff panel shows once its policy sets the buy buttons; they take a buy while
     /// enabled.
     /// </summary>
@@ -323,6 +320,9 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
         };
     }
 
+    /// <summary>
+    /// The flash of a boss's death over the boss.
+    /// </summary>
     public void AtachBossDieVFX(Camera gameCamera, Transform boss)
     {
         NcCurveAnimation nca = m_accessor.m_NCA;

@@ -27,7 +27,8 @@ public class GameDirector : MonoBehaviour
     private GameStateBase m_CurGameState;
 
     /// <summary>
-    /// The town is one state for the whole login: it keeps its data between entries.
+    /// The town is one state for the program's life: it keeps its data between entries (and its
+    /// subscriptions, which its exits leave in place).
     /// </summary>
     private GameStateCity m_CityState;
 
@@ -362,7 +363,6 @@ public class GameDirector : MonoBehaviour
     public void Restart()
     {
         m_bInRestart = true;
-        m_CityState = null;
         if (m_CurGameState != null)
         {
             m_CurGameState.OnExit();

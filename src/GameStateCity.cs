@@ -383,7 +383,7 @@ public partial class GameStateCity : GameStateBase
     private void HandleOnAddActionPoint()
     {
         // This returns early so an open dialog is not initialised again.
-        if (ComponentSingleton<ActionPointUI>.Ins.IsShowAndActive())
+        if (ComponentSingleton<ActionPointUI>.Ins.IsShow)
         {
             return;
         }
@@ -429,7 +429,7 @@ public partial class GameStateCity : GameStateBase
     void HandleOnGetAddActionPointStatusRes(uint alreadyUseNum)
     {
         MyPlayerInfo.Instance().addApTimes = (int)alreadyUseNum;
-        if (ComponentSingleton<ActionPointUI>.Ins.IsShowAndActive())
+        if (ComponentSingleton<ActionPointUI>.Ins.IsShow)
         {
             InitActionPointUI(MyPlayerInfo.Instance());
         }

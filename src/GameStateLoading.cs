@@ -59,7 +59,11 @@ public class GameStateLoading : GameStateBase
         {
             foreach (string prefab in prefabs)
             {
-                bundles.Add(AssetBundleHelper.getMonsterFolderPath() + prefab + ".assetbundle");
+                // A model already in the cache is not extracted again.
+                if (AssetBundleHelper.getAsset(prefab, E_LOADASSET_TYPE.MONSTER) == null)
+                {
+                    bundles.Add(AssetBundleHelper.getMonsterFolderPath() + prefab + ".assetbundle");
+                }
             }
         }
         SummonMonsterConfigManager.Instance().appendPrefab(AssetBundleHelper.getMonsterPrefabRawName(cfg.Reactable), bundles, true);

@@ -1227,11 +1227,12 @@ public class GameStatePlay : GameStateBase
 
     /// <summary>
     /// The victory screen's rewards are taken: the level is left as its exit leaves it. The devil
-    /// square's policy takes its own rewards (its lottery) and leaves.
+    /// square's policy takes its own rewards (its lottery) and leaves, and a duel played on the
+    /// auto-PVP screen goes back to town by its own policy.
     /// </summary>
     void HandleOnLevelClearingGetRewards()
     {
-        if (GetLevelType() != ELevelType.DevilSquare)
+        if (GetLevelType() != ELevelType.DevilSquare && GetLevelType() != ELevelType.AutoPVP)
         {
             HandleOnExitLevel();
         }

@@ -291,7 +291,8 @@ public class MOLPayUI : UILogicBase<MOLPayUI>
         req.molCardType = (int)m_MOLTYPE;
 
         string MOLPSW = string.Empty;
-        if (molconfig.PSW > 0)
+        // A card without a password (its field hidden) sends none; one with a password needs it.
+        if (molconfig.PSW == 0)
         {
             MOLPSW = m_UIAccessor.AccountPSW.value;
             if (string.IsNullOrEmpty(MOLPSW))
@@ -305,6 +306,7 @@ public class MOLPayUI : UILogicBase<MOLPayUI>
             if (string.IsNullOrEmpty(MOLPSW))
             {
                 Logger.Log("请输入密码");
+                isClickMOLPay = false;
                 return;
             }
         }

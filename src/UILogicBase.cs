@@ -85,7 +85,7 @@ public abstract class UILogicBase<T> : MonoBehaviour, IMenu where T : UILogicBas
 
     public bool IsActive
     {
-        get { return uiCtrlObj != null && uiCtrlObj.activeSelf; }
+        get { return IsShow; }
     }
 
     public bool IsShowAndActive()

@@ -193,14 +193,13 @@ public class NetSessionTests : NetTest
     public void TheDuplicateLoginKicksOKLogsInAgainAndComesBackToTheTown()
     {
         GameDirector director = EnterTown();
-        GameStateBase town = director.CurGameState;
         ulong role = Got<CGSelectRole>().Single().roleID;
         m_Server.Push(new GCPlayerKicked { kickReason = "dup_online_be_kicked" });
         Assert.True(RunUntil(() => View<MSGBoxUI>() != null));
         Assert.Equal("Your account logged in on another device. The game starts over.", Label(View<MSGBoxUI>(), "m_MSGLabel"));
 
         Tap(View<MSGBoxUI>(), "ConfirmBtn");
-        Assert.True(RunUntil(() => director.CurGameState is GameStateCity && director.CurGameState != town));
+        Assert.True(RunUntil(() => Got<CGSelectRole>().Count == 2 && director.CurGameState is GameStateCity));
         Assert.Equal(2, Got<CGAccount>().Count);
         Assert.Equal(0u, Got<CGInitCommRsa>()[1].reconnPrePlayerID);
         Assert.Equal(role, Got<CGSelectRole>()[1].roleID);

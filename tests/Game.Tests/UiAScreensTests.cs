@@ -249,24 +249,28 @@ public class UiAScreensTests : EngineTest
         MenuPlatform.Ins.Show("MOLPayUI");
         Transform view = View<MOLPayUI>();
         // Channel i lists the cards of type i + 1.
-        Tap(view, "Channels/1");
-        Assert.Equal("120 diamonds", Label(view, "Items/List/0/MOLDesInfo"));
         Tap(view, "Channels/0");
         Assert.Equal("60 diamonds", Label(view, "Items/List/0/MOLDesInfo"));
-        Assert.Equal("50 THB", Label(view, "Items/List/0/Money"));
-        Assert.True(view.Find("Channels/0/Selected").gameObject.activeSelf);
+        Tap(view, "Channels/1");
+        Assert.Equal("120 diamonds", Label(view, "Items/List/0/MOLDesInfo"));
+        Assert.Equal("100 THB", Label(view, "Items/List/0/Money"));
+        Assert.True(view.Find("Channels/1/Selected").gameObject.activeSelf);
 
+        // This card has a password: neither its number nor its password may be left out.
         Tap(view, "Items/List/0/Button");
         Assert.True(view.Find("Inputs/AccountPSW").gameObject.activeSelf);
         Tap(view, "Inputs/OkButton");
         view.Find("Inputs/AccountName").GetComponent<UIInput>().value = "MOL-0001";
+        Tap(view, "Inputs/OkButton");
+        RunUntil(() => Got<CGMolRechargeReq>().Count > 0, 30);
+        Assert.Empty(Got<CGMolRechargeReq>());
         view.Find("Inputs/AccountPSW").GetComponent<UIInput>().value = "7788";
         Tap(view, "Inputs/OkButton");
         CGMolRechargeReq req = Sent<CGMolRechargeReq>();
         Assert.Equal("MOL-0001", req.molCardNo);
         Assert.Equal("7788", req.molCardPassword);
-        Assert.Equal(50u, req.money);
-        Assert.Equal((int)MOLTYPE.DtacHappy, req.molCardType);
+        Assert.Equal(100u, req.money);
+        Assert.Equal(2, req.molCardType);
         Wait(1f);
         Assert.True(view.Find("Inputs").gameObject.activeSelf);
 

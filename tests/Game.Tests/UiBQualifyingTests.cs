@@ -210,6 +210,8 @@ public class UiBQualifyingTownTests : EngineTest
         Assert.Equal("40", clearing.m_q_honor.text);
         Tap(MenuPlatform.Ins.ModalGO);
         Assert.True(RunUntil(() => director.CurGameState is GameStateCity && View<QualifyingUI>() != null, 300));
+        // The duel was the client's own: no copy is left on the server.
+        Assert.Empty(Got<CGMobileLeaveCopyReq>());
     }
 
     [Fact]
