@@ -28,7 +28,9 @@ public class LevelPolicyTests : LevelTest
 
         Feed(new GCMobilePvpFightEnd() { winOrLost = 1 });
         ForAllActors(actor => Assert.True(actor.IsInputPaused()));
-        Assert.NotNull(View<LevelClearingUI>());
+        // The duel began with no challenge left (the hero has none): a win without award, whose
+        // hint that a tap leaves comes all the same.
+        Assert.True(RunUntil(() => View<LevelClearingUI>().Find("m_hit_Hint_Root").gameObject.activeSelf, 400));
     }
 
     [Fact]
@@ -110,8 +112,13 @@ public class LevelPolicyTests : LevelTest
         EnterLevel(2011);
         Transform hud = View<BattleHUDUI>();
         Tap(hud, "BossBuff/CrystalBtn");
-        Assert.Equal(0, Sent<CG_Mobile_BossBuyBuffReq>().useGoldCoin);
+        CG_Mobile_BossBuyBuffReq crystal = Sent<CG_Mobile_BossBuyBuffReq>();
+        Assert.Equal(0, crystal.useGoldCoin);
         Assert.False(hud.Find("BossBuff/GoldBtn").GetComponent<UIButton>().isEnabled);
+        // Bought (the Fury), short of the max: both buttons take a buy again.
+        Feed(new GC_Mobile_BossBuyBuffRst() { responseCode = (uint)EWorldBossBuyBuffResponseCode.E_WBBBRC_SUCCESS, buffIndex = 0, buffId = 1 });
+        Tap(hud, "BossBuff/GoldBtn");
+        Assert.Equal(1, Sent(crystal).useGoldCoin);
         Monster boss = SpawnMonster(3, 7200, 0, 10, 90000);
         Feed(new GC_Mobile_AskWorldBossQuestion() { questionId = 1 });
         Assert.True(boss.AIPaused);

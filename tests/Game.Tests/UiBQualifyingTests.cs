@@ -187,6 +187,20 @@ public class UiBQualifyingTownTests : EngineTest
         m_Server.Push(new GCMobileQualifyingPickRewardRst { rst = 29000 });
         Assert.True(RunUntil(() => arena.m_box_cdRoot.gameObject.activeSelf && !arena.m_box_btnRoot.gameObject.activeSelf));
 
+        // The button buys challenges once none is left, and pays off the wait while there is one.
+        GCMobileQualifyingBaseInfoRst info = new GCMobileQualifyingBaseInfoRst { rst = 29000 };
+        info.QualifyingInfo.currentRank = 40;
+        m_Server.Push(info);
+        Assert.True(RunUntil(() => arena.m_remainCount.text == "0/3"));
+        Tap(View<QualifyingUI>(), "RevertButton");
+        Sent<CGMobileQualifyingResetLeftCountReq>();
+        info.QualifyingInfo.challengeLeftCount = 2;
+        info.QualifyingInfo.lastChallengeCdTime = (uint)(GameInfo.Instance().CurrentTime - GameInfo.Instance().CurTimeZone).TotalSeconds + 600;
+        m_Server.Push(info);
+        Assert.True(RunUntil(() => arena.m_remainCount.text == "2/3"));
+        Tap(View<QualifyingUI>(), "RevertButton");
+        Sent<CGMobileQualifyingResetChallengeCDReq>();
+
         Tap(slots["32$0$12"].buttons[0].gameObject);
         Assert.Equal(32ul, Sent<CGMobileQualifyingChallengeReq>().playerId);
     }

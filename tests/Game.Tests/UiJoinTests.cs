@@ -72,25 +72,26 @@ public class UiJoinTests : EngineTest
         MyPlayerInfo.Instance().MyAssetProperty = new AssetProperty(new DetailRoleInfo_CSharp());
         Helper.QuickOpenMenu(E_COMMON_UI.PET);
         GameObject view = Shown<PetUI>().GetWinObj();
-        int asks = 0;
-        GUIGlobalEventHandler.Instance().OnPetLevelUpRequest += (d, t) => asks++;
+        Tap(Find(view, "EvolutionBtn_0"));
 
         Find(view, "Middle").SendMessage("OnPress", true);
         EngineLoop.RunFrames(10);
-        Assert.Equal(1, asks);
+        CGMobilePetLevelupReq ask = Sent<CGMobilePetLevelupReq>();
+        Assert.Equal(1u, ask.soulType);
+        Assert.Equal(1, SentCount<CGMobilePetLevelupReq>(1));
         Feed(new GCMobilePetLevelupRst { petIndex = 0, soulType = 1, rst = 0, newPetType = 102, newExp = 5 });
         PetInfoElement row = Find(view, "Pets").GetComponentInChildren<PetInfoElement>();
         Assert.Equal("Lv2", row.m_levelLabel.text);
         Assert.True(row.m_battleFlag.enabled);
         Assert.Equal(2u, PetManager.Instance().ActivePet.cfg.level);
         EngineLoop.RunFrames(10);
-        Assert.Equal(2, asks);
+        Assert.Equal(2, SentCount<CGMobilePetLevelupReq>(2));
         // A refused feeding lets the held button ask again; without an answer it waits.
         Feed(new GCMobilePetLevelupRst { petIndex = 0, rst = 1 });
         EngineLoop.RunFrames(10);
-        Assert.Equal(3, asks);
+        Assert.Equal(3, SentCount<CGMobilePetLevelupReq>(3));
         EngineLoop.RunFrames(10);
-        Assert.Equal(3, asks);
+        Assert.Equal(3, SentCount<CGMobilePetLevelupReq>(4));
         Find(view, "Middle").SendMessage("OnPress", false);
 
         GUIGlobalEvent.Instance().ClickPetUIBtn(PetUI.EButtonType.Soul);

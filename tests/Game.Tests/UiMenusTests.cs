@@ -58,12 +58,15 @@ public class UiMenusTests : LevelTest
         EnterTown(17);
         Feed(Vip(3));
         Feed(new GCUpdatePlayerFightNum() { curDisplayFightNum = 12345 });
+        Feed(new GCGetBranchTaskRst());
         Tap(View<MainUI>(), "HeroBtn");
         Tap(View<CommonUI>(), "BackBtn");
         Transform main = View<MainUI>();
         Assert.Equal("3", Label(main, "m_VipLabel"));
         Assert.Equal("12345", Label(main, "m_FightForceLabel"));
         Assert.True(main.Find("QualifyBtn").gameObject.activeSelf);
+        // No routine task is due: no mark.
+        Assert.False(main.Find("m_RoutineTaskRedTip").gameObject.activeSelf);
 
         Feed(Vip(4));
         Assert.Equal("4", Label(main, "m_VipLabel"));
