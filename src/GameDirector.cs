@@ -91,12 +91,14 @@ public class GameDirector : MonoBehaviour
         TaskInfo.Instance();
         TSingleton<CrystalLandInfo>.Instance();
         TSingleton<GlobalBossFightInfo>.Instance();
-        // The keepers of the player's bag, pets, union, VIP and titles hear the server from the login on.
+        // The keepers of the player's bag, pets, union, VIP, titles and skill points hear the server
+        // from the login on.
         BagManager.Instance();
         PetManager.Instance();
         UnionManager.Instance();
         VipManager.Instance();
         RoleTitleManager.Instance();
+        SkillManager.Instance();
         // The chat keeps what arrives while its window is closed, and plays the announcements.
         MUChatManager.Instance();
         // The player's settings block comes from the server at login.

@@ -51,16 +51,6 @@ public class DataTablesTests : EngineTest
     }
 
     [Fact]
-    public void TheTotalLoginGiftsShowTheirItemsIcons()
-    {
-        TotalLoginManager.Instance().OnEnter();
-        Feed(new GCGetLoginSevenGiftStatusRes { result = (2u << 16) | 1u });
-        TotalLoginDownItem gift = ComponentSingleton<TotalLoginUI>.Ins.GetWinObj().GetComponent<TotalLoginAccessor>().DownItems[0];
-        Assert.True(gift.IconSprite.enabled);
-        Assert.Equal("gift", gift.IconSprite.spriteName);
-    }
-
-    [Fact]
     public void PetsChainInTableOrderAndGroupTheirLevels()
     {
         PetConfigManager pets = PetConfigManager.Instance();

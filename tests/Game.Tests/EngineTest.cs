@@ -254,6 +254,19 @@ public abstract class EngineTest : IDisposable
         return frame;
     }
 
+    // A tap on the banner of the system in the main screen's popup, once the town has read the
+    // resource server's activities (the guides done).
+    protected static void TapPopupBanner(POPUP_OPENSYS_ID sys)
+    {
+        GCClientSpaceRst space = new GCClientSpaceRst();
+        space.cliData.cliSpace[(int)EClientSpacePos.GuideAchieved] = 3;
+        Feed(space);
+        Feed(new GCReceiveBagItemList { bagType = 1 });
+        Assert.True(RunUntil(() => View<MainUI>().Find("PopupBtn/RedTip").gameObject.activeSelf, 100));
+        Tap(View<MainUI>(), "PopupBtn");
+        Tap(View<PopupUI>().GetComponentsInChildren<TextureDataVisitor>().First(v => v.m_textData.m_ID == (int)sys).gameObject);
+    }
+
     // The frames of the time and one more.
     protected static void Wait(float seconds)
     {

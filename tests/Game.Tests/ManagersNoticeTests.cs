@@ -3,7 +3,8 @@ using UnityEngine;
 using Xunit;
 
 // The resource server stand-in's server S1 has one live and one expired notice, two activities (the
-// second pinned) and two pictures: 101 for the activities (system 5), 102 an action picture, pinned.
+// second pinned) and four pictures: 101, 103 and 104 for the activities (systems 5, 2 and 1), 102 an
+// action picture, pinned.
 public class ManagersNoticeTests : EngineTest
 {
     PopupData[] m_shown;
@@ -46,8 +47,7 @@ public class ManagersNoticeTests : EngineTest
         Assert.False(main.Find("PopupBtn/RedTip").gameObject.activeSelf);
         Assert.Equal(new[] { "Climb the tower", "Double gold all week" }, System.Array.ConvertAll(m_shown, d => d.m_contentTitle));
         Assert.Equal(E_POPUP_PROMOTION_SIGN.NEW, m_shown[0].m_sign);
-        Assert.Single(m_pictures);
-        Assert.Equal(5, m_pictures[0].m_ID);
+        Assert.Equal(new[] { 5, 2, 1 }, System.Array.ConvertAll(m_pictures, p => p.m_ID));
         Assert.Equal("picture 101", Picture(m_pictures[0]));
         Assert.Equal("v1", PlayerPrefs.GetString("101"));
         Tap(View<PopupUI>(), "ExitBtn");
@@ -78,6 +78,6 @@ public class ManagersNoticeTests : EngineTest
 
         GUIGlobalEvent.Instance().PopupUICloseCallback();
         Assert.Equal(2, m_shown.Length);
-        Assert.Equal("picture 101", Picture(Assert.Single(m_pictures)));
+        Assert.Equal("picture 101", Picture(m_pictures[0]));
     }
 }

@@ -152,8 +152,8 @@ public class TownTests : EngineTest
     public void AKillTaskOnAnOpenLevelOffersItsQuickSweepWhichALevelUpEnds()
     {
         EnterTown(30);
-        Feed(new GCReceiveBagMark() { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
-        // The map's levels, all unlocked.
+        // A bag with no slot unlocked; the map's levels, all unlocked.
+        Feed(new GCReceiveBagMark() { bagType = (int)BagType.Bag_Normal });
         Feed(new GCGetPlayerLevelState());
         Tap(View<MainUI>(), "DailyTasksBtn");
         GCGetDailyTaskListRes list = new GCGetDailyTaskListRes() { result = 54800 };
@@ -167,7 +167,19 @@ public class TownTests : EngineTest
         // Task 2 kills monsters in Forest Path (level 1001).
         Transform sweep = View<SpeedySweepUI>();
         Assert.Equal("Forest Path", sweep.GetComponent<SpeedySweepAccessor>().m_levelName.text);
+        // The full bag: the sweep offers the bag's cleaning, for which it closes; the bag's way back
+        // leads to the board again.
         Tap(sweep, "OneSweepBtn");
+        Tap(View<MSGBoxUI>(), "ConfirmBtn");
+        Assert.Null(View<SpeedySweepUI>());
+        Assert.NotNull(View<BagUI>());
+        Tap(View<CommonUI>(), "BackBtn");
+        Feed(list);
+        EngineLoop.RunFrames(60);
+        Tap(View<DailyTasksUI>(), "Mission/GoToMissionBtn");
+
+        Feed(new GCReceiveBagMark() { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
+        Tap(View<SpeedySweepUI>(), "OneSweepBtn");
         Assert.Equal(1001u, Sent<CGMobileCopySweepReq>().levelTypeID);
         Feed(new GCPlayerLevelUp() { playerID = MyPlayerInfo.Instance().ID, curLevel = 31 });
         Tap(View<MSGBoxUI>(), "ConfirmBtn");
@@ -569,7 +581,7 @@ public class TownTests : EngineTest
     {
         EnterTown(30);
         Transform main = View<MainUI>();
-        MyPlayerInfo.Instance().MyAssetProperty.blue_crystal = 50;
+        Feed(new GCObjEventMobile() { eventType = (uint)GSEvt_ObjAttrChg.EET_BLUEGEMS, chgVal = 50 });
         // Rows of 20, 40 and 80 crystals: the server's count of purchases picks the row.
         for (uint bought = 0; bought < 2; bought++)
         {
@@ -597,12 +609,26 @@ public class TownTests : EngineTest
     }
 
     [Fact]
-    public void TheLoginGiftsPreviewADaysEquipmentOnThePlayersOwnFigure()
+    public void TheLoginGiftsFromTheirBannerShowTheDaysClaimTheDueOneAndPreviewADaysEquipment()
     {
-        EnterTown();
-        TotalLoginManager.Instance().OnEnter();
-        Feed(new GCGetLoginSevenGiftStatusRes { result = 1u << 16 });
+        EnterTown(25);
+        TapPopupBanner(POPUP_OPENSYS_ID.POS_ONATE);
+        Sent<CGGetLoginSevenGiftStatusReq>();
+        // Two days logged in, the first day's gift taken.
+        Feed(new GCGetLoginSevenGiftStatusRes { result = (2u << 16) | 1u });
+        TotalLoginAccessor acc = View<TotalLoginUI>().GetComponent<TotalLoginAccessor>();
+        Assert.True(acc.UpItems[1].SelectSprite.enabled);
+        Assert.True(acc.UpItems[0].RcvSprite.enabled);
+        Assert.Equal(1f / 14, acc.sliderValue);
+        Assert.True(acc.DownItems[0].IconSprite.enabled);
+        Assert.Equal("gift", acc.DownItems[0].IconSprite.spriteName);
+        Tap(View<TotalLoginUI>(), "GetButton");
+        Assert.Equal(3u, Sent<CGGetLoginSevenGiftReq>().ID_Config);
+
+        // The first day's equipment on the player's own figure.
         Tap(View<TotalLoginUI>(), "Strip/Day1");
+        Assert.False(acc.UpItems[1].SelectSprite.enabled);
+        Assert.False(acc.GetButton.isEnabled);
         Actor figure = Assert.Single(Object.FindObjectsOfType<Actor>(), a => a.PlayerType == EPlayerType.LocalUI);
         Tap(View<TotalLoginUI>(), "CloseButton");
         Assert.Null(View<TotalLoginUI>());

@@ -380,111 +380,12 @@ public class UiAScreensTests : EngineTest
     }
 
     [Fact]
-    public void GrowthRewardsFillEachTabFromItsDataSwitchTabsAndClaimWhatIsDue()
-    {
-        EnterTown();
-        // A bag with no slot unlocked: the claim asks first.
-        Feed(new GCReceiveBagMark { bagType = (int)BagType.Bag_Normal });
-        int opens = 0;
-        List<EDailyMsToggle> tabs = new List<EDailyMsToggle>();
-        List<uint> claims = new List<uint>();
-        GUIGlobalEventHandler.Instance().OnExcuteOpenDailyMissionUI += () => opens++;
-        GUIGlobalEventHandler.Instance().OnSetDailyMissionUIToggle += tabs.Add;
-        GUIGlobalEventHandler.Instance().OnGetReachLevelReward += claims.Add;
-        GUIGlobalEventHandler.Instance().OnGetActionPoint += id => claims.Add(100 + id);
-        DailyMissionManager.Instance().OnEnter();
-        Assert.Equal(1, opens);
-        Assert.Equal(new[] { EDailyMsToggle.Level }, tabs);
-
-        GUIGlobalEvent.Instance().SetReachLevelInfo(new List<ReachLevelConfig>
-        {
-            new ReachLevelConfig { ID = 1, needLevel = 1, Item1ID = 65535, Item1Num = 1000 },
-            new ReachLevelConfig { ID = 2, needLevel = 20, Item1ID = 5001, Item1Num = 1 },
-        });
-        Transform view = View<DailyMissionUI>();
-        Transform level = view.Find("Lists/Level");
-        DailyMissionItem due = level.GetChild(0).GetComponent<DailyMissionItem>();
-        DailyMissionItem locked = level.GetChild(1).GetComponent<DailyMissionItem>();
-        Assert.Equal("Level 1 reached", due.titleLabel.text);
-        Assert.Equal("1,000", due.itemParent.GetComponentInChildren<DailyMissionItemDetail>().countLabel.text);
-        Assert.Equal("Reach level 20", locked.titleLabel.text);
-        Tap(locked.rewardButton.gameObject);
-        Tap(due.rewardButton.gameObject);
-        Assert.Empty(claims);
-        Assert.NotNull(View<MSGBoxUI>());
-        Tap(View<MSGBoxUI>(), "ConfirmBtn");
-        Feed(new GCReceiveBagMark { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
-        Tap(due.rewardButton.gameObject);
-        Assert.Equal(new uint[] { 1 }, claims);
-
-        Tap(view, "Tabs/ActionPoint");
-        Assert.Equal(new[] { EDailyMsToggle.Level, EDailyMsToggle.ActionPoint }, tabs);
-        Assert.False(level.gameObject.activeSelf);
-        Assert.True(view.Find("Lists/ActionPoint").gameObject.activeSelf);
-        GUIGlobalEvent.Instance().SetDailyMissionActionPoint(new List<DailyMissionActionPoint>
-        {
-            new DailyMissionActionPoint { index = 1, ap = 50, des = "Lunch" },
-        });
-        GUIGlobalEventHandler.Instance().DailyMissionApTip(true, 1);
-        Assert.Equal("1", view.Find("Tabs/ActionPoint").GetComponent<DailyMissionRadio>().tipLabel.text);
-        DailyMissionItem lunch = view.Find("Lists/ActionPoint").GetChild(0).GetComponent<DailyMissionItem>();
-        Assert.Equal("Lunch", lunch.titleLabel.text);
-        Tap(lunch.rewardButton.gameObject);
-        Assert.Equal(new uint[] { 1, 101 }, claims);
-
-        Tap(view, "Close");
-        Assert.False(ComponentSingleton<DailyMissionUI>.Ins.IsShow);
-        GUIGlobalEventHandler.Instance().DailyMissionApTip(true, 0);
-    }
-
-    [Fact]
-    public void GrowthRewardsOtherTabsListTheirRowsAndEachClaimsByItsOwnRequest()
-    {
-        EnterTown();
-        Feed(new GCReceiveBagMark { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
-        List<string> claims = new List<string>();
-        GUIGlobalEventHandler h = GUIGlobalEventHandler.Instance();
-        h.OnGetReward += id => claims.Add("rank " + id);
-        h.OnGetStrengthReward += id => claims.Add("strength " + id);
-        h.OnGetFightReward += id => claims.Add("fight " + id);
-        h.OnGetTowerReward += id => claims.Add("tower " + id);
-        DailyMissionManager.Instance().OnEnter();
-        GUIGlobalEvent ev = GUIGlobalEvent.Instance();
-        ev.SetDailyMission(5, new QualifyingGlobalRewardConfig { SuperRobotName = "Top 10", RewardType1 = 1, Reward1Num = 800 }, EDailyMissionState.NewData);
-        ev.SetDailyMission(6, new QualifyingGlobalRewardConfig { SuperRobotName = "Top 50", RewardType1 = 1, Reward1Num = 300 }, EDailyMissionState.NewData);
-        ev.SetDailyMission(5, null, EDailyMissionState.Delete);
-        ev.SetStrengthReward(new List<ForgingEquipConfig>
-        {
-            new ForgingEquipConfig { ID = 1, ForgingGrade = 5, Item1ID = 5001, Item1Num = 1 },
-            new ForgingEquipConfig { ID = 2, ForgingGrade = 10, Item1ID = 5002, Item1Num = 1 },
-        }, 7);
-        ev.DailyMissionReachFightNum(new List<ReachFightNumConfig> { new ReachFightNumConfig { ID = 3, FightNum = 10, CanBeGet = true, Item1ID = 65535, Item1Num = 100 } });
-        ev.DailyMissionReachTower(new List<ReachTowerConfig> { new ReachTowerConfig { ID = 4, TowerNum = 20, Item1ID = 65535, Item1Num = 100 } }, 25);
-        ev.SetDailyMissionInnerTips(EDailyMsToggle.TowerNum, 1);
-
-        Transform view = View<DailyMissionUI>();
-        Assert.Equal("1", view.Find("Tabs/TowerNum").GetComponent<DailyMissionRadio>().tipLabel.text);
-        Assert.False(view.Find("Lists/StrengthReward").GetChild(1).GetComponent<DailyMissionItem>().rewardButton.gameObject.activeSelf);
-        foreach (string tab in new[] { "Rank", "StrengthReward", "FightNum", "TowerNum" })
-        {
-            Tap(view, "Tabs/" + tab);
-            Transform list = view.Find("Lists/" + tab);
-            Assert.True(list.gameObject.activeSelf);
-            foreach (DailyMissionItem row in list.GetComponentsInChildren<DailyMissionItem>())
-            {
-                Tap(row.rewardButton.gameObject);
-            }
-        }
-        Assert.Equal(new[] { "rank 6", "strength 1", "fight 3", "tower 4" }, claims);
-    }
-
-    [Fact]
     public void GrowthRewardsEachTabIsFilledFromTheServersAnswerAndEachClaimIsAskedAndShown()
     {
-        EnterTown();
+        EnterTown(15);
         Feed(new GCReceiveBagMark { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
         Feed(new GCUpdatePlayerFightNum { curDisplayFightNum = 2500 });
-        DailyMissionManager.Instance().OnEnter();
+        TapPopupBanner(POPUP_OPENSYS_ID.POS_DAYLINE);
         Transform view = View<DailyMissionUI>();
         CGOperateOtherActionReq asked = Sent<CGOperateOtherActionReq>();
         Sent<CGMobileQueryGlobalEventReq>();

@@ -43,9 +43,9 @@ public class UiBPetTests : EngineTest
     {
         EnterTown(35);
         Feed(info);
-        MyPlayerInfo.Instance().MyAssetProperty = new AssetProperty(new DetailRoleInfo_CSharp());
-        Helper.QuickOpenMenu(E_COMMON_UI.PET);
-        return ComponentSingleton<PetUI>.Ins.GetWinObj();
+        Tap(View<MainUI>(), "HeroBtn");
+        Tap(View<CommonUI>(), "List/Common_1");
+        return View<PetUI>().gameObject;
     }
 
     [Fact]

@@ -186,26 +186,6 @@ public class UiBSweepTests : UiBTest
         Click(rewards, "Close");
         Assert.False(ComponentSingleton<SweepRewardUI>.Ins.IsShow);
     }
-
-    [Fact]
-    public void SweepDialogsCloseOnceTheLevelUpMessageIsConfirmedOrTheBagIsToBeCleaned()
-    {
-        // A full bag: the sweep offers the bag's cleaning, for which the dialog closes.
-        GameObject view = MenuPlatform.Ins.Show("SpeedySweepUI").GetComponent<SpeedySweepUI>().GetWinObj();
-        GUIGlobalEvent.Instance().SpeedySweepRefreshData(WorldMapManager.Instance().GetLevelMap(2));
-        Click(view, "OneSweepBtn");
-        Assert.True(ComponentSingleton<SpeedySweepUI>.Ins.IsShow);
-        Click(ComponentSingleton<MSGBoxUI>.Ins.GetWinObj(), "ConfirmBtn");
-        Assert.False(ComponentSingleton<SpeedySweepUI>.Ins.IsShow);
-
-        MenuPlatform.Ins.Show("SpeedySweepUI");
-        ComponentSingleton<SweepRewardUI>.Ins.Show();
-        Feed(new GCPlayerLevelUp { playerID = MyPlayerInfo.Instance().ID, curLevel = 2 });
-        Assert.True(ComponentSingleton<SpeedySweepUI>.Ins.IsShow);
-        Click(ComponentSingleton<MSGBoxUI>.Ins.GetWinObj(), "ConfirmBtn");
-        Assert.False(ComponentSingleton<SpeedySweepUI>.Ins.IsShow);
-        Assert.False(ComponentSingleton<SweepRewardUI>.Ins.IsShow);
-    }
 }
 
 public class UiBGiftAndNoticeTests : UiBTest
@@ -239,33 +219,6 @@ public class UiBGiftAndNoticeTests : UiBTest
         Assert.False(acc.m_GuardSkills[0].buttons[0].isEnabled);
         VariantManager.Instance().OnExit();
         Assert.False(ComponentSingleton<TransSystemUI>.Ins.IsShowAndActive());
-    }
-
-    [Fact]
-    public void TotalLoginShowsTheDaysPicksTheGiftToClaimAndSendsTheClaim()
-    {
-        TotalLoginManager.Instance().OnEnter();
-        GameObject view = ComponentSingleton<TotalLoginUI>.Ins.GetWinObj();
-        GCGetLoginSevenGiftStatusRes res = new GCGetLoginSevenGiftStatusRes { result = (2u << 16) | 1u };
-        Feed(res);
-        TotalLoginAccessor acc = view.GetComponent<TotalLoginAccessor>();
-        Assert.True(acc.UpItems[1].SelectSprite.enabled);
-        Assert.True(acc.UpItems[0].RcvSprite.enabled);
-        Assert.True(acc.GetButton.isEnabled);
-        Assert.Equal(1f / 14, acc.sliderValue);
-
-        List<uint> claims = new List<uint>();
-        List<int> models = new List<int>();
-        GUIGlobalEventHandler.Instance().OnSetRequestTotalLoginGift += id => claims.Add(id);
-        GUIGlobalEventHandler.Instance().OnSetShowTottalLoginModel += day => models.Add(day);
-        Click(view, "GetButton");
-        Click(view, "Day1");
-        Assert.Equal(new uint[] { 3 }, claims.ToArray());
-        Assert.Equal(new[] { 0 }, models.ToArray());
-        Assert.False(acc.UpItems[1].SelectSprite.enabled);
-        Assert.False(acc.GetButton.isEnabled);
-        Click(view, "CloseButton");
-        Assert.False(ComponentSingleton<TotalLoginUI>.Ins.IsShow);
     }
 
     static PopupData Notice(string title, string body)

@@ -211,8 +211,9 @@ public class UiBUnionJoinTests : EngineTest
 
     static GameObject Open()
     {
-        Helper.QuickOpenMenu(E_COMMON_UI.UNION);
-        return ComponentSingleton<UnionUI>.Ins.GetWinObj();
+        Tap(View<MainUI>(), "HeroBtn");
+        Tap(View<CommonUI>(), "List/Common_8");
+        return View<UnionUI>().gameObject;
     }
 
     // The player's union 7 "Lions", the player its leader.

@@ -69,9 +69,9 @@ public class UiJoinTests : EngineTest
         info.petInfo.pets[0].petType = 101;
         Feed(info);
         Assert.Equal(1u, PetManager.Instance().ActivePet.cfg.level);
-        MyPlayerInfo.Instance().MyAssetProperty = new AssetProperty(new DetailRoleInfo_CSharp());
-        Helper.QuickOpenMenu(E_COMMON_UI.PET);
-        GameObject view = Shown<PetUI>().GetWinObj();
+        Tap(View<MainUI>(), "HeroBtn");
+        Tap(View<CommonUI>(), "List/Common_1");
+        GameObject view = View<PetUI>().gameObject;
         Tap(Find(view, "EvolutionBtn_0"));
 
         Find(view, "Middle").SendMessage("OnPress", true);
@@ -155,25 +155,11 @@ public class UiJoinTests : EngineTest
         Assert.False(Shown<PopupUI>().IsShow);
     }
 
-    static PopupDataTexture Banner(POPUP_OPENSYS_ID sys)
-    {
-        return new PopupDataTexture { m_ID = (int)sys, m_texture = new Texture2D(4, 4) };
-    }
-
-    static PopupData Notice(string title)
-    {
-        return new PopupData { m_btnTitle = title, m_contentTitle = title, m_contentList = new[] { "today", "body", "tips" } };
-    }
-
     [Fact]
     public void GrowthRewardsFromTheirBannerAskForTheLevelGiftsAndSendEachClaim()
     {
-        EnterTown();
-        Feed(new GCReceiveBagMark { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
-        MyPlayerInfo.Instance().Level = 15;
-        Shown<PopupUI>().Show();
-        GUIGlobalEvent.Instance().PopupDataToUI(new[] { Notice("News") }, new[] { Banner(POPUP_OPENSYS_ID.POS_DAYLINE) }, false);
-        Find(Find(Shown<PopupUI>().GetWinObj(), "Banners"), "0").SendMessage("OnClick");
+        EnterTown(15);
+        TapPopupBanner(POPUP_OPENSYS_ID.POS_DAYLINE);
         Assert.Equal(1, SentCount<CGGetRewardToReachLevelInfo>(1));
 
         // The warrior's gifts in table order: level 10 (gift 1) and, for every job, level 20 (gift 3).
@@ -181,8 +167,14 @@ public class UiJoinTests : EngineTest
         Transform view = Shown<DailyMissionUI>().GetWinObj().transform;
         DailyMissionItem due = view.Find("Lists/Level").GetChild(0).GetComponent<DailyMissionItem>();
         Assert.False(view.Find("Lists/Level").GetChild(1).GetComponent<DailyMissionItem>().rewardButton.isEnabled);
-        Click(due.rewardButton);
+        // A bag with no slot unlocked: the claim is refused with a message.
+        Feed(new GCReceiveBagMark { bagType = (int)BagType.Bag_Normal });
+        Tap(due.rewardButton.gameObject);
+        Tap(View<MSGBoxUI>(), "ConfirmBtn");
+        Feed(new GCReceiveBagMark { bagType = (int)BagType.Bag_Normal, unlockEndGrid_Normal = 40 });
+        Tap(due.rewardButton.gameObject);
         Assert.Equal(1u, Sent<CGReceiveReachLevelGiftReq>().giftID);
+        Assert.Single(Got<CGReceiveReachLevelGiftReq>());
         Feed(new GCReceiveReachLevelGiftRes { result = 0 });
         Assert.Equal(2, SentCount<CGGetRewardToReachLevelInfo>(2));
         GCGetRewardToReachLevelInfo received = new GCGetRewardToReachLevelInfo();

@@ -25,9 +25,12 @@ public class UiMenusTests : LevelTest
     public void TheCommonMenusButtonsOpenItsSubSystemsAndItsBackButtonReturnsToTheTown()
     {
         EnterTown();
+        Feed(new GCGetPlayerAllSkillInfo() { remainPoint = 2 });
         Tap(View<MainUI>(), "HeroBtn");
         Transform common = View<CommonUI>();
         Assert.NotNull(View<BagUI>());
+        // The skill button's tip shows the points left.
+        Assert.True(common.Find("List/Common_3/Tip").gameObject.activeSelf);
         Tap(common, "List/Common_11");
         Assert.Null(View<BagUI>());
         Assert.NotNull(View<RoleTitleUI>());
@@ -36,12 +39,9 @@ public class UiMenusTests : LevelTest
         Sent<CGTransInfoReq>();
         Tap(common, "List/Common_13");
         Assert.NotNull(View<SaleUI>());
-        // A jump inside the menu turns it to its page (the skill button's tip shows the points left);
-        // its handlers stay subscribed once, so the way back runs once.
-        Feed(new GCGetPlayerAllSkillInfo() { remainPoint = 2 });
-        Helper.QuickOpenMenu(E_COMMON_UI.PET);
+        // Each turn of the menu's page keeps its handlers subscribed once, so the way back runs once.
+        Tap(common, "List/Common_1");
         Assert.NotNull(View<PetUI>());
-        Assert.True(common.Find("List/Common_3/Tip").gameObject.activeSelf);
         int mainOpened = 0;
         GUIGlobalEventHandler.Instance().OnRevieceOpenMenuEnum += menu => mainOpened += menu == GUIMenuConfig.E_UINameType.MenuMainUI ? 1 : 0;
 
@@ -93,8 +93,6 @@ public class UiMenusTests : LevelTest
     {
         EnterTown(20);
         EnterLevel(2012);
-        // The scene's camera, which the hero's victory narrows.
-        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
         Feed(new GCMobileRegionEndRst() { isSucceed = true, rgnID = 0 });
         GCMobileDevilSquareFightRewardRst rewards = new GCMobileDevilSquareFightRewardRst { defeatWaves = 1 };
         rewards.rewards[0] = new DevilSquareRewardInfo { reward = 65535, rewardNum = 5000 };
