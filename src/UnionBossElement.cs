@@ -4,8 +4,8 @@ using UnityEngine;
 /// <summary>
 /// A boss of the union boss page: its picture, name, cost and recommended force, its lock (it opens
 /// once the boss before it is killed) and the union that killed it fastest. Its button opens the
-/// boss fight, which only the leader and the vice leader may do, and only while no union boss is
-/// open.
+/// boss fight, which only the leader and the vice leader may do, and only while the union's bosses
+/// are open to it (no kingdom boss fight is on).
 /// </summary>
 public class UnionBossElement : UIVisitor
 {
@@ -33,7 +33,7 @@ public class UnionBossElement : UIVisitor
         m_forceLabel.text = boss.recommondForce.ToString();
         m_lockLabel.text = boss.m_lock && !string.IsNullOrEmpty(lastBossName) ? lastBossName : string.Empty;
         bool mayOpen = myJob == UnionMemberData.Union_Job.CDR || myJob == UnionMemberData.Union_Job.VICE;
-        m_openBtn.isEnabled = mayOpen && !boss.m_lock && !isUnionBossOpen;
+        m_openBtn.isEnabled = mayOpen && !boss.m_lock && isUnionBossOpen;
         UIEventListener.Get(m_openBtn.gameObject).onClick = OpenOnClick;
     }
 

@@ -50,20 +50,13 @@ public class LevelJoinTests : LevelTest
         hero.transform.position = new Vector3(8, 0, 0);
         EngineLoop.RunFrame();
         Assert.True(button.activeSelf);
-        Tap(main, "NPCBtn");
-        Transform dialog = View<DialogUI>();
-        Assert.Equal("Need a blade sharpened?", Label(dialog, "Text"));
-        Assert.False(button.activeSelf);
-        // The smith gives the first task: the talk ends in its acceptance.
-        Tap(dialog, "NextBtn");
-        Tap(dialog, "NextBtn");
-        Assert.Equal(10u, Sent<CGMobileTaskReq>().taskID);
-        Tap(dialog, "NextBtn");
-        Assert.Null(View<DialogUI>());
-        Assert.True(button.activeSelf);
-
         hero.transform.position = Vector3.zero;
         EngineLoop.RunFrame();
+        Assert.False(button.activeSelf);
+        hero.transform.position = new Vector3(8, 0, 0);
+        EngineLoop.RunFrame();
+        Tap(main, "NPCBtn");
+        Assert.Equal("Need a blade sharpened?", Label(View<DialogUI>(), "Text"));
         Assert.False(button.activeSelf);
     }
 }

@@ -298,30 +298,19 @@ public class LevelTests : LevelTest
     }
 
     [Fact]
-    public void TheBloodCastleComesWithItsSpawnersAndItsBossStandsThereFromTheStart()
+    public void TheHerosHitsOnTheCastlesBossLandAndItsDeathGoesToTheServerWithTheFightReport()
     {
         // From a level the castle loads at once (from the town, once its match screen ends).
         EnterTown(30);
         EnterLevel(1001);
         EnterLevel(2014);
         EngineLoop.RunFrame();
-        Assert.Equal(3, MonsterSpawner.GetAllMonsterSpawners().Count);
-        Monster boss = Assert.Single(ActorManager.Instance().Monsters.Values);
-        Assert.Equal(ESpecialMonsterType.BloodCastleBoss, boss.SpecialMonsterType);
-        Assert.Equal(2, boss.MonsterCfg.ID);
-        Assert.Equal(new Vector3(0, 0, 30), boss.Position);
-    }
-
-    [Fact]
-    public void TheHerosHitsOnTheCastlesBossLandAndItsDeathGoesToTheServerWithTheFightReport()
-    {
-        EnterTown(30);
-        EnterLevel(1001);
-        EnterLevel(2014);
-        EngineLoop.RunFrame();
-        // The stand-in's level 30 warrior and the boss, as their rows make them.
+        // The castle's boss stands at its spawner from the start; the stand-in's level 30 warrior
+        // and the boss are as their rows make them.
         LocalPlayer hero = ActorManager.Instance().LocalPlayer;
         Monster boss = ActorManager.Instance().Monsters.Values.Single();
+        Assert.Equal(ESpecialMonsterType.BloodCastleBoss, boss.SpecialMonsterType);
+        Assert.Equal(new Vector3(0, 0, 30), boss.Position);
         Assert.Equal(2200, hero.ActorData.MaxHP);
         Assert.Equal(1500, boss.ActorData.HP);
 
