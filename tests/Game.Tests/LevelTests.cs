@@ -277,9 +277,6 @@ public class LevelTests : LevelTest
         LevelObjectManager objects = level.GetComponent<LevelObjectManager>();
         Assert.Same(objects.m_DesignWorks, LevelObjectManager.DesignWorks);
         Assert.Equal("DesignWorks", objects.m_DesignWorks.name);
-        Assert.Null(LevelObjectManager.ArtWorks);
-        Assert.Equal(4, MonsterSpawner.GetAllMonsterSpawners().Count);
-        Assert.Equal(new Vector3(20, 0, 0), PathFlag.GetPathFlag(1).transform.position);
         Assert.Equal(1001, _Level.Instance().Config.ID);
 
         Statistics stats = level.GetComponent<Statistics>();

@@ -171,10 +171,14 @@ public class NetSessionTests : NetTest
         GameDirector director = StartProgram();
         Assert.True(RunUntil(() => View<MSGBoxUI>() != null));
         Assert.Equal("The login failed. Please try again later.", Label(View<MSGBoxUI>(), "m_MSGLabel"));
-        Wait(2);
+        // A role list the server sends after all finds the link closed: no role is selected.
+        GCRoleList roles = new GCRoleList { roleNum = 1 };
+        roles.roleList[0].roleID = 5;
+        m_Server.Push(roles);
+        RunUntil(() => false, 60);
+        Assert.Empty(Got<CGSelectRole>());
         Assert.False(MComm.CommIns.IsConnected());
         Assert.Single(Got<CGInitCommRsa>());
-        Assert.Empty(Got<CGSelectRole>());
         Assert.Null(director.CurGameState);
     }
 

@@ -57,13 +57,16 @@ public class UiBPetTests : EngineTest
         Assert.True(pets[0].m_battleFlag.enabled);
         Assert.True(pets[1].m_unlockBtn.gameObject.activeSelf);
 
-        Click(Find(view, "EvolutionBtn_0"));
-        Click(Find(view, "BtnEvolution"));
+        Tap(Find(view, "EvolutionBtn_0"));
+        Tap(Find(view, "BtnEvolution"));
         CGMobilePetBaseReq evolve = Sent<CGMobilePetBaseReq>();
         Assert.Equal((uint)CGMobilePetBaseReq.EOperateType.Evolution, evolve.operateType);
         Assert.Equal(0u, evolve.petIndex);
         Feed(new GCMobilePetBaseRst { operateType = evolve.operateType, petIndex = 0, newEvolutionLevel = 1 });
         Assert.Equal("Wolf +1", pets[0].m_nameLabel.text);
+        Assert.Equal("Wolf +1", view.GetComponentInChildren<PetSkillElement>(true).m_lblName.text);
+        // The evolution's arrows pass over the locked Hawk.
+        Tap(Find(view, "RightArrow"));
         Assert.Equal("Wolf +1", view.GetComponentInChildren<PetSkillElement>(true).m_lblName.text);
 
         // The pet dragged to the second battle slot is asked to fight; the server's one fighting pet
@@ -80,30 +83,28 @@ public class UiBPetTests : EngineTest
     }
 
     [Fact]
-    public void EvolutionArrowsGoThroughTheUnlockedPetsStrongestFirst()
+    public void EvolutionArrowsGoThroughThePetsStrongestFirst()
     {
-        GameObject view = Open(Info(false, 0, 0, 101, 201));
+        // The Hawk (force 10) in the first slot, the Wolf (force 11) in the second.
+        GameObject view = Open(Info(false, 0, 0, 201, 101));
         PetSkillElement panel = view.GetComponentInChildren<PetSkillElement>(true);
-        PetInfoElement[] pets = Cells<PetInfoElement>(Find(view, "Pets"));
-        PetInfoElement strong = pets[0].PetData.force >= pets[1].PetData.force ? pets[0] : pets[1];
-        PetInfoElement weak = strong == pets[0] ? pets[1] : pets[0];
-        Click(Find(view, "EvolutionBtn_" + strong.Index));
-        Click(Find(view, "LeftArrow"));
-        Assert.Equal(strong.m_nameLabel.text, panel.m_lblName.text);
-        Click(Find(view, "RightArrow"));
-        Assert.Equal(weak.m_nameLabel.text, panel.m_lblName.text);
-        Click(Find(view, "RightArrow"));
-        Assert.Equal(weak.m_nameLabel.text, panel.m_lblName.text);
+        Tap(Find(view, "EvolutionBtn_1"));
+        Tap(Find(view, "LeftArrow"));
+        Assert.Equal("Wolf", panel.m_lblName.text);
+        Tap(Find(view, "RightArrow"));
+        Assert.Equal("Hawk", panel.m_lblName.text);
+        Tap(Find(view, "RightArrow"));
+        Assert.Equal("Hawk", panel.m_lblName.text);
     }
 
     [Fact]
     public void SoulTiersOpenFragmentsShowAndTheirButtonsAskTheServer()
     {
         GameObject view = Open(Info(false, 3, 15, 101));
-        Click(Find(view, "Pet_1"));
+        Tap(Find(view, "Pet_1"));
         Sent<CGMobilePetInfoReq>();
         Assert.True(Find(view, "LowLock").activeSelf);
-        Click(Find(view, "LowUnlockBtn"));
+        Tap(Find(view, "LowUnlockBtn"));
         Assert.Equal(0u, Sent<CGMobilePetSoulStartReq>().soulType);
         Feed(new GCMobilePetSoulStartRst { soulType = 0 });
         // The level (35) opens the low and middle tiers; the high one opens at 40.
@@ -114,11 +115,11 @@ public class UiBPetTests : EngineTest
         Assert.Equal("2", Find(view, "LowSouls").GetComponent<UILabel>().text);
         Assert.Equal("2/3", Find(view, "Plunders").GetComponent<UILabel>().text);
 
-        Click(Find(view, "MiddleSoulBtn"));
+        Tap(Find(view, "MiddleSoulBtn"));
         Assert.Equal(1u, Sent<CGMobilePetSoulCompositeReq>().soulType);
-        Click(Find(view, "LowDrawSoulBtn"));
+        Tap(Find(view, "LowDrawSoulBtn"));
         Assert.Equal(0u, Sent<CGMobilePetSoulDrawReq>().soulType);
-        Click(Find(view, "LowQuickRobBtn"));
+        Tap(Find(view, "LowQuickRobBtn"));
         Assert.Equal(0u, Sent<CGPetSoulQuickPlunderReq>().soulType);
         Feed(new GCMobilePetSoulChangeNtf { soul = 2, soulFragment = 7, soulType = 0 });
         Assert.Equal("1/1", Count(view, "Low3"));
@@ -128,8 +129,8 @@ public class UiBPetTests : EngineTest
     public void PlunderTargetsListThePlayersAndAWonPlunderShowsTheFragmentOnTheVictoryScreen()
     {
         GameObject view = Open(Info(true, 3, 0, 101));
-        Click(Find(view, "Pet_1"));
-        Click(Find(view, "LowSoulBtn"));
+        Tap(Find(view, "Pet_1"));
+        Tap(Find(view, "LowSoulBtn"));
         Assert.Equal(0u, Sent<CGMobilePetSoulPlunderMatchReq>().soulType);
         GCMobilePetSoulPlunderMatchRst match = new GCMobilePetSoulPlunderMatchRst { soulType = 0 };
         match.roleList[1] = new PetSoulPlunderTargetInfo { roleId = 77, roleName = "Thief", roleLevel = 30, soulFragmentId = 12103, fightingPet = 201 };
@@ -137,7 +138,7 @@ public class UiBPetTests : EngineTest
         UIVisitor target = Assert.Single(Cells<UIVisitor>(Find(view, "Players")));
         Assert.Equal(new[] { "Thief", "Lv30", "C", "Hawk" }, new[] { target.labels[0].text, target.labels[1].text, target.labels[3].text, target.labels[5].text });
 
-        Click(Find(view, "RobBtn_1"));
+        Tap(Find(view, "RobBtn_1"));
         Assert.Equal(1u, Sent<CGMobilePetSoulPlunderReq>().roleIndex);
         GCMobilePetSoulPlunderRst plunder = new GCMobilePetSoulPlunderRst { roleIndex = 1, plunderCount = 2 };
         plunder.remotePlayerInfo.playerID = 900;
@@ -161,7 +162,7 @@ public class UiBPetTests : EngineTest
         GCMobilePetRevengeListRst list = new GCMobilePetRevengeListRst { isLastPage = true };
         list.revengeList[0] = new PetRevengeInfo { roleId = 5, roleName = "Robber", roleLevel = 12, plunderSoulFragmentId = 12101, soulFragmentNum = 2 };
         Feed(list);
-        Click(Find(view, "Pet_2"));
+        Tap(Find(view, "Pet_2"));
         Assert.True(Find(view, "Revenge").activeSelf);
         PetRevengeElement row = Assert.Single(Cells<PetRevengeElement>(Find(view, "Revenge")));
         Assert.Equal("Robber", row.m_nameLabel.text);
@@ -172,9 +173,9 @@ public class UiBPetTests : EngineTest
     public void QuickPlunderOfAFullTierIsRefusedOnTheScreenAndSendsNothing()
     {
         GameObject view = Open(Info(true, 7, 0, 101));
-        Click(Find(view, "Pet_1"));
-        Click(Find(view, "LowQuickRobBtn"));
-        Click(Find(view, "MiddleQuickRobBtn"));
+        Tap(Find(view, "Pet_1"));
+        Tap(Find(view, "LowQuickRobBtn"));
+        Tap(Find(view, "MiddleQuickRobBtn"));
         Assert.True(ComponentSingleton<MSGBoxUI>.Ins.IsShow);
         Assert.Equal(1u, Sent<CGPetSoulQuickPlunderReq>().soulType);
         Assert.Single(Got<CGPetSoulQuickPlunderReq>());

@@ -100,21 +100,21 @@ public class UiBUnionJoinTests : EngineTest
         UnionCommon row = Assert.Single(Cells<UnionCommon>(Find(view, "Unions")));
         Assert.Equal("Wolves", row.m_nameLabel.text);
         Assert.True(view.GetComponentInChildren<UnionJionCom>().m_TransBackUnionInfo.isEnabled);
-        Click(row.m_btn);
+        Tap(row.m_btn.gameObject);
         Assert.Equal(4u, Sent<CGMobileUnionApplyReq>().unionToApply);
 
-        Click(Find(view, "NotUnion_2"));
+        Tap(Find(view, "NotUnion_2"));
         view.GetComponentInChildren<UnionFindCom>().m_find_input.value = "Owls";
-        Click(Find(view, "FindUnionBtn"));
+        Tap(Find(view, "FindUnionBtn"));
         Assert.Equal("Owls", Sent<CGMobileUnionSearchReq>().unionName);
         GCMobileUnionSearchRst found = new GCMobileUnionSearchRst { memberNum = 9 };
         found.unionSearched.unionName = "Owls";
         Feed(found);
         Assert.Equal("Owls", view.GetComponentInChildren<UnionFindCom>().m_find_info.m_nameLabel.text);
 
-        Click(Find(view, "NotUnion_1"));
+        Tap(Find(view, "NotUnion_1"));
         view.GetComponentInChildren<UnionCreateCom>().m_create_input.value = "Bears";
-        Click(Find(view, "CreateUnionBtn"));
+        Tap(Find(view, "CreateUnionBtn"));
         Assert.Equal("Bears", Sent<CGMobileCreateUnionReq>().unionName);
         CGMobileSelfUnionInfoReq asked = Sent<CGMobileSelfUnionInfoReq>();
         Feed(new GCMobileCreateUnionRst());
@@ -139,20 +139,20 @@ public class UiBUnionJoinTests : EngineTest
         Assert.Equal(new[] { "Leader", "Member" }, Array.ConvertAll(rows, r => r.labels[3].text));
         Assert.True(rows[0].sprites[1].enabled);
         Assert.Equal("2 hours ago", rows[1].labels[4].text);
-        Click(rows[1]);
+        Tap(rows[1].gameObject);
         Assert.Equal("Bob", view.GetComponentInChildren<ChatOption>().m_nameLabel.text);
 
-        Click(Find(view, "UnionManagerBtn"));
-        Click(Find(Find(view, "SecondList"), "0"));
+        Tap(Find(view, "UnionManagerBtn"));
+        Tap(Find(Find(view, "SecondList"), "0"));
         Sent<CGMobileUnionApplyListReq>();
         GCMobileUnionApplyListRst applicants = new GCMobileUnionApplyListRst { validEleNum = 1 };
         applicants.applyList[0].applyerInfo.roleUID = 9;
         applicants.applyList[0].applyerInfo.roleName = "Cid";
         Feed(applicants);
         Assert.Equal("Cid", Assert.Single(Cells<UIVisitor>(Find(view, "Applicants"))).labels[0].text);
-        Click(Find(view, "SecondBackBtn"));
-        Click(Find(view, "UnionManagerBtn"));
-        Click(Find(Find(view, "SecondList"), "5"));
+        Tap(Find(view, "SecondBackBtn"));
+        Tap(Find(view, "UnionManagerBtn"));
+        Tap(Find(Find(view, "SecondList"), "5"));
         Assert.Equal("Bob", Assert.Single(Cells<UIVisitor>(Find(view, "FiredList"))).labels[0].text);
         bool dissolved = false;
         GUIGlobalEventHandler.Instance().OnRequestDissolveUnion += () => dissolved = true;
@@ -176,32 +176,32 @@ public class UiBUnionJoinTests : EngineTest
         shop.unionShopInfo.unionShopItems[0].needContribution = 30;
         Feed(shop);
 
-        Click(Find(view, "HasUnion_1"));
+        Tap(Find(view, "HasUnion_1"));
         UnionDonateCom donate = view.GetComponentInChildren<UnionDonateCom>();
         Assert.Equal("20", donate.m_donate_middle_visitor.labels[2].text);
         Assert.Equal("500", donate.m_donate_UnionMoney.text);
-        Click(Find(view, "DonateMiddleBtn"));
+        Tap(Find(view, "DonateMiddleBtn"));
         Assert.Equal(2u, Sent<CGMobileUnionDonateReq>().donateId);
         GCMobileUnionDonateRst donated = new GCMobileUnionDonateRst();
         donated.selfMemberInfo.donateTimeOfToday = 2;
         Feed(donated);
         Assert.False(donate.m_btnDonate[1].isEnabled);
 
-        Click(Find(view, "UnionShopBtn"));
+        Tap(Find(view, "UnionShopBtn"));
         UIVisitor goods = Assert.Single(Cells<UIVisitor>(view.GetComponentInChildren<UnionShopCom>().gameObject));
         Assert.Equal("30", goods.labels[1].text);
-        Click(goods);
+        Tap(goods.gameObject);
         Assert.Equal(0u, Sent<CGMobileUnionShopBuyReq>().itemIndex);
         Feed(new GCMobileUnionShopBuyRst());
         EngineLoop.RunFrame();
         Assert.Empty(Cells<UIVisitor>(view.GetComponentInChildren<UnionShopCom>().gameObject));
 
-        Click(Find(view, "HasUnion_4"));
+        Tap(Find(view, "HasUnion_4"));
         Sent<CGBuffInfoOfUnionReq>();
         Feed(new GCBuffInfoOfUnionRes());
         Assert.Equal(6, Cells<UIVisitor>(Find(view, "Blessings")).Length);
 
-        Click(Find(view, "CloseUIBtn"));
+        Tap(Find(view, "CloseUIBtn"));
         Assert.Null(View<UnionUI>());
         Assert.Null(View<CommonUI>());
         Assert.NotNull(View<MainUI>());
@@ -217,7 +217,7 @@ public class UiBUnionJoinTests : EngineTest
         Feed(rich);
         GameObject view = Open();
         FeedMembers(1);
-        Click(Find(view, "HasUnion_3"));
+        Tap(Find(view, "HasUnion_3"));
         Sent<CGMobileUnionGetManorInfoReq>();
         // The manor, open, in its bidding.
         GCMobileUnionGetManorInfoRst manors = new GCMobileUnionGetManorInfoRst { realCount = 1, isEnd = true };
@@ -299,12 +299,12 @@ public class UiBUnionJoinTests : EngineTest
     {
         EnterTown();
         GameObject view = Open();
-        Click(Find(view, "NotUnion_1"));
+        Tap(Find(view, "NotUnion_1"));
         UnionCreateCom create = view.GetComponentInChildren<UnionCreateCom>();
         create.m_create_input.value = "gm club";
-        Click(Find(view, "CreateUnionBtn"));
+        Tap(Find(view, "CreateUnionBtn"));
         create.m_create_input.value = "Bears";
-        Click(Find(view, "CreateUnionBtn"));
+        Tap(Find(view, "CreateUnionBtn"));
         Assert.Equal("Bears", Sent<CGMobileCreateUnionReq>().unionName);
         Assert.Single(Got<CGMobileCreateUnionReq>());
         Assert.Null(View<MSGBoxUI>());
