@@ -17,6 +17,8 @@ public abstract class EngineTest : IDisposable
         EngineLoop.Reset();
         ReleaseGameSingletons();
         RestoreStaticValues();
+        // The same rolls (hits, misses, drops) in every run of a test.
+        UnityEngine.Random.InitState(1);
         Application.logMessageReceived += OnLog;
     }
 

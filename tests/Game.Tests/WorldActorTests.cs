@@ -143,16 +143,15 @@ public class WorldActorTests : WorldLevelTests
 
         Frames(2f);
         Assert.Equal(100, foe.ActorData.HP);
+        // A blow may miss: the pet fights until one lands.
         pet.SwitchCtrlType(ELocalCtrlType.AI);
-        Frames(2f);
-        Assert.True(foe.ActorData.HP < 100);
+        Assert.True(RunUntil(() => foe.ActorData.HP < 100, 300));
 
         // In hybrid the pet fights on its own too.
         pet.SwitchCtrlType(ELocalCtrlType.Hybrid);
         Assert.True(pet.IsHybridInput());
         int iHP = foe.ActorData.HP;
-        Frames(2f);
-        Assert.True(foe.ActorData.HP < iHP);
+        Assert.True(RunUntil(() => foe.ActorData.HP < iHP, 300));
     }
 
     [Fact]
