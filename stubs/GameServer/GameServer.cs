@@ -228,6 +228,10 @@ public class GameServer
         catch (ObjectDisposedException)
         {
         }
+        catch (NullReferenceException) when (udp.Client == null)
+        {
+            // The server stopped between two calls: a closed UdpClient has no socket left.
+        }
     }
 
     private void _AcceptLoop()
