@@ -10,7 +10,8 @@
 //       ConfirmBtn: UIButton BoxCollider
 //
 // A line "field = Path, Path..." under an object sets a reference field of its components to the
-// objects at those paths below it ('.' is the object itself; a path that names no object makes one);
+// objects at those paths below it ('.' is the object itself; a path that names no object makes one),
+// a [HideInInspector] field too (the prefab saves it, though the editor does not show it);
 // "field = value" sets a number, text or enum field, "field = x, y, z" a Vector3 field; "tag = Name"
 // sets the object's tag and "position = x, y, z" its place below its parent; "field =" leaves a
 // reference field empty (None, as the editor shows it). A reference field (GameObject, Transform or a
@@ -176,13 +177,13 @@ namespace UnityEngine
             }
         }
 
-        static IEnumerable<FieldInfo> SerializedFields(Type type)
+        static IEnumerable<FieldInfo> SerializedFields(Type type, bool hidden = false)
         {
             for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsDefined(typeof(HideInInspector), false)
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && (hidden || !f.IsDefined(typeof(HideInInspector), false))
                         && !f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsInitOnly)
                     {
                         yield return f;
@@ -257,7 +258,7 @@ namespace UnityEngine
             foreach (Component c in owner.GetComponents<Component>())
             {
                 FieldInfo f = null;
-                foreach (FieldInfo candidate in SerializedFields(c.GetType()))
+                foreach (FieldInfo candidate in SerializedFields(c.GetType(), true))
                 {
                     if (candidate.Name == field)
                     {

@@ -137,4 +137,36 @@ public class UiMenusTests : LevelTest
         Tap(View<CrystalConvertUI>(), "Close");
         Assert.NotNull(View<MainUI>());
     }
+
+    // The common menu's strengthen and astrology pages open from its buttons and give way to the bag.
+    [Fact]
+    public void TheCommonMenusStrengthenPageListsTheBagsEquipmentAndClosesForTheBag()
+    {
+        EnterTown();
+        GCReceiveBagItemList bag = new GCReceiveBagItemList { bagType = 2 };
+        bag.itemList[0].itemType = 5001;
+        bag.itemList[0].itemDurableOrNum = 1;
+        Feed(bag);
+        Tap(View<MainUI>(), "HeroBtn");
+        Transform common = View<CommonUI>();
+        Tap(common, "List/Common_2");
+        Assert.Equal("sword_iron", View<StrengthenUI>().Find("Equips/Table/0/Icon").GetComponent<UISprite>().spriteName);
+        Tap(common, "List/Common_0");
+        Assert.Null(View<StrengthenUI>());
+        Assert.NotNull(View<BagUI>());
+    }
+
+    [Fact]
+    public void TheCommonMenusAstrologyPageShowsItsBagAndSlotsAndClosesForTheBag()
+    {
+        EnterTown();
+        Tap(View<MainUI>(), "HeroBtn");
+        Transform common = View<CommonUI>();
+        Tap(common, "List/Common_6");
+        Assert.Equal(20, View<AstrologyUI>().GetComponentsInChildren<GUIBagItemSlot>().Length);
+        Assert.Equal(12, View<AstrologyUI>().GetComponentsInChildren<GUIEquipmentSlot>().Length);
+        Tap(common, "List/Common_0");
+        Assert.Null(View<AstrologyUI>());
+        Assert.NotNull(View<BagUI>());
+    }
 }
