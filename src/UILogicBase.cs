@@ -8,8 +8,8 @@ using UnityEngine;
 /// the screen with MenuPlatform's window stack (so InitMenuProc may still set its own depths), ties each
 /// button named X to the screen's XOnClick, runs InitMenuProc and tells the back key and those who wait
 /// for the menu to open (GUIGlobalEventHandler.RevieceOpenMenuEnum). Hide() only hides
-/// the view (Show brings it back and runs OnShowActive); Hide(true) destroys it, runs DestroyMenuProc and
-/// unregisters the screen.
+/// the view (Show brings it back and runs OnShowActive); Hide(true) destroys it, ends the screen's
+/// coroutines (its animations), runs DestroyMenuProc and unregisters the screen.
 /// </summary>
 public abstract class UILogicBase<T> : MonoBehaviour, IMenu where T : UILogicBase<T>
 {
@@ -190,6 +190,7 @@ public abstract class UILogicBase<T> : MonoBehaviour, IMenu where T : UILogicBas
             uiCtrlObj.SetActive(false);
             return;
         }
+        StopAllCoroutines();
         DestroyMenuProc();
         MenuPlatform.Ins.UnRegistModal(gameObject, NeedModal, NeedInUIList);
         MenuPlatform.Ins.RemoveLogicDic(MyMenuType.ToString());

@@ -207,6 +207,13 @@ internal class GameServerSession
                 // The client has its level loaded: the server takes note, which ends the loading.
                 Send(new GCPlayerSceneLoadedAck());
                 break;
+            case CGMobileCopyBossDie.wCmd:
+                // A boss the client saw die: the server takes its death and answers with the death
+                // result, which the client waits for (it sends the death again every 3 s until then).
+                CGMobileCopyBossDie bossDie = new CGMobileCopyBossDie();
+                bossDie.FromByteArray(buf, 0, buf.Length);
+                Send(new GCMobileCopyObjDieRst { rst = true, beKilledInsID = bossDie.bossInsID, beKilledTypeID = bossDie.bossTypeID, killerInsID = bossDie.killerInsID, killerTypeID = bossDie.killerTypeID });
+                break;
             case CGKeepAlive.wCmd:
                 // SC_MSG_ID.SCB_KEEP_ALIVE is the keep-alive itself: it goes back as it came.
                 lock (m_sendLock)

@@ -8,7 +8,7 @@ public class DataTablesTests : EngineTest
     public void TablesReadByHeaderWithoutTheNotesRowAndConvertArrayCells()
     {
         SingleContent[] rows = CSVHelper.ReadConfigFromCSV("Tower_mobile");
-        Assert.Equal(2, rows.Length);
+        Assert.Equal(Helper.TOWER_MAX_LAYER, rows.Length);
         Assert.Equal("500", rows[0]["FloorRewardCoin"]);
         Assert.Null(rows[0]["NoSuchColumn"]);
         // Full-width braces and semicolons read as the plain ones.
@@ -35,7 +35,7 @@ public class DataTablesTests : EngineTest
 
         // The main monster is the last one of the last wave that has monsters.
         Assert.Equal(2, TowerConfig.Instance().GetFloorConfig(2).GetMainMonsterID());
-        Assert.Null(TowerConfig.Instance().GetFloorConfig(9));
+        Assert.Null(TowerConfig.Instance().GetFloorConfig(Helper.TOWER_MAX_LAYER + 1));
     }
 
     [Fact]

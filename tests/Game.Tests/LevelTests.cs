@@ -393,4 +393,58 @@ public class LevelTests : LevelTest
         Assert.Equal(1u, report.reportHurtInfoNum);
         Feed(new GCMobileCopyObjDieRst() { rst = true, beKilledInsID = 7501, beKilledTypeID = 2 });
     }
+
+    // The victory screen, the tower's floors and the boss death's resend, from the program's start.
+    [Fact]
+    public void ATapOnTheVictoryScreenAtOnceLeavesTheLevelAndItsStarsEndWithIt()
+    {
+        GameDirector director = EnterTown(30);
+        EnterLevel(1001);
+        Feed(new GCMobileCopyScore() { starNum = 3, moneyNum = 100, expNum = 50 });
+        Wait(0.3f);
+        Tap(View<LevelClearingUI>(), "GetRewardBtn");
+        Assert.Equal(1001u, Sent<CGMobileLeaveCopyReq>().curMapID);
+        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1401 });
+        Assert.True(RunUntil(() => director.CurGameState is GameStateCity, 200));
+        Wait(2);
+        Assert.Empty(m_Exceptions);
+    }
+
+    [Fact]
+    public void TheTowersFloorPagesListEveryFloorUpToTheTop()
+    {
+        EnterTown(30);
+        Tap(View<MainUI>(), "ActivityBtn");
+        Tap(View<ActivityUI>(), "TowerBtn");
+        Sent<CGGetTowerInfoReq>();
+        Feed(new GCGetSelfTowerInfoRes());
+        // The server's pages of 7 floors, from the first to the one that ends at the top.
+        for (uint from = 1; from <= Helper.TOWER_MAX_LAYER; from += 7)
+        {
+            GCGetTowerInfoRes page = new GCGetTowerInfoRes();
+            for (uint i = 0; i < 7; i++)
+            {
+                page.occupantInfo[i].floor = System.Math.Min(from, Helper.TOWER_MAX_LAYER - 6) + i;
+            }
+            Feed(page);
+        }
+        UIVisitor[] rows = View<TowerUI>().Find("Floors").GetComponentsInChildren<UIVisitor>();
+        Assert.Equal(Enumerable.Range(1, 100).Select(f => f.ToString()), rows.Select(r => r.labels[0].text));
+        Assert.Equal("Tower Brute", rows[99].labels[1].text);
+    }
+
+    [Fact]
+    public void LeavingALevelWhoseBossDiedThrowsNothingLater()
+    {
+        GameDirector director = EnterTown(30);
+        EnterLevel(1001);
+        SpawnMonster(2, 7602, 2, 0).BeAttacked(ActorManager.Instance().LocalPlayer, 100000u);
+        Sent<CGMobileCopyBossDie>();
+        Tap(View<MainBattleUI>(), "ExitBtn");
+        Sent<CGMobileLeaveCopyReq>();
+        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1401 });
+        Assert.True(RunUntil(() => director.CurGameState is GameStateCity, 200));
+        Wait(4);
+        Assert.Empty(m_Exceptions);
+    }
 }
