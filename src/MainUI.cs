@@ -393,4 +393,11 @@ public class MainUI : UILogicBase<MainUI>
     {
         GoldTreeManager.Instance().OnEnter();
     }
+
+    private void Update()
+    {
+        // The town's stick works while this screen is the top one again (a screen, a box or the
+        // common menu closed): asking MenuPlatform turns it on or off.
+        _ = MenuPlatform.Ins.IsCurMainUI;
+    }
 }

@@ -184,6 +184,11 @@ public abstract class UILogicBase<T> : MonoBehaviour, IMenu where T : UILogicBas
                 MenuPlatform.Ins.CheckCameraMark();
             }
             AndroidBackMenuManager.Instance().CloseMenuNotify(MyMenuType);
+            // The guide's step on this screen leaves with it; the guide shows it again when the screen is back.
+            if (ComponentSingleton<NewbieUI>.Ins.CurMenuType == MyMenuType)
+            {
+                ComponentSingleton<NewbieUI>.Ins.Hide();
+            }
         }
         if (!destroy)
         {

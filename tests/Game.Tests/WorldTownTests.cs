@@ -124,4 +124,62 @@ public class WorldTownTests : WorldLevelTests
         Assert.False(ComponentSingleton<GamepadUI>.Ins.IsShowAndActive());
         Assert.False(hero.IsInputPaused());
     }
+
+    // The town's stick and the newbie guide's step across a level: the server switches the hero
+    // there and back.
+    static void SwitchTo(int iLevelID)
+    {
+        Feed(new GCMobileSwitchMap { switchRst = 30000, tgtMapID = (uint)iLevelID });
+        Assert.True(RunUntil(() => GameInfo.Instance().LevelID == iLevelID && !(GameDirector.Instance().CurGameState is GameStateLoading)
+            && ActorManager.Instance().LocalPlayer != null && ActorManager.Instance().LocalPlayer.State == EActorState.Move, 300));
+    }
+
+    static void AssertWalksWithTheStick()
+    {
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        Vector3 from = hero.Position;
+        Stick(100, 0);
+        Frames(0.5f);
+        Release();
+        EngineLoop.RunFrame();
+        Assert.True(Vector3.Distance(from, hero.Position) > 1f);
+    }
+
+    [Fact]
+    public void TheHeroWalksWithTheStickInTheTownBeforeAndAfterALevelAndAfterTheCommonMenu()
+    {
+        EnterTown();
+        GCClientSpaceRst space = new GCClientSpaceRst();
+        space.cliData.cliSpace[(int)EClientSpacePos.GuideAchieved] = 3;
+        Feed(space);
+        Assert.True(RunUntil(() => ActorManager.Instance().LocalPlayer != null && ActorManager.Instance().LocalPlayer.State == EActorState.Move));
+        AssertWalksWithTheStick();
+        SwitchTo(1001);
+        SwitchTo(1401);
+        AssertWalksWithTheStick();
+        Tap(View<MainUI>(), "HeroBtn");
+        Tap(View<CommonUI>(), "BackBtn");
+        // The bag's close has the server sort it: its list comes back.
+        Feed(new GCReceiveBagItemList { bagType = (uint)BagType.Bag_Normal });
+        EngineLoop.RunFrame();
+        AssertWalksWithTheStick();
+    }
+
+    [Fact]
+    public void TheGuidesStepLeavesWithTheMainScreenStaysOutOfALevelAndIsTappedOnTheNewMainScreen()
+    {
+        EnterTown();
+        Assert.True(RunUntil(() => View<NewbieUI>() != null && Label(View<NewbieUI>(), "m_arrowlabel") == "Tap your task to go to the one who gives it."));
+        Tap(View<MainUI>(), "MissionBtn");
+        Assert.True(RunUntil(() => View<NewbieUI>() != null && Label(View<NewbieUI>(), "m_arrowlabel") == "Tap your hero to see your bag and skills."));
+        SwitchTo(1001);
+        Assert.Null(View<NewbieUI>());
+        AssertWalksWithTheStick();
+
+        SwitchTo(1401);
+        Assert.True(RunUntil(() => View<NewbieUI>() != null && Label(View<NewbieUI>(), "m_arrowlabel") == "Tap your hero to see your bag and skills."));
+        Tap(View<MainUI>(), "HeroBtn");
+        Assert.Equal(1u, Sent<CGMobileGuideFinish>().guideID);
+        Assert.Null(View<NewbieUI>());
+    }
 }
