@@ -55,6 +55,11 @@ public class NpcSpawner : MonoBehaviour
         }
     }
 
+    void OnDestroy()
+    {
+        TManager<NpcSpawner, Npc>.Instance().Remove(this);
+    }
+
 
     static Transform ms_NpcRoot = null;
 

@@ -807,4 +807,66 @@ public class TownTests : EngineTest
         Assert.Equal(1, Sent<CGMobilePvpGetPrizeReq>().rankSection);
         Assert.Null(View<RewarUI>());
     }
+
+    // The main task's NPC marks land on the live smith, also after the town's design works came anew.
+    static void EnterTownAgain()
+    {
+        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1001 });
+        Assert.True(RunUntil(() => GameStatePlay.Instance() != null, 300));
+        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1401 });
+        Assert.True(RunUntil(() => GameStateCity.Instance() != null && View<MainUI>() != null, 30));
+    }
+
+    [Fact]
+    public void AfterTwoTownReEntriesTheSmithTakesTheFinishedTaskAndOffersTheNext()
+    {
+        EnterTown(30);
+        Feed(new GCMobileCurrentTaskInfo() { playerTaskInfo = { currentTaskID = 10, currentTaskStatus = (uint)EMobileTaskStatus.EMobileTaskCondFulfiled } });
+        EnterTownAgain();
+        EnterTownAgain();
+        Wait(0.2f);
+        Tap(View<MainUI>(), "MissionBtn");
+        Assert.True(RunUntil(() => View<DialogUI>() != null, 200));
+        Tap(View<DialogUI>(), "NextBtn");
+        Tap(View<DialogUI>(), "AwardBtn");
+        CGMobileTaskReq submit = Sent<CGMobileTaskReq>();
+        Assert.Equal(10u, submit.taskID);
+        Assert.Equal((int)CGMobileTaskReq.EReqType.Submit, submit.reqType);
+        Feed(new GCMobileCurrentTaskInfo() { playerTaskInfo = { lastFinishedTaskID = 10 } });
+        Tap(View<DialogUI>(), "NextBtn");
+        Wait(0.2f);
+        Assert.Equal(11u, ActorManager.Instance().GetNpcByNpcCfgID(1).AcceptableTask);
+    }
+
+    [Fact]
+    public void TheMainTaskChainGoesOnFromTaskTenToItsEnd()
+    {
+        EnterTown(30);
+        Feed(new GCMobileCurrentTaskInfo() { playerTaskInfo = { lastFinishedTaskID = 10 } });
+        CGMobileTaskReq req = null;
+        foreach (uint task in new uint[] { 11, 12 })
+        {
+            Wait(0.2f);
+            Assert.Equal(task, ActorManager.Instance().GetNpcByNpcCfgID(1).AcceptableTask);
+            Tap(View<MainUI>(), "MissionBtn");
+            Assert.True(RunUntil(() => View<DialogUI>() != null, 200));
+            Tap(View<DialogUI>(), "NextBtn");
+            req = Sent(req);
+            Assert.Equal(task, req.taskID);
+            Tap(View<DialogUI>(), "NextBtn");
+
+            // Done: the smith takes it back, with the experience as the rewards' first row (200, then 300).
+            Feed(new GCMobileCurrentTaskInfo() { playerTaskInfo = { currentTaskID = task, currentTaskStatus = (uint)EMobileTaskStatus.EMobileTaskCondFulfiled } });
+            Assert.True(RunUntil(() => View<DialogUI>() != null, 200));
+            Assert.Equal(((task - 9) * 100).ToString(), Label(View<DialogUI>().Find("Items/Table").GetChild(1), "Count"));
+            Tap(View<DialogUI>(), "AwardBtn");
+            req = Sent(req);
+            Assert.Equal((int)CGMobileTaskReq.EReqType.Submit, req.reqType);
+            Feed(new GCMobileCurrentTaskInfo() { playerTaskInfo = { lastFinishedTaskID = task } });
+            Tap(View<DialogUI>(), "NextBtn");
+        }
+        // Task 12 ends the chain: no NPC offers another.
+        Wait(0.2f);
+        Assert.Equal(0u, ActorManager.Instance().GetNpcByNpcCfgID(1).AcceptableTask);
+    }
 }
