@@ -43,6 +43,7 @@ public class MainUI : UILogicBase<MainUI>
     private MainAccessor m_accessor;
     private Action m_missionGuide;
     private E_QUICK_ENTER_TYPE m_quickEnterType;
+    private bool m_popupNews;
 
     public MissionReward MissionRewardCom { get; private set; }
 
@@ -76,6 +77,7 @@ public class MainUI : UILogicBase<MainUI>
         ge.OnRoutineMissionTip += RoutineMissionTip;
         GlobalEvent.Instance().OnVipLevelChangeDelegate += RefreshVIPInfo;
         ge.OnPopupRedTip += PopupRedTip;
+        PopupRedTip(m_popupNews);
         OnShowActive();
     }
 
@@ -252,16 +254,18 @@ public class MainUI : UILogicBase<MainUI>
     }
 
     /// <summary>
-    /// New activities wait on the popup button (a first login gets this mark instead of the popups).
+    /// New activities wait on the popup button until it is pressed, over rebuilds of the screen (a first
+    /// login gets this mark instead of the popups).
     /// </summary>
     private void PopupRedTip(bool show)
     {
+        m_popupNews = show;
         GUIHelper.ShowActive(m_accessor.m_PopupRedTip, show);
     }
 
     private void PopupBtnOnClick()
     {
-        GUIHelper.ShowActive(m_accessor.m_PopupRedTip, false);
+        PopupRedTip(false);
         GUIGlobalEventHandler.Instance().OpenPopupMenu();
     }
 

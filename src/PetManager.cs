@@ -290,10 +290,14 @@ public class PetManager : ICommonManager
         }
     }
 
+    /// <summary>
+    /// A feeding with no pet cannot go out: it is answered at once as refused, so the screen may ask again.
+    /// </summary>
     void HandleOnPetLevelUpRequest(DragonData data, E_DragonSoulType soulType)
     {
         if (data == null)
         {
+            GUIGlobalEvent.Instance().PetLevelUpRst(null);
             return;
         }
         NetworkProxy.SendMsg(new CGMobilePetLevelupReq { petIndex = (uint)data.uiIndex, soulType = (uint)soulType }, false);

@@ -504,6 +504,7 @@ public class PetUI : UILogicBase<PetUI>
         set
         {
             m_lastPetInfo = value;
+            SetEvolutionInfo(value.PetData);
         }
     }
 

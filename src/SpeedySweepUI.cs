@@ -126,7 +126,7 @@ public class SpeedySweepUI : UILogicBase<SpeedySweepUI>
     }
     private void CloseDialogBtnOnClick()
     {
-        Hide(true);
+        GUIHelper.CheckDailyTaskBeforeOpenMainUI(() => Hide(true));
     }
     private void AddActionPointBtnOnClick()
     {

@@ -180,4 +180,37 @@ public class UiBPetTests : EngineTest
         Assert.Equal(1u, Sent<CGPetSoulQuickPlunderReq>().soulType);
         Assert.Single(Got<CGPetSoulQuickPlunderReq>());
     }
+
+    [Fact]
+    public void ThePetGuidesPressAndALaterPressEachFeedTheShownPet()
+    {
+        EnterTown(10);
+        GCClientSpaceRst space = new GCClientSpaceRst();
+        space.cliData.cliSpace[(int)EClientSpacePos.GuideAchieved] = 1;
+        Feed(space);
+        // The Wolf, in the second place, fights: the screen shows it.
+        GCMobilePetInfo info = Info(false, 0, 0, 201, 101);
+        info.petInfo.fightingPet = 1;
+        Feed(info);
+        Func<string, bool> hint = text => RunUntil(() => View<NewbieUI>() != null && Label(View<NewbieUI>(), "m_arrowlabel") == text);
+        Assert.True(hint("Tap your hero."));
+        Tap(View<MainUI>(), "HeroBtn");
+        Assert.True(hint("Your pets live here."));
+        Tap(View<CommonUI>(), "List/Common_1");
+        Assert.True(hint("Press a soul to raise your pet's level."));
+        PetSkillElement shown = View<PetUI>().GetComponentInChildren<PetSkillElement>();
+        Assert.Equal("Wolf", shown.m_lblName.text);
+
+        shown.m_goLowSoul.SendMessage("OnPress", true);
+        EngineLoop.RunFrame();
+        shown.m_goLowSoul.SendMessage("OnPress", false);
+        Assert.Equal(2u, Sent<CGMobileGuideFinish>().guideID);
+        CGMobilePetLevelupReq ask = Sent<CGMobilePetLevelupReq>();
+        Assert.Equal(new[] { 1u, 0u }, new[] { ask.petIndex, ask.soulType });
+        Feed(new GCMobilePetLevelupRst { petIndex = 1, soulType = 0, rst = 0, newPetType = 101, newExp = 5 });
+        shown.m_goMiddleSoul.SendMessage("OnPress", true);
+        EngineLoop.RunFrame();
+        CGMobilePetLevelupReq again = Sent(ask);
+        Assert.Equal(new[] { 1u, 1u }, new[] { again.petIndex, again.soulType });
+    }
 }

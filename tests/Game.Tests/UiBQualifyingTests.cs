@@ -162,4 +162,14 @@ public class UiBQualifyingTownTests : EngineTest
         Assert.NotNull(View<QualifyingUI>());
         Assert.IsType<GameStateCity>(director.CurGameState);
     }
+
+    [Fact]
+    public void ARefusedResetTurnsTheTappedButtonOff()
+    {
+        OpenArena(40, 0);
+        Tap(View<QualifyingUI>(), "RevertButton");
+        Sent<CGMobileQualifyingResetLeftCountReq>();
+        m_Server.Push(new GCMobileQualifyingResetLeftCountRst { rst = 29001 });
+        Assert.True(RunUntil(() => !View<QualifyingUI>().Find("RevertButton").GetComponent<Collider>().enabled));
+    }
 }

@@ -194,4 +194,43 @@ public class UiJoinTests : EngineTest
         Click(view.Find("Close"));
         Assert.False(Shown<DailyMissionUI>().IsShow);
     }
+
+    [Fact]
+    public void ThePopupsNewActivityMarkStaysOverAMenuRoundTripUntilThePopupOpens()
+    {
+        EnterTown();
+        Feed(new GCReceiveBagItemList { bagType = 1 });
+        Assert.True(RunUntil(() => View<MainUI>().Find("PopupBtn/RedTip").gameObject.activeSelf, 100));
+        Tap(View<MainUI>(), "HeroBtn");
+        Tap(View<CommonUI>(), "BackBtn");
+        Assert.True(View<MainUI>().Find("PopupBtn/RedTip").gameObject.activeSelf);
+        Tap(View<MainUI>(), "PopupBtn");
+        Assert.False(View<MainUI>().Find("PopupBtn/RedTip").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void AClosedSweepFromTheDailyBoardLeadsBackToItAndTheNextCommonMenuBackToTheTown()
+    {
+        EnterTown(30);
+        Feed(new GCGetPlayerLevelState());
+        Tap(View<MainUI>(), "DailyTasksBtn");
+        // Task 2 kills monsters in an open level: its GoTo offers the level's sweep.
+        GCGetDailyTaskListRes list = new GCGetDailyTaskListRes() { result = 54800 };
+        list.dailyTaskList.curGirdID = 1;
+        list.dailyTaskList.alreadyAcceptTask.taskID = 2;
+        list.dailyTaskList.alreadyAcceptTask.curTaskStatus = (int)TaskStatusForDailyTask.AcceptTask_DailyTask;
+        Feed(list);
+        EngineLoop.RunFrames(60);
+        Tap(View<DailyTasksUI>(), "Mission/GoToMissionBtn");
+        // The board is asked for again (the town's entry and the board's button asked before).
+        Tap(View<SpeedySweepUI>(), "CloseDialogBtn");
+        Assert.Equal(3, SentCount<CGGetDailyTaskListReq>(3));
+        Feed(list);
+        Assert.NotNull(View<DailyTasksUI>());
+        EngineLoop.RunFrames(60);
+        Tap(View<DailyTasksUI>(), "ExitMenuBtn");
+        Tap(View<MainUI>(), "HeroBtn");
+        Tap(View<CommonUI>(), "BackBtn");
+        Assert.NotNull(View<MainUI>());
+    }
 }
