@@ -169,6 +169,7 @@ public static class Constants
     public const ushort GC_MOBILE_UNION_GET_UNION_LIST_RST = 2137;
     public const ushort CG_MOBILE_UNION_GET_UNION_LIST_REQ = GC_MOBILE_UNION_GET_UNION_LIST_RST;
     public const ushort GC_MOBILE_UNION_OP_RST = 2138;
+    public const ushort CG_MOBILE_UNION_OP_REQ = GC_MOBILE_UNION_OP_RST;
     public const ushort GC_MOBILE_UNION_DONATE_RST = 2139;
     public const ushort CG_MOBILE_UNION_DONATE_REQ = GC_MOBILE_UNION_DONATE_RST;
     public const ushort GC_MOBILE_UNION_SHOP_INFO_RST = 2140;

@@ -9,10 +9,26 @@ using UnityEngine;
 public class UnionManager : ICommonManager
 {
     /// <summary>
-    /// The union jobs of the leader and the vice leader (a member's infoFlag).
+    /// The union jobs of the leader, the vice leader and an elite member (a member's infoFlag; the
+    /// elite's is the client's, see README).
     /// </summary>
     const uint JOB_CDR = 1;
     const uint JOB_VICE = 2;
+    const uint JOB_ELITE = 3;
+
+    /// <summary>
+    /// The operations of the union's operation request and answer (unionOpType, see README).
+    /// </summary>
+    const uint OP_FIRE = 1;
+    const uint OP_EXIT = 2;
+    const uint OP_DISSOLVE = 3;
+    const uint OP_JOB = 4;
+    const uint OP_APPLICANT = 5;
+    const uint OP_TRANSFER = 6;
+    const uint OP_SETTING = 7;
+    const uint OP_DECLARATION = 8;
+    const uint OP_IMPEACH = 9;
+    const uint OP_INVITE = 10;
 
     /// <summary>
     /// The donation tiers, the donation table's ids 1 to 3 (UnionUI's donate buttons).
@@ -34,6 +50,11 @@ public class UnionManager : ICommonManager
     int m_membersShown;
     int m_joinPage;
     int m_buyIndex;
+
+    /// <summary>
+    /// The applicants' application ids, by role.
+    /// </summary>
+    Dictionary<ulong, uint> m_applyIds = new Dictionary<ulong, uint>();
 
     UnionManager()
     {
@@ -70,6 +91,16 @@ public class UnionManager : ICommonManager
         ui.OnRequestUnionTransferCDR += () => GUIGlobalEvent.Instance().RefreshUnionTransferList(OtherMembers(false));
         ui.OnRequestRefreshCurUnionSetting += () => GUIGlobalEvent.Instance().RefreshUnionSetting(m_unionInfo != null ? (int)m_unionInfo.applyCond : 0);
         ui.OnUnionOpenMemberOption += HandleOnUnionOpenMemberOption;
+        ui.OnRequestRemoveUnionMember += roleId => SendUnionOp(new CGMobileUnionOpReq { unionOpType = OP_FIRE, tgtRoleInfo = { roleUID = roleId } });
+        ui.OnRequestExitUnion += () => SendUnionOp(new CGMobileUnionOpReq { unionOpType = OP_EXIT });
+        ui.OnRequestDissolveUnion += () => SendUnionOp(new CGMobileUnionOpReq { unionOpType = OP_DISSOLVE });
+        ui.OnRequestChangeMemberUnionJob += (roleId, vice) => SendUnionOp(new CGMobileUnionOpReq { unionOpType = OP_JOB, tgtRoleInfo = { roleUID = roleId, infoFlag = vice ? JOB_VICE : JOB_ELITE } });
+        ui.OnHandleUnionApplyMember += HandleOnHandleUnionApplyMember;
+        ui.OnTransferUnionCDR += roleId => SendUnionOp(new CGMobileUnionOpReq { unionOpType = OP_TRANSFER, tgtRoleInfo = { roleUID = roleId } });
+        ui.OnSetUnionSetting += index => SendUnionOp(new CGMobileUnionOpReq { unionOpType = OP_SETTING, unionApplyCond = (uint)index });
+        ui.OnRequestUnionFixDeclaration += desc => SendUnionOp(new CGMobileUnionOpReq { unionOpType = OP_DECLARATION, unionDesc = desc });
+        ui.OnRequestImpeachUnionDCR += () => SendUnionOp(new CGMobileUnionOpReq { unionOpType = OP_IMPEACH });
+        ui.OnRequestUnionInvite += () => SendUnionOp(new CGMobileUnionOpReq { unionOpType = OP_INVITE });
     }
 
     public static UnionManager Instance()
@@ -272,6 +303,8 @@ public class UnionManager : ICommonManager
                 return UnionMemberData.Union_Job.CDR;
             case JOB_VICE:
                 return UnionMemberData.Union_Job.VICE;
+            case JOB_ELITE:
+                return UnionMemberData.Union_Job.ELITE;
             default:
                 return UnionMemberData.Union_Job.NORMAL;
         }
@@ -424,18 +457,87 @@ public class UnionManager : ICommonManager
         for (int i = 0; i < validEleNum; i++)
         {
             datas[i] = ToMemberData(applyList[i].applyerInfo);
+            m_applyIds[applyList[i].applyerInfo.roleUID] = applyList[i].applyRequestID;
         }
         GUIGlobalEvent.Instance().AddUnionApplyMember(datas, startIndex == 0);
     }
 
     /// <summary>
-    /// The answer of the operations on a union's members and settings. The sources name none of its
-    /// operation codes (unionOpType), so none of those operations is asked for (see README); a
-    /// refusal is still shown.
+    /// An operation on the player's union and its members (unionOpType, see README).
+    /// </summary>
+    void SendUnionOp(CGMobileUnionOpReq req)
+    {
+        req.unionID = GetUnionID();
+        NetworkProxy.SendMsg(req);
+    }
+
+    /// <summary>
+    /// An applicant is agreed to (unionApplyCond 1) or refused (0).
+    /// </summary>
+    void HandleOnHandleUnionApplyMember(ulong roleId, bool agree)
+    {
+        uint applyRequestID;
+        m_applyIds.TryGetValue(roleId, out applyRequestID);
+        SendUnionOp(new CGMobileUnionOpReq { unionOpType = OP_APPLICANT, applyRequestID = applyRequestID, tgtRoleInfo = { roleUID = roleId }, unionApplyCond = agree ? 1u : 0u });
+    }
+
+    /// <summary>
+    /// The answer of the operations on a union's members and settings; unionOpType tells which one.
+    /// An impeachment is told either way; a refusal of the others is shown and changes nothing. A
+    /// member's new job is tgtRoleInfo's infoFlag. When the lead changed hands the screen clears its
+    /// members and rebuilds its menu for the player's job, and both are asked for again.
     /// </summary>
     void HandleOnUnionOpRst(uint rst, uint applyRequestID, MobileUnionMemberSimpleInfo tgtRoleInfo, uint applyCond, string desc, uint unionID, uint opType)
     {
         ShowRefusal(rst);
+        if (opType == OP_IMPEACH || (opType == OP_TRANSFER && rst == 0))
+        {
+            GUIGlobalEvent.Instance().UnionImpeachCallBack(rst == 0);
+        }
+        if (rst != 0 || m_unionInfo == null)
+        {
+            return;
+        }
+        UnionMemberData member = FindMember(tgtRoleInfo.roleUID);
+        switch (opType)
+        {
+            case OP_FIRE:
+                int index = m_members.IndexOf(member);
+                if (index >= 0)
+                {
+                    m_members.RemoveAt(index);
+                    m_membersShown -= index < m_membersShown ? 1 : 0;
+                }
+                GUIGlobalEvent.Instance().RemoveMyUnionMember(tgtRoleInfo.roleUID, m_members.Count, 0);
+                break;
+            case OP_EXIT:
+            case OP_DISSOLVE:
+                HandleOnSelfUnionInfo(1, null, null, 0);
+                break;
+            case OP_JOB:
+                if (member != null)
+                {
+                    member.unionJob = JobOf(tgtRoleInfo.infoFlag);
+                }
+                GUIGlobalEvent.Instance().MarkEliteMemberCallBack(tgtRoleInfo.roleUID, JobOf(tgtRoleInfo.infoFlag));
+                break;
+            case OP_APPLICANT:
+                GUIGlobalEvent.Instance().RemoveUnionApplyMember(tgtRoleInfo.roleUID);
+                break;
+            case OP_TRANSFER:
+            case OP_IMPEACH:
+                NetworkProxy.SendMobileSelfUnionInfoReq();
+                NetworkProxy.SendMsg(new CGMobileUnionMemberListReq());
+                break;
+            case OP_SETTING:
+                m_unionInfo.applyCond = applyCond;
+                GUIGlobalEvent.Instance().RefreshUnionSetting((int)applyCond);
+                break;
+            case OP_DECLARATION:
+                m_unionInfo.simpleInfo.unionDesc = desc;
+                GUIGlobalEvent.Instance().RefreshMyUnionInfos(ToInfoData(m_unionInfo.simpleInfo, m_unionInfo.simpleInfo.displayMemberNum));
+                break;
+        }
     }
 
     /// <summary>

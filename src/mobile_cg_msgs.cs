@@ -5386,6 +5386,50 @@ public class CGMobileUnionMemberListReq : MsgBase
     public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
 }
 
+public class CGMobileUnionOpReq : MsgBase
+{
+    public const ushort wCmd = Constants.CG_MOBILE_UNION_OP_REQ;
+    public const bool isTCP = true;
+    public uint applyRequestID;
+    public MobileUnionMemberSimpleInfo tgtRoleInfo = new MobileUnionMemberSimpleInfo();
+    public uint unionApplyCond;
+    public string unionDesc = string.Empty;
+    public uint unionID;
+    public uint unionOpType;
+    public MsgHead msgHead = new MsgHead();
+    public CGMobileUnionOpReq()
+    {
+        msgHead.IncKeyMsgSeq();
+    }
+    public override ushort GetMsgLen() { return 181; }
+    public override bool IsTcp() { return isTCP; }
+
+    public override byte[] GetBytes()
+    {
+        msgHead.SetHead(GetMsgLen(), wCmd);
+        msgHead.Write(applyRequestID);
+        msgHead.Write(tgtRoleInfo);
+        msgHead.Write(unionApplyCond);
+        msgHead.Write(91, unionDesc);
+        msgHead.Write(unionID);
+        msgHead.Write(unionOpType);
+        return msgHead.innerBuf;
+    }
+
+    public override bool FromByteArray(byte[] inByteArray, int arrOffset, int inLen)
+    {
+        msgHead.HeadFromByte(inByteArray, arrOffset, inLen);
+        msgHead.Read(inByteArray, inLen, ref applyRequestID);
+        msgHead.Read(inByteArray, inLen, ref tgtRoleInfo);
+        msgHead.Read(inByteArray, inLen, ref unionApplyCond);
+        msgHead.Read(inByteArray, inLen, 91, ref unionDesc);
+        msgHead.Read(inByteArray, inLen, ref unionID);
+        msgHead.Read(inByteArray, inLen, ref unionOpType);
+        return true;
+    }
+    public override void PrepareForResend() { msgHead.PrepareResendSeqID(); }
+}
+
 public class CGMobileUnionRankListReq : MsgBase
 {
     public const ushort wCmd = Constants.CG_MOBILE_UNION_RANK_LIST_REQ;

@@ -154,12 +154,10 @@ public class UiBUnionJoinTests : EngineTest
         Tap(Find(view, "UnionManagerBtn"));
         Tap(Find(Find(view, "SecondList"), "5"));
         Assert.Equal("Bob", Assert.Single(Cells<UIVisitor>(Find(view, "FiredList"))).labels[0].text);
-        bool dissolved = false;
-        GUIGlobalEventHandler.Instance().OnRequestDissolveUnion += () => dissolved = true;
         Tap(Find(view, "SecondBackBtn"));
         Tap(Find(view, "UnionManagerBtn"));
         Tap(Find(Find(view, "SecondList"), "3"));
-        Assert.True(dissolved);
+        Assert.Equal(3u, Sent<CGMobileUnionOpReq>().unionOpType);
     }
 
     [Fact]
@@ -245,6 +243,8 @@ public class UiBUnionJoinTests : EngineTest
         Assert.Equal(new uint[] { 1, 50 }, new[] { bid.manorId, bid.bidUnionMoney });
     }
 
+    // Impeaching (9) and quitting (2) are asked of the server; its answer to the quit takes the
+    // player out of the union, to the tabs of the unions to join.
     [Fact]
     public void AMemberImpeachesTheLeaderOnceAWhileOrQuits()
     {
@@ -254,20 +254,22 @@ public class UiBUnionJoinTests : EngineTest
         Feed(member);
         GameObject view = Open();
         FeedMembers(0);
-        List<string> asks = new List<string>();
-        GUIGlobalEventHandler.Instance().OnRequestExitUnion += () => asks.Add("quit");
-        GUIGlobalEventHandler.Instance().OnRequestImpeachUnionDCR += () => asks.Add("impeach");
         Tap(Find(view, "UnionManagerBtn"));
         GameObject list = Find(view, "SecondList");
         Assert.Equal(2, Cells<UIVisitor>(list).Length);
         Tap(Find(list, "0"));
+        CGMobileUnionOpReq impeach = Sent<CGMobileUnionOpReq>();
         Tap(Find(view, "SecondBackBtn"));
         Tap(Find(view, "UnionManagerBtn"));
         Assert.False(Find(list, "0").GetComponent<BoxCollider>().enabled);
         EngineLoop.RunFrames(160);
         Assert.True(Find(list, "0").GetComponent<BoxCollider>().enabled);
         Tap(Find(list, "1"));
-        Assert.Equal(new[] { "impeach", "quit" }, asks.ToArray());
+        CGMobileUnionOpReq quit = Sent(impeach);
+        Assert.Equal(new uint[] { 9, 2, 7 }, new[] { impeach.unionOpType, quit.unionOpType, quit.unionID });
+        Feed(new GCMobileUnionOpRst { unionOpType = 2 });
+        Sent<CGMobileUnionGetUnionListReq>();
+        Assert.False(view.GetComponent<UnionAccessor>().m_root_unionInfo.gameObject.activeSelf);
     }
 
     [Fact]
@@ -310,5 +312,135 @@ public class UiBUnionJoinTests : EngineTest
         Assert.Null(View<MSGBoxUI>());
         Feed(new GCMobileCreateUnionRst { unionCreateRst = 5 });
         Assert.NotNull(View<MSGBoxUI>());
+    }
+
+    // The leader's operations on members and settings (unionOpType, README) go to the server as
+    // CGMobileUnionOpReq; the screen changes on the server's answer.
+    static GameObject OpenAsLeader(string page)
+    {
+        Feed(MyUnion());
+        GameObject view = Open();
+        FeedMembers(1);
+        Tap(Find(view, "UnionManagerBtn"));
+        Tap(Find(Find(view, "SecondList"), page));
+        return view;
+    }
+
+    static string[] Names(GameObject list)
+    {
+        return Array.ConvertAll(Cells<UIVisitor>(list), r => r.labels[0].text);
+    }
+
+    [Fact]
+    public void AFiredMemberStaysWhenTheServerRefusesAndLeavesTheListsWhenItAgrees()
+    {
+        EnterTown();
+        GameObject view = OpenAsLeader("5");
+        Tap(Assert.Single(Cells<UIVisitor>(Find(view, "FiredList"))).buttons[0].gameObject);
+        CGMobileUnionOpReq fire = Sent<CGMobileUnionOpReq>();
+        Assert.Equal(new ulong[] { 1, 6, 7 }, new ulong[] { fire.unionOpType, fire.tgtRoleInfo.roleUID, fire.unionID });
+        Feed(new GCMobileUnionOpRst { unionOpRst = 5, unionOpType = 1, tgtRoleInfo = { roleUID = 6 } });
+        Assert.NotNull(View<MSGBoxUI>());
+        Assert.Equal(new[] { "Bob" }, Names(Find(view, "FiredList")));
+        Feed(new GCMobileUnionOpRst { unionOpType = 1, tgtRoleInfo = { roleUID = 6 } });
+        EngineLoop.RunFrame();
+        Assert.Empty(Names(Find(view, "FiredList")));
+        Assert.Equal(new[] { "Me" }, Names(Find(view, "List")));
+    }
+
+    [Fact]
+    public void AnApplicantAgreedToAndOneRefusedLeaveTheApplicantList()
+    {
+        EnterTown();
+        GameObject view = OpenAsLeader("0");
+        Sent<CGMobileUnionApplyListReq>();
+        GCMobileUnionApplyListRst applicants = new GCMobileUnionApplyListRst { validEleNum = 2 };
+        applicants.applyList[0].applyRequestID = 31;
+        applicants.applyList[0].applyerInfo.roleUID = 9;
+        applicants.applyList[1].applyRequestID = 32;
+        applicants.applyList[1].applyerInfo.roleUID = 10;
+        applicants.applyList[1].applyerInfo.roleName = "Dan";
+        Feed(applicants);
+        UIVisitor[] rows = Cells<UIVisitor>(Find(view, "Applicants"));
+        Tap(rows[0].buttons[0].gameObject);
+        CGMobileUnionOpReq agree = Sent<CGMobileUnionOpReq>();
+        Tap(rows[1].buttons[1].gameObject);
+        CGMobileUnionOpReq refuse = Sent(agree);
+        Assert.Equal(new ulong[] { 5, 31, 9, 1 }, new ulong[] { agree.unionOpType, agree.applyRequestID, agree.tgtRoleInfo.roleUID, agree.unionApplyCond });
+        Assert.Equal(new ulong[] { 5, 32, 10, 0 }, new ulong[] { refuse.unionOpType, refuse.applyRequestID, refuse.tgtRoleInfo.roleUID, refuse.unionApplyCond });
+        Feed(new GCMobileUnionOpRst { unionOpType = 5, tgtRoleInfo = { roleUID = 9 } });
+        EngineLoop.RunFrame();
+        Assert.Equal(new[] { "Dan" }, Names(Find(view, "Applicants")));
+        Feed(new GCMobileUnionOpRst { unionOpType = 5, tgtRoleInfo = { roleUID = 10 } });
+        EngineLoop.RunFrame();
+        Assert.Empty(Names(Find(view, "Applicants")));
+    }
+
+    [Fact]
+    public void AMemberMarkedEliteOrViceShowsTheJobTheServerGives()
+    {
+        EnterTown();
+        GameObject view = OpenAsLeader("6");
+        UIVisitor bob = Assert.Single(Cells<UIVisitor>(Find(view, "EliteList")));
+        Tap(bob.buttons[0].gameObject);
+        CGMobileUnionOpReq elite = Sent<CGMobileUnionOpReq>();
+        Tap(bob.buttons[1].gameObject);
+        CGMobileUnionOpReq vice = Sent(elite);
+        Assert.Equal(new ulong[] { 4, 6, 3, 4, 6, 2 }, new ulong[] { elite.unionOpType, elite.tgtRoleInfo.roleUID, elite.tgtRoleInfo.infoFlag,
+            vice.unionOpType, vice.tgtRoleInfo.roleUID, vice.tgtRoleInfo.infoFlag });
+        Feed(new GCMobileUnionOpRst { unionOpType = 4, tgtRoleInfo = { roleUID = 6, infoFlag = 3 } });
+        Assert.Equal(new[] { "Elite", "Remove elite" }, new[] { bob.labels[4].text, bob.labels[3].text });
+        Assert.Equal("Elite", Cells<UIVisitor>(Find(view, "List"))[1].labels[3].text);
+    }
+
+    [Fact]
+    public void HandingOverTheLeadRebuildsTheScreenForTheMemberThePlayerBecomes()
+    {
+        EnterTown();
+        GameObject view = OpenAsLeader("4");
+        CGMobileSelfUnionInfoReq asked = Sent<CGMobileSelfUnionInfoReq>();
+        CGMobileUnionMemberListReq listed = Sent<CGMobileUnionMemberListReq>();
+        Tap(Assert.Single(Cells<UIVisitor>(Find(view, "TransferList"))).buttons[0].gameObject);
+        CGMobileUnionOpReq transfer = Sent<CGMobileUnionOpReq>();
+        Assert.Equal(new ulong[] { 6, 6 }, new ulong[] { transfer.unionOpType, transfer.tgtRoleInfo.roleUID });
+        Feed(new GCMobileUnionOpRst { unionOpType = 6, tgtRoleInfo = { roleUID = 6 } });
+        Sent(asked);
+        Sent(listed);
+        GCMobileSelfUnionInfoRst member = MyUnion();
+        member.selfMemberInfo.simpleInfo.infoFlag = 0;
+        Feed(member);
+        FeedMembers(0);
+        Assert.Equal("Member", Cells<UIVisitor>(Find(view, "List"))[0].labels[3].text);
+        Tap(Find(view, "UnionManagerBtn"));
+        Assert.Equal(2, Cells<UIVisitor>(Find(view, "SecondList")).Length);
+    }
+
+    [Fact]
+    public void TheJoiningSettingAndTheDeclarationShowOnceTheServerAnswers()
+    {
+        EnterTown();
+        GameObject view = OpenAsLeader("2");
+        UnionSecSetting setting = view.GetComponentInChildren<UnionSecSetting>();
+        Tap(Find(view, "Free"));
+        Tap(Find(view, "Approval"));
+        Tap(Find(view, "UnionSettingOKBtn"));
+        CGMobileUnionOpReq set = Sent<CGMobileUnionOpReq>();
+        Assert.Equal(new uint[] { 7, 1 }, new[] { set.unionOpType, set.unionApplyCond });
+        Feed(new GCMobileUnionOpRst { unionOpType = 7, unionApplyCond = 1 });
+        Assert.False(setting.gameObject.activeSelf);
+        Tap(Find(Find(view, "SecondList"), "2"));
+        Assert.True(setting.m_settingToggles[1].value);
+
+        Tap(Find(view, "SecondBackBtn"));
+        Tap(Find(view, "UnionManagerBtn"));
+        Tap(Find(Find(view, "SecondList"), "1"));
+        view.GetComponent<UnionAccessor>().m_union_fixDec_input.value = "Roar";
+        Tap(Find(view, "FixDecOKBtn"));
+        CGMobileUnionOpReq desc = Sent(set);
+        Assert.Equal(8u, desc.unionOpType);
+        Assert.Equal("Roar", desc.unionDesc);
+        Feed(new GCMobileUnionOpRst { unionOpType = 8, unionDesc = "Roar" });
+        Assert.Equal("Roar", view.GetComponent<UnionAccessor>().m_union_info.labels[3].text);
+        Assert.False(Find(view, "FixDec").activeSelf);
     }
 }
