@@ -256,17 +256,44 @@ public abstract class EngineTest : IDisposable
         return frame;
     }
 
+    // The client space the server keeps for the player: the guides done so far (3: all of them).
+    protected static void FeedGuidesAchieved(byte guides)
+    {
+        GCClientSpaceRst space = new GCClientSpaceRst();
+        space.cliData.cliSpace[(int)EClientSpacePos.GuideAchieved] = guides;
+        Feed(space);
+    }
+
     // A tap on the banner of the system in the main screen's popup, once the town has read the
     // resource server's activities (the guides done).
     protected static void TapPopupBanner(POPUP_OPENSYS_ID sys)
     {
-        GCClientSpaceRst space = new GCClientSpaceRst();
-        space.cliData.cliSpace[(int)EClientSpacePos.GuideAchieved] = 3;
-        Feed(space);
+        FeedGuidesAchieved(3);
         Feed(new GCReceiveBagItemList { bagType = 1 });
         Assert.True(RunUntil(() => View<MainUI>().Find("PopupBtn/RedTip").gameObject.activeSelf, 100));
         Tap(View<MainUI>(), "PopupBtn");
         Tap(View<PopupUI>().GetComponentsInChildren<TextureDataVisitor>().First(v => v.m_textData.m_ID == (int)sys).gameObject);
+    }
+
+    // The server's switch to a map (a level or the town), until it is loaded and the hero stands there.
+    protected static void SwitchTo(int iLevelID)
+    {
+        Feed(new GCMobileSwitchMap { switchRst = 30000, tgtMapID = (uint)iLevelID });
+        Assert.True(RunUntil(() => GameInfo.Instance().LevelID == iLevelID && !(GameDirector.Instance().CurGameState is GameStateLoading)
+            && ActorManager.Instance().LocalPlayer != null && ActorManager.Instance().LocalPlayer.State == EActorState.Move, 300));
+    }
+
+    // The daily board, opened from the main screen, with its kill task 2 (Forest Path) taken.
+    protected static GCGetDailyTaskListRes OpenDailyKillTask()
+    {
+        Tap(View<MainUI>(), "DailyTasksBtn");
+        GCGetDailyTaskListRes list = new GCGetDailyTaskListRes() { result = 54800 };
+        list.dailyTaskList.curGirdID = 1;
+        list.dailyTaskList.alreadyAcceptTask.taskID = 2;
+        list.dailyTaskList.alreadyAcceptTask.curTaskStatus = (int)TaskStatusForDailyTask.AcceptTask_DailyTask;
+        Feed(list);
+        EngineLoop.RunFrames(60);
+        return list;
     }
 
     // The frames of the time and one more.

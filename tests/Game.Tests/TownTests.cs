@@ -155,13 +155,7 @@ public class TownTests : EngineTest
         // A bag with no slot unlocked; the map's levels, all unlocked.
         Feed(new GCReceiveBagMark() { bagType = (int)BagType.Bag_Normal });
         Feed(new GCGetPlayerLevelState());
-        Tap(View<MainUI>(), "DailyTasksBtn");
-        GCGetDailyTaskListRes list = new GCGetDailyTaskListRes() { result = 54800 };
-        list.dailyTaskList.curGirdID = 1;
-        list.dailyTaskList.alreadyAcceptTask.taskID = 2;
-        list.dailyTaskList.alreadyAcceptTask.curTaskStatus = (int)TaskStatusForDailyTask.AcceptTask_DailyTask;
-        Feed(list);
-        EngineLoop.RunFrames(60);
+        GCGetDailyTaskListRes list = OpenDailyKillTask();
         Tap(View<DailyTasksUI>(), "Mission/GoToMissionBtn");
 
         // Task 2 kills monsters in Forest Path (level 1001).
@@ -640,9 +634,7 @@ public class TownTests : EngineTest
     {
         EnterTown(29);
         // The guides are done: the overlay of one would keep the level-up hint away.
-        GCClientSpaceRst space = new GCClientSpaceRst();
-        space.cliData.cliSpace[(int)EClientSpacePos.GuideAchieved] = 3;
-        Feed(space);
+        FeedGuidesAchieved(3);
         Assert.Null(m_Server.Received<CGGetSelfEscortInfoReq>());
         Tap(View<MainUI>(), "ActivityBtn");
         Feed(new GCPlayerLevelUp() { playerID = MyPlayerInfo.Instance().ID, curLevel = 30 });
@@ -811,10 +803,9 @@ public class TownTests : EngineTest
     // The main task's NPC marks land on the live smith, also after the town's design works came anew.
     static void EnterTownAgain()
     {
-        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1001 });
-        Assert.True(RunUntil(() => GameStatePlay.Instance() != null, 300));
-        Feed(new GCMobileSwitchMap() { switchRst = 30000, tgtMapID = 1401 });
-        Assert.True(RunUntil(() => GameStateCity.Instance() != null && View<MainUI>() != null, 30));
+        SwitchTo(1001);
+        SwitchTo(1401);
+        Assert.True(RunUntil(() => View<MainUI>() != null, 30));
     }
 
     [Fact]

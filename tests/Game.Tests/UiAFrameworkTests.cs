@@ -165,9 +165,7 @@ public class UiAGuideTests : EngineTest
     public void WithTheGuidesDoneTheBackKeyClosesEachScreenOpenedFromTheTownBackToItsMainScreen()
     {
         EnterTown(20);
-        GCClientSpaceRst space = new GCClientSpaceRst();
-        space.cliData.cliSpace[(int)EClientSpacePos.GuideAchieved] = 3;
-        Feed(space);
+        FeedGuidesAchieved(3);
         foreach (string button in new[] { "HeroBtn", "AddActionPointBtn", "ChatBtn", "ActivityBtn", "RoutineTasksBtn", "SettingBtn", "VipBtn", "AchievementBtn", "ExchangeBtn", "GoldTreeBtn", "QualifyBtn" })
         {
             Tap(View<MainUI>(), button);

@@ -185,9 +185,7 @@ public class UiBPetTests : EngineTest
     public void ThePetGuidesPressAndALaterPressEachFeedTheShownPet()
     {
         EnterTown(10);
-        GCClientSpaceRst space = new GCClientSpaceRst();
-        space.cliData.cliSpace[(int)EClientSpacePos.GuideAchieved] = 1;
-        Feed(space);
+        FeedGuidesAchieved(1);
         // The Wolf, in the second place, fights: the screen shows it.
         GCMobilePetInfo info = Info(false, 0, 0, 201, 101);
         info.petInfo.fightingPet = 1;

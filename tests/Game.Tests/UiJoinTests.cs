@@ -213,14 +213,8 @@ public class UiJoinTests : EngineTest
     {
         EnterTown(30);
         Feed(new GCGetPlayerLevelState());
-        Tap(View<MainUI>(), "DailyTasksBtn");
         // Task 2 kills monsters in an open level: its GoTo offers the level's sweep.
-        GCGetDailyTaskListRes list = new GCGetDailyTaskListRes() { result = 54800 };
-        list.dailyTaskList.curGirdID = 1;
-        list.dailyTaskList.alreadyAcceptTask.taskID = 2;
-        list.dailyTaskList.alreadyAcceptTask.curTaskStatus = (int)TaskStatusForDailyTask.AcceptTask_DailyTask;
-        Feed(list);
-        EngineLoop.RunFrames(60);
+        GCGetDailyTaskListRes list = OpenDailyKillTask();
         Tap(View<DailyTasksUI>(), "Mission/GoToMissionBtn");
         // The board is asked for again (the town's entry and the board's button asked before).
         Tap(View<SpeedySweepUI>(), "CloseDialogBtn");

@@ -127,13 +127,6 @@ public class WorldTownTests : WorldLevelTests
 
     // The town's stick and the newbie guide's step across a level: the server switches the hero
     // there and back.
-    static void SwitchTo(int iLevelID)
-    {
-        Feed(new GCMobileSwitchMap { switchRst = 30000, tgtMapID = (uint)iLevelID });
-        Assert.True(RunUntil(() => GameInfo.Instance().LevelID == iLevelID && !(GameDirector.Instance().CurGameState is GameStateLoading)
-            && ActorManager.Instance().LocalPlayer != null && ActorManager.Instance().LocalPlayer.State == EActorState.Move, 300));
-    }
-
     static void AssertWalksWithTheStick()
     {
         LocalPlayer hero = ActorManager.Instance().LocalPlayer;
@@ -149,9 +142,7 @@ public class WorldTownTests : WorldLevelTests
     public void TheHeroWalksWithTheStickInTheTownBeforeAndAfterALevelAndAfterTheCommonMenu()
     {
         EnterTown();
-        GCClientSpaceRst space = new GCClientSpaceRst();
-        space.cliData.cliSpace[(int)EClientSpacePos.GuideAchieved] = 3;
-        Feed(space);
+        FeedGuidesAchieved(3);
         Assert.True(RunUntil(() => ActorManager.Instance().LocalPlayer != null && ActorManager.Instance().LocalPlayer.State == EActorState.Move));
         AssertWalksWithTheStick();
         SwitchTo(1001);
