@@ -423,6 +423,7 @@ public partial class GameStateCity : GameStateBase
         ComponentSingleton<NPCBillboardUI>.Ins.ClearNPCCache();
 
         CityRemoteActorManager.Instance().Clear();
+        ActorManager.Instance().Clear();
     }
 
     /// <summary>

@@ -173,4 +173,16 @@ public class WorldTownTests : WorldLevelTests
         Assert.Equal(1u, Sent<CGMobileGuideFinish>().guideID);
         Assert.Null(View<NewbieUI>());
     }
+
+    [Fact]
+    public void AfterATownToTownSwitchTheMissionButtonWalksToTheLiveSmithAndHisTalkOpens()
+    {
+        EnterTown(30);
+        Feed(new GCMobileCurrentTaskInfo());
+        Wait(0.2f);
+        SwitchTo(1401);
+        Wait(0.2f);
+        Tap(View<MainUI>(), "MissionBtn");
+        Assert.True(RunUntil(() => View<DialogUI>() != null, 200));
+    }
 }
