@@ -101,11 +101,16 @@ public class MenuPlatform : MonoBehaviour
 					return ReturnFalseAndDisactiveJoystick();
 				}
 				
+				// A screen hidden by Hide() is not the top window while it is hidden: the highest one
+				// under it that shows is.
+				ModalWinData top = m_lastModal;
+				int i = modalScreenDatas.IndexOf(top);
+				while (i > 0 && !(top.winObj.GetComponent(top.winObj.name) as IMenu).IsShowAndActive()) { top = modalScreenDatas[--i]; }
 				// Only these three window names count as the main gameplay screen. Only they turn
 				// the joystick on, and only when it is currently off.
-				if (m_lastModal.winObj.name == "MainUI"
-				|| m_lastModal.winObj.name == "NPCBillboardUI"
-				|| m_lastModal.winObj.name == "BattleHUDUI"
+				if (top.winObj.name == "MainUI"
+				|| top.winObj.name == "NPCBillboardUI"
+				|| top.winObj.name == "BattleHUDUI"
 				)
 				{
 					if (!gameJoystickActive)

@@ -169,4 +169,22 @@ public class UiMenusTests : LevelTest
         Assert.Null(View<AstrologyUI>());
         Assert.NotNull(View<BagUI>());
     }
+
+    [Fact]
+    public void TheTownsStickWalksTheHeroAfterTheActionPointDialogsCancel()
+    {
+        EnterTown();
+        FeedGuidesAchieved(3);
+        Assert.True(RunUntil(() => ActorManager.Instance().LocalPlayer != null && ActorManager.Instance().LocalPlayer.State == EActorState.Move));
+        Tap(View<MainUI>(), "AddActionPointBtn");
+        Sent<CGGetAddActionPointStatusReq>();
+        Feed(new GCGetAddActionPointStatusRes());
+        Tap(View<ActionPointUI>(), "CancelBtn");
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        Vector3 from = hero.Position;
+        WorldLevelTests.Stick(80, 0);
+        Wait(1f);
+        WorldLevelTests.Release();
+        Assert.True(Vector3.Distance(from, hero.Position) > 1f);
+    }
 }
