@@ -485,7 +485,8 @@ public class UnionManager : ICommonManager
     /// The answer of the operations on a union's members and settings; unionOpType tells which one.
     /// An impeachment is told either way; a refusal of the others is shown and changes nothing. A
     /// member's new job is tgtRoleInfo's infoFlag. When the lead changed hands the screen clears its
-    /// members and rebuilds its menu for the player's job, and both are asked for again.
+    /// members and rebuilds its menu for the player's job, and both are asked for again; an agreed
+    /// applicant (unionApplyCond 1) has the members asked for again.
     /// </summary>
     void HandleOnUnionOpRst(uint rst, uint applyRequestID, MobileUnionMemberSimpleInfo tgtRoleInfo, uint applyCond, string desc, uint unionID, uint opType)
     {
@@ -523,6 +524,10 @@ public class UnionManager : ICommonManager
                 break;
             case OP_APPLICANT:
                 GUIGlobalEvent.Instance().RemoveUnionApplyMember(tgtRoleInfo.roleUID);
+                if (applyCond == 1)
+                {
+                    NetworkProxy.SendMsg(new CGMobileUnionMemberListReq());
+                }
                 break;
             case OP_TRANSFER:
             case OP_IMPEACH:

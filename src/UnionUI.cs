@@ -764,6 +764,10 @@ public class UnionUI : UILogicBase<UnionUI>
                 }
                 m_has_UnionBtnTrans = null;
             }
+            // Out of the union, as after a handover: its member rows go and the management panel
+            // closes; the next union's Info tab asks for its own members.
+            ImpeachCallBack(true);
+            InitMyUnionInfo = true;
             CreateNotUnionButtons();
             Btn_Not_HasUnion_Index = 0;
             GUIHelper.ShowActive(m_accessor.m_botResVi.transform, false);

@@ -443,4 +443,67 @@ public class UiBUnionJoinTests : EngineTest
         Assert.Equal("Roar", view.GetComponent<UnionAccessor>().m_union_info.labels[3].text);
         Assert.False(Find(view, "FixDec").activeSelf);
     }
+
+    [Fact]
+    public void ApprovalTickedOverFreeIsTheSettingSent()
+    {
+        EnterTown();
+        GameObject view = OpenAsLeader("2");
+        Tap(Find(view, "Approval"));
+        Tap(Find(view, "UnionSettingOKBtn"));
+        Assert.Equal(1u, Sent<CGMobileUnionOpReq>().unionApplyCond);
+    }
+
+    [Fact]
+    public void DissolvingTheUnionClosesTheManagementPanel()
+    {
+        EnterTown();
+        GameObject view = OpenAsLeader("3");
+        Feed(new GCMobileUnionOpRst { unionOpType = 3 });
+        Assert.False(view.GetComponent<UnionAccessor>().m_root_secondMenu.gameObject.activeSelf);
+    }
+
+    // The server's member list: the player, its leader, and the others named (roles 6, 7...).
+    static void FeedList(params string[] others)
+    {
+        GCMobileUnionMemberList list = new GCMobileUnionMemberList { validEleNum = (uint)others.Length + 1 };
+        list.unionMemberList[0].roleUID = MyPlayerInfo.Instance().RoleID;
+        list.unionMemberList[0].roleName = "Me";
+        list.unionMemberList[0].infoFlag = 1;
+        for (int i = 0; i < others.Length; i++)
+        {
+            list.unionMemberList[i + 1].roleUID = (ulong)(6 + i);
+            list.unionMemberList[i + 1].roleName = others[i];
+        }
+        Feed(list);
+        Feed(new GCMobileUnionMemberListExtInfo());
+    }
+
+    // After dissolving Lions, the player's new union Bears (8) asks for its members: the player alone.
+    [Fact]
+    public void AUnionJoinedAfterLeavingShowsItsOwnMembers()
+    {
+        EnterTown();
+        GameObject view = OpenAsLeader("3");
+        CGMobileUnionMemberListReq listed = Sent<CGMobileUnionMemberListReq>();
+        Feed(new GCMobileUnionOpRst { unionOpType = 3 });
+        GCMobileSelfUnionInfoRst bears = MyUnion();
+        bears.selfUnionInfo.simpleInfo.unionID = 8;
+        Feed(bears);
+        Sent(listed);
+        FeedList();
+        Assert.Equal(new[] { "Me" }, Names(Find(view, "List")));
+    }
+
+    [Fact]
+    public void AnAgreedApplicantJoinsTheMemberList()
+    {
+        EnterTown();
+        GameObject view = OpenAsLeader("0");
+        CGMobileUnionMemberListReq listed = Sent<CGMobileUnionMemberListReq>();
+        Feed(new GCMobileUnionOpRst { unionOpType = 5, unionApplyCond = 1, tgtRoleInfo = { roleUID = 7 } });
+        Sent(listed);
+        FeedList("Bob", "Cid");
+        Assert.Equal(new[] { "Me", "Bob", "Cid" }, Names(Find(view, "List")));
+    }
 }

@@ -1,10 +1,12 @@
-// NGUI stand-in: UIToggle. A click flips it; a change of value runs onChange.
+// NGUI stand-in: UIToggle. A click flips it; a change of value runs onChange. Toggles of one group
+// (not 0) are one choice: ticking one unticks the others of the group that show.
 using System.Collections.Generic;
 using UnityEngine;
 
 public class UIToggle : UIWidgetContainer
 {
     public List<EventDelegate> onChange = new List<EventDelegate>();
+    public int group;
     [SerializeField] bool m_Value;
 
     public bool value
@@ -15,6 +17,13 @@ public class UIToggle : UIWidgetContainer
             if (m_Value != value)
             {
                 m_Value = value;
+                foreach (UIToggle other in value && group != 0 ? FindObjectsOfType<UIToggle>() : new UIToggle[0])
+                {
+                    if (other != this && other.group == group)
+                    {
+                        other.value = false;
+                    }
+                }
                 EventDelegate.Execute(onChange);
             }
         }
