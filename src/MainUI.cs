@@ -43,7 +43,6 @@ public class MainUI : UILogicBase<MainUI>
     private MainAccessor m_accessor;
     private Action m_missionGuide;
     private E_QUICK_ENTER_TYPE m_quickEnterType;
-    private bool m_popupNews;
 
     public MissionReward MissionRewardCom { get; private set; }
 
@@ -77,7 +76,7 @@ public class MainUI : UILogicBase<MainUI>
         ge.OnRoutineMissionTip += RoutineMissionTip;
         GlobalEvent.Instance().OnVipLevelChangeDelegate += RefreshVIPInfo;
         ge.OnPopupRedTip += PopupRedTip;
-        PopupRedTip(m_popupNews);
+        PopupRedTip(NoticeManager.Instance().PopupNews);
         OnShowActive();
     }
 
@@ -254,12 +253,11 @@ public class MainUI : UILogicBase<MainUI>
     }
 
     /// <summary>
-    /// New activities wait on the popup button until it is pressed, over rebuilds of the screen (a first
-    /// login gets this mark instead of the popups).
+    /// New activities wait on the popup button until it is pressed, over rebuilds of the screen and while
+    /// it is not built (a first login gets this mark instead of the popups).
     /// </summary>
     private void PopupRedTip(bool show)
     {
-        m_popupNews = show;
         GUIHelper.ShowActive(m_accessor.m_PopupRedTip, show);
     }
 

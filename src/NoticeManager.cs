@@ -48,6 +48,11 @@ public class NoticeManager{
         }
     }
 
+    /// <summary>
+    /// New activities are marked on the popup button from their raise until the popup is opened.
+    /// </summary>
+    public bool PopupNews { get; private set; }
+
     public PopupData[] NoticePopUpData
     {
         get
@@ -72,6 +77,7 @@ public class NoticeManager{
     /// </summary>
     private void HandleOnOpenPopupMenu()
     {
+        PopupNews = false;
         // Opening the popup menu reuses the close handler, so it shows the same activity list.
         HandleOnPopupUICloseCallback();
     }
@@ -937,6 +943,7 @@ public class NoticeManager{
             //提示有新活动（有图片且有文字记录才提示）
             if (ActivityPopUpData != null && ActivityPopUpData.Length > 0)
             {
+                PopupNews = true;
                 GUIGlobalEvent.Instance().PopupRedTip(true);
             }
         }

@@ -80,4 +80,16 @@ public class ManagersNoticeTests : EngineTest
         Assert.Equal(2, m_shown.Length);
         Assert.Equal("picture 101", Picture(m_pictures[0]));
     }
+
+    [Fact]
+    public void TheMarkRaisedWhileTheCommonMenuIsUpShowsBackOnTheMainScreenUntilThePopupOpens()
+    {
+        EnterTownWatchingPopups();
+        Tap(View<MainUI>(), "HeroBtn");
+        Assert.True(RunUntil(() => m_redTip, 100));
+        Tap(View<CommonUI>(), "BackBtn");
+        Assert.True(View<MainUI>().Find("PopupBtn/RedTip").gameObject.activeSelf);
+        Tap(View<MainUI>(), "PopupBtn");
+        Assert.False(View<MainUI>().Find("PopupBtn/RedTip").gameObject.activeSelf);
+    }
 }
