@@ -256,6 +256,15 @@ public abstract class EngineTest : IDisposable
         return frame;
     }
 
+    // The server's bag of equipment, holding one iron sword (item 5001).
+    protected static void FeedSwordInBag()
+    {
+        GCReceiveBagItemList bag = new GCReceiveBagItemList { bagType = 2 };
+        bag.itemList[0].itemType = 5001;
+        bag.itemList[0].itemDurableOrNum = 1;
+        Feed(bag);
+    }
+
     // The client space the server keeps for the player: the guides done so far (3: all of them).
     protected static void FeedGuidesAchieved(byte guides)
     {

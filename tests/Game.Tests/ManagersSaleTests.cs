@@ -7,10 +7,7 @@ public class ManagersSaleTests : EngineTest
     public void StallPutsABagItemOnSaleListsOtherStallsAndBuysTheirGoods()
     {
         EnterTown();
-        GCReceiveBagItemList bag = new GCReceiveBagItemList { bagType = 2 };
-        bag.itemList[0].itemType = 5001;
-        bag.itemList[0].itemDurableOrNum = 1;
-        Feed(bag);
+        FeedSwordInBag();
         // The common menu's stall tab.
         Helper.QuickOpenMenu(E_COMMON_UI.SELL);
         GUIGlobalEventHandler.Instance().OpenConsignment();

@@ -143,10 +143,7 @@ public class UiMenusTests : LevelTest
     public void TheCommonMenusStrengthenPageListsTheBagsEquipmentAndClosesForTheBag()
     {
         EnterTown();
-        GCReceiveBagItemList bag = new GCReceiveBagItemList { bagType = 2 };
-        bag.itemList[0].itemType = 5001;
-        bag.itemList[0].itemDurableOrNum = 1;
-        Feed(bag);
+        FeedSwordInBag();
         Tap(View<MainUI>(), "HeroBtn");
         Transform common = View<CommonUI>();
         Tap(common, "List/Common_2");

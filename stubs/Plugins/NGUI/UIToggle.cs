@@ -17,11 +17,14 @@ public class UIToggle : UIWidgetContainer
             if (m_Value != value)
             {
                 m_Value = value;
-                foreach (UIToggle other in value && group != 0 ? FindObjectsOfType<UIToggle>() : new UIToggle[0])
+                if (value && group != 0)
                 {
-                    if (other != this && other.group == group)
+                    foreach (UIToggle other in FindObjectsOfType<UIToggle>())
                     {
-                        other.value = false;
+                        if (other != this && other.group == group)
+                        {
+                            other.value = false;
+                        }
                     }
                 }
                 EventDelegate.Execute(onChange);
