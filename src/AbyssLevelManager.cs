@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public class AbyssLevelManager
 {
@@ -36,7 +37,7 @@ public class AbyssLevelManager
         foreach (SingleContent sCfg in sCfgs)
         {
             int index = int.Parse(sCfg["Index"]);
-            float powerFactor = float.Parse(sCfg["PowerFactor"]);
+            float powerFactor = float.Parse(sCfg["PowerFactor"], CultureInfo.InvariantCulture);
             m_arrLevelPowerFactor[index] = powerFactor;
         }
     }

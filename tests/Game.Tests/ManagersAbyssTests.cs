@@ -1,3 +1,4 @@
+using System.Globalization;
 using Xunit;
 
 public class ManagersAbyssTests : EngineTest
@@ -67,6 +68,29 @@ public class ManagersAbyssTests : EngineTest
         {
             Assert.Contains(levels[i].abyssLevelID, new uint[] { 19, 20 });
             Assert.NotEqual(levels[i - 1].abyssLevelID, levels[i].abyssLevelID);
+        }
+    }
+
+    // A device whose locale writes decimals with a comma still reads level 4's factor 0.8 and the
+    // level's 1.2 from the tables' decimal points.
+    [Fact]
+    public void ACommaLocaleEntersALevelWithItsPowerFactor()
+    {
+        CultureInfo locale = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            EnterTown();
+            GUIGlobalEventHandler.Instance().OpenAbyssMenu();
+            Feed(Levels(3));
+            NetworkProxy.ms_fLastSendEnterCopy = -100f;
+            GUIGlobalEventHandler.Instance().RequestAbyssEnterLevel(4, false);
+            Feed(new GCEnterAbyssLevelRes { result = 39000 });
+            Assert.Equal(0.96f, GameInfo.Instance().AdaptPowerFactor, 4);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = locale;
         }
     }
 }
