@@ -165,6 +165,10 @@ public class AchievementManager : ICommonManager
 		public void genNormalAtkAchievementData ()
 		{
 				AchievementConfig[] list = m_cfgIns.getGroupedList ();
+				if (list == null) {
+						m_targetComboList = new NormalAtkData[0];
+						return;
+				}
 				AchievementConfig cfg = null;
 				AchievementConfig cfg2 = null;
 				int TYPE_SKILLCOMBO = (int)ACHIEVE_TYPE.PERFORM_SKILL;
@@ -481,7 +485,7 @@ public class AchievementManager : ICommonManager
 						if (itm != null && itm.cfg.condition == condition) {
 								itm.current = param;
 								//update ui with notice 
-								if (i > m_uiItemArr.Length) {
+								if (i >= m_uiItemArr.Length) {
 										GUIGlobalEvent.Instance ().RefreshAchievementitem (itm, i - m_itemArr.Length + m_uiItemArr.Length);
 								} else {
 										GUIGlobalEvent.Instance ().RefreshAchievementitem (itm, i);
@@ -522,7 +526,7 @@ public class AchievementManager : ICommonManager
 				if (ComponentSingleton<AChievementUI>.Ins.IsShow) {
 
 						//new param for ui is big
-						if (idx > m_uiItemArr.Length) {
+						if (idx >= m_uiItemArr.Length) {
 								GUIGlobalEvent.Instance ().RefreshAchievementitem (tmpItm, idx - m_itemArr.Length + m_uiItemArr.Length);
 						} else {
 								GUIGlobalEvent.Instance ().RefreshAchievementitem (tmpItm, idx);
@@ -566,7 +570,7 @@ public class AchievementManager : ICommonManager
 								aitem.isRewarded = true;
 						}
 						//new param for ui is big
-						if (idx > m_uiItemArr.Length) {
+						if (idx >= m_uiItemArr.Length) {
 								GUIGlobalEvent.Instance ().RefreshAchievementitem (aitem, idx - m_itemArr.Length + m_uiItemArr.Length);
 						} else {
 								GUIGlobalEvent.Instance ().RefreshAchievementitem (aitem, idx);

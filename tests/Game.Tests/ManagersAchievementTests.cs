@@ -78,4 +78,24 @@ public class ManagersAchievementTests : EngineTest
         GUIGlobalEventHandler.Instance().AchievementPrizes(3201);
         Assert.Equal(3201, Sent(claim).id);
     }
+
+    // The warrior's screen leaves out the combo chain (second in the table), so the potion chain's
+    // changes go to the second row.
+    [Fact]
+    public void ARowAfterALeftOutChainShowsItsProgressAchievementAndClaim()
+    {
+        EnterTown();
+        AchievementManager.Instance().OnEnter();
+        Feed(Page(3201, 0, 0));
+        Feed(new GCMobileAchievementListPageEndRst());
+        Feed(new GCMobileAchievementParamListPageEndRst());
+        UIVisitor row = AChievementUI.Ins.GetWinObj().GetComponent<AChievementAccessor>().m_list.GetComponentsInChildren<UIVisitor>()[1];
+
+        Feed(new GCMobileAchievementParamChangeRst { condition = 3, param = 4 });
+        Assert.Equal("4", row.labels[1].text);
+        Feed(new GCMobileAchievementChangeRst { id = 3201, isEstablished = 1 });
+        Assert.True(row.buttons[0].gameObject.activeSelf);
+        Feed(new GCMobileAchievementGetRewardRst { id = 3201, reward = 5003, rewardNum = 1 });
+        Assert.False(row.buttons[0].gameObject.activeSelf);
+    }
 }
