@@ -14,7 +14,7 @@ public class AndroidBackMenuManager
 
     private Dictionary<GUIMenuConfig.E_UINameType, GameObject> m_uiCtrlObjtDict = new Dictionary<GUIMenuConfig.E_UINameType, GameObject>();
     /// <summary>
-    /// Set whenever a routine is sent; the next CloseMenuNotify clears it instead of popping, so
+    /// Set while the close notice of a sent close routine is expected; the next CloseMenuNotify clears it instead of popping, so
     /// the close caused by the back button itself is not popped a second time.
     /// </summary>
     private bool backing;
@@ -74,6 +74,7 @@ public class AndroidBackMenuManager
             {
                  // Target still shows after closing, so it was opened on top of curMenu; curMenu
                  // is pushed back so the flow keeps it.
+                 backing = false;
                  UIFlowManager.Push(curMenu);
                  return true;
             }
@@ -112,10 +113,12 @@ public class AndroidBackMenuManager
 
             // The open routine is sent to the controller of openUICtrlMenuType, not of targetMenu,
             // so that menu must already be registered or the call fails.
+            bool wasBacking = backing;
             if (!CallIMenuFunction((GUIMenuConfig.E_UINameType)targetMenuConfig.openUICtrlMenuType, targetMenuConfig.openFunction))
             {
                 return false;
             }
+            backing = wasBacking;
 
             return true;
 
