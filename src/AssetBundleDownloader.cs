@@ -958,6 +958,7 @@ public class AssetBundleDownloader : MonoBehaviour {
 		}
 		int latestVer = 0;
 		int prevVer = PlayerPrefs.GetInt(E_LOCAL_DATA.ver.ToString());
+		m_latestVer = prevVer;
 		Logger.Log("latestVer :" + latestVer);
 		if(m_loadingList == null){
 			Logger.Log("versionLoaded loadingList is null");
@@ -997,7 +998,7 @@ public class AssetBundleDownloader : MonoBehaviour {
 			latestVer = int.Parse(paramList[0]);
             if(i == 0){
                 if(latestVer > BASE_VERSION){
-                    PlayerPrefs.SetInt("ver", latestVer);
+                    m_latestVer = latestVer;
                 }
 				if(m_taskPack != null){
     				m_taskPack.packVersion = latestVer;
@@ -1062,7 +1063,14 @@ public class AssetBundleDownloader : MonoBehaviour {
 		
 		Logger.Log("ver parsed");
 		m_updateLoadMark = false;
-		loadPackNow(task.callback);
+		// The new version is stored once the pack of its files has arrived.
+		loadPackNow(delegate(object param){
+			preloadComplete();
+			genVersionString();
+			if(task.callback != null){
+				task.callback(param);
+			}
+		});
 
 		genVersionString();
 		task.www.Dispose();

@@ -63,4 +63,13 @@ public class DataDownloadTests : EngineTest
             GameInfo.CHANNEL_ID = 0;
         }
     }
+
+    [Fact]
+    public void TheNewVersionIsStoredOnlyOnceItsFilesHaveArrived()
+    {
+        StartDirector();
+        Assert.True(RunUntil(() => AssetBundleDownloader.Instance().getVersionString() != null, 60));
+        Assert.False(File.Exists(SavedBundle));
+        Assert.Equal(1013118, PlayerPrefs.GetInt(E_LOCAL_DATA.ver.ToString()));
+    }
 }
