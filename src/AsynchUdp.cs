@@ -30,7 +30,21 @@ public class AsynchUdp
 		AsynchUdp theClass = (AsynchUdp)ar.AsyncState;
 		// EndReceive fills m_remoteEd with the sender's endpoint, so later sends go to the last
 		// sender.
-		byte[] _data = theClass.m_udpClient.EndReceive(ar, ref theClass.m_remoteEd);
+		byte[] _data;
+		try
+		{
+			_data = theClass.m_udpClient.EndReceive(ar, ref theClass.m_remoteEd);
+		}
+		catch (ObjectDisposedException)
+		{
+			return;
+		}
+		catch (SocketException e)
+		{
+			Logger.LogWarning("AsynchUdp::ReceiveCallback(), EndReceive error: " + e.Message);
+			theClass.StartAsynchRecv();
+			return;
+		}
 
         if (_data.Length > 0)
         {
@@ -43,8 +57,7 @@ public class AsynchUdp
         }
         else
         {
-			Logger.LogWarning("AsynchUdp::ReceiveCallback(), EndReceive return error");
-			return;
+			Logger.LogWarning("AsynchUdp::ReceiveCallback(), EndReceive return empty datagram");
         }
 		//recall this function to receive again.
 		theClass.StartAsynchRecv();
@@ -161,10 +174,9 @@ public class AsynchUdp
 
 		m_oneSendOffset = 0;
 		m_oneSendTotal = readlen;
-		StartAsynchSend(m_oneSendBuffer, readlen);
-		// Set after BeginSend returns; a callback finishing before this line would have its reset
-		// overwritten.
+		// Set before BeginSend so a callback finishing early can reset it.
 		m_pendingSend = true;
+		StartAsynchSend(m_oneSendBuffer, readlen);
 		return 0;
 	}
 

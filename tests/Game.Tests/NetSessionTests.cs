@@ -401,4 +401,30 @@ public class NetSessionTests : NetTest
         Assert.Empty(overtime);
         Assert.Empty(Got<CGMobileRegionEndReq>());
     }
+
+    [Fact]
+    public void AnEmptyDatagramDoesNotStopTheUdpChannel()
+    {
+        EnterTown();
+        List<int> online = new List<int>();
+        GlobalEvent.Instance().OnOnlineRst += (onlineRst, timeZone) => online.Add(timeZone);
+        using (System.Net.Sockets.UdpClient udpServer = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0)))
+        {
+            udpServer.Client.ReceiveTimeout = 5000;
+            SCUdpInfo info = new SCUdpInfo();
+            info.udpSrvIP = BitConverter.ToUInt32(System.Net.IPAddress.Loopback.GetAddressBytes(), 0);
+            info.udpSrvPort = (ushort)System.Net.IPAddress.HostToNetworkOrder((short)((System.Net.IPEndPoint)udpServer.Client.LocalEndPoint).Port);
+            m_Server.Push(info);
+            Assert.True(RunUntil(() => MComm.CommIns.m_asynchUdp != null));
+
+            // The client's datagram tells its endpoint; an empty datagram goes before its echo.
+            GCOnlineRst msg = new GCOnlineRst { timeZone = 3 };
+            Assert.True(MComm.CommIns.m_asynchUdp.SendMsg(msg.GetBytes(), msg.GetMsgLen()));
+            System.Net.IPEndPoint client = null;
+            byte[] datagram = udpServer.Receive(ref client);
+            udpServer.Send(new byte[0], 0, client);
+            udpServer.Send(datagram, datagram.Length, client);
+            Assert.True(RunUntil(() => online.Count == 1));
+        }
+    }
 }
