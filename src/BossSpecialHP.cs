@@ -154,7 +154,7 @@ public class BossSpecialHP : NormalSpecialHP
             tempCount = Mathf.CeilToInt((float)tempLastHp / MAXHPPER);
         }
 		
-        for (int i = 0; i < tempCount; i++)
+        for (int i = 0; i < tempCount; i++, tempLastHp -= MAXHPPER)
         {
             if (tempLastHp < 0)
             {
@@ -263,7 +263,6 @@ public class BossSpecialHP : NormalSpecialHP
             data.last = false;
             m_queue.Enqueue(data);
          
-            tempLastHp -= lastCurHp - lastCur;
             lastCurHp = lastCur;
         }
     }

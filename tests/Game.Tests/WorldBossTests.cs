@@ -30,6 +30,18 @@ public class WorldBossTests : WorldLevelTests
         Assert.False(bar.gameObject.activeSelf);
     }
 
+    [Fact]
+    public void ABossesFirstHitOfOverTwoBarsDrainsThemDownToTheHPLeft()
+    {
+        LocalPlayer hero = EnterLevel();
+        Monster boss = Spawn(2, new Vector3(0, 0, 30), 30000);
+        EngineLoop.RunFrame();
+        BossSpecialHP bar = ComponentSingleton<BattleHUDUI>.Ins.m_accessor.m_bossHp;
+        boss.BeAttacked(hero, 24000);
+        Frames(2f);
+        Assert.Equal(0.6f, bar.m_hp_slider.value, 2);
+    }
+
     // The boss model's parts the QTE looks for: its camera marks and its bones.
     static Monster QTEBoss(LocalPlayer hero)
     {
