@@ -24,6 +24,8 @@ public class Buff {
 
     bool m_bActived = false;
 
+    float m_fAddedScale = 0;
+
     float m_fElapsed = 0;
     float m_fActiveElapsed = 0;
     bool m_bDead = false;
@@ -248,6 +250,7 @@ public class Buff {
         if (m_Config.m_fAddScale != 0)
         {
             m_OwnerActor.ActorData.AddScale += m_Config.m_fAddScale;
+            m_fAddedScale += m_Config.m_fAddScale;
         }
     }
     private float _GetProperty(ActorProperty prop, E_PROPERTY_ITEM_TYPE eType, E_PROPERTY eProp)
@@ -301,11 +304,12 @@ public class Buff {
             TSingleton<VFXPool>.Instance(true, false).ReleaseVFX(m_VFX, false);
         }
 
-        // Reverses the scale added on activation; with repeated ticks the scale was added once per
-        // tick but is removed once here.
+        // Reverses the scale added on activation; with repeated ticks the total added over all
+        // ticks is removed here.
         if (m_Config.m_fAddScale != 0)
         {
-            m_OwnerActor.ActorData.AddScale -= m_Config.m_fAddScale;
+            m_OwnerActor.ActorData.AddScale -= m_fAddedScale;
+            m_fAddedScale = 0;
         }
 
         m_bActived = false;
@@ -336,8 +340,8 @@ public class Buff {
             m_bDead = true;
         }
 
-        // Periodic ticks still run on the same frame the buff expires, after Deactive.
-        if (m_Config.m_fOpInterval > 0)
+        // Periodic ticks stop once the buff has expired.
+        if (m_Config.m_fOpInterval > 0 && !m_bDead)
         {
             m_fActiveElapsed += Time.fixedDeltaTime;
             if (m_fActiveElapsed >= m_Config.m_fOpInterval)
