@@ -164,9 +164,9 @@ public static class CSVHelper
         float[] dataAfterConvert = new float[length];
         for (int i = 0; i < length; i++)
         {
-            // float.TryParse uses the current culture, so the decimal separator it accepts depends
-            // on the device locale.
-            if (float.TryParse(_data[i], out parsedfloat))
+            // Parsed with the invariant culture, so the decimal separator is always '.' whatever
+            // the device locale.
+            if (float.TryParse(_data[i], System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out parsedfloat))
             {
                 dataAfterConvert[i] = parsedfloat;
             }
@@ -350,10 +350,6 @@ public static class CSVHelper
             while (isInContentIndex != 0)
             {
                 tempLeftIndex = _data.IndexOf('{', start);
-                if (tempLeftIndex != -1)
-                {
-                    start = tempLeftIndex + 1;
-                }
                 tempRightIndex = _data.IndexOf('}', end);
                 if (tempLeftIndex == -1 && tempRightIndex == -1)
                 {
@@ -367,6 +363,7 @@ public static class CSVHelper
                 else
                 {
                     isInContentIndex++;
+                    start = tempLeftIndex + 1;
                 }
             }
 

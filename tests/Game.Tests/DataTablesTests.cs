@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -150,6 +151,34 @@ public class DataTablesTests : EngineTest
         foreach (int id in new[] { 1, 2 })
         {
             Assert.NotNull(SkillConfigManager.Instance().GetSkillConfig(MonsterConfigManager.Instance().GetMonsterConfigFromCSV(id).Skills[0]));
+        }
+    }
+
+    // A device whose locale writes decimals with a comma (French) reads the tables' decimal points
+    // all the same: the game starts into the town and the tower shows the player's floors.
+    [Fact]
+    public void ACommaLocaleDeviceStartsAndOpensTheTower()
+    {
+        CultureInfo locale = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+        try
+        {
+            EnterTown(30);
+            Tap(View<MainUI>(), "ActivityBtn");
+            Tap(View<ActivityUI>(), "TowerBtn");
+            Feed(new GCGetSelfTowerInfoRes());
+            GCGetTowerInfoRes page = new GCGetTowerInfoRes();
+            for (uint i = 0; i < 7; i++)
+            {
+                page.occupantInfo[i].floor = i + 1;
+            }
+            Feed(page);
+            Assert.Equal("1", View<TowerUI>().Find("Floors").GetComponentInChildren<UIVisitor>().labels[0].text);
+            Assert.Empty(m_Exceptions);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = locale;
         }
     }
 }
