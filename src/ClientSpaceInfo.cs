@@ -51,7 +51,7 @@ public class ClientSpaceInfo : TSingleton<ClientSpaceInfo>
         Set( true, EClientSpacePos.HighQuality );
         Set( true, EClientSpacePos.ShowRemotePlayer );
         Set( (short)0, EClientSpacePos.GuideAchieved );
-        Set( (short)0, EClientSpacePos.BranchGuideAchieved );
+        Set( (ulong)0, EClientSpacePos.BranchGuideAchieved );
         // This one-byte write clears only the first byte of the eight-byte branch field, which the
         // ulong write above has already zeroed.
         Set( false, EClientSpacePos.BranchGuideAchieved );
@@ -149,14 +149,14 @@ public class ClientSpaceInfo : TSingleton<ClientSpaceInfo>
         ulong prefs_ga_branch = 0;
         if( PlayerPrefs.HasKey(prefs_ga_key_branch) )
         {
-            prefs_ga_branch = (ulong)PlayerPrefs.GetInt(prefs_ga_key_branch);
+            prefs_ga_branch = (uint)PlayerPrefs.GetInt(prefs_ga_key_branch);
             Logger.Log("[Guide] 本地 PlayerPrefs, 已完成分支引导：" + prefs_ga_branch);
         }
 
-        // The bitmask is compared through an int cast. Only the low 32 bits take part, and a mask
-        // with bit 31 set turns negative and loses the comparison.
-        clientAchieved_branch = (ulong)Mathf.Max((int)clientAchieved_branch, (int)prefs_ga_branch);
-        clientAchieved_branch = (ulong)Mathf.Max((int)clientAchieved_branch, (int)serverAchieved_branch);
+        // The bitmasks are combined with a bitwise OR, so every branch guide completed in any copy
+        // is kept.
+        clientAchieved_branch = clientAchieved_branch | prefs_ga_branch;
+        clientAchieved_branch = clientAchieved_branch | serverAchieved_branch;
 
         // Adopting the server array happens after both reads of the local block. After this line,
         // every Get and Set acts on the server data, with the merged progress written back into

@@ -249,4 +249,16 @@ public class NetDispatchTests : EngineTest
         Assert.Equal(new uint[] { 123 }, refreshed);
         Assert.Equal(new[] { 2 }, picked);
     }
+
+    [Fact]
+    public void BranchGuidesDoneInTheLocalAndInTheServersCopyAreAllKept()
+    {
+        StartDirector();
+        string key = MyPlayerInfo.Instance().RoleID + "_branchGuide";
+        PlayerPrefs.SetInt(key, 1);
+        GCClientSpaceRst space = new GCClientSpaceRst();
+        space.cliData.cliSpace[(int)EClientSpacePos.BranchGuideAchieved] = 2;
+        Feed(space);
+        Assert.Equal(3, PlayerPrefs.GetInt(key));
+    }
 }
