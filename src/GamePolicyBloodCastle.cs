@@ -178,6 +178,14 @@ public class GamePolicyBloodCastle : GamePolicyBase
 		{
 			return;
 		}
+		int nminlv = (int)WorldParConfigManager.Instance().getParConfig(75u).parValue;
+		nminlv = (nminlv/10) * 10;
+		if (nminlv > 150)
+		{
+			nminlv = 150;
+		}
+		m_currmaplevel = (MyPlayerInfo.Instance().Level - nminlv)/10 + 1;
+		m_CurrLevelCoefficient = (MyPlayerInfo.Instance().Level /10) * 10;
         initLevelMonstersCount();
 	}
 
@@ -359,7 +367,11 @@ public class GamePolicyBloodCastle : GamePolicyBase
 	void BloodyCastleTimeOutNoti(uint endtime)
 	{
 		// Shows one second less than the server's end time, so the local timer finishes first.
-		uint nLeftTime = Helper.EndTimeToTimeSpanSeconds(endtime) - 1;    		
+		uint nLeftTime = Helper.EndTimeToTimeSpanSeconds(endtime);
+		if (nLeftTime > 0)
+		{
+			nLeftTime -= 1;
+		}
 		GUIGlobalEvent.Instance().BloodLevelTimeCountDown(nLeftTime, HandleOnTimerOver);
 		// Returning to Unknow makes the progress line show the generic text once time is running
 		// out.

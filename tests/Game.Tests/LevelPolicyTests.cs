@@ -326,4 +326,15 @@ public class LevelPolicyTests : LevelTest
         Assert.Null(View<AutoPVPUI>());
         Sent<CGGetTowerInfoReq>();
     }
+
+    [Fact]
+    public void ABloodCastleEndTimeAlreadyReachedEndsItAtOnce()
+    {
+        EnterTown(30);
+        EnterLevel(1001);
+        EnterLevel(2014);
+        uint uiNow = (uint)(GameInfo.Instance().CurrentTime - GameInfo.Instance().CurTimeZone).TotalSeconds;
+        Feed(new GCBloodyCastleTimeoutNoti() { timeoutTimestamp = uiNow });
+        Sent<CGBloodyCastleForceGetRewardReq>();
+    }
 }
