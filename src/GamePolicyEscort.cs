@@ -27,6 +27,7 @@ public class GamePolicyEscort : GamePolicyBase
     private float m_startmovetime;
     protected GuideArrow m_GuideArrow;
     private TimeCoolDown tcd;
+    private Coroutine m_MoveSoundCoroutine;
     private string m_RemotePlayerName = string.Empty;
     private E_JOB_TYPE m_RemotePlayerJob = E_JOB_TYPE.MAGICIAN;
 
@@ -55,6 +56,11 @@ public class GamePolicyEscort : GamePolicyBase
         GlobalEvent.Instance().OnEscortObjChangeNtf -= EscortObjChangeNtf;
         GlobalEvent.Instance().OnEscortResultNtf -= EscortResultNtf;
         GamePlayEvent.Instance().OnMonsterInited -= GamePolicyEscort_OnMonsterInited;
+        if (m_MoveSoundCoroutine != null)
+        {
+            GameDirector.Instance().StopCoroutine(m_MoveSoundCoroutine);
+            m_MoveSoundCoroutine = null;
+        }
     }
 
     protected override void _ShowMainUI()
@@ -177,7 +183,10 @@ public class GamePolicyEscort : GamePolicyBase
             m_CurTime = Time.time - m_startmovetime;
 
         }
-        GameDirector.Instance().StartCoroutine(playmoveyinyue());
+        if (m_MoveSoundCoroutine == null)
+        {
+            m_MoveSoundCoroutine = GameDirector.Instance().StartCoroutine(playmoveyinyue());
+        }
 
         if (m_DartCar != null)
         {
@@ -192,9 +201,9 @@ public class GamePolicyEscort : GamePolicyBase
         if (isfirst)
         {
             isfirst = false;
-            // DurationTime is scaled by 0.01 here but by 0.001 above, so the timer shown is not
-            // seconds of elapsed move time; mind this before reusing the value.
-            uint LeveltimeNow = 180u - (uint)(DurationTime * 0.01f);
+            // DurationTime is in ms as above; the timer shows the seconds left, not below zero.
+            uint elapsedSec = DurationTime / 1000u;
+            uint LeveltimeNow = elapsedSec < 180u ? 180u - elapsedSec : 0u;
             if (!GameInfo.Instance().m_isEscortOrPlunder)
             {
                 // Raiders always see a 120 s timer whatever the server duration.

@@ -337,4 +337,19 @@ public class LevelPolicyTests : LevelTest
         Feed(new GCBloodyCastleTimeoutNoti() { timeoutTimestamp = uiNow });
         Sent<CGBloodyCastleForceGetRewardReq>();
     }
+
+    [Fact]
+    public void TheEscortsTimerShowsTheSecondsLeftOfItsThreeMinutes()
+    {
+        EnterTown(30);
+        Feed(new GCGetSelfEscortInfoRst());
+        GUIGlobalEventHandler.Instance().RequestStartEscortOrPlunder(true, 0, 1, false);
+        Sent<CGStartEscortOrPlunderReq>();
+        Feed(new GCStartEscortOrPlunderRst() { rst = 82000, isEscort = true });
+        EnterLevel(2017);
+        SpawnMonster(4, 7300, 0, 0);
+        Feed(new GCEscortObjChangeNtf() { escortDurationTime = 30000 });
+        EngineLoop.RunFrame();
+        Assert.Equal("02:29", Label(View<MainBattleUI>(), "LevelTime"));
+    }
 }
