@@ -331,7 +331,7 @@ public class GamePolicySacredRuins : GamePolicyBase
                 {
                     currentHalidom = (int)itemID;
                     // opEndTime is in milliseconds. For example, 3000 gives a 3 s gather.
-                    player.ChangeState(EActorState.Gather, new ActorStateGather.GatherParam(itemID, (float)msg.opEndTime / 1000f, item.transform.position));
+                    player.ChangeState(EActorState.Gather, new ActorStateGather.GatherParam(itemID, (float)msg.opEndTime / 1000f, item ? item.transform.position : player.transform.position));
 
                     if (player.PlayerType == EPlayerType.Local)
                     {
@@ -398,7 +398,7 @@ public class GamePolicySacredRuins : GamePolicyBase
                     player.ChangeState(EActorState.Move, null);
                     if (player.PlayerType == EPlayerType.Local)
                     {
-                        ResetSacredRuinsGatherableItemBtn(item.ID);
+                        ResetSacredRuinsGatherableItemBtn(itemID);
                         ShowSacredRuinsPlaceItemArrow(false);
                     }
                     else

@@ -352,4 +352,20 @@ public class LevelPolicyTests : LevelTest
         EngineLoop.RunFrame();
         Assert.Equal("02:29", Label(View<MainBattleUI>(), "LevelTime"));
     }
+
+    [Fact]
+    public void ASacredRuinsPlayerGathersARelicNotYetShownHere()
+    {
+        EnterTown(30);
+        EnterLevel(2019);
+        RemotePlayer friend = Appear(611, "Friend");
+        EngineLoop.RunFrames(3);
+        GCCrossBattlePlayerInfoNoti gather = new GCCrossBattlePlayerInfoNoti();
+        gather.playerInfo.playerID = 611;
+        gather.playerInfo.playerStatus = (int)ECrossBattlePlayerStatusType.ECBPST_COLLECT_HALIDOM;
+        gather.playerInfo.opTgtID = 99;
+        gather.playerInfo.opEndTime = 3000;
+        Feed(gather);
+        Assert.Equal(EActorState.Gather, friend.State);
+    }
 }
