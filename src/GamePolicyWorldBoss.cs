@@ -64,13 +64,13 @@ public class GamePolicyWorldBoss : GamePolicyGlobalBoss
 
         TSingleton<GlobalBossFightInfo>.Instance().m_eCurrentBossFightType = EBossFightType.E_BFT_WORLDBOSS;
 
-        // The union-boss ranking is pushed through the rank handler on entry, even though the
-        // current fight type has just been set to world boss.
-        BossFightInfo _value = TSingleton<GlobalBossFightInfo>.Instance().GetBossFightInfo(EBossFightType.E_BFT_UNIONBOSS);
+        // The world-boss ranking is pushed through the rank handler on entry, matching the
+        // current fight type that has just been set to world boss.
+        BossFightInfo _value = TSingleton<GlobalBossFightInfo>.Instance().GetBossFightInfo(EBossFightType.E_BFT_WORLDBOSS);
         if (_value != null)
         {
                 HandleOnUnionBossFightingNewRank(
-                    EBossFightType.E_BFT_UNIONBOSS,
+                    EBossFightType.E_BFT_WORLDBOSS,
                     _value.m_uiTotalDamage, 
                     _value.m_uiLeftHP, 
                     _value.m_SelfRankInfo, 
