@@ -183,10 +183,10 @@ public class GameStatePlay : GameStateBase
         // One NavMeshPath is reused for every check, so it is cleared first to keep corners from a
         // previous query out of the result.
         checkPath.ClearCorners();
-        Vector3 vStart = new Vector3(startPos.intX, startPos.intY, startPos.intZ);
-        Vector3 vEnd = new Vector3(endPos.intX, endPos.intY, endPos.intZ);
+        Vector3 vStart = new Vector3(startPos.intX * 0.01f, startPos.intY * 0.01f, startPos.intZ * 0.01f);
+        Vector3 vEnd = new Vector3(endPos.intX * 0.01f, endPos.intY * 0.01f, endPos.intZ * 0.01f);
         // The area mask 1 limits the path to the first navmesh area only. The start and end points
-        // are used as given, with no scale applied.
+        // are converted from hundredths of a unit.
         UnityEngine.NavMesh.CalculatePath(vStart, vEnd, 1, checkPath);
         float fPathLength = 0.0f;
         if (checkPath != null && checkPath.corners != null)

@@ -447,4 +447,15 @@ public class LevelTests : LevelTest
         Wait(4);
         Assert.Empty(m_Exceptions);
     }
+
+    [Fact]
+    public void AMoveCheckTheServerAsksForIsAnsweredWithThePathsLengthInHundredths()
+    {
+        EnterTown(30);
+        EnterLevel(1001);
+        Feed(new GCMobileCopyMoveInfoCheckReq() { endPos = new PosInMsg_CSharp() { intX = 300, intZ = 400 }, toCheckIndex = 7 });
+        CGMobileCopyMoveInfoCheckRst check = Sent<CGMobileCopyMoveInfoCheckRst>();
+        Assert.Equal(7u, check.toCheckIndex);
+        Assert.Equal(500u, check.checkResult);
+    }
 }
