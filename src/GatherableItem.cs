@@ -92,5 +92,8 @@ public class GatherableItem : MonoBehaviour
 	void OnDestroy()
 	{
 		ShowGatherButton( false );
+		GatherableItem registered;
+		if( ms_dictGatherableItems.TryGetValue( ID, out registered ) && object.ReferenceEquals( registered, this ) )
+			ms_dictGatherableItems.Remove( ID );
 	}
 }
