@@ -70,9 +70,8 @@ public class GuideArrow : MonoBehaviour
             case EPointType.Monster:
                 if (m_PointMonster == null)
                 {
-                    // Only this component is destroyed here, leaving the arrow object in the
-                    // scene.
-                    GameObject.Destroy(this);
+                    // The whole arrow object is destroyed here, removing it from the scene.
+                    GameObject.Destroy(gameObject);
                     return;
                 }
                 targetPosition = m_PointMonster.position;
