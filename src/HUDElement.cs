@@ -279,6 +279,7 @@ public class HUDElement : MonoBehaviour
     void OnDisable()
     {
         StopAllCoroutines();
+        playing = false;
     }
 
     void Update()
