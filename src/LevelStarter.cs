@@ -35,14 +35,15 @@ public class LevelStarter : MonoBehaviour
         {
             // Falls back to a DesignWorks object already in the scene when the bundle asset is
             // missing.
-            DesignWorksAsset = GameObject.Find("DesignWorks");
+            goDesignWorks = GameObject.Find("DesignWorks");
+            DesignWorksAsset = goDesignWorks;
         }
 
         if (DesignWorksAsset == null)
         {
             Logger.LogError("Failed to find DesignWorks, Level ID:" + m_LevelCfgID);
         }
-        else
+        else if (goDesignWorks == null)
         {
             goDesignWorks = Instantiate(DesignWorksAsset) as GameObject;
             goDesignWorks.name = "DesignWorks";
