@@ -131,6 +131,8 @@ public class LocalInputHandler : InputHandler
 
     private void _HandleCityJoystickInput( JoystickConfig cfg )
     {
+        if( cfg == null )   return;
+
         if( Input.GetButtonDown( cfg.Task ) )
         {
             ComponentSingleton<MainUI>.Ins.ActiveMissionOnClick();

@@ -29,6 +29,28 @@ public class WorldInputTests : WorldLevelTests
     }
 
     [Fact]
+    public void OnAPlatformWithNoGamepadButtonsTheStickStillWalksTheHeroInTown()
+    {
+        EnterTown();
+        FeedGuidesAchieved(3);
+        Assert.True(RunUntil(() => ActorManager.Instance().LocalPlayer != null && ActorManager.Instance().LocalPlayer.State == EActorState.Move));
+        LocalPlayer hero = ActorManager.Instance().LocalPlayer;
+        Vector3 start = hero.Position;
+        Application.platform = RuntimePlatform.IPhonePlayer;
+        try
+        {
+            Stick(100, 0);
+            Frames(0.5f);
+            Release();
+        }
+        finally
+        {
+            Application.platform = RuntimePlatform.Android;
+        }
+        Assert.True(Vector3.Distance(start, hero.Position) > 1f);
+    }
+
+    [Fact]
     public void APortraitCameraLooksBackAtTheActorFromTheScreensTopLeftQuarterOnce()
     {
         LocalPlayer hero = EnterLevel();
