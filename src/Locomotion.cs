@@ -99,9 +99,9 @@ public class Locomotion
 
     public void CCTMove(Vector3 velocity)
     {
-        // After this sets the agent disabled, later calls to this method and to Update return at
-        // the guard until something re-enables the agent.
-        if( m_NavMeshAgent == null || !m_NavMeshAgent.enabled || Pause )
+        // This sets the agent disabled, so the guard here and in Update still let CCT moves through
+        // while it is disabled.
+        if( m_NavMeshAgent == null || Pause )
             return;
 
         m_MoveMode = EMoveMode.CCT;
@@ -123,7 +123,7 @@ public class Locomotion
         if(m_OwnerActor == null || !m_OwnerActor.IsAlive || Pause )
             return;
 
-        if( m_NavMeshAgent == null || !m_NavMeshAgent.enabled )
+        if( m_NavMeshAgent == null || (!m_NavMeshAgent.enabled && m_MoveMode != EMoveMode.CCT) )
             return;
 
         if( m_Velocity != Vector3.zero )
@@ -145,7 +145,7 @@ public class Locomotion
                 }
         }
         else
-        if( m_NavMeshAgent.pathStatus == NavMeshPathStatus.PathPartial && IsAchieveTarget() )
+        if( m_NavMeshAgent.enabled && m_NavMeshAgent.pathStatus == NavMeshPathStatus.PathPartial && IsAchieveTarget() )
             ClearNavTarget();
     }
 
