@@ -275,6 +275,7 @@ public class MSGBoxUI : UILogicBase<MSGBoxUI>
                 break;
             case MSGTYPE.OK_AND_CANCEL:
                 {
+                    m_accessor.m_MessageConfirmBtn.gameObject.SetActive(true);
                     m_accessor.m_MessageCancelBtn.gameObject.SetActive(true);
                     // With two buttons, confirm sits at x=100 and cancel at x=-100.
                     m_accessor.m_MessageConfirmBtn.localPosition = new Vector3(100, m_accessor.m_MessageConfirmBtn.localPosition.y, m_accessor.m_MessageConfirmBtn.localPosition.z);
