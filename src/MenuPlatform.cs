@@ -327,13 +327,11 @@ public class MenuPlatform : MonoBehaviour
 			
 			if (modalScreenDatas.Count > 0)
 			{
-				// The new top is the entry just below the removed one, not the list's last entry.
-				// Closing a middle window therefore makes the one beneath it current, even if
-				// windows above it remain open.
-				idx = idx - 1;
+				// The new top is the list's last entry. Closing a middle window therefore leaves
+				// the window above it current.
+				idx = modalScreenDatas.Count - 1;
 				
-				// When the bottom entry is removed while others remain, the method returns here.
-				// m_lastModal and ModalDepth then keep their previous values.
+				// The list is not empty here, so idx is never negative.
 				if (idx < 0)
 					return;
 				m_lastModal = modalScreenDatas[idx];
@@ -498,7 +496,7 @@ public class MenuPlatform : MonoBehaviour
 
 	private void RemoveCloseMenu(string menuComponentName)
 	{
-		IMenu closedMenu = m_menusCache.Find(x => x.GetComponentName() == menuComponentName);
+		IMenu closedMenu = m_menusCache.Find(x => x != null && x.GetComponentName() == menuComponentName);
 
 		if (closedMenu != null)
 			m_menusCache.Remove(closedMenu);
@@ -580,6 +578,8 @@ public class MenuPlatform : MonoBehaviour
 		for (int i = 0; i < m_NotInUIListMenus.Count; i++)
 		{
 			IMenu lastMenu = m_NotInUIListMenus[i];
+			if (lastMenu == null)
+				continue;
 
 			string compomentName = lastMenu.GetWinObjName();
 			// These windows stay as they are during bulk hide and restore. Their own logic

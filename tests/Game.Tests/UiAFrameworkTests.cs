@@ -67,6 +67,19 @@ public class UiAFrameworkTests : EngineTest
     }
 
     [Fact]
+    public void ClosingAMiddleWindowKeepsTheTopWindowCurrentForTheModalAndTheNextWindow()
+    {
+        StartDirector();
+        GoldTreeManager.Instance().OnEnter();
+        CrystalConvertManager.Instance().OnEnter();
+        SettingManager.Instance().OnEnter();
+        CrystalConvertManager.Instance().OnExit();
+        Assert.Equal(-58f, MenuPlatform.Ins.ModalDepth);
+        CrystalConvertManager.Instance().OnEnter();
+        Assert.Equal(-80f, View<CrystalConvertUI>().localPosition.z);
+    }
+
+    [Fact]
     public void BackKeyClosesTheTopScreenThenTheOneBelowThenAsksToQuit()
     {
         StartDirector();
