@@ -524,7 +524,6 @@ public partial class MsgHandlers
         // Replace removes every "360__" in the id, not only a leading one. An id without it passes
         // through unchanged.
         MyPlayerInfo.Instance().QihooUid = uid.Replace("360__", string.Empty);
-        MyPlayerInfo.Instance().Account = temp.account;
     }
     #region 日常活动状态管理
     static void OnGetOperationActionTaskInfoRes(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
