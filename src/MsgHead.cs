@@ -154,9 +154,9 @@ public partial class MsgHead
 	public bool Read(byte[] inByteArray, int inLen, ref char outVal)
 	{
 		
-		outVal = BitConverter.ToChar(inByteArray, this._curBufPos);
+		outVal = (char)inByteArray[this._curBufPos];
 		
-		_curBufPos += sizeof(char);
+		_curBufPos += sizeof(byte);
 		
 		return true;
 	} 
