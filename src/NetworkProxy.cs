@@ -2263,13 +2263,13 @@ public class NetworkProxy
 
     /// <summary>
     /// Drains every message queued while disconnected and sends each again with the loading UI. A
-    /// message that fails again is queued again by _SendMsg. That queue is the same one this loop
-    /// drains, so if the transport keeps refusing sends while no reconnect is marked as running,
-    /// the loop does not end.
+    /// message that fails again is queued again by _SendMsg. Only the messages queued when the
+    /// drain starts are handled, so a message queued again waits for the next call.
     /// </summary>
     public static void ResendFailedMsg()
     {
-        while ( ms_queFailedMsg.Count > 0 )
+        int iPending = ms_queFailedMsg.Count;
+        while ( iPending-- > 0 && ms_queFailedMsg.Count > 0 )
         {
             MsgBase msg = ms_queFailedMsg.Dequeue();
             // PrepareForResend is called before GetMsgCmd and before any field patching, so the
