@@ -243,6 +243,16 @@ public class NewbieUI : UILogicBase<NewbieUI>
         // drop the rebuilt button guide.
         if (CurMenuType != GUIMenuConfig.E_UINameType.Unknow && cacheParms != null)
         {
+            if (lastListener != null)
+            {
+                if (lastCollider != null)
+                    lastCollider.center = new Vector3(lastCollider.center.x, lastCollider.center.y, lastBoxColliderDepth);
+                lastListener.onPress -= ButtonPressEvent;
+                lastListener.onClick -= ButtonClickEvent;
+                lastListener.onDrag -= ButtonDragEvent;
+                lastListener = null;
+                lastCollider = null;
+            }
             lastBoxColliderDepth = float.MinValue;
             CreateArrowBox(cacheParms);
         }
@@ -268,15 +278,10 @@ public class NewbieUI : UILogicBase<NewbieUI>
             Logger.Log("UnRegist button guide : " + lastCollider.name);
             if (lastCollider != null)
                 lastCollider.center = new Vector3(lastCollider.center.x, lastCollider.center.y, lastBoxColliderDepth);
-            // The handler must come off the same event it was added to. This relies on
-            // m_operationMode still holding the guide's mode, so it has to run before the mode is
-            // reset to Press below.
-            if (m_operationMode == E_OperationMode.Press)
-                lastListener.onPress -= ButtonPressEvent;
-            else if (m_operationMode == E_OperationMode.Click)
-                lastListener.onClick -= ButtonClickEvent;
-            else if(m_operationMode == E_OperationMode.Drag)
-                lastListener.onDrag -= ButtonDragEvent;
+            // The handler is taken off every event it may have been added to.
+            lastListener.onPress -= ButtonPressEvent;
+            lastListener.onClick -= ButtonClickEvent;
+            lastListener.onDrag -= ButtonDragEvent;
             lastListener = null;
             lastCollider = null;
         }
@@ -397,6 +402,7 @@ public class NewbieUI : UILogicBase<NewbieUI>
         Show();
 
         GameObject go = null;
+        m_accessor.m_ButtonFrame.enabled = true;
         m_equipRegion = parms.equipRegion;
 
         m_operationMode = parms.operaionMode;
@@ -1295,6 +1301,7 @@ public class NewbieUI : UILogicBase<NewbieUI>
             if(go != null)
                 GameObject.Destroy(go, 2f);
         }
+        GameObject.Destroy(target.gameObject);
         Hide();
         if (action != null)
             action();

@@ -576,4 +576,26 @@ public class UiAScreensTests : EngineTest
         Assert.Equal(1, banners);
         Assert.Null(View<NewbieUI>());
     }
+
+    [Fact]
+    public void AButtonGuideWhoseScreenHidesAndComesBackPutsItsButtonBackWhenDone()
+    {
+        NewbieUI guide = ComponentSingleton<NewbieUI>.Ins;
+        CrystalConvertManager.Instance().OnEnter();
+        BoxCollider target = View<CrystalConvertUI>().Find("ConvertBtn").GetComponent<BoxCollider>();
+        NewbieParms parms = new NewbieParms
+        {
+            curMenuType = GUIMenuConfig.E_UINameType.MenuCrystalConvert, targetName = "ConvertBtn", clickType = NewbieUI.E_ClickType.Button,
+            operaionMode = NewbieUI.E_OperationMode.Click,
+        };
+        Assert.True(guide.CreateArrowBox(parms));
+        EngineLoop.RunFrame();
+        ComponentSingleton<CrystalConvertUI>.Ins.Hide();
+        Assert.Null(View<NewbieUI>());
+        ComponentSingleton<CrystalConvertUI>.Ins.Show();
+        Assert.True(guide.CreateArrowBox(parms));
+        EngineLoop.RunFrame();
+        guide.Hide(true);
+        Assert.Equal(0f, target.center.z);
+    }
 }
