@@ -94,6 +94,11 @@ public class NpcSpawner : MonoBehaviour
         string[] prefStrArray = actorCfg.Prefab.Split(new string[] { "/" }, System.StringSplitOptions.None);
         string prefPath = prefStrArray[prefStrArray.Length - 1];
         pref = PrefabCache.Instance().LoadPrefab(prefPath, E_LOADASSET_TYPE.UNKNOW);
+        if (pref == null)
+        {
+            Logger.LogError("Failed to find prefab:" + actorCfg.Prefab);
+            return;
+        }
         
         GameObject go = Object.Instantiate(pref, transform.position, transform.rotation) as GameObject;
 
