@@ -1463,6 +1463,7 @@ public class PetUI : UILogicBase<PetUI>
     }
 
     private bool bPress;
+    private int m_pressSeq;
     /// <summary>
     /// A press starts a new repeat coroutine and a release only clears the flag, so the loop ends
     /// on its next wake-up.
@@ -1473,16 +1474,19 @@ public class PetUI : UILogicBase<PetUI>
         this.bPress = isPress;
         if (isPress)
         {
+            ++m_pressSeq;
             StartCoroutine(PressCountinueLevelUp(type));
         }
     }
     /// <summary>
-    /// Keeps requesting level-ups every 0.1 s until the release event sets bPress to false. The
-    /// rate is capped by the IsCanLevelUp gate in LevelUpSoulEvent.
+    /// Keeps requesting level-ups every 0.1 s until the release event sets bPress to false or a
+    /// newer press starts its own loop. The rate is capped by the IsCanLevelUp gate in
+    /// LevelUpSoulEvent.
     /// </summary>
     private IEnumerator PressCountinueLevelUp(E_DragonSoulType type)
     {
-        while (bPress)
+        int seq = m_pressSeq;
+        while (bPress && seq == m_pressSeq)
         {
             LevelUpSoulEvent(CurSelectedData, type);
             yield return new WaitForSeconds(0.1f);

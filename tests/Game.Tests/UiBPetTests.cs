@@ -211,4 +211,18 @@ public class UiBPetTests : EngineTest
         CGMobilePetLevelupReq again = Sent(ask);
         Assert.Equal(new[] { 1u, 1u }, new[] { again.petIndex, again.soulType });
     }
+
+    [Fact]
+    public void ReleasingOneSoulAndPressingAnotherLevelsUpOnlyWithTheNewOne()
+    {
+        GameObject view = Open(Info(false, 0, 0, 101));
+        Tap(Find(view, "EvolutionBtn_0"));
+        PetSkillElement shown = view.GetComponentInChildren<PetSkillElement>(true);
+        shown.m_goLowSoul.SendMessage("OnPress", true);
+        CGMobilePetLevelupReq ask = Sent<CGMobilePetLevelupReq>();
+        shown.m_goLowSoul.SendMessage("OnPress", false);
+        shown.m_goMiddleSoul.SendMessage("OnPress", true);
+        Feed(new GCMobilePetLevelupRst { petIndex = 0, soulType = 0, rst = 0, newPetType = 101, newExp = 5 });
+        Assert.Equal(1u, Sent(ask).soulType);
+    }
 }
