@@ -159,7 +159,7 @@ public class PlayGuideUI : UILogicBase<PlayGuideUI>
                 {
                     // Sub entries above the player level are left out, matching the rule in
                     // IsLevelLimit.
-                    if (cfg.subConfigs[i].levelLimit > MyPlayerInfo.Instance().Level)
+                    if (cfg.subConfigs[i] == null || cfg.subConfigs[i].levelLimit > MyPlayerInfo.Instance().Level)
                         continue;
                     CreateSubPlayGuide(pge, cfg.subConfigs[i], ref subOffset);
                 }
