@@ -137,13 +137,11 @@ public class PopupUIAnim : MonoBehaviour
             m_TweenScale = TweenScale.Begin(gameObject, m_BaseScale.duration, m_BaseScale.to);
             SetBaseToTweener(m_BaseScale, m_TweenScale, E_TWEENTYPE.TweenScale);
 
-            // EventDelegate.Add appends, so every replay adds another handler, and a callback can
-            // run more than once per finish.
+            // The handler is removed before it is added again, so a replay keeps a single handler
+            // and the callback runs once per finish.
+            EventDelegate.Remove(m_TweenScale.onFinished, OnScaleFinished);
             if (m_ScaleOnFinish != null)
-                EventDelegate.Add(m_TweenScale.onFinished, () =>
-                {
-                    m_ScaleOnFinish();
-                });
+                EventDelegate.Add(m_TweenScale.onFinished, OnScaleFinished);
         }
         else
         {
@@ -158,11 +156,9 @@ public class PopupUIAnim : MonoBehaviour
             m_TweenAlpha = TweenAlpha.Begin(this.gameObject, m_BaseAlpha.duration, m_BaseAlpha.alphaTo);
             SetBaseToTweener(m_BaseAlpha, m_TweenAlpha, E_TWEENTYPE.TweenAlpha);
 
+            EventDelegate.Remove(m_TweenAlpha.onFinished, OnAlphaFinished);
             if (m_AlphaOnFinish != null)
-                EventDelegate.Add(m_TweenAlpha.onFinished, () =>
-                {
-                    m_AlphaOnFinish();
-                });
+                EventDelegate.Add(m_TweenAlpha.onFinished, OnAlphaFinished);
         }
         else
         {
@@ -176,11 +172,9 @@ public class PopupUIAnim : MonoBehaviour
             m_TweenPosition = TweenPosition.Begin(gameObject, m_BasePosition.duration, m_BasePosition.to);
             SetBaseToTweener(m_BasePosition, m_TweenPosition, E_TWEENTYPE.TweenPosition);
 
+            EventDelegate.Remove(m_TweenPosition.onFinished, OnPositionFinished);
             if (m_PositionOnFinish != null)
-                EventDelegate.Add(m_TweenPosition.onFinished, () =>
-                {
-                    m_PositionOnFinish();
-                });
+                EventDelegate.Add(m_TweenPosition.onFinished, OnPositionFinished);
         }
         else
         {
@@ -195,11 +189,9 @@ public class PopupUIAnim : MonoBehaviour
 
             SetBaseToTweener(m_BaseRotation, m_TweenRotation, E_TWEENTYPE.TweenRotation);
 
+            EventDelegate.Remove(m_TweenRotation.onFinished, OnRotationFinished);
             if (m_RotationOnFinish != null)
-                EventDelegate.Add(m_TweenRotation.onFinished, () =>
-                {
-                    m_RotationOnFinish();
-                });
+                EventDelegate.Add(m_TweenRotation.onFinished, OnRotationFinished);
         }
         else
         {
@@ -250,6 +242,30 @@ public class PopupUIAnim : MonoBehaviour
     {
         if (_tweener != null)
             Destroy(_tweener);
+    }
+
+    private void OnScaleFinished()
+    {
+        if (m_ScaleOnFinish != null)
+            m_ScaleOnFinish();
+    }
+
+    private void OnAlphaFinished()
+    {
+        if (m_AlphaOnFinish != null)
+            m_AlphaOnFinish();
+    }
+
+    private void OnPositionFinished()
+    {
+        if (m_PositionOnFinish != null)
+            m_PositionOnFinish();
+    }
+
+    private void OnRotationFinished()
+    {
+        if (m_RotationOnFinish != null)
+            m_RotationOnFinish();
     }
 }
 
