@@ -220,7 +220,7 @@ public class PopupUI : UILogicBase<PopupUI>
         if (!HasTexture)
             return;
 
-        if (m_bOrdinary)
+        if (m_bOrdinary && m_texts[0] != null)
         {
             m_accessor.m_btnTexture.mainTexture = m_texts[0].m_texture;
             // 188x128 is the thumbnail size of the left banner button; SetLeftTextureAfterMove
