@@ -68,18 +68,18 @@ public class SkillDamageRegionFan : SkillDamageRegion
             return m_fAngle * 0.5f >= fRotAngle * 180 / 3.1416f;
         }
 
-        // Uses one edge point per 15°, e.g. 90° gives 6 points 15° apart; angles under 15° give 0
-        // and make the division below infinite.
-        int iArrLen = Mathf.FloorToInt(m_fAngle / 15f);
+        // Uses one step per 15°, e.g. 90° gives 6 steps 15° apart and 7 edge points; angles under
+        // 15° use a single step.
+        int iArrLen = Mathf.Max(1, Mathf.FloorToInt(m_fAngle / 15f));
         float fAngle = m_fAngle / iArrLen;
 
-        // Starts at the left edge and rotates rightward; the loop stops at iArrLen-1 steps, so the
-        // far edge point is not produced.
+        // Starts at the left edge and rotates rightward through iArrLen steps, so the far edge
+        // point is produced too.
         Quaternion rot = Quaternion.AngleAxis(-m_fAngle * 0.5f, Vector3.up);
         Vector3 v = rot * m_Forward * m_fRadius;
         ms_arrEnd[0] = m_Center + v;
         rot = Quaternion.AngleAxis(fAngle, Vector3.up);
-        for (int i = 1; i < iArrLen; ++i)
+        for (int i = 1; i <= iArrLen; ++i)
         {
             v = rot * v;
             ms_arrEnd[i] = m_Center + v;
@@ -88,7 +88,7 @@ public class SkillDamageRegionFan : SkillDamageRegion
         float fMaxX = defender.HurtPoint.x + defender.HurtRadius;
         float fMinZ = defender.HurtPoint.z - defender.HurtRadius;
         float fMaxZ = defender.HurtPoint.z + defender.HurtRadius;
-        return _FanSquareIntection2D(m_Center, iArrLen, fMinX, fMaxX, fMinZ, fMaxZ);
+        return _FanSquareIntection2D(m_Center, iArrLen + 1, fMinX, fMaxX, fMinZ, fMaxZ);
     }
 
     /// <summary>
