@@ -20,6 +20,8 @@ public class SliderPage : MonoBehaviour
     public Transform m_leftArrow;
     public Transform m_rightArrow;
     public Transform m_BarBGRoot;
+    private Transform m_shiftedBarBGRoot;
+    private Vector3 m_barBGRootShift;
 
     //==========================通用属性======================================
 
@@ -53,7 +55,7 @@ public class SliderPage : MonoBehaviour
         if (members != null)
         {
             m_BarThumb = barThumb;
-            m_BarBGRoot = barRoot;
+            m_BarBGRoot = (barRoot == null && barBGEX != null) ? barBGEX.transform.parent : barRoot;
             // The bar is rebuilt before HandleInit so that the thumb's starting position is
             // recorded after the bar has been laid out.
             CreateBarMembers(barBGEX, members.Length);
@@ -110,6 +112,13 @@ public class SliderPage : MonoBehaviour
             }
         }
 
+        if (m_shiftedBarBGRoot != null)
+        {
+            m_shiftedBarBGRoot.localPosition += m_barBGRootShift;
+            m_shiftedBarBGRoot = null;
+            m_barBGRootShift = Vector3.zero;
+        }
+
         if (m_BarThumb == null || barBGEX == null)
         { return; }
 
@@ -121,6 +130,7 @@ public class SliderPage : MonoBehaviour
             float widht = barBGEX.transform.GetComponent<UIGrid>().cellWidth;
             float movePosition = widht * 0.5f;
             m_barBGMembers = new Transform[count];
+            m_shiftedBarBGRoot = m_BarBGRoot;
 
             for (int i = 0; i < count; i++)
             {
@@ -129,6 +139,7 @@ public class SliderPage : MonoBehaviour
                 // Each added cell moves the root left by half a cell width, which keeps the row
                 // centred; with 4 cells of width 40 the root shifts left by 80.
                 m_BarBGRoot.localPosition -= new Vector3(movePosition, 0, 0);
+                m_barBGRootShift += new Vector3(movePosition, 0, 0);
                 m_barBGMembers[i] = memItem;
             }
             barBGEX.repositionNow = true;
