@@ -54,6 +54,7 @@ public class TargetFollowCamera : MonoBehaviour , IInputHandler
 	
 	private float m_fInitFogStart;
 	private float m_fInitFogEnd;
+	private float m_fInitFarClip;
 
 	//use for zoom in/out
 	private float m_elasticZoom = 0f;
@@ -233,7 +234,7 @@ public class TargetFollowCamera : MonoBehaviour , IInputHandler
 		float fOffsetLength = (m_CamTransform.position - m_NextTarget.position).magnitude - GamePlayConfig.PlayerCameraOffset.magnitude;
 		if (fOffsetLength > 0f)
 		{
-			Camera.main.farClipPlane += fOffsetLength;
+			SetFarClip(fOffsetLength);
 
 			RenderSettings.fogStartDistance = m_fInitFogStart + fOffsetLength;
 			RenderSettings.fogEndDistance = m_fInitFogEnd + fOffsetLength;
@@ -271,6 +272,16 @@ public class TargetFollowCamera : MonoBehaviour , IInputHandler
 		return Mathf.Clamp(curZoom + deltaZoom, m_zoomMin, m_zoomMax);
 	}
 
+	private void SetFarClip(float fOffsetLength)
+	{
+		// The first value seen is kept as the base, so the excess does not build up.
+		if (m_fInitFarClip <= 0f)
+		{
+			m_fInitFarClip = Camera.main.farClipPlane;
+		}
+		Camera.main.farClipPlane = m_fInitFarClip + fOffsetLength;
+	}
+
 	public void SetTarget(Transform target, Vector3 offset, float fInterpolateTime = 0.0f)
 	{
         lookAtBehind = false;
@@ -292,7 +303,7 @@ public class TargetFollowCamera : MonoBehaviour , IInputHandler
 			float fOffsetLength = (offset.magnitude) - GamePlayConfig.PlayerCameraOffset.magnitude;
 			if (fOffsetLength != 0)
 			{
-				Camera.main.farClipPlane += fOffsetLength;
+				SetFarClip(fOffsetLength);
 				if (m_fInitFogStart != 0 || m_fInitFogEnd != 0)
 				{
 					RenderSettings.fogStartDistance = m_fInitFogStart + fOffsetLength;
