@@ -224,8 +224,11 @@ public class TaskHandler : TSingleton<TaskHandler>
             else if (TaskInfo.Instance().Status == EMobileTaskStatus.EMobileTaskCondFulfiled)
             {
                 data = _ShowTaskProcedure(taskConfig, taskConfig.FinishTaskDesc, data);
-                data.mType = UIMissionData.Type.NPCPIC;
-                data.status = UIMissionData.EMissionStatus.Complete;
+                if (data != null)
+                {
+                    data.mType = UIMissionData.Type.NPCPIC;
+                    data.status = UIMissionData.EMissionStatus.Complete;
+                }
 
                 UInt32 taskID = TaskInfo.Instance().CurrentTask;
                 if (taskID != 0)
@@ -663,9 +666,12 @@ public class TaskHandler : TSingleton<TaskHandler>
         {
             GUIGlobalEvent.Instance().ShowNPCButtonBtn(true);
         }
-        // This reads m_DialogCfg before it is cleared below, so it must run while a conversation
-        // is active; the reset of the fields has to stay after it.
-        GamePlayEvent.Instance().DialogEnd((int)m_DialogCfg.ID);
+        // This reads m_DialogCfg before it is cleared below, so the reset of the fields has to stay
+        // after it; a conversation already ended has none left to end.
+        if (m_DialogCfg != null)
+        {
+            GamePlayEvent.Instance().DialogEnd((int)m_DialogCfg.ID);
+        }
         // A feature menu opens only after a plain conversation with an NPC that has one set, and
         // only once the guide progress has reached the NPC's condition; checkOpenLev then also
         // gates on player level.

@@ -860,4 +860,19 @@ public class TownTests : EngineTest
         Wait(0.2f);
         Assert.Equal(0u, ActorManager.Instance().GetNpcByNpcCfgID(1).AcceptableTask);
     }
+
+    [Fact]
+    public void ASkipOnTheTalkLeftOpenAfterTheTasksAcceptClosesIt()
+    {
+        EnterTown(30);
+        Feed(new GCMobileCurrentTaskInfo());
+        Wait(0.2f);
+        Tap(View<MainUI>(), "MissionBtn");
+        Assert.True(RunUntil(() => View<DialogUI>() != null, 200));
+        Tap(View<DialogUI>(), "NextBtn");
+        Tap(View<DialogUI>(), "NextBtn");
+        Assert.Equal((int)CGMobileTaskReq.EReqType.Accept, Sent<CGMobileTaskReq>().reqType);
+        Tap(View<DialogUI>(), "SkipBtn");
+        Assert.Null(View<DialogUI>());
+    }
 }
