@@ -510,10 +510,10 @@ public class TotalLoginUI : UILogicBase<TotalLoginUI>
                             _modelS[i].SetActive(true);
                         }
 
-                        // Unlike the other loaded prefabs, this one has no null check on
-                        // _modelParent and sits directly under it, with no DragObject node. Mouse
+                        // Unlike the other loaded prefabs, this one sits directly under
+                        // _modelParent, with no DragObject node. Mouse
                         // spin targets it as soon as it loads.
-                        if(index == const_pet)
+                        if(index == const_pet && _modelParent != null)
                         {
                             UnityEngine.Object prefab = PrefabCache.Instance().LoadPrefab("Prefabs/TotalLogin/goldboss2", E_LOADASSET_TYPE.UNKNOW);
                             GameObject tempPrefab = UnityEngine.Object.Instantiate(prefab, modelPos, Quaternion.identity) as GameObject;
@@ -625,15 +625,15 @@ public class TotalLoginUI : UILogicBase<TotalLoginUI>
             }
         }
 
-        // These steps run even when model is null or the type differs, so they expect a non-null
-        // model.
+        // These steps run only for a non-null model of the total-login type.
+        bool ownModel = model != null && type == RoleUI.DisplayType.TotalLogin;
         var target = _accessor.ModelRoot.GetComponent<SpinWithMouse>();
-        if (target != null)
+        if (target != null && ownModel)
         {
             target.target = model.transform;
         }
 
-        var anim = model.GetComponent<Animation>();
+        var anim = ownModel ? model.GetComponent<Animation>() : null;
         if (anim != null)
         {
             anim.playAutomatically = false;
