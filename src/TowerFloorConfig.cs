@@ -64,9 +64,8 @@ public class TowerFloorConfig
     {
         for (int i = MonsterWaves.Length-1; i >= 0; i--)
         {
-            // The array starts with null entries, so this throws unless all three waves are
-            // assigned before the call.
-            if (MonsterWaves[i].IsValid())
+            // The array starts with null entries, so waves not yet assigned are skipped.
+            if (MonsterWaves[i] != null && MonsterWaves[i].IsValid())
             {
                 return MonsterWaves[i].GetMainMonsterID();
             }
