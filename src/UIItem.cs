@@ -475,7 +475,7 @@ public class UIItem : SimpleUIItem
     /// </summary>
     public string GetAccessoryBasicAttrInfoNotShowSkillInfo()
     {
-        string basicAttributeInfo = string.Empty;
+        string basicAttributeInfo = GetBasicAttributeValue();
         if (Cfg.type == (uint)E_ITEM_TYPE.ACCESSORY && Cfg.effectedSkillID != 0)
         {
             basicAttributeInfo = GetBasicAttributeValue();
@@ -1074,7 +1074,7 @@ public class UIItem : SimpleUIItem
     public string GetDetailAttachProperty()
     {
         string value = string.Empty;
-        if (Attaches.Length > 0)
+        if (Attaches != null && Attaches.Length > 0)
         {
             bool frist = false;
             for (int i = 0; i < Attaches.Length; i++)
