@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 public class UnionBossConfig
 {
@@ -210,11 +211,11 @@ public class UnionBossConfigManager
 			}
 			if(!string.IsNullOrEmpty(content["YOffset"]))
 			{
-				cfg.YOffset = float.Parse(content["YOffset"]);
+				cfg.YOffset = float.Parse(content["YOffset"], CultureInfo.InvariantCulture);
 			}
 			if(!string.IsNullOrEmpty(content["UIScale"]))
 			{
-				cfg.UIScale = float.Parse(content["UIScale"]);
+				cfg.UIScale = float.Parse(content["UIScale"], CultureInfo.InvariantCulture);
 			}
 			if(!string.IsNullOrEmpty(content["Cost"]))
 			{
