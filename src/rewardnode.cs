@@ -24,6 +24,8 @@ public class rewardnode : MonoBehaviour
 
     private List<Vector3> items_pos = new List<Vector3>();
 
+    private Coroutine m_animCoroutine;
+
     /// <summary>
     /// Hides the result buttons, builds every item hidden at the box icon, then plays the box burst
     /// and flies items to their slots; the buttons come back only after the last step finishes.
@@ -65,6 +67,7 @@ public class rewardnode : MonoBehaviour
 
         }
         items_pos.Clear();
+        List<int> item_src = new List<int>();
         for (int i = 0; i < length; i++)
         {
             // Entries with itemID zero or below are skipped but keep their index, so the grid slot
@@ -114,13 +117,14 @@ public class rewardnode : MonoBehaviour
             }
 
             item_list.Add(go);
+            item_src.Add(i);
         }
 
         //稀有状态
         for (int i = 0; i < item_list.Count; i++)
         {
             UIVisitor itemvisitor = item_list[i].GetComponent<UIVisitor>();
-            OpenValueableboxConfig cfg = OpenValueableboxConfigManager.Instance().getitemcfg(itemlist[i].configID);
+            OpenValueableboxConfig cfg = OpenValueableboxConfigManager.Instance().getitemcfg(itemlist[item_src[i]].configID);
             if (cfg != null)
             {
                 // itemRare 1 shows the "chaoxiyou" badge plus sprites 3 and 4 and marks the draw
@@ -226,7 +230,8 @@ public class rewardnode : MonoBehaviour
         // The window is hidden by moving it to x = 2000 in close, so showing it resets its
         // position first.
         gameObject.transform.localPosition = Vector3.zero;
-        StartCoroutine(setitemAnim( itemlist, clickOnetimebutton));
+        if (m_animCoroutine != null) StopCoroutine(m_animCoroutine);
+        m_animCoroutine = StartCoroutine(setitemAnim( itemlist, clickOnetimebutton));
     }
 
     /// <summary>
@@ -307,8 +312,9 @@ public class rewardnode : MonoBehaviour
 
     public void close()
     {
-        // Stops by method name; this only affects coroutines started with the same string.
-        StopCoroutine("setitemAnim");
+        // Stops the reward animation started by Show through its stored handle.
+        if (m_animCoroutine != null) StopCoroutine(m_animCoroutine);
+        m_animCoroutine = null;
         gameObject.transform.localPosition = new Vector3(2000, 0, 0);
         clearitems();
     }
