@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// The abyss tables, loaded on the first Instance() call: the levels by ID, the 15 positions, the
@@ -57,7 +58,7 @@ public class AbyssLevelConfigManager
             cfg.Desc2 = sc["Desc2"];
             cfg.Desc3 = sc["Desc3"];
             cfg.BossDesc = sc["BossDesc"];
-            cfg.PowerFactor = float.Parse(sc["PowerFactor"]);
+            cfg.PowerFactor = float.Parse(sc["PowerFactor"], CultureInfo.InvariantCulture);
             cfg.IconAtlas = sc["IconAtlas"];
             cfg.Category = sc["Category"];
             cfg.LockIconName = sc["LockIconName"];
@@ -73,9 +74,9 @@ public class AbyssLevelConfigManager
         {
             AbyssLevelIndexConfig cfg = new AbyssLevelIndexConfig();
             cfg.Index = int.Parse(sc["Index"]);
-            cfg.PowerFactor = float.Parse(sc["PowerFactor"]);
-            cfg.GoldFactor = float.Parse(sc["GoldFactor"]);
-            cfg.SeeingFactor = float.Parse(sc["SeeingFactor"]);
+            cfg.PowerFactor = float.Parse(sc["PowerFactor"], CultureInfo.InvariantCulture);
+            cfg.GoldFactor = float.Parse(sc["GoldFactor"], CultureInfo.InvariantCulture);
+            cfg.SeeingFactor = float.Parse(sc["SeeingFactor"], CultureInfo.InvariantCulture);
             cfg.IncentivesProps = int.Parse(sc["IncentivesProps"]);
             cfg.amount = int.Parse(sc["amount"]);
             cfg.GemPackage = int.Parse(sc["GemPackage"]);
