@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// The actor table, loaded on the first Instance() call and looked up by actor ID.
@@ -32,12 +33,12 @@ public class ActorConfigManager
             cfg.Prefab = sc["Prefab"];
             cfg.IconAtlas = sc["IconAtlas"];
             cfg.Icon = sc["Icon"];
-            cfg.Height = float.Parse(sc["Height"]);
-            cfg.Radius = float.Parse(sc["Radius"]);
+            cfg.Height = float.Parse(sc["Height"], CultureInfo.InvariantCulture);
+            cfg.Radius = float.Parse(sc["Radius"], CultureInfo.InvariantCulture);
             cfg.SquareBody = sc["SquareBody"] == "1";
             cfg.HaveShadow = sc["HaveShadow"] == "1";
-            cfg.Speed = float.Parse(sc["Speed"]);
-            cfg.MoveEndSpeed = float.Parse(sc["MoveEndSpeed"]);
+            cfg.Speed = float.Parse(sc["Speed"], CultureInfo.InvariantCulture);
+            cfg.MoveEndSpeed = float.Parse(sc["MoveEndSpeed"], CultureInfo.InvariantCulture);
             // Animation lists are written {a;b}; an empty cell gives an empty list.
             cfg.IdleAnims = _ParseList(sc["IdleAnims"]);
             cfg.MoveAnim = sc["MoveAnim"];
@@ -67,8 +68,8 @@ public class ActorConfigManager
             cfg.DieAnim = _ParseList(sc["DieAnim"]);
             cfg.DieSFX = sc["DieSFX"];
             cfg.DeadEffect = sc["DeadEffect"];
-            cfg.DeathTime = float.Parse(sc["DeathTime"]);
-            cfg.DeathEffectTime = float.Parse(sc["DeathEffectTime"]);
+            cfg.DeathTime = float.Parse(sc["DeathTime"], CultureInfo.InvariantCulture);
+            cfg.DeathEffectTime = float.Parse(sc["DeathEffectTime"], CultureInfo.InvariantCulture);
             cfg.VictoryAnim = _ParseList(sc["VictoryAnim"]);
             m_Dict[cfg.ID] = cfg;
         }
