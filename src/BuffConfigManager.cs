@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// The buff table, loaded on the first Instance() call and looked up by buff ID.
@@ -35,18 +36,18 @@ public class BuffConfigManager
             cfg.m_eOp = (EBuffOp)int.Parse(sc["Op"]);
             // Properties are written as their E_PROPERTY number.
             cfg.m_eProperty = (E_PROPERTY)int.Parse(sc["Property"]);
-            cfg.m_fFactor = float.Parse(sc["Factor"]);
-            cfg.m_fValue = float.Parse(sc["Value"]);
+            cfg.m_fFactor = float.Parse(sc["Factor"], CultureInfo.InvariantCulture);
+            cfg.m_fValue = float.Parse(sc["Value"], CultureInfo.InvariantCulture);
             cfg.m_ePropEx1 = (E_PROPERTY)int.Parse(sc["PropEx1"]);
-            cfg.m_fFactorEx1 = float.Parse(sc["FactorEx1"]);
-            cfg.m_fValueEx1 = float.Parse(sc["ValueEx1"]);
+            cfg.m_fFactorEx1 = float.Parse(sc["FactorEx1"], CultureInfo.InvariantCulture);
+            cfg.m_fValueEx1 = float.Parse(sc["ValueEx1"], CultureInfo.InvariantCulture);
             cfg.m_ePropEx2 = (E_PROPERTY)int.Parse(sc["PropEx2"]);
-            cfg.m_fFactorEx2 = float.Parse(sc["FactorEx2"]);
-            cfg.m_fValueEx2 = float.Parse(sc["ValueEx2"]);
+            cfg.m_fFactorEx2 = float.Parse(sc["FactorEx2"], CultureInfo.InvariantCulture);
+            cfg.m_fValueEx2 = float.Parse(sc["ValueEx2"], CultureInfo.InvariantCulture);
             cfg.m_bAdaptByPower = sc["AdaptByPower"] == "1";
-            cfg.m_fDuration = float.Parse(sc["Duration"]);
-            cfg.m_fOpInterval = float.Parse(sc["OpInterval"]);
-            cfg.m_fAddScale = float.Parse(sc["AddScale"]);
+            cfg.m_fDuration = float.Parse(sc["Duration"], CultureInfo.InvariantCulture);
+            cfg.m_fOpInterval = float.Parse(sc["OpInterval"], CultureInfo.InvariantCulture);
+            cfg.m_fAddScale = float.Parse(sc["AddScale"], CultureInfo.InvariantCulture);
             cfg.m_VFXPrefab = sc["VFXPrefab"];
             cfg.m_SFX = sc["SFX"];
             m_Dict[int.Parse(sc["ID"])] = cfg;
