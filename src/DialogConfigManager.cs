@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// The dialog table, loaded on the first Instance() call: one row per section, the rows of a dialog
@@ -37,7 +38,7 @@ public class DialogConfigManager
             ds.Icon = sc["Icon"];
             ds.Content = sc["Content"];
             ds.Voice = sc["Voice"];
-            ds.Time = float.Parse(sc["Time"]);
+            ds.Time = float.Parse(sc["Time"], CultureInfo.InvariantCulture);
             sections[uiID].Add(ds);
         }
 
