@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// The equipment tables, loaded on the first Instance() call: the attached property sets, the gem
@@ -56,7 +57,7 @@ public class EquipConfigManager
             cfg.quality = uint.Parse(sc["quality"]);
             cfg.level_limit = int.Parse(sc["level_limit"]);
             cfg.level = uint.Parse(sc["level"]);
-            cfg.base_attr_add = float.Parse(sc["base_attr_add"]);
+            cfg.base_attr_add = float.Parse(sc["base_attr_add"], CultureInfo.InvariantCulture);
             m_Levelups.Add(cfg);
         }
     }
