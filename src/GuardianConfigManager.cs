@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// The wing table, loaded on the first Instance() call and looked up by wing ID.
@@ -34,7 +35,7 @@ public class GuardianConfigManager
             cfg.propValueList = new float[WingConfig.propTypeList.Length];
             for (int i = 0; i < cfg.propValueList.Length; i++)
             {
-                cfg.propValueList[i] = float.Parse(sc["Prop" + (i + 1)]);
+                cfg.propValueList[i] = float.Parse(sc["Prop" + (i + 1)], CultureInfo.InvariantCulture);
             }
             m_Dict[cfg.id] = cfg;
         }
