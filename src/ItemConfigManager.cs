@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// The item table, loaded on the first Instance() call and looked up by item id, with the table of
@@ -48,7 +49,7 @@ public class ItemConfigManager
             config.effectedSkillID = uint.Parse(sc["effectedSkillID"]);
             config.effectedSkillVal = int.Parse(sc["effectedSkillVal"]);
             config.effect = int.Parse(sc["effect"]);
-            config.effect_value = float.Parse(sc["effect_value"]);
+            config.effect_value = float.Parse(sc["effect_value"], CultureInfo.InvariantCulture);
             config.attach_attr_set_id = uint.Parse(sc["attach_attr_set_id"]);
             config.attach_level = uint.Parse(sc["attach_level"]);
             config.equip_pos = int.Parse(sc["equip_pos"]);
