@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// The job table and its job level table, loaded on the first Instance() call and looked up by job ID
@@ -45,10 +46,10 @@ public class JobConfigManager
             JobLevelConfig cfg = new JobLevelConfig();
             cfg.JobID = int.Parse(sc["JobID"]);
             cfg.Level = int.Parse(sc["Level"]);
-            cfg.MaxHP = float.Parse(sc["MaxHP"]);
-            cfg.MaxMP = float.Parse(sc["MaxMP"]);
-            cfg.AtkFinal = float.Parse(sc["AtkFinal"]);
-            cfg.Hit = float.Parse(sc["Hit"]);
+            cfg.MaxHP = float.Parse(sc["MaxHP"], CultureInfo.InvariantCulture);
+            cfg.MaxMP = float.Parse(sc["MaxMP"], CultureInfo.InvariantCulture);
+            cfg.AtkFinal = float.Parse(sc["AtkFinal"], CultureInfo.InvariantCulture);
+            cfg.Hit = float.Parse(sc["Hit"], CultureInfo.InvariantCulture);
             m_LevelDict[((long)cfg.JobID << 32) + cfg.Level] = cfg;
         }
     }
