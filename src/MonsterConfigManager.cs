@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// The monster table, loaded on the first Instance() call and looked up by monster ID.
@@ -34,13 +35,13 @@ public class MonsterConfigManager
             cfg.ActorCfgID = int.Parse(sc["ActorCfgID"]);
             cfg.MonsterType = (EMonsterType)int.Parse(sc["MonsterType"]);
             cfg.Isitem = sc["Isitem"] == "1";
-            cfg.RingScale = float.Parse(sc["RingScale"]);
+            cfg.RingScale = float.Parse(sc["RingScale"], CultureInfo.InvariantCulture);
             cfg.QteID = int.Parse(sc["QteID"]);
             cfg.Skills = CSVHelper.ArrayDataConvertToUint(CSVHelper.ConvertToArrayData(sc["Skills"]));
-            cfg.MaxHP = float.Parse(sc["MaxHP"]);
-            cfg.MaxMP = float.Parse(sc["MaxMP"]);
-            cfg.AtkFinal = float.Parse(sc["AtkFinal"]);
-            cfg.Hit = float.Parse(sc["Hit"]);
+            cfg.MaxHP = float.Parse(sc["MaxHP"], CultureInfo.InvariantCulture);
+            cfg.MaxMP = float.Parse(sc["MaxMP"], CultureInfo.InvariantCulture);
+            cfg.AtkFinal = float.Parse(sc["AtkFinal"], CultureInfo.InvariantCulture);
+            cfg.Hit = float.Parse(sc["Hit"], CultureInfo.InvariantCulture);
             m_Dict[cfg.ID] = cfg;
         }
     }
