@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 
 /// <summary>
@@ -145,8 +146,8 @@ public class PetConfigManager
         if(!string.IsNullOrEmpty(sc["next_Id"])) pc.nextId = UInt32.Parse(sc["next_Id"]);
         if(!string.IsNullOrEmpty(sc["name"])) pc.name = sc["name"];
         if(!string.IsNullOrEmpty(sc["model"])) pc.model = sc["model"];
-        if(!string.IsNullOrEmpty(sc["size"])) pc.size = float.Parse(sc["size"]);
-        if(!string.IsNullOrEmpty(sc["YOffset"])) pc.YOffset = float.Parse(sc["YOffset"]);
+        if(!string.IsNullOrEmpty(sc["size"])) pc.size = float.Parse(sc["size"], CultureInfo.InvariantCulture);
+        if(!string.IsNullOrEmpty(sc["YOffset"])) pc.YOffset = float.Parse(sc["YOffset"], CultureInfo.InvariantCulture);
         if(!string.IsNullOrEmpty(sc["actorCfgID"])) pc.actorCfgId = Int32.Parse(sc["actorCfgID"]);
         if(!string.IsNullOrEmpty(sc["rank"])) pc.rank = UInt32.Parse(sc["rank"]);
         if(!string.IsNullOrEmpty(sc["level"])) pc.level = UInt32.Parse(sc["level"]);
@@ -154,11 +155,11 @@ public class PetConfigManager
         if(!string.IsNullOrEmpty(sc["hp"])) pc.hp = UInt32.Parse(sc["hp"]);
         if(!string.IsNullOrEmpty(sc["damage"])) pc.damage = UInt32.Parse(sc["damage"]);
         if(!string.IsNullOrEmpty(sc["skill_damage"])) pc.skill_damage = UInt32.Parse(sc["skill_damage"]);
-        if(!string.IsNullOrEmpty(sc["damage_reduction_rate"])) pc.damage_reduction = float.Parse(sc["damage_reduction_rate"]);
-        if(!string.IsNullOrEmpty(sc["hit"])) pc.hit = float.Parse(sc["hit"]);
-        if(!string.IsNullOrEmpty(sc["dodge"])) pc.dodge = float.Parse(sc["dodge"]);
-        if(!string.IsNullOrEmpty(sc["crit_rate"])) pc.crit_rate = float.Parse(sc["crit_rate"]);
-        if(!string.IsNullOrEmpty(sc["crit_power"])) pc.crit_power = float.Parse(sc["crit_power"]);
+        if(!string.IsNullOrEmpty(sc["damage_reduction_rate"])) pc.damage_reduction = float.Parse(sc["damage_reduction_rate"], CultureInfo.InvariantCulture);
+        if(!string.IsNullOrEmpty(sc["hit"])) pc.hit = float.Parse(sc["hit"], CultureInfo.InvariantCulture);
+        if(!string.IsNullOrEmpty(sc["dodge"])) pc.dodge = float.Parse(sc["dodge"], CultureInfo.InvariantCulture);
+        if(!string.IsNullOrEmpty(sc["crit_rate"])) pc.crit_rate = float.Parse(sc["crit_rate"], CultureInfo.InvariantCulture);
+        if(!string.IsNullOrEmpty(sc["crit_power"])) pc.crit_power = float.Parse(sc["crit_power"], CultureInfo.InvariantCulture);
         // Always allocated with three slots so skill lookups by index never see null; a missing
         // skill stays 0.
         pc.skillIdList = new uint[3];
@@ -173,8 +174,8 @@ public class PetConfigManager
 
 
         }
-        if (!string.IsNullOrEmpty(sc["attr_add_owner"])) pc.attr_add_owner = float.Parse(sc["attr_add_owner"]);
-        if (!string.IsNullOrEmpty(sc["status"])) pc.status = float.Parse(sc["status"]);
+        if (!string.IsNullOrEmpty(sc["attr_add_owner"])) pc.attr_add_owner = float.Parse(sc["attr_add_owner"], CultureInfo.InvariantCulture);
+        if (!string.IsNullOrEmpty(sc["status"])) pc.status = float.Parse(sc["status"], CultureInfo.InvariantCulture);
         if (!string.IsNullOrEmpty(sc["cost_exp_item"])) pc.cost_exp_item = UInt32.Parse(sc["cost_exp_item"]);
         if (!string.IsNullOrEmpty(sc["bless_add"])) pc.bless_add = UInt32.Parse(sc["bless_add"]);
         if (!string.IsNullOrEmpty(sc["max_bless"])) pc.max_bless = UInt32.Parse(sc["max_bless"]);
@@ -468,22 +469,22 @@ public class PetConfigManager
         if (!string.IsNullOrEmpty(sc["petid_end"])) cfg.petid_end = Int32.Parse(sc["petid_end"]);
         if (!string.IsNullOrEmpty(sc["evolution_level"])) cfg.evoluation_level = Int32.Parse(sc["evolution_level"]);
         if (!string.IsNullOrEmpty(sc["quality"])) cfg.quality = Int32.Parse(sc["quality"]);
-        if (!string.IsNullOrEmpty(sc["hp_base"])) cfg.hp_base = float.Parse(sc["hp_base"]);
-        if (!string.IsNullOrEmpty(sc["damage_base"])) cfg.damage_base = float.Parse(sc["damage_base"]);
-        if (!string.IsNullOrEmpty(sc["skill_damage_base"])) cfg.skill_damage_base = float.Parse(sc["skill_damage_base"]);
-        if (!string.IsNullOrEmpty(sc["damage_reduction_rate_base"])) cfg.damage_reduction_rate_base = float.Parse(sc["damage_reduction_rate_base"]);
-        if (!string.IsNullOrEmpty(sc["hit_base"])) cfg.hit_base = float.Parse(sc["hit_base"]);
-        if (!string.IsNullOrEmpty(sc["dodge_base"])) cfg.dodge_base = float.Parse(sc["dodge_base"]);
-        if (!string.IsNullOrEmpty(sc["crit_rate_base"])) cfg.crit_rate_base = float.Parse(sc["crit_rate_base"]);
-        if (!string.IsNullOrEmpty(sc["crit_power_base"])) cfg.crit_power_base = float.Parse(sc["crit_power_base"]);
-        if (!string.IsNullOrEmpty(sc["hp_factor"])) cfg.hp_factor = float.Parse(sc["hp_factor"]);
-        if (!string.IsNullOrEmpty(sc["damage_factor"])) cfg.damage_factor = float.Parse(sc["damage_factor"]);
-        if (!string.IsNullOrEmpty(sc["skill_damage_factor"])) cfg.skill_damage_factor = float.Parse(sc["skill_damage_factor"]);
-        if (!string.IsNullOrEmpty(sc["damage_reduction_rate_factor"])) cfg.damage_reduction_rate_factor = float.Parse(sc["damage_reduction_rate_factor"]);
-        if (!string.IsNullOrEmpty(sc["hit_factor"])) cfg.hit_factor = float.Parse(sc["hit_factor"]);
-        if (!string.IsNullOrEmpty(sc["dodge_factor"])) cfg.dodge_factor = float.Parse(sc["dodge_factor"]);
-        if (!string.IsNullOrEmpty(sc["crit_rate_factor"])) cfg.crit_rate_factor = float.Parse(sc["crit_rate_factor"]);
-        if (!string.IsNullOrEmpty(sc["crit_power_factor"])) cfg.crit_power_factor = float.Parse(sc["crit_power_factor"]);
+        if (!string.IsNullOrEmpty(sc["hp_base"])) cfg.hp_base = float.Parse(sc["hp_base"], CultureInfo.InvariantCulture);
+        if (!string.IsNullOrEmpty(sc["damage_base"])) cfg.damage_base = float.Parse(sc["damage_base"], CultureInfo.InvariantCulture);
+        if (!string.IsNullOrEmpty(sc["skill_damage_base"])) cfg.skill_damage_base = float.Parse(sc["skill_damage_base"], CultureInfo.InvariantCulture);
+        if (!string.IsNullOrEmpty(sc["damage_reduction_rate_base"])) cfg.damage_reduction_rate_base = float.Parse(sc["damage_reduction_rate_base"], CultureInfo.InvariantCulture);
+        if (!string.IsNullOrEmpty(sc["hit_base"])) cfg.hit_base = float.Parse(sc["hit_base"], CultureInfo.InvariantCulture);
+        if (!string.IsNullOrEmpty(sc["dodge_base"])) cfg.dodge_base = float.Parse(sc["dodge_base"], CultureInfo.InvariantCulture);
+        if (!string.IsNullOrEmpty(sc["crit_rate_base"])) cfg.crit_rate_base = float.Parse(sc["crit_rate_base"], CultureInfo.InvariantCulture);
+        if (!string.IsNullOrEmpty(sc["crit_power_base"])) cfg.crit_power_base = float.Parse(sc["crit_power_base"], CultureInfo.InvariantCulture);
+        if (!string.IsNullOrEmpty(sc["hp_factor"])) cfg.hp_factor = float.Parse(sc["hp_factor"], CultureInfo.InvariantCulture);
+        if (!string.IsNullOrEmpty(sc["damage_factor"])) cfg.damage_factor = float.Parse(sc["damage_factor"], CultureInfo.InvariantCulture);
+        if (!string.IsNullOrEmpty(sc["skill_damage_factor"])) cfg.skill_damage_factor = float.Parse(sc["skill_damage_factor"], CultureInfo.InvariantCulture);
+        if (!string.IsNullOrEmpty(sc["damage_reduction_rate_factor"])) cfg.damage_reduction_rate_factor = float.Parse(sc["damage_reduction_rate_factor"], CultureInfo.InvariantCulture);
+        if (!string.IsNullOrEmpty(sc["hit_factor"])) cfg.hit_factor = float.Parse(sc["hit_factor"], CultureInfo.InvariantCulture);
+        if (!string.IsNullOrEmpty(sc["dodge_factor"])) cfg.dodge_factor = float.Parse(sc["dodge_factor"], CultureInfo.InvariantCulture);
+        if (!string.IsNullOrEmpty(sc["crit_rate_factor"])) cfg.crit_rate_factor = float.Parse(sc["crit_rate_factor"], CultureInfo.InvariantCulture);
+        if (!string.IsNullOrEmpty(sc["crit_power_factor"])) cfg.crit_power_factor = float.Parse(sc["crit_power_factor"], CultureInfo.InvariantCulture);
 
         if( !string.IsNullOrEmpty( sc["Texture"])) cfg.FlowTexture = sc["Texture"];
         // Color cells hold 0 to 255 channel values; scaling by 1/255 gives Unity's 0 to 1 range.
