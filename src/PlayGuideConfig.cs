@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// One guide topic; rows with the same ID add entries to subConfigs in table order.
@@ -110,7 +111,7 @@ public class PlayGuideConfigManager:TSingleton<PlayGuideConfigManager>
                 if (!string.IsNullOrEmpty(sc["scale"]))
                 {
                     // Scale is stored in percent in the table; 80 becomes 0.8.
-                    root.scale = float.Parse(sc["scale"])/100f;
+                    root.scale = float.Parse(sc["scale"], CultureInfo.InvariantCulture)/100f;
                 }
 
                 m_Dict.Add(id, root);
@@ -159,7 +160,7 @@ public class PlayGuideConfigManager:TSingleton<PlayGuideConfigManager>
                 if (!string.IsNullOrEmpty(sc["linkIcon1scale"]))
                 {
                     // Link icon scale is also stored in percent.
-                    temp.iconscale = float.Parse(sc["linkIcon1scale"]) / 100f;
+                    temp.iconscale = float.Parse(sc["linkIcon1scale"], CultureInfo.InvariantCulture) / 100f;
                 }
                 if (!string.IsNullOrEmpty(sc["linkJumpID1"]))
                 {
@@ -193,7 +194,7 @@ public class PlayGuideConfigManager:TSingleton<PlayGuideConfigManager>
                 }
                 if (!string.IsNullOrEmpty(sc["linkIcon2scale"]))
                 {
-                    temp.iconscale = float.Parse(sc["linkIcon2scale"]) / 100f;
+                    temp.iconscale = float.Parse(sc["linkIcon2scale"], CultureInfo.InvariantCulture) / 100f;
                 }
                 if (!string.IsNullOrEmpty(sc["linkJumpID2"]))
                 {
@@ -227,7 +228,7 @@ public class PlayGuideConfigManager:TSingleton<PlayGuideConfigManager>
                 }
                 if (!string.IsNullOrEmpty(sc["linkIcon3scale"]))
                 {
-                    temp.iconscale = float.Parse(sc["linkIcon3scale"]) / 100f;
+                    temp.iconscale = float.Parse(sc["linkIcon3scale"], CultureInfo.InvariantCulture) / 100f;
                 }
                 if (!string.IsNullOrEmpty(sc["linkJumpID3"]))
                 {
