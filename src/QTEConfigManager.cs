@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// The QTE table, loaded on the first Instance() call: one row per step, the steps of a QTE in
@@ -34,17 +35,17 @@ public class QTEConfigManager
             }
             QTEStep step = new QTEStep();
             step.Index = int.Parse(sc["Index"]);
-            step.StartTime = float.Parse(sc["StartTime"]);
-            step.QTETime = float.Parse(sc["QTETime"]);
+            step.StartTime = float.Parse(sc["StartTime"], CultureInfo.InvariantCulture);
+            step.QTETime = float.Parse(sc["QTETime"], CultureInfo.InvariantCulture);
             step.Gesture = (EGesture)int.Parse(sc["Gesture"]);
-            step.Score = float.Parse(sc["Score"]);
-            step.Punish = float.Parse(sc["Punish"]);
+            step.Score = float.Parse(sc["Score"], CultureInfo.InvariantCulture);
+            step.Punish = float.Parse(sc["Punish"], CultureInfo.InvariantCulture);
             step.Anim = sc["Anim"];
-            step.AnimSpeed = float.Parse(sc["AnimSpeed"]);
+            step.AnimSpeed = float.Parse(sc["AnimSpeed"], CultureInfo.InvariantCulture);
             step.Bone = sc["Bone"];
             step.VFX = sc["VFX"];
             step.VFXBone = sc["VFXBone"];
-            step.VFXTime = float.Parse(sc["VFXTime"]);
+            step.VFXTime = float.Parse(sc["VFXTime"], CultureInfo.InvariantCulture);
             steps[iID].Add(step);
         }
 
