@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// The sacred ruins level table, loaded on the first Instance() call and looked up by ID.
@@ -28,7 +29,7 @@ public class SacredLevelConfigManager
             SacredLevelConfig cfg = new SacredLevelConfig();
             cfg.ID = int.Parse(sc["ID"]);
             cfg.reborntime = int.Parse(sc["reborntime"]);
-            cfg.speed = float.Parse(sc["speed"]);
+            cfg.speed = float.Parse(sc["speed"], CultureInfo.InvariantCulture);
             m_Dict[cfg.ID] = cfg;
         }
     }
