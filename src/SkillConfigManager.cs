@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// The skill table, loaded on the first Instance() call and looked up by skill ID.
@@ -32,16 +33,16 @@ public class SkillConfigManager
             cfg.Desc = sc["Desc"];
             cfg.Icon = sc["Icon"];
             cfg.Anim = sc["Anim"];
-            cfg.CD = float.Parse(sc["CD"]);
-            cfg.Range = float.Parse(sc["Range"]);
-            cfg.Angle = float.Parse(sc["Angle"]);
-            cfg.BaseDamage = float.Parse(sc["BaseDamage"]);
-            cfg.DamageFactor = float.Parse(sc["DamageFactor"]);
-            cfg.Accuracy = float.Parse(sc["Accuracy"]);
-            cfg.CritRate = float.Parse(sc["CritRate"]);
-            cfg.CritMultiply = float.Parse(sc["CritMultiply"]);
-            cfg.MP = float.Parse(sc["MP"]);
-            cfg.SkillPower = float.Parse(sc["SkillPower"]);
+            cfg.CD = float.Parse(sc["CD"], CultureInfo.InvariantCulture);
+            cfg.Range = float.Parse(sc["Range"], CultureInfo.InvariantCulture);
+            cfg.Angle = float.Parse(sc["Angle"], CultureInfo.InvariantCulture);
+            cfg.BaseDamage = float.Parse(sc["BaseDamage"], CultureInfo.InvariantCulture);
+            cfg.DamageFactor = float.Parse(sc["DamageFactor"], CultureInfo.InvariantCulture);
+            cfg.Accuracy = float.Parse(sc["Accuracy"], CultureInfo.InvariantCulture);
+            cfg.CritRate = float.Parse(sc["CritRate"], CultureInfo.InvariantCulture);
+            cfg.CritMultiply = float.Parse(sc["CritMultiply"], CultureInfo.InvariantCulture);
+            cfg.MP = float.Parse(sc["MP"], CultureInfo.InvariantCulture);
+            cfg.SkillPower = float.Parse(sc["SkillPower"], CultureInfo.InvariantCulture);
             cfg.HitSFX = sc["HitSFX"];
             cfg.IsNormalAttack = sc["IsNormalAttack"] == "1";
             cfg.IsBurstSkill = sc["IsBurstSkill"] == "1";
