@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Singleton dictionary of tower buff rows keyed by ID.
@@ -48,7 +49,7 @@ public class TowerBuffConfigManager
             if (!string.IsNullOrEmpty(datas["Factor1"]))
             {
                 // The table stores percent, so 25 in Factor1 gives a Rate1 of 0.25.
-                buffConfigConfig.Rate1 = float.Parse(datas["Factor1"]) * 0.01f;
+                buffConfigConfig.Rate1 = float.Parse(datas["Factor1"], CultureInfo.InvariantCulture) * 0.01f;
             }
             if (!string.IsNullOrEmpty(datas["Buff2"]))
             {
@@ -56,7 +57,7 @@ public class TowerBuffConfigManager
             }
             if (!string.IsNullOrEmpty(datas["Factor2"]))
             {
-                buffConfigConfig.Rate2 = float.Parse(datas["Factor2"]) * 0.01f;
+                buffConfigConfig.Rate2 = float.Parse(datas["Factor2"], CultureInfo.InvariantCulture) * 0.01f;
             }
             if (!string.IsNullOrEmpty(datas["Buff3"]))
             {
@@ -64,9 +65,8 @@ public class TowerBuffConfigManager
             }
             if (!string.IsNullOrEmpty(datas["Factor3"]))
             {
-                // Same percent to fraction step; float.Parse uses the current culture, so a comma
-                // decimal locale reads "1.5" differently.
-                buffConfigConfig.Rate3 = float.Parse(datas["Factor3"])*0.01f;
+                // Same percent to fraction step.
+                buffConfigConfig.Rate3 = float.Parse(datas["Factor3"], CultureInfo.InvariantCulture)*0.01f;
             }
             if (!string.IsNullOrEmpty(datas["cost"]))
             {
