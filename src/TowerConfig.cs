@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// 数据源为Tower_mobile
@@ -54,19 +55,19 @@ public class TowerConfig
             {
                 // Parsed as float and then truncated toward zero, so a cell such as "12.9" yields
                 // 12.
-                cfg.PVPRewardCoinPerHour = (int)float.Parse(content["PVPRewardCoinPerHour"]);
+                cfg.PVPRewardCoinPerHour = (int)float.Parse(content["PVPRewardCoinPerHour"], CultureInfo.InvariantCulture);
             }
             if(!string.IsNullOrEmpty(content["OneButtonRewardCoinBaseNum"]))
             {
-                cfg.DailyRewardCoinBase = (int)float.Parse(content["OneButtonRewardCoinBaseNum"]);
+                cfg.DailyRewardCoinBase = (int)float.Parse(content["OneButtonRewardCoinBaseNum"], CultureInfo.InvariantCulture);
             }
             if(!string.IsNullOrEmpty(content["FloorRewardEXP"]))
             {
-                cfg.FloowRewardExp = (int)float.Parse(content["FloorRewardEXP"]);
+                cfg.FloowRewardExp = (int)float.Parse(content["FloorRewardEXP"], CultureInfo.InvariantCulture);
             }
             if (!string.IsNullOrEmpty(content["FloorRewardCoin"]))
             {
-                cfg.FloowRewardCoin = (int)float.Parse(content["FloorRewardCoin"]);
+                cfg.FloowRewardCoin = (int)float.Parse(content["FloorRewardCoin"], CultureInfo.InvariantCulture);
             }
             if(!string.IsNullOrEmpty(content["PVERewardItem1"]))
             {
@@ -146,7 +147,7 @@ public class TowerConfig
             }
             if (!string.IsNullOrEmpty(content["FinalColorScale"]))
             {
-                cfg.FinalColorScale = float.Parse(content["FinalColorScale"]);
+                cfg.FinalColorScale = float.Parse(content["FinalColorScale"], CultureInfo.InvariantCulture);
             }
             if (!string.IsNullOrEmpty(content["ObjectColorOffset"]))
             {
@@ -160,8 +161,8 @@ public class TowerConfig
                     if (squareBracket.Length == 5)
 				    {
                         ObjectColorOffset coOffset = new ObjectColorOffset();
-                        coOffset.ColorOffset = new UnityEngine.Vector4(float.Parse(squareBracket[1]), float.Parse(squareBracket[2]), float.Parse(squareBracket[3]), 1.0f);
-                        coOffset.FinalScale = float.Parse(squareBracket[4]);
+                        coOffset.ColorOffset = new UnityEngine.Vector4(float.Parse(squareBracket[1], CultureInfo.InvariantCulture), float.Parse(squareBracket[2], CultureInfo.InvariantCulture), float.Parse(squareBracket[3], CultureInfo.InvariantCulture), 1.0f);
+                        coOffset.FinalScale = float.Parse(squareBracket[4], CultureInfo.InvariantCulture);
                         // The key gets " (Instance)" appended, so for example "Rock" is stored as
                         // "Rock (Instance)". A repeated name in one cell throws on Add.
                         cfg.ObjColorOffset.Add(squareBracket[0] + " (Instance)", coOffset);
