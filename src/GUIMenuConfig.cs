@@ -332,20 +332,20 @@ public class GUIMenuConfig
         MenuTransSystemUI = 835,
         MenuUILoading = 836,
         MenuUnion = 837,
-        // The screens that the first commit calls but does not hold (uiA), from 838.
+        // The screens that the first commit calls but does not hold, from 838.
         MenuSkill = 838,
         MenuCommon = 839,
         MenuGamePay = 840,
         MenuShareInfo = 841,
         MenuRapidEquip = 842,
         MenuQTELate = 843,
-        // The screens of group B that the first commit calls but does not hold (uiB), from 860.
+        // More screens that the first commit calls but does not hold, from 860.
         MenuHelp = 860,
         // The actors' screens from 980.
         MenuBattleHUD = 980,
         MenuQTE = 981,
         MenuWingPreview = 982,
-        // The town screens (townUI) from 900.
+        // The town screens from 900.
         MenuActionPoint = 900,
         MenuActivity = 901,
         MenuBloodCastle = 902,

@@ -1,5 +1,5 @@
 /// <summary>
-/// The general helpers of the screens (uiA).
+/// The general helpers of the menus.
 /// </summary>
 public static partial class Helper
 {

@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// The general helpers of the screens of group B.
+/// The general helpers of the screens.
 /// </summary>
 public static partial class Helper
 {

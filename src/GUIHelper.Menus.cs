@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 
 /// <summary>
-/// The menu framework's and the screens' helpers (uiA).
+/// The menu framework's and the screens' helpers.
 /// </summary>
 public static partial class GUIHelper
 {

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// The UI helpers of the screens of group B and the union screen.
+/// The UI helpers of the screens and the union screen.
 /// </summary>
 public static partial class GUIHelper
 {
