@@ -29,14 +29,15 @@ public static class BattleHelper
 
 
     /// <summary>
-    /// Counts calls to _DC. Its extra work runs on every fifth call: 0, 5, 10 and so on.
+    /// Counts calls to _ReportMonsterActivity. Its extra work runs on every fifth call: 0, 5, 10 and
+    /// so on.
     /// </summary>
-    private static int ms_iDCCount = 0;
+    private static int ms_iReportCount = 0;
     /// <summary>
-    /// Set by _DC to true when at least one monster's input is not paused. The server-compute pass
-    /// reads it to choose the hit state of its generated entries.
+    /// Set by _ReportMonsterActivity to true when at least one monster's input is not paused. The
+    /// server-compute pass reads it to choose the hit state of its generated entries.
     /// </summary>
-    private static bool ms_bA = false;
+    private static bool ms_bAnyMonsterActive = false;
 
     /// <summary>
     /// 选择敌人
@@ -237,7 +238,7 @@ public static class BattleHelper
 
         // Runs before the real pass and clears the shared hurt buffer itself. That is why the real
         // pass must clear it again before filling it.
-        _DC(attacker, skill, region, iMaxHurtNum);
+        _ReportMonsterActivity(attacker, skill, region, iMaxHurtNum);
 
         return _DoCombatSkillEffectWithServerComputeHurt(attacker, skill, region, iMaxHurtNum);
     }
@@ -419,17 +420,17 @@ public static class BattleHelper
     /// at the local player's position. The caller's attacker and region are replaced, so passing a
     /// null region is accepted.
     /// </summary>
-    private static void _DC(Actor attacker, ReactSkillConfig skill, SkillDamageRegion region, int iMaxHurtNum = 999)
+    private static void _ReportMonsterActivity(Actor attacker, ReactSkillConfig skill, SkillDamageRegion region, int iMaxHurtNum = 999)
     {
         // The counter is post-incremented, so the very first call takes this branch.
-        if( 0 == (ms_iDCCount++%5))
+        if( 0 == (ms_iReportCount++%5))
         {
-            ms_bA = false;
+            ms_bAnyMonsterActive = false;
             foreach( Monster mon in ActorManager.Instance().Monsters.Values)
             {
                 if( mon.IsInputPaused() == false)
                 {
-                    ms_bA = true;
+                    ms_bAnyMonsterActive = true;
                     break;
                 }
             }
@@ -499,10 +500,10 @@ public static class BattleHelper
             {
                 info = new MobileHurtInfo();
                 info.defenderID = a.ID;
-                // The hit state carries one of two hatred states taken from the latest _DC scan.
-                // hitDirection is set to ushort.MaxValue.
-                if( ms_bA )         info.hitState = (int)eMobileState.HatredOwner;
-                else                info.hitState = (int)eMobileState.HatredOur;
+                // The hit state carries one of two hatred states taken from the latest
+                // _ReportMonsterActivity scan. hitDirection is set to ushort.MaxValue.
+                if( ms_bAnyMonsterActive )  info.hitState = (int)eMobileState.HatredOwner;
+                else                        info.hitState = (int)eMobileState.HatredOur;
                 info.hitDirection = ushort.MaxValue;
             }
 
@@ -613,7 +614,7 @@ public static class BattleHelper
     /// </summary>
     /// <param name="proj"></param>
     /// <returns></returns>
-    static float ms_fLT = 0;
+    static float ms_fLastReportTime = 0;
     public static bool DoProjectileDamage(Projectile proj)
     {
         if (!GameInfo.Instance().IsServerControl)
@@ -621,12 +622,12 @@ public static class BattleHelper
             return _DoProjectileDamageWithLocalComputeHurt(proj);
         }
 
-        // Throttles _DC from projectiles to at most once every 3 seconds. Abs also re-arms it if
-        // Time.time goes backwards, for example after a reset.
-        if (Mathf.Abs(Time.time - ms_fLT) > 3)
+        // Throttles _ReportMonsterActivity from projectiles to at most once every 3 seconds. Abs also
+        // re-arms it if Time.time goes backwards, for example after a reset.
+        if (Mathf.Abs(Time.time - ms_fLastReportTime) > 3)
         {
-            _DC(proj.Caster, proj.Skill, null, 999);
-            ms_fLT = Time.time;
+            _ReportMonsterActivity(proj.Caster, proj.Skill, null, 999);
+            ms_fLastReportTime = Time.time;
         }
 
         return _DoProjectileDamageWithServerComputeHurt(proj);
