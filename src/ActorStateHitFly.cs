@@ -90,7 +90,7 @@ public class ActorStateHitFly : ActorStateBase
     private void _DoNextSubPhase()
     {
         // Advances by enum order, so phases must stay contiguous.
-        _DoSubPhase((ESubPhase)m_eSubPhase + 1);
+        _DoSubPhase(m_eSubPhase + 1);
     }
 
     private void _DoSubPhase(ESubPhase ePhase)

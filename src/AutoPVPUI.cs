@@ -251,7 +251,7 @@ public class AutoPVPUI : UILogicBase<AutoPVPUI>
         Transform tf = win ? m_accessor.m_rightplayerRoot : m_accessor.m_leftplayerRoot;
         if (tf != null)
         {
-            GUIHelper.SetButtonActive(false, tf.GetComponentsInChildren<UISprite>(), tf.GetComponentsInChildren<UILabel>(), (Collider)null);
+            GUIHelper.SetButtonActive(false, tf.GetComponentsInChildren<UISprite>(), tf.GetComponentsInChildren<UILabel>(), null);
             TweenScale.Begin(tf.gameObject, 0.2f, new Vector3(0.9f, 0.9f, 0.9f));
         }
         StartCoroutine(OutEndFight());

@@ -136,7 +136,7 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
     /// </summary>
     private void AddBattleHUD(Camera gameCamera, Transform headTransform, uint id, BattleHUDUI.E_HUDColor_Type colorType, BattleHUDUI.E_HUDFrame_Type frameType, string name)
     {
-        uint uiID = (uint)id;
+        uint uiID = id;
         HUDElement element;
         if (!m_HUDs.TryGetValue(uiID, out element) || element == null)
         {
@@ -145,9 +145,9 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
             element = go.GetComponent<HUDElement>();
             m_HUDs[uiID] = element;
         }
-        E_HUDColor_Type eColor = (E_HUDColor_Type)colorType;
-        element.m_HUDType = (E_HUDFrame_Type)frameType;
-        element.SetCameras(gameCamera, MenuPlatform.Ins.m_MenuCamera, (Transform)headTransform, (string)name, uiID);
+        E_HUDColor_Type eColor = colorType;
+        element.m_HUDType = frameType;
+        element.SetCameras(gameCamera, MenuPlatform.Ins.m_MenuCamera, headTransform, name, uiID);
         element.SetShowHitType(eColor);
         element.SetViewType(eColor == E_HUDColor_Type.Enemy || eColor == E_HUDColor_Type.EnemyPet || eColor == E_HUDColor_Type.Red ? Color.red : Color.green);
     }
@@ -155,9 +155,9 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
     private void DeleteBattleHUD(uint id, Transform headTransform)
     {
         HUDElement element;
-        if (m_HUDs.TryGetValue((uint)id, out element))
+        if (m_HUDs.TryGetValue(id, out element))
         {
-            m_HUDs.Remove((uint)id);
+            m_HUDs.Remove(id);
             if (element != null)
             {
                 element.HandleRecycle();
@@ -170,7 +170,7 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
     {
         foreach (HUDElement element in m_HUDs.Values)
         {
-            if (element != null && element.m_UIFollowTarget.target == (Transform)headTransform)
+            if (element != null && element.m_UIFollowTarget.target == headTransform)
             {
                 element.RefreshHPSlider(iMaxHP > 0 ? (float)iHP / iMaxHP : 0f);
                 return;
@@ -192,7 +192,7 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
 
     private void ShowBattleRoleDB(Camera gameCamera, Transform headTransform, EBattleRoleDB type)
     {
-        Transform head = (Transform)headTransform;
+        Transform head = headTransform;
         BattleHUDUIHurt hurt;
         if (!m_Hurts.TryGetValue(head, out hurt) || hurt == null)
         {
@@ -201,7 +201,7 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
             hurt = go.GetComponent<BattleHUDUIHurt>();
             m_Hurts[head] = hurt;
         }
-        hurt.SetInfo(MenuPlatform.Ins.m_MenuCamera, gameCamera, head, (EBattleRoleDB)type);
+        hurt.SetInfo(MenuPlatform.Ins.m_MenuCamera, gameCamera, head, type);
     }
 
     // Warnings ========================================================
@@ -215,7 +215,7 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
         {
             follow.gameCamera = gameCamera;
             follow.uiCamera = MenuPlatform.Ins.m_MenuCamera;
-            follow.target = (Transform)transform;
+            follow.target = transform;
         }
         Destroy(go, LOW_MP_TIME);
     }
@@ -229,7 +229,7 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
         blood.gameObject.SetActive(bShow);
         if (bShow)
         {
-            TweenAlpha tween = TweenAlpha.Begin(blood.gameObject, (E_HPWarningSpeed)speed == E_HPWarningSpeed.Quick ? HP_WARNING_QUICK : HP_WARNING_SLOW, 0f);
+            TweenAlpha tween = TweenAlpha.Begin(blood.gameObject, speed == E_HPWarningSpeed.Quick ? HP_WARNING_QUICK : HP_WARNING_SLOW, 0f);
             tween.from = 1f;
             tween.style = UITweener.Style.PingPong;
         }
@@ -292,7 +292,7 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
     {
         BossSpecialHP bossHp = m_accessor.m_bossHp;
         bossHp.gameObject.SetActive(true);
-        bossHp.RefreshHP((uint)id, iLastHP, iCurHP, (int)maxHP, (string)name, (int)level, (EMonsterType)monsterType);
+        bossHp.RefreshHP(id, iLastHP, iCurHP, maxHP, name, level, monsterType);
     }
 
     /// <summary>

@@ -1936,11 +1936,11 @@ public static class BattleHelper
         // At 30% or more of max HP there is no warning, above 10% there is a slow warning, and
         // otherwise a quick warning. For example, with 1000 max HP: 300 gives none, 150 gives
         // slow, and 100 gives quick.
-        if (curHp >= (float)maxHp * 0.3f)
+        if (curHp >= maxHp * 0.3f)
         {
             GUIGlobalEvent.Instance().HpWarnning(false, BattleHUDUI.E_HPWarningSpeed.Slow);
         }
-        else if (curHp > (float)maxHp * 0.1f)
+        else if (curHp > maxHp * 0.1f)
         {
             GUIGlobalEvent.Instance().HpWarnning(true, BattleHUDUI.E_HPWarningSpeed.Slow);
         }

@@ -28,7 +28,7 @@ public class CrystalConvertAccessor : UIAccessorBase
     {
         if (template == null)
             return null;
-        GameObject obj = Instantiate(template) as GameObject;
+        GameObject obj = Instantiate(template);
         if (obj != null)
         {
             obj.SetActive(true);

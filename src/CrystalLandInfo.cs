@@ -50,7 +50,7 @@ public class CrystalLandInfo : TSingleton<CrystalLandInfo>
             info.CrystalGatherLeftTimes = msg.playerCrystalGatherInfo.crystalGatherLeftTimes;
             info.GatherTargetID = msg.playerCrystalGatherInfo.crystalGatherTgtID;
             // The server sends ticks in milliseconds. Example: 2500 ticks gives 2.5 seconds.
-            info.GatherLeftTimeInSeconds = (float)msg.playerCrystalGatherInfo.crystalGatherLeftTick * 0.001f;
+            info.GatherLeftTimeInSeconds = msg.playerCrystalGatherInfo.crystalGatherLeftTick * 0.001f;
             info.Line = (int)msg.playerCrystalGatherInfo.lineID;
         }
     }

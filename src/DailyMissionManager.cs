@@ -220,7 +220,7 @@ public class DailyMissionManager
         int level = 0;
         foreach (ItemInMsg_CSharp equip in BagManager.Instance().getAllEquipAvatarInfo())
         {
-            level = System.Math.Max(level, (int)equip.itemLev);
+            level = System.Math.Max(level, equip.itemLev);
         }
         List<ForgingEquipConfig> gifts = ForgingEquipConfigManager.Instance().Data;
         int due = 0;

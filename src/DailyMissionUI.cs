@@ -191,8 +191,8 @@ public class DailyMissionUI : UILogicBase<DailyMissionUI>
                 // The item may be reused, so its old reward icons are hidden before the two new
                 // ones are added. Otherwise the rewards of an earlier mission would still show.
                 this.RemoveRewardDetail(missionItem);
-                this.SetRewardDetail(missionItem, this.ConvertToItemId(data.RewardType1), (int)data.Reward1Num);
-                this.SetRewardDetail(missionItem, this.ConvertToItemId(data.RewardType2), (int)data.Reward2Num);
+                this.SetRewardDetail(missionItem, this.ConvertToItemId(data.RewardType1), data.Reward1Num);
+                this.SetRewardDetail(missionItem, this.ConvertToItemId(data.RewardType2), data.Reward2Num);
                 missionItem.callback = this.RewardCallback;
                 missionItem.enableState = true;
             }           

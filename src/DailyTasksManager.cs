@@ -177,7 +177,7 @@ public class DailyTasksManager
             }
             return;
         }
-        m_FlyingScroll = UnityEngine.Object.Instantiate(grid.transform.GetChild(0).gameObject) as GameObject;
+        m_FlyingScroll = UnityEngine.Object.Instantiate(grid.transform.GetChild(0).gameObject);
         GUIGlobalEvent.Instance().FlyMissionScroll(m_FlyingScroll.transform, delegate
         {
             if (onEnd != null)

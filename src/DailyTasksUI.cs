@@ -990,7 +990,7 @@ public class DailyTasksUI : UILogicBase<DailyTasksUI>
         {
             value = 1f;
         }
-        value = (float)curCount / (float)maxCount;
+        value = curCount / (float)maxCount;
         // The run animation's name prefix is chosen by job the first time the animation is
         // enabled. It is not changed afterwards.
         if ( !m_accessor.m_spriteAnim.enabled )
@@ -1617,14 +1617,14 @@ public class DailyTasksUI : UILogicBase<DailyTasksUI>
                 int cfgIndex = cfgLength - 1;
                 visitors[i].sprites[0].spriteName = cfgs[cfgIndex].icon;
                 visitors[i].sprites[0].MakePixelPerfect();
-                ParseRadomMSG( cfgs[cfgIndex] , (int)cfgs[cfgIndex].resultParameter);
+                ParseRadomMSG( cfgs[cfgIndex] , cfgs[cfgIndex].resultParameter);
                 radomMsgs[i] = radommsg;
             }
             else
             {
                 visitors[i].sprites[0].spriteName = cfgs[i % cfgLength].icon;
                 visitors[i].sprites[0].MakePixelPerfect();
-                ParseRadomMSG( cfgs[i % cfgLength] , (int)cfgs[i % cfgLength].resultParameter);
+                ParseRadomMSG( cfgs[i % cfgLength] , cfgs[i % cfgLength].resultParameter);
                 radomMsgs[i] = radommsg;
             }
             

@@ -97,7 +97,7 @@ public class DartCarInfo : UIVisitor
         }
         labels[0].text=rolename;
         labels[1].text=roleUnion;
-        m_CarHP.value = (float)curlife / (float)fulllife;
+        m_CarHP.value = curlife / (float)fulllife;
         gameObject.GetComponent<UISlider>().value = m_currTime / m_Duration;
 
         // State is applied last so the marks match the stored m_DartCarState.

@@ -282,7 +282,7 @@ public class DevilSquareLotteryUI : UILogicBase<DevilSquareLotteryUI>
         {
 
             // The won marker is parented to the slot so it stays on the grid and keeps its place.
-            GameObject go = Instantiate(_accessor.IsGetTemplate) as GameObject;
+            GameObject go = Instantiate(_accessor.IsGetTemplate);
             if (go != null)
             {
                 go.SetActive(true);
@@ -301,7 +301,7 @@ public class DevilSquareLotteryUI : UILogicBase<DevilSquareLotteryUI>
                 {
                     if (_accessor.showItems[x].info == indexs[y])
                     {
-                        GameObject go = Instantiate(_accessor.IsGetTemplate) as GameObject;
+                        GameObject go = Instantiate(_accessor.IsGetTemplate);
                         if (go != null)
                         {
                             go.SetActive(true);

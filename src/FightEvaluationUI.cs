@@ -60,7 +60,7 @@ public class FightEvaluationUI : UILogicBase<FightEvaluationUI>
 
         if (uiCtrlObj != null)
         {
-            m_accessor = uiCtrlObj.GetComponent<FightEvaluationAccessor>() as FightEvaluationAccessor;
+            m_accessor = uiCtrlObj.GetComponent<FightEvaluationAccessor>();
         }
 
         InitSortIndex();

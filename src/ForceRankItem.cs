@@ -182,7 +182,7 @@ public class ForceRankItem : MonoBehaviour
         }else if (vipTs != null)
         {
             vipTs.gameObject.SetActive(true);
-            vipTs.ChangeVipLevel((uint)tempData.vipLv);
+            vipTs.ChangeVipLevel(tempData.vipLv);
         }
         else
         {

@@ -265,7 +265,7 @@ public static partial class GUIHelper
         GridConfigForDailyTaskConfig grid = DailyTasksConfigManager.Instance().GetGridConfigForDailyTaskConfig(gridID);
         if (grid != null && grid.quality > 0)
         {
-            award *= (int)grid.quality;
+            award *= grid.quality;
         }
         return award;
     }

@@ -64,7 +64,7 @@ public static class GUISFXHelper
         UIEventListener listener = UIEventListener.Get(go);
         listener.onClick -= PlayEquipSfx;
         listener.onClick -= PlayItemSfx;
-        listener.onClick += item.isEquip() ? (UIEventListener.VoidDelegate)PlayEquipSfx : PlayItemSfx;
+        listener.onClick += item.isEquip() ? PlayEquipSfx : PlayItemSfx;
     }
 
     static void PlayEquipSfx(GameObject go)

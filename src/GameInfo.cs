@@ -146,7 +146,7 @@ public class GameInfo
             if( m_fOverLevelFactorAttack == -1 )
             {
                 WorldParConfig wpc = WorldParConfigManager.Instance().getParConfig( 144 );
-                m_fOverLevelFactorAttack = (float)wpc.parValue * 0.01f;
+                m_fOverLevelFactorAttack = wpc.parValue * 0.01f;
             }
 
             return m_fOverLevelFactorAttack;
@@ -159,7 +159,7 @@ public class GameInfo
             if( m_fOverLevelFactorHP == -1 )
             {
                 WorldParConfig wpc = WorldParConfigManager.Instance().getParConfig( 145 );
-                m_fOverLevelFactorHP = (float)wpc.parValue * 0.01f;
+                m_fOverLevelFactorHP = wpc.parValue * 0.01f;
             }
             
             return m_fOverLevelFactorHP;

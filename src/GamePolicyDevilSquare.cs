@@ -133,7 +133,7 @@ public class GamePolicyDevilSquare : GamePolicyBase
     {
         // Relies on the enum order; calling this from WaveEnd would enter RegionEndFailed, so
         // WaveEnd returns to WaveStart by name in Update.
-        _GotoState((ESubState)m_eSubState + 1);
+        _GotoState(m_eSubState + 1);
     }
 
     protected void _GotoState(ESubState eState)

@@ -489,7 +489,7 @@ public class GamePolicyTowerPVE : GamePolicyBase
         // Relies on the ESubState members being declared in flow order: Unknow -> CountDownPary ->
         // WaveStart -> SpawnMonsters -> Battle -> WaveEnd -> BattleEnd. Reordering or inserting
         // members changes what "next" means here.
-        _GotoState((ESubState)(m_eSubState + 1));
+        _GotoState(m_eSubState + 1);
     }
     protected void _GotoState(ESubState eState)
     {

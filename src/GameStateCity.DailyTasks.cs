@@ -35,7 +35,7 @@ public partial class GameStateCity : GameStateBase
 
                     cachedAction = delegate
                     {
-                        MyDailyTaskData.changeUseCountByAward += (int)randGridCfg.resultParameter;
+                        MyDailyTaskData.changeUseCountByAward += randGridCfg.resultParameter;
                         ComponentSingleton<GetItemUI>.Ins.AddGetItemQueue(cacheGetItem);
                         GUIGlobalEvent.Instance().SetDailyTaskRemainCount(MyDailyTaskData.GetCanUseCount(), MyDailyTaskData.maxUseCount);
                     };
@@ -753,7 +753,7 @@ public partial class GameStateCity : GameStateBase
                NetworkProxy.SendDevilSquareBuyTimesReq();
            },
            null,
-          (uint)VipManager.Instance().VipLevel,
+          VipManager.Instance().VipLevel,
           m_iDevilSquareExtraBuyTimes,
            chargeCrystal);
     }

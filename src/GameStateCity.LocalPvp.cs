@@ -63,7 +63,7 @@ public partial class GameStateCity : GameStateBase
                 dungeonBossData.LeftFightingSeconds = bossInfo.kindomBossInfo.currentBossFightingLeftTime / 1000;
                 // leftHpPercent is in hundredths of a percent, so dividing by 100 twice gives a
                 // 0..1 fraction. For example, 7350 becomes 0.735.
-                dungeonBossData.BloodPercent = (float)bossInfo.kindomBossInfo.leftHpPercent * 1f / 100f / 100f;
+                dungeonBossData.BloodPercent = bossInfo.kindomBossInfo.leftHpPercent * 1f / 100f / 100f;
                 dungeonBossData.GoldCost = (int)bossInfo.kindomBossInfo.fightConsum;
 
                 // Only the union that owns the running fight sees COMBATING. Every other union,

@@ -9,7 +9,7 @@ public partial class GameStateCity : GameStateBase
 		// The cached value is replaced with the server's current total, not incremented, so it
 		// follows the server.
 		MyPlayerInfo.Instance ().MyAssetProperty.knowledge = uiCurr;
-		GUIGlobalEvent.Instance ().RefreshKnowledge ((uint)uiCurr);
+		GUIGlobalEvent.Instance ().RefreshKnowledge (uiCurr);
 	}
 
     /// <summary>
@@ -154,7 +154,7 @@ public partial class GameStateCity : GameStateBase
             for (var i = 0; i < len; ++i)
             {
                 fununres = res[i];
-                if (fununres != null && (long)fununres.unionID == cityRemotePlayerInfo.TeamID)
+                if (fununres != null && fununres.unionID == cityRemotePlayerInfo.TeamID)
                 {
                     cityRemotePlayerInfo.unionName = fununres.unionName;
                 }
@@ -442,10 +442,10 @@ public partial class GameStateCity : GameStateBase
             {
                 uint ptypec = PropertyScaleConfigManager.Instance().PropertyTypeSToC(E_PropertyScaleType.SUPPLICATION, (uint)i);
 
-                float scale_value = PropertyForShow.scaleProperty((float)info.attrDatas[i], E_PropertyScaleType.SUPPLICATION, ptypec, 0, 0);
+                float scale_value = PropertyForShow.scaleProperty(info.attrDatas[i], E_PropertyScaleType.SUPPLICATION, ptypec, 0, 0);
                 property.setScalePropery(E_PROPERTY_ITEM_TYPE.SCALE_SUPPLICATION, (E_PROPERTY)ptypec, scale_value);
 
-                float tune_value = PropertyForShow.tuneProperty((float)info.attrDatas[i], E_PropertyScaleType.SUPPLICATION, ptypec, 0, 0);
+                float tune_value = PropertyForShow.tuneProperty(info.attrDatas[i], E_PropertyScaleType.SUPPLICATION, ptypec, 0, 0);
                 property.setProperty(E_PROPERTY_ITEM_TYPE.SUPPLICATION, (E_PROPERTY)ptypec, tune_value, true);
             }
         }

@@ -134,7 +134,7 @@ public partial class GameStateCity : GameStateBase
         int buffLeftTime = 0;
         if (msg.scoopMineBuffStartTime > 0)
         {
-            DateTime buffStartTime = Helper.StandardTimeToDateTime((uint)msg.scoopMineBuffStartTime);
+            DateTime buffStartTime = Helper.StandardTimeToDateTime(msg.scoopMineBuffStartTime);
             DateTime buffEndTime = buffStartTime.AddHours(WorldParConfigManager.Instance().getParConfig(E_WORLD_PAR.SCOOPMINE_BUFFDURATION).parValue);
             // Remaining buff time is the start time plus the configured duration in hours, minus
             // now, never below 0. Example: a buff started 2 hours ago with a 3-hour duration gives
@@ -218,10 +218,10 @@ public partial class GameStateCity : GameStateBase
                     GUIGlobalEvent.Instance().RefreshMineUIInfo(
                         CurMineStatus.Scooping_Mine,
                         m_creMineNum,
-                        Mathf.RoundToInt(m_curGoldCount * ((float)smss.coinAndExp + msg.coinAndExpByBuff * (float)iAdd / 100f)),
-                        Mathf.RoundToInt(m_curExpCount * ((float)smss.coinAndExp + msg.coinAndExpByBuff * (float)iAdd / 100f)),
-                        Mathf.RoundToInt(m_curGoldCount * ((float)smss.coinAndExpOnFloor + msg.coinAndExpByBuffOnFloor * (float)iAdd / 100f)),
-                        Mathf.RoundToInt(m_curExpCount * ((float)smss.coinAndExpOnFloor + msg.coinAndExpByBuffOnFloor * (float)iAdd / 100f)),
+                        Mathf.RoundToInt(m_curGoldCount * (smss.coinAndExp + msg.coinAndExpByBuff * (float)iAdd / 100f)),
+                        Mathf.RoundToInt(m_curExpCount * (smss.coinAndExp + msg.coinAndExpByBuff * (float)iAdd / 100f)),
+                        Mathf.RoundToInt(m_curGoldCount * (smss.coinAndExpOnFloor + msg.coinAndExpByBuffOnFloor * (float)iAdd / 100f)),
+                        Mathf.RoundToInt(m_curExpCount * (smss.coinAndExpOnFloor + msg.coinAndExpByBuffOnFloor * (float)iAdd / 100f)),
                         allitemlist,
                         allOnFlooritemlist,
                         smss.startTime,
@@ -451,7 +451,7 @@ public partial class GameStateCity : GameStateBase
         GUIGlobalEvent.Instance().RefreshPVPStartMatch();
 
         NetworkProxy.SendEnterCopyRequest(6001u, false, false, 0u, false, false, false,
-                                          (uint)0, EMobileCopyDiffcult.ECopyDiffcultNormal, 1);
+                                          0, EMobileCopyDiffcult.ECopyDiffcultNormal, 1);
      }
 
     void GameStateCity_OnOpenPVPArenaMenu()
@@ -599,7 +599,7 @@ public partial class GameStateCity : GameStateBase
         {
             // Mode 0 counts down the forbidden time while one is active; otherwise mode 1 counts
             // down the score-match time.
-            GUIGlobalEvent.Instance().RefreshPVPClearingTime((msg.pvpForbiddenTimeLeft > 0) ? (int)0 : (int)1,
+            GUIGlobalEvent.Instance().RefreshPVPClearingTime((msg.pvpForbiddenTimeLeft > 0) ? 0 : 1,
              (msg.pvpForbiddenTimeLeft > 0) ? (int)msg.pvpForbiddenTimeLeft : (int)msg.scoreMatchTimeLeft);
         }
     }
@@ -618,7 +618,7 @@ public partial class GameStateCity : GameStateBase
             List<UIItem> items = new List<UIItem>();
 
             // 段位奖励和排名奖励.
-            PVPScoreAwardConfig scoreAward = TSingleton<PVPAwardConfigManager>.Instance().GetScoreAwardConfig(tmpAward.m_iSection, (int)tmpAward.m_uiScore);
+            PVPScoreAwardConfig scoreAward = TSingleton<PVPAwardConfigManager>.Instance().GetScoreAwardConfig(tmpAward.m_iSection, tmpAward.m_uiScore);
             PVPRankAwardConfig rankAward = TSingleton<PVPAwardConfigManager>.Instance().GetRankAwardConfig(tmpAward.m_iSection, tmpAward.m_iRank);
 
 

@@ -502,7 +502,7 @@ public partial class GameStateCity : GameStateBase
             GUIGlobalEvent.Instance().RefreshTowerOwnPVPData((int)localTowerInfo.uiPVPOccupyFloor,
                 Helper.EndTimeToTimeSpanSeconds(localTowerInfo.uiPVPOccupantRemainTime),
                 (uint)localTowerInfo.iAvaiableChallengeTimes,
-                Helper.EndTimeToTimeSpanSeconds((uint)localTowerInfo.uiPVPProtectedTime),
+                Helper.EndTimeToTimeSpanSeconds(localTowerInfo.uiPVPProtectedTime),
                 pvpOccupyTowerFloor.PVPRewardItem,
                 (int)localTowerInfo.uiPVPAlreadyGetRes);
             OccupantInfoInTower occupantInfo = _GetSelfOccupantInfo();
@@ -544,8 +544,8 @@ public partial class GameStateCity : GameStateBase
                     towerData.roleId = arrOccupantInfo[towerData.layer].playerUID ;
                     towerData.level = (int)arrOccupantInfo[towerData.layer].playerLevel;
                     towerData.pL = (int)arrOccupantInfo[towerData.layer].pvpEnergyNum;
-                    towerData.remainTime = Helper.EndTimeToTimeSpanSeconds((uint)arrOccupantInfo[towerData.layer].remainTime);
-                    towerData.protectTime = Helper.EndTimeToTimeSpanSeconds((uint)arrOccupantInfo[towerData.layer].protectEndTime);
+                    towerData.remainTime = Helper.EndTimeToTimeSpanSeconds(arrOccupantInfo[towerData.layer].remainTime);
+                    towerData.protectTime = Helper.EndTimeToTimeSpanSeconds(arrOccupantInfo[towerData.layer].protectEndTime);
 
                     if (TowerInfo.Instance().LocalTowerInfo.uiPVPOccupyFloor == towerData.layer)
                     {

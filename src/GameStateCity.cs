@@ -259,7 +259,7 @@ public partial class GameStateCity : GameStateBase
             DetailRoleInfo_CSharp msgInfo = new DetailRoleInfo_CSharp();
             playerInfo.MyAssetProperty = new AssetProperty(msgInfo);
         }
-        GUIGlobalEvent.Instance().RefreshHeroInfo((E_JOB_TYPE)MyPlayerInfo.Instance().JobType, playerInfo.Name, (int)playerInfo.Level);
+        GUIGlobalEvent.Instance().RefreshHeroInfo((E_JOB_TYPE)MyPlayerInfo.Instance().JobType, playerInfo.Name, playerInfo.Level);
         GUIGlobalEvent.Instance().RefreshCoin(playerInfo.MyAssetProperty.gold);
         GUIGlobalEvent.Instance().RefreshBlueCrystal(playerInfo.MyAssetProperty.blue_crystal);
         GUIGlobalEvent.Instance().RefreshRedCrystal(playerInfo.MyAssetProperty.red_crystal);
@@ -413,7 +413,7 @@ public partial class GameStateCity : GameStateBase
         {
             // The crystal cost is split into two parts, which are formatted together for the
             // prompt.
-            uint[] cost = AutoBuyManager.Instance().RedBlueCostUseGeneralCrystal((uint)config.cost_crystal);
+            uint[] cost = AutoBuyManager.Instance().RedBlueCostUseGeneralCrystal(config.cost_crystal);
             content = string.Format(GUIHelper.ParseStringTable(1050081), GUIHelper.GetRedBlueGemText(cost[0], cost[1]), config.add_ap);
             GUIGlobalEvent.Instance().SetActionPointUIInit(player.addApTimes, content, config.cost_crystal, config.add_ap);
         }
@@ -534,7 +534,7 @@ public partial class GameStateCity : GameStateBase
         // nextAddFullApTime holds only the span after the current point, not a time on the
         // cur_second scale like the two fields above.
         prop.nextAddFullApTime = fullTime;
-        GUIGlobalEvent.Instance().SetActionPointUIRecover((int)prop.nextAddOneApTime, (int)fullTime);
+        GUIGlobalEvent.Instance().SetActionPointUIRecover(prop.nextAddOneApTime, fullTime);
         GUIGlobalEvent.Instance().RefreshActionPoint((int)prop.ap, AssetProperty.MAX_AP, fullTime);
     }
 	
@@ -592,7 +592,7 @@ public partial class GameStateCity : GameStateBase
             // moves are ignored here.
             if (iRegionSrc == 3 && iRegionDest == 2)
             {
-                BagManager.Instance().addItemToBag(eBagType, (uint)iSlot, (ItemInMsg_CSharp)itemDest);
+                BagManager.Instance().addItemToBag(eBagType, (uint)iSlot, itemDest);
             }
         }
     }

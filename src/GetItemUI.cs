@@ -198,7 +198,7 @@ public class GetItemUI : UILogicBase<GetItemUI>
     Transform GetClone()
     {
         // The template itself stays hidden; only clones are shown.
-        Transform tran = Instantiate(m_accessor.m_element) as Transform;
+        Transform tran = Instantiate(m_accessor.m_element);
         GUIHelper.ShowActive(tran, true);
         //设置父节点
         Transform trans = tran;
@@ -211,7 +211,7 @@ public class GetItemUI : UILogicBase<GetItemUI>
 
     Transform GetIconClone()
     {
-        Transform tran = Instantiate(m_accessor.m_iconElement) as Transform;
+        Transform tran = Instantiate(m_accessor.m_iconElement);
         GUIHelper.ShowActive(tran, true);
         //设置父节点
         Transform trans = tran;

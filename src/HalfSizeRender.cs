@@ -19,11 +19,11 @@ public class HalfSizeRender : MonoBehaviour
         {
             if (value == true)
             {
-                Screen.SetResolution((int)GameInfo.Instance().ScreenWidth / 2, (int)GameInfo.Instance().ScreenHeight / 2 , true );
+                Screen.SetResolution(GameInfo.Instance().ScreenWidth / 2, GameInfo.Instance().ScreenHeight / 2 , true );
             }
             else
             {
-                Screen.SetResolution((int)GameInfo.Instance().ScreenWidth, (int)GameInfo.Instance().ScreenHeight , true );
+                Screen.SetResolution(GameInfo.Instance().ScreenWidth, GameInfo.Instance().ScreenHeight , true );
             }
         }
     }

@@ -352,7 +352,7 @@ public class LevelClearingUI : UILogicBase<LevelClearingUI>
             timeDur += Time.deltaTime;
             // The value is clamped because it is rounded through a float, and a large uint could
             // round past the target.
-            tempT = (uint)Mathf.Lerp(0, (float)time, timeDur);
+            tempT = (uint)Mathf.Lerp(0, time, timeDur);
             if (tempT > time)
             {
                 tempT = time;
@@ -369,7 +369,7 @@ public class LevelClearingUI : UILogicBase<LevelClearingUI>
         {
             // Each call creates a new light-frame copy under the row, and the copy is faded to
             // zero alpha. Copies are never destroyed here.
-            Transform copy = Object.Instantiate(m_accessor.m_lightFrame) as Transform;
+            Transform copy = Object.Instantiate(m_accessor.m_lightFrame);
             GUIHelper.ShowActive(copy, true);
             copy.parent = _parent;
             copy.localPosition = new Vector3(50f, 0f, 0f);
@@ -435,7 +435,7 @@ public class LevelClearingUI : UILogicBase<LevelClearingUI>
             timeDur += Time.deltaTime;
             // The count takes about one second whatever its size. For example, 500 at half a
             // second shows 250.
-            tempR = (int)Mathf.Lerp(0, (float)reward, timeDur);
+            tempR = (int)Mathf.Lerp(0, reward, timeDur);
             if (isAdd)
             {
                 if (tempR > reward)
@@ -972,7 +972,7 @@ public class LevelClearingUI : UILogicBase<LevelClearingUI>
 
     Transform GetDevilSquareAwardClone()
     {
-        Transform copy = Object.Instantiate(m_accessor.m_devilS_rewardPro) as Transform;
+        Transform copy = Object.Instantiate(m_accessor.m_devilS_rewardPro);
         return copy;
     }
 
@@ -997,7 +997,7 @@ public class LevelClearingUI : UILogicBase<LevelClearingUI>
             // the chain does not continue.
             ItemConfig itemCfg = ItemConfigManager.Instance().GetItemConfigFromCSV(award.itemID);
             _visitor.sprites[0].spriteName = itemCfg.icon;
-            var _tweenPosition = TweenPosition.Begin(awardGo.gameObject, m_dur, new Vector3(0, _offset, 0)) as TweenPosition;
+            var _tweenPosition = TweenPosition.Begin(awardGo.gameObject, m_dur, new Vector3(0, _offset, 0));
             EventDelegate.Add(_tweenPosition.onFinished, () =>
             {
                 StartCoroutine(RewardsScroll(award.reward, _visitor.labels[0], 0, HandlePlayDevileSquareAnim, _visitor.mTrans));

@@ -48,7 +48,7 @@ public class LevelFailureUI : UILogicBase<LevelFailureUI>
         m_accessor.m_RankLabel.text = failureData.rank.ToString();
         m_accessor.m_HurtRewardLabel.text = failureData.hurtReward.ToString();
         m_accessor.m_HurtExpRewardLabel.text = failureData.hurtExpReward.ToString();
-        bool showAnswer = (EType)type == EType.BOSS && failureData.answerReward != null;
+        bool showAnswer = type == EType.BOSS && failureData.answerReward != null;
         GUIHelper.ShowActive(m_accessor.m_AnswerRewardRoot, showAnswer);
         if (showAnswer)
         {

@@ -59,7 +59,7 @@ public class LocalPet : Pet, HybridControlInterface
 		m_HybridInputHandler.m_AI = m_AIInputHandler;
 		
 		//native 版本是区分营地与战斗，目前办干脆就是战斗需要用此逻辑
-		if (GameInfo.Instance().LevelType != ELevelType.City && (int)GameInfo.Instance().AutoFightType != 0 && Helper.GetMyVipValue(VipPlusConfig.Type.PetSoulBattleAuto) > 0)
+		if (GameInfo.Instance().LevelType != ELevelType.City && GameInfo.Instance().AutoFightType != 0 && Helper.GetMyVipValue(VipPlusConfig.Type.PetSoulBattleAuto) > 0)
 		{
 			m_eCtrlType = ELocalCtrlType.Hybrid;
 		}

@@ -152,7 +152,7 @@ public class MComm
     /// Derived from m_maxMsgSize, 512 bytes, and used to size the encrypt and decrypt scratch
     /// buffers.
     /// </summary>
-    static readonly int MAX_MSG_SIZE = (int)m_maxMsgSize;
+    static readonly int MAX_MSG_SIZE = m_maxMsgSize;
 
     byte[] m_rcvBuf = new byte[RCV_BUF_SIZE];
     byte[] m_sendBuf = new byte[SEND_BUF_SIZE];
@@ -557,7 +557,7 @@ public class MComm
 		}
 		else
 		{
-			Buffer.BlockCopy(_msgBase.GetBytes(), 0, m_encryptedMsg, 0, (int)_msgBase.GetMsgLen());       
+			Buffer.BlockCopy(_msgBase.GetBytes(), 0, m_encryptedMsg, 0, _msgBase.GetMsgLen());       
 			encriptDatLen = _msgBase.GetMsgLen();
 		}
 

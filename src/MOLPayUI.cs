@@ -246,7 +246,7 @@ public class MOLPayUI : UILogicBase<MOLPayUI>
 
         for (int i = ListCount; i < itemCount; i++)
         {
-            GameObject new_item = UnityEngine.Object.Instantiate(item) as GameObject;
+            GameObject new_item = UnityEngine.Object.Instantiate(item);
             new_item.transform.parent = item.transform.parent;
             new_item.transform.localScale = Vector3.one;
             int k = i / m_itemColumnCount;

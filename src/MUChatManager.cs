@@ -208,7 +208,7 @@ public class MUChatManager
 				string[] strArray = new string[mailConfig.argCount];
 				
 				Type t = typeof(GC_Mobile_SystemBroadcast);
-				for (int i = 0; i < (int)mailConfig.argCount; i++)
+				for (int i = 0; i < mailConfig.argCount; i++)
 				{
 					// Arguments are read by reflection from fields named arg0, arg1 and so on. If
 					// any field is missing, the whole broadcast is dropped.

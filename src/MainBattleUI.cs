@@ -279,7 +279,7 @@ public class MainBattleUI : UILogicBase<MainBattleUI>
     private void AddMinMapPoint(ulong id, MainBattleUI.E_MinMapPointType pointType, float x, float z)
     {
         DeleteMinMapPoint(id);
-        GameObject template = m_accessor.m_MinMapPointTemplates[(int)(E_MinMapPointType)pointType];
+        GameObject template = m_accessor.m_MinMapPointTemplates[(int)pointType];
         GameObject point = NGUITools.AddChild(m_accessor.m_MinMap.gameObject, template);
         point.SetActive(true);
         m_minMapPoints.Add(id, point.transform);

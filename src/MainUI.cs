@@ -195,7 +195,7 @@ public class MainUI : UILogicBase<MainUI>
     /// </summary>
     private void RefreshUnionBossQuickEnter(int leftTime, MainUI.E_QUICK_ENTER_TYPE type)
     {
-        m_quickEnterType = (E_QUICK_ENTER_TYPE)type;
+        m_quickEnterType = type;
         ShowTimedEntry(m_accessor.m_UnionBossQuickBtn, m_accessor.m_UnionBossQuickTimeLabel, leftTime);
     }
 

@@ -222,11 +222,11 @@ public partial class MsgHandlers
     {
         GC_Mobile_JoinWorldBossFightRst joinWorldBossFightRst = new GC_Mobile_JoinWorldBossFightRst();
         joinWorldBossFightRst.FromByteArray(rcvBuf, bufOffset, msgLen);
-        GlobalEvent.Instance().JoinWorldBossFightRst((EJoinWorldBossFightResponseCode)joinWorldBossFightRst.responseCode, (uint)joinWorldBossFightRst.worldBossId);
+        GlobalEvent.Instance().JoinWorldBossFightRst((EJoinWorldBossFightResponseCode)joinWorldBossFightRst.responseCode, joinWorldBossFightRst.worldBossId);
         // The boss start time is set only for response code 53000, as an offset of the given
         // seconds from the game's current time.
         if (joinWorldBossFightRst.responseCode == 53000)
-            GameInfo.Instance().WorldBossStartTime = GameInfo.Instance().CurrentTime.AddSeconds((double)joinWorldBossFightRst.createBossLeftSeconds);
+            GameInfo.Instance().WorldBossStartTime = GameInfo.Instance().CurrentTime.AddSeconds(joinWorldBossFightRst.createBossLeftSeconds);
     }
     [MessageHandlerDeco(MapMessageType.Map_GC_Mobile_BossBuyBuffRst.Value, MapMessageType.Map_GC_Mobile_BossBuyBuffRst.Desc)]
     private static void OnBossBuyBuffRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
@@ -591,7 +591,7 @@ public partial class MsgHandlers
 
             // The region is 0 when no level instance exists; the cast to Monster assumes the
             // spawner returns a Monster or null.
-            Monster monster = (Monster)MonsterSpawner.SpawnMonster((int)monsterInfo.monsterTypeID, monsterInfo.monsterInsID, position, Quaternion.identity, 9999, _Level.Instance() ? _Level.Instance().GetCurrentRegion() : 0, 0, false, (int)monsterInfo.monsterHp, (int)monsterInfo.maxMonsterHp, false);
+            Monster monster = MonsterSpawner.SpawnMonster((int)monsterInfo.monsterTypeID, monsterInfo.monsterInsID, position, Quaternion.identity, 9999, _Level.Instance() ? _Level.Instance().GetCurrentRegion() : 0, 0, false, (int)monsterInfo.monsterHp, (int)monsterInfo.maxMonsterHp, false);
             if (monster != null)
             {
                 monster.FirstVisibled();
@@ -696,7 +696,7 @@ public partial class MsgHandlers
                 // event is raised.
                 monster.SubtractHPSync(null, monster.ActorData.HP);
                 // Killer type and id are both 0 because this notice does not name a killer.
-                GamePlayEvent.Instance().SyncActorDie(0, 0, (uint)monster.MonsterCfg.ID, (uint)monster.ID);
+                GamePlayEvent.Instance().SyncActorDie(0, 0, (uint)monster.MonsterCfg.ID, monster.ID);
                 MonsterSpawner.MarkMonsterInfoDie(monster.ID);
             }
         }

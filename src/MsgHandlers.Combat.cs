@@ -596,7 +596,7 @@ public partial class MsgHandlers
         getMsg.FromByteArray(msgBuf, msgBufOffset, msgLen);
 		
         //back value is in second 
-		GlobalEvent.Instance().CopyFightTimeLimit(((float)getMsg.timeLimit) * 0.001f, ((float)getMsg.copyLeftTime) * 0.001f);
+		GlobalEvent.Instance().CopyFightTimeLimit(getMsg.timeLimit * 0.001f, getMsg.copyLeftTime * 0.001f);
 		
 		return true;
     }

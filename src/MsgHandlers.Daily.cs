@@ -49,7 +49,7 @@ public partial class MsgHandlers
                     continue;                
                 // Server values are fixed-point, scaled by 10000. For example, 12345 becomes
                 // 1.2345 and 10000 becomes 1.0.
-                float propVal = (float)propRes.propVal[i] * 0.0001f;
+                float propVal = propRes.propVal[i] * 0.0001f;
                 // This direct inequality is only a quick pre-check. The tolerance test below
                 // decides whether the difference is logged.
                 if (tmpVal != propVal)
@@ -88,7 +88,7 @@ public partial class MsgHandlers
                 if (i >= propRes.propVal.Length)
                     break;
                 // Uses the same 1/10000 fixed-point scaling as the local comparison.
-                float prop = (float)propRes.propVal[i] * 0.0001f;
+                float prop = propRes.propVal[i] * 0.0001f;
                 // Each line reads name.group.property, then a tab, a dash and the value, ending
                 // with CRLF. All lines are joined and logged as one entry.
                 string curStr = string.Format("{0}.{1}.{2}\t-\t{3}\r\n", srvName, ((E_PROPERTY_ITEM_TYPE)propRes.propGroup).ToString(),

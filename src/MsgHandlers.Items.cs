@@ -694,7 +694,7 @@ public partial class MsgHandlers
         LocalTowerInfo tower = new LocalTowerInfo();
 
         // Only the PVE floor needs a cast; the other fields are assigned directly.
-        tower.uiPVEFloor = (uint)packlet.selfChallengePVETowerNum;
+        tower.uiPVEFloor = packlet.selfChallengePVETowerNum;
         tower.uiLastPVEFloor = packlet.selfChallengePVELastTowerNum;
         tower.uiPVERewardUpdateTime = packlet.oneButtonRewardUpdateTime;
         tower.uiPVEOneButtonRewardTowerFloor = packlet.oneButton_TowerNum;

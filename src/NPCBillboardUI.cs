@@ -53,7 +53,7 @@ public class NPCBillboardUI : UILogicBase<NPCBillboardUI>
 
     private void AddNpcBillboard(Npc npc)
     {
-        int npcID = (int)npc.NpcCfg.ID;
+        int npcID = npc.NpcCfg.ID;
         if (m_npcBillboards.ContainsKey(npcID))
         {
             return;
@@ -69,16 +69,16 @@ public class NPCBillboardUI : UILogicBase<NPCBillboardUI>
 
     private void AddPlayerBillboard(Camera main, Transform headTransform, string unionName, string name, string vipSprite, uint titleId)
     {
-        UIVisitor visitor = GetOrAddBillboard(m_accessor.playerNameTemplate, main, (Transform)headTransform);
-        visitor.labels[0].text = (string)name;
-        visitor.labels[1].text = (string)unionName;
-        visitor.sprites[0].spriteName = (string)vipSprite;
+        UIVisitor visitor = GetOrAddBillboard(m_accessor.playerNameTemplate, main, headTransform);
+        visitor.labels[0].text = name;
+        visitor.labels[1].text = unionName;
+        visitor.sprites[0].spriteName = vipSprite;
     }
 
     private void AddSacredRuinsPlayerTag(Transform headTransform, ECrossBattleGroupType sacredRuinsGroupType)
     {
-        UIVisitor visitor = GetOrAddBillboard(m_accessor.NpcTagTemplate, Camera.main, (Transform)headTransform);
-        bool mySide = (ECrossBattleGroupType)sacredRuinsGroupType == MyPlayerInfo.Instance().SacredRuinsGroupType;
+        UIVisitor visitor = GetOrAddBillboard(m_accessor.NpcTagTemplate, Camera.main, headTransform);
+        bool mySide = sacredRuinsGroupType == MyPlayerInfo.Instance().SacredRuinsGroupType;
         GUIHelper.ShowActive(visitor.sprites[0].transform, mySide);
         GUIHelper.ShowActive(visitor.sprites[1].transform, !mySide);
     }

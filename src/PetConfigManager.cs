@@ -440,7 +440,7 @@ public class PetConfigManager
     {
         int size = this.m_petEvolutionCfgs.Length;
         // Computed in uint, so a very large group id wraps around instead of going negative.
-        uint lp = (uint)(groupId*m_maxLevel + level);
+        uint lp = groupId*m_maxLevel + level;
         if (lp>=size)
         {
             if(groupId==99)

@@ -109,13 +109,13 @@ public static class PowerCalculator
         float power = 0;
 
         // 宠属性需求计算
-        power += ((float)pc.damage * pwCfg.Factors[5]);
+        power += (pc.damage * pwCfg.Factors[5]);
         power += (pc.damage_reduction * pwCfg.Factors[16]);
         power += (pc.dodge * pwCfg.Factors[13]);
         power += (pc.hit * pwCfg.Factors[12]);
         power += (pc.crit_rate * pwCfg.Factors[10]);
         power += (pc.crit_power * pwCfg.Factors[11]);
-        power += ((float)pc.hp * pwCfg.Factors[14]);
+        power += (pc.hp * pwCfg.Factors[14]);
 
         //【非属性类】技能加算
         if (pc.skillIdList != null)

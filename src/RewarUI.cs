@@ -40,7 +40,7 @@ public class RewarUI : UILogicBase<RewarUI>
     /// </summary>
     private void RefreshPrizes(string title, string content, UIItem[] items, RewarType type)
     {
-        if ((RewarType)type == RewarType.PVP)
+        if (type == RewarType.PVP)
         {
             m_OnButtonClickEvent = null;
         }

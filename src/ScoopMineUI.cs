@@ -31,7 +31,7 @@ public class ScoopMineUI : UILogicBase<ScoopMineUI>
 
     private void RefreshMineUIInfo(CurMineStatus status, int creMineNum, int gold, int exp, int floorGold, int floorExp, Dictionary<int, int> inBagRewar, Dictionary<int, int> onFloorRewar, int startTime, int buffLeftTime)
     {
-        bool scooping = (CurMineStatus)status == CurMineStatus.Scooping_Mine;
+        bool scooping = status == CurMineStatus.Scooping_Mine;
         GUIHelper.ShowActive(m_accessor.m_StartBtn, !scooping);
         GUIHelper.ShowActive(m_accessor.m_StopBtn, scooping);
         m_accessor.m_MineNumLabel.text = creMineNum.ToString();

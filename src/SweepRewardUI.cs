@@ -90,7 +90,7 @@ public class SweepRewardUI : UILogicBase<SweepRewardUI>
     IEnumerator CoolShow(List<GCMobileCopySweepRst> rst)
     {
         //复制父节点
-        GameObject newParent = UnityEngine.Object.Instantiate(m_accessor.raidReward.parent) as GameObject;
+        GameObject newParent = UnityEngine.Object.Instantiate(m_accessor.raidReward.parent);
         if (newParent != null)
         {
             newParent.transform.parent = m_accessor.raidReward.parent.transform.parent;
@@ -273,7 +273,7 @@ public class SweepRewardUI : UILogicBase<SweepRewardUI>
     /// </summary>
     GameObject CreateTempalte(GameObject template, GameObject parent)
     {
-        GameObject newObj = UnityEngine.Object.Instantiate(template) as GameObject;
+        GameObject newObj = UnityEngine.Object.Instantiate(template);
         newObj.SetActive(true);
         newObj.transform.parent = parent.transform;
         newObj.transform.localScale = Vector3.one;
@@ -309,7 +309,7 @@ public class SweepRewardUI : UILogicBase<SweepRewardUI>
             int x = index % 5;
             int y = index / 5;
 
-            float fX = (float)x * 100f;
+            float fX = x * 100f;
             float fY = -(float)y * 100f;
             imgGameObj.transform.localPosition = new Vector3(fX, fY, 0);
 

@@ -39,7 +39,7 @@ public class TeamMatchUI : UILogicBase<TeamMatchUI>
     /// </summary>
     protected override void OnShowActive()
     {
-        m_iBigMapID = (int)WorldMapManager.Instance().CurBigid;
+        m_iBigMapID = WorldMapManager.Instance().CurBigid;
         WorldMapConfig cfg = WorldMapConfigManager.Instance().GetWorldMapConfig(m_iBigMapID);
         m_iLevelID = cfg != null ? cfg.LevelID : 0;
         m_accessor.m_CopyNameLabel.text = cfg != null ? cfg.Name : string.Empty;
@@ -106,7 +106,7 @@ public class TeamMatchUI : UILogicBase<TeamMatchUI>
     private void EnterInviteTeamMenu(string copyName)
     {
         ShowMatching(false);
-        m_accessor.m_CopyNameLabel.text = (string)copyName;
+        m_accessor.m_CopyNameLabel.text = copyName;
     }
 
     /// <summary>

@@ -111,7 +111,7 @@ public class TotalLoginManager : ICommonManager
     /// </summary>
     void HandleOnGiftRst(ELoginSevenDaysRst rst)
     {
-        if ((int)rst != 0)
+        if (rst != 0)
         {
             Helper.showOpMsg((int)rst);
         }

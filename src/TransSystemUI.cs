@@ -274,7 +274,7 @@ public class TransSystemUI : UILogicBase<TransSystemUI>
 				{
 					// The lookup uses the level after the current one; null means the skill is
 					// already at its maximum level.
-					var tscfg = TransConfigManager.Intance().getTransSkillcfg(currentindex,(int)transInfo.transSkillInfos[i].transSkillLevel+1);
+					var tscfg = TransConfigManager.Intance().getTransSkillcfg(currentindex,transInfo.transSkillInfos[i].transSkillLevel+1);
 					if (tscfg != null)
 					{
 						// The fourth skill (i == 3) can only be upgraded when the current star

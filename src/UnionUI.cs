@@ -2233,7 +2233,7 @@ public class UnionUI : UILogicBase<UnionUI>
             {
                 UnionBossElement ele = m_bossElements.Find(x =>
                     {
-                        return x.Index == (long)killinfos[i].bossIndex;
+                        return x.Index == killinfos[i].bossIndex;
                     });
                 if (ele != null)
                 {
@@ -3432,7 +3432,7 @@ public class UnionUI : UILogicBase<UnionUI>
                 tempCurTempV = value;
                 // allCount is 0 when the money is below one step. The division then gives NaN or
                 // infinity, but it is only reached when value is 0 and allCount is 0.
-                float v = (float)tempCurTempV / (float)allCount;
+                float v = tempCurTempV / (float)allCount;
                 Logger.Log("CurStepValue : " + v);
                 mUnionManorCom.m_bidBox_Slider.value = v;
                 refreshBidCount();

@@ -32,7 +32,7 @@ public class WingPreviewUI : UILogicBase<WingPreviewUI>
 
     private void SetPropertyDes(string title, string[] des, float[] val)
     {
-        m_accessor.m_TitleLabel.text = (string)title;
+        m_accessor.m_TitleLabel.text = title;
         for (int i = 0; i < m_accessor.m_PropertyLabels.Length; ++i)
         {
             bool bShow = i < des.Length;

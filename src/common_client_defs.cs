@@ -46,11 +46,11 @@ public class BuffOfUnionActivityRecordStruct
 	/// string's length.
 	/// </summary>
 	public static ushort GetMsgLen()	
-	{ return  (ushort)(
+	{ return
        2 + // buffID
        26 + // roleName
 	   1 +             // isAllMember
-       4 ); // updateTime
+       4; // updateTime
 	}
 }
 
@@ -66,11 +66,11 @@ public class RechargePointInterval
     /// Four uint fields give 16 bytes.
     /// </summary>
     public static ushort GetMsgLen()
-    { return (ushort)(
+    { return
        4 + // minRechargeNum
        4 + // maxRechargeNum
        4 + // getPointNum
-       4); // maxRewardNum
+       4; // maxRewardNum
     }
 }
 
@@ -85,11 +85,11 @@ public class RechargePointItemExchange
     /// Four uint fields give 16 bytes.
     /// </summary>
     public static ushort GetMsgLen()
-    { return (ushort)(
+    { return
        4 + // itemID
        4 + // itemNum
        4 + // needPoint
-       4); // maxExchangeNum
+       4; // maxExchangeNum
     }
 }
 
@@ -151,10 +151,10 @@ public class RechargePointPlayerInfo
     /// The total is 4 + 24 + 24 = 52 bytes.
     /// </summary>
     public static ushort GetMsgLen()
-    { return (ushort)(
+    { return
        4 + // point
        4 * 6 + // rechargeInfo
-       4 * 6);//exchangeInfo
+       4 * 6;//exchangeInfo
     }
 }
 
@@ -169,10 +169,10 @@ public class VisitorInfo
     /// account and password. The total is 81 bytes.
     /// </summary>
     public static ushort GetMsgLen()
-    { return  (ushort)(
+    { return
        1 + // bindFlag
        60 + // visitorAccount
-       20 );// visitorPasswd
+       20;// visitorPasswd
     }
 }
 
@@ -251,13 +251,13 @@ public class CrossBattleEndPlayerInfo
     /// </summary>
     public static ushort GetMsgLen()
     {
-        return (ushort)(
+        return
               26 +
               4 +  // roleJob
               1 +
               4 +
               2 * 4 +
-              4);
+              4;
     }
 }
 
@@ -271,9 +271,9 @@ public class CrossBattleEndRewardItem
     /// </summary>
     public static ushort GetMsgLen()
     {
-        return (ushort)(
+        return
               2 +
-              4);
+              4;
     }
 }
 
@@ -284,8 +284,8 @@ public class CrossBattleGroupChgInfo
 
     public static ushort GetMsgLen()
     {
-        return (ushort)(
+        return
               4 +
-              4);
+              4;
     }
 }

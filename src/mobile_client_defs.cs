@@ -106,7 +106,7 @@ public class ArtifactSignetStruct
 
     public static ushort GetMsgLen()
     {
-        return (ushort)(0);
+        return 0;
     }
 }
 
@@ -144,7 +144,7 @@ public class BasicRoleInfo_CSharp
 
     public static ushort GetMsgLen()
     {
-        return (ushort)(26 + 4 + 4 + 4 + 1 + 4 + 4 + 4);
+        return 26 + 4 + 4 + 4 + 1 + 4 + 4 + 4;
     }
 }
 
@@ -587,7 +587,7 @@ public class ItemInMsg_CSharp
 
     public static ushort GetMsgLen()
     {
-        return (ushort)(8 + 2 + 1 + 4 + 5 * 2 + 4 + 4);
+        return 8 + 2 + 1 + 4 + 5 * 2 + 4 + 4;
     }
 }
 
@@ -1171,7 +1171,7 @@ public class PosInMsg_CSharp
 
     public static ushort GetMsgLen()
     {
-        return (ushort)(4 + 4 + 4);
+        return 4 + 4 + 4;
     }
 }
 

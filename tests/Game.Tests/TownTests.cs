@@ -344,7 +344,7 @@ public class TownTests : EngineTest
         Assert.Equal(6001u, Sent<CGMobileCopyTeamReq>().copyTypeID);
         Assert.True(view.Find("Match").gameObject.activeSelf);
         GCMobileCopyTeamInfoChg chg = new GCMobileCopyTeamInfoChg() { copyTypeID = 6001 };
-        chg.copyTeamInfoChg.infoType = (int)EM_CopyTeamInfoChgType.EM_CopyTeamInfoChgType_COME;
+        chg.copyTeamInfoChg.infoType = EM_CopyTeamInfoChgType.EM_CopyTeamInfoChgType_COME;
         chg.copyTeamInfoChg.roleName = "Rival";
         Feed(chg);
         Assert.Equal("Rival", Label(view, "Match/Name"));

@@ -139,7 +139,7 @@ public class UiJoinTests : EngineTest
         PopupDataTexture picture = page.GetComponent<TextureDataVisitor>().m_textData;
         Assert.Equal((int)POPUP_OPENSYS_ID.POS_MALL, picture.m_ID);
         Assert.Same(picture.m_texture, page.GetComponent<UITexture>().mainTexture);
-        Assert.Equal("picture 101", System.Text.Encoding.ASCII.GetString(((Texture2D)picture.m_texture).EncodeToPNG()));
+        Assert.Equal("picture 101", System.Text.Encoding.ASCII.GetString(picture.m_texture.EncodeToPNG()));
 
         // Not while the player is in the first guide; past it, the mall opens from level 5 (world
         // parameter 59).

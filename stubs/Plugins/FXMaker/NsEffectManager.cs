@@ -6,7 +6,7 @@ public class NsEffectManager
 {
     public static GameObject CreateReplayEffect(GameObject prefab)
     {
-        GameObject go = (GameObject)Object.Instantiate(prefab);
+        GameObject go = Object.Instantiate(prefab);
         go.SetActive(false);
         return go;
     }
