@@ -136,20 +136,18 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
     /// </summary>
     private void AddBattleHUD(Camera gameCamera, Transform headTransform, uint id, BattleHUDUI.E_HUDColor_Type colorType, BattleHUDUI.E_HUDFrame_Type frameType, string name)
     {
-        uint uiID = id;
         HUDElement element;
-        if (!m_HUDs.TryGetValue(uiID, out element) || element == null)
+        if (!m_HUDs.TryGetValue(id, out element) || element == null)
         {
             GameObject go = NGUITools.AddChild(m_accessor.m_PlayerHpRoot.gameObject, m_accessor.m_HPViewPrototype.gameObject);
             go.SetActive(true);
             element = go.GetComponent<HUDElement>();
-            m_HUDs[uiID] = element;
+            m_HUDs[id] = element;
         }
-        E_HUDColor_Type eColor = colorType;
         element.m_HUDType = frameType;
-        element.SetCameras(gameCamera, MenuPlatform.Ins.m_MenuCamera, headTransform, name, uiID);
-        element.SetShowHitType(eColor);
-        element.SetViewType(eColor == E_HUDColor_Type.Enemy || eColor == E_HUDColor_Type.EnemyPet || eColor == E_HUDColor_Type.Red ? Color.red : Color.green);
+        element.SetCameras(gameCamera, MenuPlatform.Ins.m_MenuCamera, headTransform, name, id);
+        element.SetShowHitType(colorType);
+        element.SetViewType(colorType == E_HUDColor_Type.Enemy || colorType == E_HUDColor_Type.EnemyPet || colorType == E_HUDColor_Type.Red ? Color.red : Color.green);
     }
 
     private void DeleteBattleHUD(uint id, Transform headTransform)
@@ -192,16 +190,15 @@ public class BattleHUDUI : UILogicBase<BattleHUDUI>
 
     private void ShowBattleRoleDB(Camera gameCamera, Transform headTransform, EBattleRoleDB type)
     {
-        Transform head = headTransform;
         BattleHUDUIHurt hurt;
-        if (!m_Hurts.TryGetValue(head, out hurt) || hurt == null)
+        if (!m_Hurts.TryGetValue(headTransform, out hurt) || hurt == null)
         {
             GameObject go = NGUITools.AddChild(m_accessor.m_PlayerHpRoot.gameObject, m_accessor.m_BattleHUDUIHurt.gameObject);
             go.SetActive(true);
             hurt = go.GetComponent<BattleHUDUIHurt>();
-            m_Hurts[head] = hurt;
+            m_Hurts[headTransform] = hurt;
         }
-        hurt.SetInfo(MenuPlatform.Ins.m_MenuCamera, gameCamera, head, type);
+        hurt.SetInfo(MenuPlatform.Ins.m_MenuCamera, gameCamera, headTransform, type);
     }
 
     // Warnings ========================================================

@@ -1262,9 +1262,7 @@ public static class BattleHelper
         vfx.Transform.rotation = Quaternion.identity;
 
         // May be null if the prefab has no PickableItem component.
-        PickableItem item = vfx.GetComponent<PickableItem>();
-
-        return item;
+        return vfx.GetComponent<PickableItem>();
     }
 
     /// <summary>
@@ -1448,9 +1446,7 @@ public static class BattleHelper
             return null;
         }
 
-        AudioObject obj = AudioController.Play(strSFX, pos, parent);
-      
-        return obj;
+        return AudioController.Play(strSFX, pos, parent);
     }
 
     public static AudioObject PlayVoice(string strVoice)

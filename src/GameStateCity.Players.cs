@@ -333,9 +333,7 @@ public partial class GameStateCity : GameStateBase
 
     private GamePolicyBase _CreateGamePolicy(LevelConfig levelCfg)
     {
-        GamePolicyBase result;
-        result = new GamePolicyCity(levelCfg);
-        return result;
+        return new GamePolicyCity(levelCfg);
     }
 
     public override void OnExit()

@@ -309,9 +309,7 @@ public partial class GameStateCity : GameStateBase
             return null;
         }
 
-        OccupantInfoInTower occupantInfo = TowerInfo.Instance().OccupantInfo[localTowerInfo.uiPVPOccupyFloor];
-
-        return occupantInfo;
+        return TowerInfo.Instance().OccupantInfo[localTowerInfo.uiPVPOccupyFloor];
     }
 
     void HandleOnAddEnergyPoint()

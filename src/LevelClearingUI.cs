@@ -972,8 +972,7 @@ public class LevelClearingUI : UILogicBase<LevelClearingUI>
 
     Transform GetDevilSquareAwardClone()
     {
-        Transform copy = Object.Instantiate(m_accessor.m_devilS_rewardPro);
-        return copy;
+        return Object.Instantiate(m_accessor.m_devilS_rewardPro);
     }
 
     void PlayDevilAwardAnim(int index, LevelClearingAward award, Transform awardGo)

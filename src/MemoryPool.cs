@@ -45,8 +45,7 @@ public class MemoryPool
         }
         else
         {
-            byte[] bytes = new byte[m_iChunkSize];
-            return bytes;
+            return new byte[m_iChunkSize];
         }
     }
 

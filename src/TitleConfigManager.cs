@@ -53,7 +53,6 @@ public class TitleConfigManager
     /// </summary>
     TitleConfig AnalyzeConfig(SingleContent sc)
     {
-      TitleConfig config = new TitleConfig();
-      return config;
+      return new TitleConfig();
     }
 }

@@ -482,8 +482,7 @@ public class VariantManager : ICommonManager
     //获取变身信息
     public Variantinfo GetVariant(ulong uiID)
     {
-        Variantinfo tVar = m_VariantList.Get(uiID);
-        return tVar;
+        return m_VariantList.Get(uiID);
     }
 
     /// <summary>
