@@ -750,12 +750,12 @@ public class AssetBundleDownloader : MonoBehaviour {
 			float floatLoadPercent = 0;
 			int loadPercent = 0;
 			if(m_isUnzipCoroutine == false && m_isDecryptCoroutine == false){
-				floatLoadPercent = (float)m_loadedNum / (float)m_totalNum + subPercent;
+				floatLoadPercent = m_loadedNum / (float)m_totalNum + subPercent;
 				if(floatLoadPercent > 1){
 					floatLoadPercent = 1;
 				}
 			}else{
-				floatLoadPercent = (float)m_loadedNum / (float)m_totalNum + m_coroutinePercent / 100 / m_totalNum;
+				floatLoadPercent = m_loadedNum / (float)m_totalNum + m_coroutinePercent / 100 / m_totalNum;
 				if(floatLoadPercent > 1){
 					floatLoadPercent = 1;
 				}

@@ -110,7 +110,7 @@ public class AsynchUdp
 
 	public int StartAsynchSend(byte[] data, ushort len) 
 	{
-		m_udpClient.BeginSend(data, (int)len, m_remoteEd, new AsyncCallback(SendCallback), this);
+		m_udpClient.BeginSend(data, len, m_remoteEd, new AsyncCallback(SendCallback), this);
 		return 0;
 	}
 

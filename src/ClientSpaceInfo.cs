@@ -50,7 +50,7 @@ public class ClientSpaceInfo : TSingleton<ClientSpaceInfo>
         Set( true, EClientSpacePos.MusicEnabled );
         Set( true, EClientSpacePos.HighQuality );
         Set( true, EClientSpacePos.ShowRemotePlayer );
-        Set( (short)0, EClientSpacePos.GuideAchieved );
+        Set( 0, EClientSpacePos.GuideAchieved );
         Set( (ulong)0, EClientSpacePos.BranchGuideAchieved );
         // This one-byte write clears only the first byte of the eight-byte branch field, which the
         // ulong write above has already zeroed.
@@ -121,8 +121,8 @@ public class ClientSpaceInfo : TSingleton<ClientSpaceInfo>
         }
 
         // Both values are widened to int for Mathf.Max and then narrowed back to short.
-        clientAchieved = (short)Mathf.Max((int)clientAchieved, prefs_ga);
-        clientAchieved = (short)Mathf.Max((int)clientAchieved, (int)serverAchieved);
+        clientAchieved = (short)Mathf.Max(clientAchieved, prefs_ga);
+        clientAchieved = (short)Mathf.Max(clientAchieved, serverAchieved);
 
         bool bHasError = false;
         int maxGuide = GetMaxGuideByLevel( MyPlayerInfo.Instance().Level );
@@ -169,7 +169,7 @@ public class ClientSpaceInfo : TSingleton<ClientSpaceInfo>
         Get(EClientSpacePos.IsCompletedLocalPvp, out isCompletedLocalPvp);
         MyPlayerInfo.Instance().IsCompletedLocalPvp = isCompletedLocalPvp; 
         Set( clientAchieved, EClientSpacePos.GuideAchieved );
-        Set((ulong)clientAchieved_branch, EClientSpacePos.BranchGuideAchieved);
+        Set(clientAchieved_branch, EClientSpacePos.BranchGuideAchieved);
 
         // GuideHandler must receive the merged value, not the raw server value.
         TSingleton<GuideHandler>.Instance().HandleOnLoadGuideAchieved(clientAchieved);
@@ -193,7 +193,7 @@ public class ClientSpaceInfo : TSingleton<ClientSpaceInfo>
         {
             // Saves only when the local merge moved ahead of the server or was clamped. This
             // avoids a network write on every load.
-            if (bHasError || clientAchieved_branch > (ulong)serverAchieved_branch || (int)clientAchieved > serverAchieved)
+            if (bHasError || clientAchieved_branch > serverAchieved_branch || clientAchieved > serverAchieved)
             {
                 Save();
             }

@@ -156,7 +156,7 @@ public class GamePolicyBloodCastle : GamePolicyBase
 	{
 		if (!isToReward)
 		{
-			GameDirector.Instance().ChangeGameState(EGameState.Loading, (object)iLevelID);
+			GameDirector.Instance().ChangeGameState(EGameState.Loading, iLevelID);
 		}
 		else
 		{

@@ -179,7 +179,7 @@ public class GamePolicyEscort : GamePolicyBase
             ReDurationTime = serTickNow - (serTick - DurationTime);
             // Back-dates the local start so Time.time - m_startmovetime matches server elapsed
             // time; getCarPathFlagid relies on this.
-            m_startmovetime = Time.time - (float)ReDurationTime * 0.001f;
+            m_startmovetime = Time.time - ReDurationTime * 0.001f;
             m_CurTime = Time.time - m_startmovetime;
 
         }
@@ -400,7 +400,7 @@ public class GamePolicyEscort : GamePolicyBase
             return;
         }
 
-        PathFlag pathFlag = PathFlag.PathFlags[m_PathFlagIndex] as PathFlag;
+        PathFlag pathFlag = PathFlag.PathFlags[m_PathFlagIndex];
 
         if (pathFlag == null)
         {
@@ -445,7 +445,7 @@ public class GamePolicyEscort : GamePolicyBase
             return;
         }
 
-        PathFlag pathFlag = PathFlag.PathFlags[m_PathFlagIndex] as PathFlag;
+        PathFlag pathFlag = PathFlag.PathFlags[m_PathFlagIndex];
         // The voice plays only when the cart starts off after a stay over 5 s with the local
         // player within 15 units.
         if ((pathFlag.StayTime > 5) && isRange(m_DartCar.Position, 15) && !isMoveing)
@@ -801,7 +801,7 @@ public class GamePolicyEscort : GamePolicyBase
             return null;
         }
 
-        GameObject go = UnityEngine.Object.Instantiate(prefab, position, Quaternion.identity) as GameObject;
+        GameObject go = UnityEngine.Object.Instantiate(prefab, position, Quaternion.identity);
         go.name = "GuideArrow";
         go.transform.LookAt(targetransform);
 

@@ -101,7 +101,7 @@ public class GamePolicySacredRuins : GamePolicyBase
 
     private void HandleOnCrossBattlePlayerKillInfoNoti(ulong roleUID, uint killNum)
     {
-        if (roleUID == (ulong)MyPlayerInfo.Instance().RoleID)
+        if (roleUID == MyPlayerInfo.Instance().RoleID)
         {
             GUIGlobalEvent.Instance().HandleOnSacredRuinsKillCount((int)killNum);
         }
@@ -331,13 +331,13 @@ public class GamePolicySacredRuins : GamePolicyBase
                 {
                     currentHalidom = (int)itemID;
                     // opEndTime is in milliseconds. For example, 3000 gives a 3 s gather.
-                    player.ChangeState(EActorState.Gather, new ActorStateGather.GatherParam(itemID, (float)msg.opEndTime / 1000f, item ? item.transform.position : player.transform.position));
+                    player.ChangeState(EActorState.Gather, new ActorStateGather.GatherParam(itemID, msg.opEndTime / 1000f, item ? item.transform.position : player.transform.position));
 
                     if (player.PlayerType == EPlayerType.Local)
                     {
                         if (item)
                         {
-                            item.ShowGatherCountDown((float)msg.opEndTime / 1000f);
+                            item.ShowGatherCountDown(msg.opEndTime / 1000f);
                         }
                         ShowSacredRuinsPlaceItemArrow(false);
                     }

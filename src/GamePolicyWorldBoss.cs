@@ -265,7 +265,7 @@ public class GamePolicyWorldBoss : GamePolicyGlobalBoss
         // When the boss is not known yet, it is looked up by the instance id from the message.
         if (m_WorldBoss == null)
         {
-            m_WorldBoss = (Monster)ActorManager.Instance().GetMonster((uint)bossInsId);
+            m_WorldBoss = ActorManager.Instance().GetMonster((uint)bossInsId);
         }
 
         if (m_WorldBoss != null)

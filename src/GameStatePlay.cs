@@ -304,7 +304,7 @@ public class GameStatePlay : GameStateBase
             Vector3 pos = new Vector3(msg.moveInfo.stPt.vecX * 0.01f, msg.moveInfo.stPt.vecY * 0.01f, msg.moveInfo.stPt.vecZ * 0.01f);
             float fYaw = (msg.moveInfo.direction / 65535.0f) * 360.0f;
             actor.ActorData.MP = (int)msg.skillUsersMP;
-            HandleOnSyncUseSkill(actor.ID, msg.skillTypeID, (uint)msg.sectionID, pos, fYaw);
+            HandleOnSyncUseSkill(actor.ID, msg.skillTypeID, msg.sectionID, pos, fYaw);
         }
     }
 
@@ -825,7 +825,7 @@ public class GameStatePlay : GameStateBase
     {
         foreach (var item in ActorManager.Instance().Monsters)
         {
-            Monster monster = (Monster)item.Value;
+            Monster monster = item.Value;
             if (false == monster.IsAlive)
             {
                 continue;

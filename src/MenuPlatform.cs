@@ -184,7 +184,7 @@ public class MenuPlatform : MonoBehaviour
 			GameObject prefab = Resources.Load(s_MenuPlatformPreb_Path) as GameObject;
 			if (prefab != null)
 			{
-				GameObject go = GameObject.Instantiate(prefab) as GameObject;
+				GameObject go = GameObject.Instantiate(prefab);
 				Transform tran = go.transform;
 				tran.parent = singletonRoot.transform;
 				tran.localPosition = Vector3.zero;
@@ -370,11 +370,11 @@ public class MenuPlatform : MonoBehaviour
 			// When the prefab has a "Camera" child, only that camera's first child is
 			// instantiated. Its own camera is dropped so the shared menu camera draws it.
 			menu_camera_tran = menu_camera_tran.GetChild(0);
-			go = GameObject.Instantiate(menu_camera_tran.gameObject) as GameObject;
+			go = GameObject.Instantiate(menu_camera_tran.gameObject);
 		}
 		else
 		{
-			go = GameObject.Instantiate(prefab) as GameObject;
+			go = GameObject.Instantiate(prefab);
 		}
 		go.transform.parent = GUIRoot;
 		go.transform.localEulerAngles = Vector3.zero;

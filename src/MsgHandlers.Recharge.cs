@@ -14,7 +14,7 @@ public partial class MsgHandlers
     static void OnGoldenHallThunderInfoRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCGoldenHallThunderInfoRst message = new GCGoldenHallThunderInfoRst();
-        message.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, bufOffset, msgLen);
 
         GlobalEvent.Instance().GoldenHallThunderInfoRst(message.canUseThunderTimes, message.thunderDmgInfo);
 
@@ -49,14 +49,14 @@ public partial class MsgHandlers
     private static void OnGCGetFriendRecvAPInfoRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCGetFriendRecvAPInfoRst message = new GCGetFriendRecvAPInfoRst();
-        message.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().SetGetFriendRecvAPInfo(message.recvInfo);
     }
 
     private static void OnGCFriendSendAPRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCFriendSendAPRst message = new GCFriendSendAPRst();
-        message.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, bufOffset, msgLen);
         // Send replies reuse the receive event with an amount of 0. Listeners therefore cannot
         // tell a send from a receive that yielded nothing.
         GlobalEvent.Instance().SetOnGCFriendAPRst(message.errorCode, 0);
@@ -65,7 +65,7 @@ public partial class MsgHandlers
     private static void OnGCFriendRecvAPRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCFriendRecvAPRst message = new GCFriendRecvAPRst();
-        message.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, bufOffset, msgLen);
         // Receive replies pass the server's recvAPNum unchanged, together with the error code.
         GlobalEvent.Instance().SetOnGCFriendAPRst(message.errorCode, message.recvAPNum);
     }
@@ -73,7 +73,7 @@ public partial class MsgHandlers
     private static void OnGCFriendBatchSendAPRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCFriendBatchSendAPRst message = new GCFriendBatchSendAPRst();
-        message.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, bufOffset, msgLen);
         // Batch send follows the single send: it raises the same event, and the amount is always
         // 0.
         GlobalEvent.Instance().SetOnGCFriendAPRst(message.errorCode, 0);
@@ -82,14 +82,14 @@ public partial class MsgHandlers
     private static void OnGCFriendBatchRecvAPRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCFriendBatchRecvAPRst message = new GCFriendBatchRecvAPRst();
-        message.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().SetOnGCFriendAPRst(message.errorCode, message.recvAPNum);
     }
 
     private static void OnGCQueryRecvHeartInfoRst(MComm inMComm, byte[] rcvBuf, int buffOffset, ushort msgLen)
     {
         GCQueryRecvHeartInfoRst message = new GCQueryRecvHeartInfoRst();
-        message.FromByteArray(rcvBuf, buffOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, buffOffset, msgLen);
         GlobalEvent.Instance().SetRcvHeartTimes(message.usedTimes, message.totalTimes);
     }
     #endregion
@@ -98,7 +98,7 @@ public partial class MsgHandlers
     private static void OnGCGetFriendListRst(MComm inMComm, byte[] rcvBuf, int buffOffset, ushort msgLen)
     {
         GCGetFriendListRst message = new GCGetFriendListRst();
-        message.FromByteArray(rcvBuf, buffOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, buffOffset, msgLen);
         // The friend handlers pass the whole decoded message on, so listeners depend on that
         // message's fields rather than on arguments picked here.
         GlobalEvent.Instance().SetGCGetFriendListRst(message);
@@ -107,35 +107,35 @@ public partial class MsgHandlers
     private static void OnGCGetFriendInviteListRst(MComm inMComm, byte[] rcvBuf, int buffOffset, ushort msgLen)
     {
         GCGetFriendInviteListRst message = new GCGetFriendInviteListRst();
-        message.FromByteArray(rcvBuf, buffOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, buffOffset, msgLen);
         GlobalEvent.Instance().SetGCGetFriendInviteListRst(message);
     }
 
     private static void OnGCAddFriendRst(MComm inMComm, byte[] rcvBuf, int buffOffset, ushort msgLen)
     {
         GCAddFriendRst message = new GCAddFriendRst();
-        message.FromByteArray(rcvBuf, buffOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, buffOffset, msgLen);
         GlobalEvent.Instance().SetGCAddFriendRst(message);
     }
 
     private static void OnGCAgreeFriendRst(MComm inMComm, byte[] rcvBuf, int buffOffset, ushort msgLen)
     {
         GCAgreeFriendRst message = new GCAgreeFriendRst();
-        message.FromByteArray(rcvBuf, buffOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, buffOffset, msgLen);
         GlobalEvent.Instance().SetGCAgreeFriendRst(message);
     }
 
     private static void OnGCDelFriendRst(MComm inMComm, byte[] rcvBuf, int buffOffset, ushort msgLen)
     {
         GCDelFriendRst message = new GCDelFriendRst();
-        message.FromByteArray(rcvBuf, buffOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, buffOffset, msgLen);
         GlobalEvent.Instance().SetGCDelFriendRst(message);
     }
 
     private static void OnGCGetFriendDetailInfoRst(MComm inMComm, byte[] rcvBuf, int buffOffset, ushort msgLen)
     {
         GCGetFriendDetailInfoRst message = new GCGetFriendDetailInfoRst();
-        message.FromByteArray(rcvBuf, buffOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, buffOffset, msgLen);
         GlobalEvent.Instance().SetGCGetFriendDetailInfoRst(message.remoteInfo, message.signetList);
     }
 
@@ -145,13 +145,13 @@ public partial class MsgHandlers
     private static void OnGCTssClientReportRst(MComm inMComm, byte[] rcvBuf, int buffOffset, ushort msgLen)
     {
         GCTssClientReportRst message = new GCTssClientReportRst();
-        message.FromByteArray(rcvBuf, buffOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, buffOffset, msgLen);
         GlobalEvent.Instance().TssClientReportRst(message.data, message.len);
     }
     private static void OnGCTssClientReportEndRst(MComm inMComm, byte[] rcvBuf, int buffOffset, ushort msgLen)
     {
         GCTssClientReportEndRst message = new GCTssClientReportEndRst();
-        message.FromByteArray(rcvBuf, buffOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, buffOffset, msgLen);
         GlobalEvent.Instance().TssClientReportEndRst();
     }
     #endregion
@@ -160,14 +160,14 @@ public partial class MsgHandlers
     static void OnGCMobileDrawGoldenHallBoxRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCMobileDrawGoldenHallBoxRst message = new GCMobileDrawGoldenHallBoxRst();
-        message.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().SetGoldenHallBoxRst(message);
     }
 
     static void OnGCMobileGoldenHallBoxBaseInfoRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCMobileGoldenHallBoxBaseInfoRst message = new GCMobileGoldenHallBoxBaseInfoRst();
-        message.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().SetGoldHallLeftTimes(message);
     }
     #endregion
@@ -175,7 +175,7 @@ public partial class MsgHandlers
     static void OnGCGetRechargeListRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCGetRechargeListRst temp = new GCGetRechargeListRst();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
 
         // Only the first validEleNum entries are applied, and slots past it in rechargeList are
         // ignored. The update event fires once after all entries, even when validEleNum is 0.
@@ -383,7 +383,7 @@ public partial class MsgHandlers
     static void OnGCGetRechargeSysInfoRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCGetRechargeSysInfoRst temp = new GCGetRechargeSysInfoRst();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         // The pay manager is updated first so that listeners of the events below read the new
         // recharge state.
         GamePayManager.Instance().updateRechargeInfo(
@@ -403,7 +403,7 @@ public partial class MsgHandlers
     static void OnPickMonthCardRewardRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCPickMonthCardRewardRst temp = new GCPickMonthCardRewardRst();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         // Only a zero error code counts as success, and the recharge list is then fetched again so
         // the pick flags refresh. Failures are dropped without a message.
         if (temp.errorCode == 0)
@@ -417,7 +417,7 @@ public partial class MsgHandlers
     static void OnGCPickFristRechargeRewardRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCPickFristRechargeRewardRst temp = new GCPickFristRechargeRewardRst();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         // This follows the same rule as the month-card reward: it acts only on 0 and otherwise
         // ignores the reply.
         if (temp.errorCode == 0)
@@ -431,7 +431,7 @@ public partial class MsgHandlers
     static void OnGC_RechargeProductInfoRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCRechargeProductInfoRst message = new GCRechargeProductInfoRst();
-        message.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, bufOffset, msgLen);
         // The product list always goes to the pay manager. It goes to the Korea SDK manager only
         // when that instance exists.
         GamePayManager.Instance().m_ProductInfoList = message.productInfoList;
@@ -445,14 +445,14 @@ public partial class MsgHandlers
     static void OnGC_RechargeSuccessInfoNoti(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCRechargeSuccessInfoNoti message = new GCRechargeSuccessInfoNoti();
-        message.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        message.FromByteArray(rcvBuf, bufOffset, msgLen);
         GamePayManager.Instance().HandleRechargeSuccessNoti(message);
     }
     // 刷新余额
     static void OnGC_RefreshBalanceRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCRefreshBalanceRst temp = new GCRefreshBalanceRst();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         // 69600 is the only result acted on. It completes the purchase for productCode through
         // SDKManager_NorthUSA, and any other code ends here with no feedback.
         if (temp.errorCode == 69600u)
@@ -467,7 +467,7 @@ public partial class MsgHandlers
     static void OnGCQueryRoleVipLvRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCQueryRoleVipLvRst temp = new GCQueryRoleVipLvRst();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().OnRequestRoleVipInfo(temp.datas);
     }
 
@@ -475,14 +475,14 @@ public partial class MsgHandlers
     static void OnGC_GetBranchTaskRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCGetBranchTaskRst temp = new GCGetBranchTaskRst();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().GetBranchTaskRst(temp.branchTaskInfo);
     }
 
     static void OnGC_PickBranchTaskRewardRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCPickBranchTaskRewardRst temp = new GCPickBranchTaskRewardRst();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         // rst is cast to EBranchTaskRst. Success forwards the task type, and the listed failure
         // codes show an operation message. Any value outside these cases is ignored.
         switch ((EBranchTaskRst)temp.rst)
@@ -507,7 +507,7 @@ public partial class MsgHandlers
     static void OnGC_BranhTaskChangeNtf(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCBranchTaskChangeNtf temp = new GCBranchTaskChangeNtf();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().BranhTaskChangeNtf(temp.btType, temp.newVal);
     }
     #endregion
@@ -515,7 +515,7 @@ public partial class MsgHandlers
     static void OnGCAccountServerNotiClient(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCAccountServerNotiClient temp = new GCAccountServerNotiClient();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         // The server string carries unused trailing bytes, so they are stripped before the value
         // is used as a player id.
         var uid = GUIHelper.RemoveServerStringEndUnUseByte(temp.account);
@@ -529,63 +529,63 @@ public partial class MsgHandlers
     static void OnGetOperationActionTaskInfoRes(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCGetOperationActionTaskInfoRes temp = new GCGetOperationActionTaskInfoRes();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().GetOperationActionTaskInfoRes(temp.allActionTask);
     }
 
     static void OnGetOperationActionTaskInfoEndRes(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCGetOperationActionTaskInfoEndRes temp = new GCGetOperationActionTaskInfoEndRes();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().GetOperationActionTaskInfoEndRes(temp.end, temp.depositFundType);
     }
 
     static void OnGetOperationActionTaskInfoInThePlayerRes(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCGetOperationActionTaskInfoInThePlayerRes temp = new GCGetOperationActionTaskInfoInThePlayerRes();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().GetOperationActionTaskInfoInThePlayerRes(temp.allActionTask);
     }
 
     static void OnGetOperationActionTaskInfoInConfigRes(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCGetOperationActionTaskInfoInConfigRes temp = new GCGetOperationActionTaskInfoInConfigRes();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().GetOperationActionTaskInfoInConfigRes(temp.allActionTask);
     }
 
     static void OnGetOperationActionTaskAwardRes(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCGetOperationActionTaskAwardRes temp = new GCGetOperationActionTaskAwardRes();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().GetOperationActionTaskAwardRes(temp.resCode);
     }
 
     static void OnGetRechargePointExchangeInfoRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCGetRechargePointExchangeInfoRst temp = new GCGetRechargePointExchangeInfoRst();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().SetGetRechargePointExchangeInfoRst(temp.activityInfo, temp.playerInfo);
     }
 
     static void OnGetRechargePointExchangeItemRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCRechargePointExchangeItemRst temp = new GCRechargePointExchangeItemRst();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().SetGetRechargePointExchangeItemRstDelegate(temp.playerInfo);
     }
 
     static void OnDepositFundRes(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCDepositFundRes temp = new GCDepositFundRes();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().DepositFundRes(temp.resCode);
     }
 
     static void OnGCGiftActiveCodeRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCGiftActiveCodeRst msg = new GCGiftActiveCodeRst();
-        msg.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        msg.FromByteArray(rcvBuf, bufOffset, msgLen);
         // Every result code is handed to showOpMsg, with no success check here.
         Helper.showOpMsg(msg.errorCode);
     }
@@ -596,28 +596,28 @@ public partial class MsgHandlers
     static void OnMobileNormalRedEnvelopeRes(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCMobileNormalRedEnvelopeRes temp = new GCMobileNormalRedEnvelopeRes();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().GetNormalRedEnvelopeRes(temp.baseInfo);
     }
 
     static void OnMobileRedEnvelopeInfoInPlayerRes(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCMobileRedEnvelopeInfoInPlayerRes temp = new GCMobileRedEnvelopeInfoInPlayerRes();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().GetRedEnvelopeInfoInPlayerRes(temp.redEnvelopeInfo);
     }
 
     static void OnSaveMobileRedEnvelopeRes(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCSaveMobileRedEnvelopeRes temp = new GCSaveMobileRedEnvelopeRes();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().SaveRedEnvelopeRes(temp.tagID, temp.redEnvelopeStatusType, temp.result);
     }
 
     static void OnGetMobileRedEnvelopeRewardRes(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCGetMobileRedEnvelopeRewardRes temp = new GCGetMobileRedEnvelopeRewardRes();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().GetRedEnvelopeRewardRes(temp.tagID, temp.redEnvelopeStatusType, temp.result);
     }
     #endregion
@@ -627,21 +627,21 @@ public partial class MsgHandlers
     static void OnGCCarnivalGetTaskListRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCCarnivalGetTaskListRst temp = new GCCarnivalGetTaskListRst();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().CarnivalGetTaskListRst(temp);
     }
 
     static void OnGCCarnivalGetRoleTaskInfoRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCCarnivalGetRoleTaskInfoRst temp = new GCCarnivalGetRoleTaskInfoRst();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().CarnivalGetTaskListInfoRst(temp);
     }
 
     static void OnGCCarnivalRewardRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCCarnivalRewardRst temp = new GCCarnivalRewardRst();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().CarnivalRewardRst(temp);
     }
     #endregion
@@ -649,13 +649,13 @@ public partial class MsgHandlers
     static void OnGCGetPurcharseLimitItem(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCGetPurcharseLimitItem msg = new GCGetPurcharseLimitItem();
-        msg.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        msg.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().GetPurcharseLimiItem(msg.tagName, msg.item, msg.isFirstDay);
     }
     static void OnGCRevPurcharseItem(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCRevPurcharseItem msg = new GCRevPurcharseItem();
-        msg.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        msg.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().BuyLimitUseBlueCrystalRst(msg.result);
     }
 
@@ -664,20 +664,20 @@ public partial class MsgHandlers
     static void OnGCBuyMonthCardRst(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCBuyMonthCardRst temp = new GCBuyMonthCardRst();
-        temp.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        temp.FromByteArray(rcvBuf, bufOffset, msgLen);
     }
 
     #region 宝箱
     static void OnGC_OpenValueableBoxInfoRes(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCOpenValueableBoxInfoRes msg = new GCOpenValueableBoxInfoRes();
-        msg.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        msg.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().OpenValueableBoxInfoRes(msg.nextClickTime, msg.todayOpenTimes);
     }
     static void OnGC_OpenValueableBoxRes(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCOpenValueableBoxRes msg = new GCOpenValueableBoxRes();
-        msg.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        msg.FromByteArray(rcvBuf, bufOffset, msgLen);
         // Only result 81000 delivers items. After that, box info is requested again so the next
         // click time and today's open count refresh. Other results are dropped without a message.
         if (msg.result == 81000)
@@ -690,7 +690,7 @@ public partial class MsgHandlers
     static void OnGC_OpenValueableBoxBroadcast(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCOpenValueableBoxBroadcastRes msg = new GCOpenValueableBoxBroadcastRes();
-        msg.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        msg.FromByteArray(rcvBuf, bufOffset, msgLen);
         GlobalEvent.Instance().OpenValueableBoxBroadcast(msg.broadcastList);
     }
     #endregion
@@ -700,7 +700,7 @@ public partial class MsgHandlers
     static void OnGC_MobileCopyPlayerRagePoint(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCMobileCopyPlayerRagePoint msg = new GCMobileCopyPlayerRagePoint();
-        msg.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        msg.FromByteArray(rcvBuf, bufOffset, msgLen);
         // With no locally controlled player, the rage value is dropped and not stored for later.
         var mainActor = ActorManager.Instance().GetLocalControlPlayer();
         if (mainActor)
@@ -723,7 +723,7 @@ public partial class MsgHandlers
     static void OnGC_MOBILE_RandPickEvent(MComm inMComm, byte[] rcvBuf, int bufOffset, ushort msgLen)
     {
         GCMobileRandPickEvent msg = new GCMobileRandPickEvent();
-        msg.FromByteArray(rcvBuf, bufOffset, (int)msgLen);
+        msg.FromByteArray(rcvBuf, bufOffset, msgLen);
         GamePlayEvent.Instance().ClearingDrawACardRst(msg);
     }
     #endregion

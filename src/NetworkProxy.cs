@@ -168,7 +168,7 @@ public class NetworkProxy
         msg.moveInfo.stPt.vecY     =   (int)( position.y * 100 );
         msg.moveInfo.stPt.vecZ     =   (int)( position.z * 100 );
         msg.moveInfo.direction	 =   (ushort)( fYaw / 360.0f * 65535 );
-        msg.moveInfo.speed         =   (ushort)0;
+        msg.moveInfo.speed         =   0;
         msg.isAuto           =   GameInfo.Instance().AutoFightType != E_AutoBattle_Type.Inacitve;
         _SendMsg( msg, false );
     }
@@ -275,7 +275,7 @@ public class NetworkProxy
 			}
 			else
 			{
-				msg.hurtInfoNum = (uint)MAX_HURT_INFO_ARRAY_LEN;
+				msg.hurtInfoNum = MAX_HURT_INFO_ARRAY_LEN;
 				for ( int j = i; j < i + msg.hurtInfoNum; j++ )
 				{
 					arrHurtInfo[j].ToInMsg( ref msg.arrHurtInfo[(j - i)] );
@@ -363,7 +363,7 @@ public class NetworkProxy
         CGMobileIncopyCustomMsg msg 	=   new CGMobileIncopyCustomMsg();
         msg.cliMsgType            	    =   4;
         msg.customArg1          		=   (uint)iCfgID;
-        msg.customArg2            	    =   (uint)uiInstID;
+        msg.customArg2            	    =   uiInstID;
         msg.customArg3                  =   (uint)iTeam;
         msg.customArg4                  =   (uint)iRegion;
         msg.srcPos                      =   new PosInMsg_CSharp();
@@ -387,7 +387,7 @@ public class NetworkProxy
         // the spawn-point number and intZ the spawn-animation flag.
         msg.tgtPos                      =   new PosInMsg_CSharp();
         msg.tgtPos.intX                 =   (ushort)( z / 360.0f * 65535 );
-        msg.tgtPos.intY                 =   (int)iMark; /// 出生点的编号
+        msg.tgtPos.intY                 =   iMark; /// 出生点的编号
         msg.tgtPos.intZ                 =   ( bSpawnAnim ? 1 : 0 );
         
         _SendMsg( msg, false );
@@ -1546,7 +1546,7 @@ public class NetworkProxy
         msg.moveInfo.stPt.vecY   =	(int)( position.y * 100 );
         msg.moveInfo.stPt.vecZ	 =	(int)( position.z * 100 );
         msg.moveInfo.direction	 =	(ushort)( fYaw / 360.0f * 65535 );
-        msg.moveInfo.speed	     =	(ushort)( 0 );
+        msg.moveInfo.speed	     =	0;
 		msg.isAuto		= GameInfo.Instance().AutoFightType != E_AutoBattle_Type.Inacitve;
         _SendMsg( msg,false );
 
@@ -1681,7 +1681,7 @@ public class NetworkProxy
 		CGNewLogicRgnHurt msg           = new CGNewLogicRgnHurt();
 		// The server expects the HP change as a negative number. For example, a hit of 50 is sent
 		// as −50.
-		msg.rgnChgHp                    = ( -(int)iHurtHP ); //发往服务器的时候要发个负数
+		msg.rgnChgHp                    = ( -iHurtHP ); //发往服务器的时候要发个负数
 
 		_SendMsg( msg, false );
 	}

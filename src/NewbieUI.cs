@@ -1185,7 +1185,7 @@ public class NewbieUI : UILogicBase<NewbieUI>
             Logger.Log("endPosition : " + endPosition);
             // A copy of the target flies to the target's position, and the real button is left
             // untouched.
-            GameObject go = Instantiate(target.gameObject) as GameObject;
+            GameObject go = Instantiate(target.gameObject);
             if (go != null)
             {
                 Show();

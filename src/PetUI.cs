@@ -1598,7 +1598,7 @@ public class PetUI : UILogicBase<PetUI>
 
         for (int i = 0, iMax = _src.Length; i < iMax; ++i)
         {
-            GameObject _go = UnityEngine.Object.Instantiate(_src[i].sprites[0].gameObject) as GameObject;
+            GameObject _go = UnityEngine.Object.Instantiate(_src[i].sprites[0].gameObject);
             _go.transform.parent = _src[i].transform.parent;
             _go.transform.localPosition = _src[i].transform.localPosition;
             _go.transform.localScale = Vector3.one;
@@ -1929,11 +1929,11 @@ public class PetUI : UILogicBase<PetUI>
     {
         switch (itemID)
         {
-            case (uint)65534: return E_DragonSoulType.BlueCrystal;
-            case (uint)12004: return E_DragonSoulType.Unkown;
-            case (uint)12005: return E_DragonSoulType.Middle;
-            case (uint)65529: return E_DragonSoulType.RedAndBlueCrystal;
-            case (uint)12006: return E_DragonSoulType.High;
+            case 65534: return E_DragonSoulType.BlueCrystal;
+            case 12004: return E_DragonSoulType.Unkown;
+            case 12005: return E_DragonSoulType.Middle;
+            case 65529: return E_DragonSoulType.RedAndBlueCrystal;
+            case 12006: return E_DragonSoulType.High;
             default: return E_DragonSoulType.Unkown;
         }
     }

@@ -374,7 +374,7 @@ public class TaskHandler : TSingleton<TaskHandler>
         }
         else if (taskCfg.TaskType == ETaskCondType.EMobileTaskCondGatherItem)
         {
-            ItemConfig item = ItemConfigManager.Instance().GetItemConfigFromCSV((UInt32)taskCfg.TaskCondID);
+            ItemConfig item = ItemConfigManager.Instance().GetItemConfigFromCSV(taskCfg.TaskCondID);
             if (item == null)
             {
                 Logger.LogWarning("Failed to find item:" + taskCfg.TaskCondID, null);

@@ -124,7 +124,7 @@ public class TotalLoginUI : UILogicBase<TotalLoginUI>
                 // skipped while it is null.
                 _modelParent = GUIHelper.CreateUIModleView(_UIModleViewParm).gameObject;
 
-                GameObject tempBg = UnityEngine.Object.Instantiate(_accessor.ModelBackGround) as GameObject;
+                GameObject tempBg = UnityEngine.Object.Instantiate(_accessor.ModelBackGround);
                 if(tempBg != null)
                 {
                     tempBg.AddComponent<UIPanel>();

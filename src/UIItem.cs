@@ -530,14 +530,14 @@ public class UIItem : SimpleUIItem
         }
         else if (config != null)
         {
-            int basevalue = (int)(Cfg != null ? Cfg.core_value : 0);
+            int basevalue = Cfg != null ? Cfg.core_value : 0;
             // base_attr_add is a fractional bonus: core 100 with bonus 0.25 gives 125, truncated
             // toward zero.
             coreValue = (int)(basevalue * (1 + config.base_attr_add)); 
         }
         else
         {
-            coreValue = (int)(Cfg != null ? Cfg.core_value : 0);
+            coreValue = Cfg != null ? Cfg.core_value : 0;
         }
         return coreValue.ToString();
     }
@@ -688,7 +688,7 @@ public class UIItem : SimpleUIItem
                 EquipAttachAttrSetConfig config = EquipConfigManager.Instance().GetAttachAttrConfigFromCSV(this.Cfg.attach_attr_set_id, Attaches[i].attachID);
                 // Cap grows linearly with item level: upper_limit 50, add_upper_limit 5 at level 3
                 // gives 65.
-                int valueMax = (int)config.upper_limit + (int)config.add_upper_limit * this.itemMsgRef.itemLev;
+                int valueMax = config.upper_limit + config.add_upper_limit * this.itemMsgRef.itemLev;
                 limitValues[i] = GUIHelper.SetQulityAttrColor(valueMax.ToString(), (int)config.quality);
             }
             return limitValues;
@@ -791,12 +791,12 @@ public class UIItem : SimpleUIItem
                 // caps; later attaches of the same kind keep that first cap.
                 if (maxAtt == -1 && !isAttPro(config.type))
                 {
-                    float _init_max = (float)config.init_max;
+                    float _init_max = config.init_max;
                     maxAtt = (int)PropertyForShow.scaleProperty(_init_max, E_PropertyScaleType.REFINE, (uint)attach.attachType, config.quality, Cfg.attach_level);
                 }
                 if (maxAttPro == -1 && isAttPro(config.type))
                 {
-                    float _init_max = (float)config.init_max;
+                    float _init_max = config.init_max;
                     maxAttPro = (int)PropertyForShow.scaleProperty(_init_max, E_PropertyScaleType.REFINE, (uint)attach.attachType, config.quality, Cfg.attach_level);
                 }
 
