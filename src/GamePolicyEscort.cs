@@ -203,7 +203,7 @@ public class GamePolicyEscort : GamePolicyBase
             isfirst = false;
             // DurationTime is in ms as above; the timer shows the seconds left, not below zero.
             uint elapsedSec = DurationTime / 1000u;
-            uint LeveltimeNow = elapsedSec < 180u ? 180u - elapsedSec : 0u;
+            uint LeveltimeNow = elapsedSec < LevelTime ? LevelTime - elapsedSec : 0u;
             if (!GameInfo.Instance().m_isEscortOrPlunder)
             {
                 // Raiders always see a 120 s timer whatever the server duration.

@@ -630,7 +630,7 @@ public class GameStatePlay : GameStateBase
         {
             // Item config 134 is used as the revive item when the bag holds one; otherwise the
             // crystal rebirth request is sent.
-            UIItem crystalItem = BagManager.Instance().getItem(134);
+            UIItem crystalItem = BagManager.Instance().getItem((int)UIItem.REVIVECOIN);
             if (crystalItem != null)
             {
                 NetworkProxy.SendUseItemRequest(crystalItem.itemMsgRef, (byte)crystalItem.Index, crystalItem.bagType);

@@ -1228,7 +1228,7 @@ public class PetUI : UILogicBase<PetUI>
     {
         int num = BagManager.Instance().getItemTotalNum((uint)CurSelectedData.cfg.item_type);
         UILabel label = m_accessor.m_petEvolutionBtn.GetComponentInChildren<UILabel>();
-        if (CurSelectedData.EvolutionLevel == 12)
+        if (CurSelectedData.EvolutionLevel == DragonData.MAX_EVOLUTION_LEVEL)
         {
             GUIHelper.SetButtonBlack(false, m_accessor.m_petEvolutionBtn);
             if (label != null)
@@ -1439,9 +1439,9 @@ public class PetUI : UILogicBase<PetUI>
         // The three config ids are the low, middle and high soul items, the same ids used in
         // GetSoulTypeByID and PlayAbsorbSoulChip.
         PetSoulCompositeConfig[] cfgs = new PetSoulCompositeConfig[3];
-        cfgs[0] = PetConfigManager.Instance().GetPetSoulCompositeConfig(12004);
-        cfgs[1] = PetConfigManager.Instance().GetPetSoulCompositeConfig(12005);
-        cfgs[2] = PetConfigManager.Instance().GetPetSoulCompositeConfig(12006);
+        cfgs[0] = PetConfigManager.Instance().GetPetSoulCompositeConfig(UIItem.LOWPETSOUL);
+        cfgs[1] = PetConfigManager.Instance().GetPetSoulCompositeConfig(UIItem.MIDDLEPETSOUL);
+        cfgs[2] = PetConfigManager.Instance().GetPetSoulCompositeConfig(UIItem.HIGHPETSOUL);
         if (cfgs[0] != null) m_accessor.m_pse.m_goLowSoul.GetComponent<UIVisitor>().labels[0].text = cfgs[0].exchange_level.ToString();
         if (cfgs[1] != null) m_accessor.m_pse.m_goMiddleSoul.GetComponent<UIVisitor>().labels[0].text = cfgs[1].exchange_level.ToString();
         if (cfgs[2] != null) m_accessor.m_pse.m_goHighSoul.GetComponent<UIVisitor>().labels[0].text = cfgs[2].exchange_level.ToString();
@@ -1572,19 +1572,19 @@ public class PetUI : UILogicBase<PetUI>
             case E_DragonSoulType.Unkown:
                 _src = m_accessor.m_lowSoulVisitors;
                 _destiSoulChip = m_accessor.m_soul_center_sps[0].transform;
-                _soulCfg = ItemConfigManager.Instance().GetItemConfigFromCSV(12004);
+                _soulCfg = ItemConfigManager.Instance().GetItemConfigFromCSV(UIItem.LOWPETSOUL);
                 _destiPetSoul = m_accessor.m_soul_asset_icons[0].transform;
                 break;
             case E_DragonSoulType.Middle:
                 _src = m_accessor.m_middleSoulVisitors;
                 _destiSoulChip = m_accessor.m_soul_center_sps[1].transform;
-                _soulCfg = ItemConfigManager.Instance().GetItemConfigFromCSV(12005);
+                _soulCfg = ItemConfigManager.Instance().GetItemConfigFromCSV(UIItem.MIDDLEPETSOUL);
                 _destiPetSoul = m_accessor.m_soul_asset_icons[1].transform;
                 break;
             case E_DragonSoulType.High:
                 _src = m_accessor.m_highSoulVisitors;
                 _destiSoulChip = m_accessor.m_soul_center_sps[2].transform;
-                _soulCfg = ItemConfigManager.Instance().GetItemConfigFromCSV(12006);
+                _soulCfg = ItemConfigManager.Instance().GetItemConfigFromCSV(UIItem.HIGHPETSOUL);
                 _destiPetSoul = m_accessor.m_soul_asset_icons[2].transform;
                 break;
             default:
@@ -1929,11 +1929,11 @@ public class PetUI : UILogicBase<PetUI>
     {
         switch (itemID)
         {
-            case 65534: return E_DragonSoulType.BlueCrystal;
-            case 12004: return E_DragonSoulType.Unkown;
-            case 12005: return E_DragonSoulType.Middle;
-            case 65529: return E_DragonSoulType.RedAndBlueCrystal;
-            case 12006: return E_DragonSoulType.High;
+            case UIItem.BLUECRTSTANID: return E_DragonSoulType.BlueCrystal;
+            case UIItem.LOWPETSOUL: return E_DragonSoulType.Unkown;
+            case UIItem.MIDDLEPETSOUL: return E_DragonSoulType.Middle;
+            case UIItem.REDCRYSTANID: return E_DragonSoulType.RedAndBlueCrystal;
+            case UIItem.HIGHPETSOUL: return E_DragonSoulType.High;
             default: return E_DragonSoulType.Unkown;
         }
     }

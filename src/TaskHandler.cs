@@ -787,10 +787,10 @@ public class TaskHandler : TSingleton<TaskHandler>
             resultItems = new UIItem[2];
         }
         resultItems[0] = new UIItem();
-        resultItems[0].Cfg = ItemConfigManager.Instance().GetItemConfigFromCSV(65530u);
+        resultItems[0].Cfg = ItemConfigManager.Instance().GetItemConfigFromCSV(UIItem.EXPID);
         resultItems[0].Count = (int)TaskInfo.Instance().CurrentTaskCfg.PrizeExp;
         resultItems[1] = new UIItem();
-        resultItems[1].Cfg = ItemConfigManager.Instance().GetItemConfigFromCSV(65535u);
+        resultItems[1].Cfg = ItemConfigManager.Instance().GetItemConfigFromCSV(UIItem.COINID);
         resultItems[1].Count = (int)TaskInfo.Instance().CurrentTaskCfg.PrizeGold;
         if (itemId != 0)
         {

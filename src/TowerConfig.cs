@@ -100,8 +100,8 @@ public class TowerConfig
             cfg.PVERewardItems[0] = cfg.PVERewardItem1;
             cfg.PVERewardItems[1] = cfg.PVERewardItem2;
             cfg.PVERewardItems[2] = cfg.PVERewardItem3;
-            cfg.PVERewardItems[3] = 65535;
-            cfg.PVERewardItems[4] = 65530;
+            cfg.PVERewardItems[3] = (int)UIItem.COINID;
+            cfg.PVERewardItems[4] = (int)UIItem.EXPID;
             cfg.PVERewardNums = new int[5];
             cfg.PVERewardNums[0] = cfg.PVERewardNum1;
             cfg.PVERewardNums[1] = cfg.PVERewardNum2;
