@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // The widgets of group B as the engine runs them: frames, tweens, NGUI's press and drop messages.
-public class UiBWidgetsTests : UiBTest
+public class UiWidgetsTests : UiTest
 {
     [Fact]
     public void BagItemsUnpackBindAttachAndGemHolesAndCheckJobAndLevel()

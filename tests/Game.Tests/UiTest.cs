@@ -4,9 +4,9 @@ using Xunit;
 
 // The screens of group B: each opened the way its code opens it, fed by its events, its buttons
 // clicked as NGUI clicks them.
-public abstract class UiBTest : EngineTest
+public abstract class UiTest : EngineTest
 {
-    protected UiBTest()
+    protected UiTest()
     {
         StartDirector();
     }
@@ -43,7 +43,7 @@ public abstract class UiBTest : EngineTest
     }
 }
 
-public class UiBScreensTests : UiBTest
+public class UiSmashGlassAndPlayGuideTests : UiTest
 {
     [Fact]
     public void SmashGlassShowsTheGlassAndBloodThenHidesAfterItsTime()
@@ -86,7 +86,7 @@ public class UiBScreensTests : UiBTest
     }
 }
 
-public class UiBTowerTests : UiBTest
+public class UiTowerTests : UiTest
 {
     GameObject OpenTowerHUD()
     {
@@ -154,7 +154,7 @@ public class UiBTowerTests : UiBTest
     }
 }
 
-public class UiBSweepTests : UiBTest
+public class UiSweepTests : UiTest
 {
     [Fact]
     public void SpeedySweepShowsItsLevelSweepsAndShowsTheRewardsWithoutGaps()
@@ -188,7 +188,7 @@ public class UiBSweepTests : UiBTest
     }
 }
 
-public class UiBGiftAndNoticeTests : UiBTest
+public class UiGiftAndNoticeTests : UiTest
 {
     [Fact]
     public void TransSystemOpensOnItsInfoShowsTheFormsCostsAndSendsUpgrades()

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // The union screen, opened by its manager, fed by the union events.
-public class UiBUnionTests : UiBTest
+public class UiUnionTests : UiTest
 {
     static GameObject Open(bool hasUnion)
     {
@@ -37,7 +37,7 @@ public class UiBUnionTests : UiBTest
 
 // The union screen opened as the town opens it, with the game server stand-in: its asks reach the
 // server, the answers pushed to it fill the screen.
-public class UiBUnionJoinTests : EngineTest
+public class UiUnionJoinTests : EngineTest
 {
     static GameObject Find(GameObject root, string name)
     {

@@ -4,7 +4,7 @@ using Xunit;
 
 // The screens of group A are opened the way their code opens them and read and tapped through their
 // views, as the UI camera would reach them.
-public class UiAFrameworkTests : EngineTest
+public class UiFrameworkTests : EngineTest
 {
     [Fact]
     public void StartShowsTheWaitScreenForItsRequestsAndAnnouncesEachScreenThatOpens()
@@ -130,7 +130,7 @@ public class UiAFrameworkTests : EngineTest
     }
 }
 
-public class UiACommonMenuTests : EngineTest
+public class UiCommonMenuTests : EngineTest
 {
     [Fact]
     public void CommonMenuSwitchesSubSystemsAndItsEndLeavesNoneListening()
@@ -157,7 +157,7 @@ public class UiACommonMenuTests : EngineTest
     }
 }
 
-public class UiAGuideTests : EngineTest
+public class UiGuideTests : EngineTest
 {
     [Fact]
     public void ANewRolesFirstGuidePointsAtEachStepInTurnAndEndsSaved()
@@ -183,10 +183,10 @@ public class UiAGuideTests : EngineTest
         {
             Tap(View<MainUI>(), button);
             Assert.NotEqual(new[] { "MenuMainUI" }, Shown());
-            UiAFrameworkTests.PressBack();
+            UiFrameworkTests.PressBack();
             Assert.True(RunUntil(() => Shown().Count == 1 && View<MainUI>() != null), button + ": " + string.Join(",", Shown()));
         }
-        UiAFrameworkTests.PressBack();
+        UiFrameworkTests.PressBack();
         Assert.NotNull(View<MSGBoxUI>());
     }
 

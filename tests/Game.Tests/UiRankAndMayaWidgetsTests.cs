@@ -5,7 +5,7 @@ using Xunit;
 
 // The widgets whose screens are not in the program run as the engine runs them: made inactive as in
 // their prefab, wired, then shown.
-public class UiAWidgetsTests : EngineTest
+public class UiRankAndMayaWidgetsTests : EngineTest
 {
     // A widget as its prefab holds it: inactive until shown.
     static T Prefab<T>(string name) where T : Component

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class UiAScreensTests : EngineTest
+public class UiScreensTests : EngineTest
 {
     // The server's standard time (seconds) of a moment from now, with the zone the login sets.
     static ulong StandardTime(TimeSpan fromNow)

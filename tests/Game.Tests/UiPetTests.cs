@@ -4,7 +4,7 @@ using Xunit;
 
 // The pet screen, opened as the program opens it, filled by the server's pet info and answers; its
 // buttons' requests read back at the game server stand-in.
-public class UiBPetTests : EngineTest
+public class UiPetTests : EngineTest
 {
     static GameObject Find(GameObject root, string name)
     {

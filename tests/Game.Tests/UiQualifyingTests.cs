@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // The arena from the town's main screen, fed by the game server stand-in.
-public class UiBQualifyingTownTests : EngineTest
+public class UiQualifyingTownTests : EngineTest
 {
     static QualifyingChallengeTarget Target(uint uid, uint rank)
     {
