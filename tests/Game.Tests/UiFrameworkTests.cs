@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// The screens of group A are opened the way their code opens them and read and tapped through their
-// views, as the UI camera would reach them.
+// The screens are opened the way their code opens them and read and tapped through their views, as
+// the UI camera would reach them.
 public class UiFrameworkTests : EngineTest
 {
     [Fact]

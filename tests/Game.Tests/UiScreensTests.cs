@@ -122,16 +122,16 @@ public class UiScreensTests : EngineTest
         Assert.False(box.IsShow);
 
         box.delegateOnOK = () => ok++;
-        box.CreateMsgBox(MSGBoxUI.MSGTYPE.ONLY_OK, "Buy it?", "uiA.buy");
+        box.CreateMsgBox(MSGBoxUI.MSGTYPE.ONLY_OK, "Buy it?", "buy");
         view = View<MSGBoxUI>();
         Assert.False(view.Find("CancelBtn").gameObject.activeSelf);
         Tap(view, "m_toggle");
         Tap(view, "ConfirmBtn");
         Assert.Equal(1, ok);
-        Assert.True(MSGBoxUI.IsIgnore("uiA.buy"));
+        Assert.True(MSGBoxUI.IsIgnore("buy"));
 
         box.delegateOnOK = () => ok++;
-        box.CreateMsgBox(MSGBoxUI.MSGTYPE.ONLY_OK, "Buy it?", "uiA.buy");
+        box.CreateMsgBox(MSGBoxUI.MSGTYPE.ONLY_OK, "Buy it?", "buy");
         Assert.False(box.IsShow);
         Assert.Equal(2, ok);
     }

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// The screens of group B: each opened the way its code opens it, fed by its events, its buttons
-// clicked as NGUI clicks them.
+// The screen tests' base: each screen opened the way its code opens it, fed by its events, its
+// buttons clicked as NGUI clicks them.
 public abstract class UiTest : EngineTest
 {
     protected UiTest()

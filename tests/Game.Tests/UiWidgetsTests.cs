@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// The widgets of group B as the engine runs them: frames, tweens, NGUI's press and drop messages.
+// The widgets as the engine runs them: frames, tweens, NGUI's press and drop messages.
 public class UiWidgetsTests : UiTest
 {
     [Fact]
