@@ -510,9 +510,8 @@ public class TotalLoginUI : UILogicBase<TotalLoginUI>
                             _modelS[i].SetActive(true);
                         }
 
-                        // Unlike the other loaded prefabs, this one sits directly under
-                        // _modelParent, with no DragObject node. Mouse
-                        // spin targets it as soon as it loads.
+                        // Unlike the other loaded prefabs, this one sits directly under _modelParent, with
+                        // no DragObject node. Mouse spin targets it as soon as it loads.
                         if(index == const_pet && _modelParent != null)
                         {
                             UnityEngine.Object prefab = PrefabCache.Instance().LoadPrefab("Prefabs/TotalLogin/goldboss2", E_LOADASSET_TYPE.UNKNOW);
