@@ -228,8 +228,8 @@ public class LevelPolicyTests : LevelTest
         Assert.Equal(2, Appear(612, "Foe", (uint)ECrossBattleGroupType.ECBGT_BLUE_TEAM).ActorData.TeamID);
     }
 
-    [Fact]
-    public void TheEscortCartsBarsFollowTheServersHurtsAndItsFailureEndsTheRun()
+    // Starts an escort from the town the way its screen asks for it, and enters its level.
+    void StartEscort()
     {
         EnterTown(30);
         Feed(new GCGetSelfEscortInfoRst());
@@ -237,6 +237,12 @@ public class LevelPolicyTests : LevelTest
         Sent<CGStartEscortOrPlunderReq>();
         Feed(new GCStartEscortOrPlunderRst() { rst = 82000, isEscort = true });
         EnterLevel(2017);
+    }
+
+    [Fact]
+    public void TheEscortCartsBarsFollowTheServersHurtsAndItsFailureEndsTheRun()
+    {
+        StartEscort();
         Assert.Equal(Vector3.zero, ActorManager.Instance().LocalPlayer.Position);
         Monster cart = SpawnMonster(4, 7300, 0, 0);
         EngineLoop.RunFrame();
@@ -341,12 +347,7 @@ public class LevelPolicyTests : LevelTest
     [Fact]
     public void TheEscortsTimerShowsTheSecondsLeftOfItsThreeMinutes()
     {
-        EnterTown(30);
-        Feed(new GCGetSelfEscortInfoRst());
-        GUIGlobalEventHandler.Instance().RequestStartEscortOrPlunder(true, 0, 1, false);
-        Sent<CGStartEscortOrPlunderReq>();
-        Feed(new GCStartEscortOrPlunderRst() { rst = 82000, isEscort = true });
-        EnterLevel(2017);
+        StartEscort();
         SpawnMonster(4, 7300, 0, 0);
         Feed(new GCEscortObjChangeNtf() { escortDurationTime = 30000 });
         EngineLoop.RunFrame();
