@@ -968,7 +968,16 @@ public class MComm
                 logBegin = m_rcvBufBegin;
                 logEnd = m_rcvBufEnd;
             }
-             
+
+            // A receive that a full buffer held back is posted again once its messages are read.
+            if (!m_isInRcving && m_connStatus == EConnStatus.Connected && RCV_BUF_SIZE - m_rcvBufEnd < 20)
+            {
+                helpLen = m_rcvBufEnd - m_rcvBufBegin;
+                Buffer.BlockCopy(m_rcvBuf, m_rcvBufBegin, m_rcvBuf, 0, helpLen);
+                m_rcvBufBegin = 0;
+                m_rcvBufEnd = helpLen;
+                NewRcvSt();
+            }
         } // m_monitor
 		return true;
 	}
@@ -1166,7 +1175,7 @@ public class MComm
         }
 
         // With fewer than 20 free bytes no new receive is posted, so reading stalls until
-        // HandleRcvedMsg consumes data and a later callback compacts the buffer.
+        // HandleRcvedMsg consumes data, compacts the buffer and posts it again.
         if ( RCV_BUF_SIZE - m_rcvBufEnd < 20 )
 		{
             Logger.Log("NewRcvSt, left rcv buff too small, stop rcv now!");

@@ -427,4 +427,18 @@ public class NetSessionTests : NetTest
             Assert.True(RunUntil(() => online.Count == 1));
         }
     }
+
+    [Fact]
+    public void MessagesThatFillTheReceiveBufferDuringAStallAreAllReadAfterIt()
+    {
+        EnterTown();
+        AssetProperty assets = MyPlayerInfo.Instance().MyAssetProperty;
+        // 3000 messages of 36 bytes are more than the 40 KB receive buffer holds between frames.
+        for (int i = 0; i < 3000; i++)
+        {
+            m_Server.Push(new GCObjEventMobile { eventType = (uint)GSEvt_ObjAttrChg.EET_BLUEGEMS, chgVal = 1 });
+        }
+        System.Threading.Thread.Sleep(1000);
+        Assert.True(RunUntil(() => assets.blue_crystal == 3000));
+    }
 }
