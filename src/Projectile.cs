@@ -204,6 +204,7 @@ public class Projectile : MonoBehaviour
 				if (bExcuted && !m_Penetrate)
 				{
 					_Explode();
+					return;
 				}
 				m_fDamageElapsed = 0f;
 			}
@@ -214,6 +215,7 @@ public class Projectile : MonoBehaviour
 				if (m_ExplodeCountDownRT < 0f)
 				{
 					_Explode();
+					return;
 				}
 			}
 

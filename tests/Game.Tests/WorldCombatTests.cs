@@ -215,10 +215,14 @@ public class WorldCombatTests : WorldLevelTests
         second.SetInputPaused(true);
 
         Projectile arrow = Shoot(hero, 99, false);
+        // The arrow's hit ends it in its explosion: its hit effect, kept for a caster's death in
+        // flight, does not play too.
+        arrow.m_HitVFX = "Prefabs/VFX/common/drop_fly";
         Frames(1f);
         Assert.True(first.ActorData.HP < 1000);
         Assert.Equal(1000, second.ActorData.HP);
         Assert.False(arrow.gameObject.activeSelf);
+        Assert.DoesNotContain(Object.FindObjectsOfType<VFX>(), v => v.VFXPath == arrow.m_HitVFX);
 
         int iFirst = first.ActorData.HP;
         Shoot(hero, 1, true);
