@@ -260,10 +260,10 @@ public class Projectile : MonoBehaviour
 		if (IsLocalControl)
 		{
 			// A nonzero explosion radius turns a contact into area damage; otherwise only the
-			// touched actor is hit.
-			m_Radius = m_ExplosionRadius;
-			if (m_Radius != 0f)
+			// touched actor is hit, and the travel radius stays as it was.
+			if (m_ExplosionRadius != 0f)
 			{
+				m_Radius = m_ExplosionRadius;
 				BattleHelper.DoProjectileDamage(this);
 			}
 			else
