@@ -396,6 +396,7 @@ public class CommonUIManager
             GUIGlobalEventHandler.Instance().OnOpenAllianceMenu -= this.HandleOnOpenAllianceMenu;
             GUIGlobalEventHandler.Instance().OnOpenMayaTrainMenu -= this.HandleOnOpenMayaTrainMenu;
             GUIGlobalEventHandler.Instance().OnOpenSetting -= this.HandleOnOpenSetting;
+            GUIGlobalEventHandler.Instance().OnOpenAchievementMenu -= this.HandleOnOpenAchievementMenu;
             GUIGlobalEventHandler.Instance().OnopenArtifactUI -= this.HandleOnOpenArtifactSystem;
             GUIGlobalEventHandler.Instance().OnOpenRoleTitleUI -= this.HandleOnOpenRoleTitleSystem;
             GlobalEvent.Instance().OnOpenSupplicationUI -= this.ShowSupplicationUI;
