@@ -154,6 +154,14 @@ public class UiCommonMenuTests : EngineTest
         GUIGlobalEventHandler.Instance().OpenEquipTemple();
         Assert.False(ComponentSingleton<SkillUI>.Ins.IsShow);
         Assert.Null(CommonUIManager.Instance().CurManager);
+
+        // Leaving the town with the menu open ends its session too.
+        Helper.QuickOpenMenu(E_COMMON_UI.BAG);
+        SwitchTo(1001);
+        GUIGlobalEventHandler.Instance().OpenSkillMenu();
+        GUIGlobalEventHandler.Instance().OpenArtifactUI();
+        GUIGlobalEventHandler.Instance().OpenRoleTitleUI();
+        Assert.Null(CommonUIManager.Instance().CurManager);
     }
 }
 
