@@ -263,6 +263,8 @@ public class GetItemUI : UILogicBase<GetItemUI>
                 RecoveryIconElement(m_IconUsed[i]);
             }
         }
+        // A hidden icon bubble's tween never finishes, so the gate it would clear is opened here.
+        waiting = false;
     }
     /// <summary>
     /// 添加一个获得物品的气泡队列
