@@ -253,8 +253,9 @@ public class SkillDamageRegionRect : SkillDamageRegion
             return false;
         }
         float fDotForward = Vector3.Dot(targetDir, m_Forward);
-        // Only the far end is checked, so points behind the centre pass this test.
-        if (fDotForward > fLength)
+        // The rectangle runs forward from the centre, as a fan does, so a body wholly behind the
+        // centre is out as well as one past the far end.
+        if (fDotForward > fLength || fDotForward < -defender.HurtRadius)
         {
             return false;
         }
