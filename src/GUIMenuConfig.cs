@@ -244,7 +244,7 @@ public class GUIMenuConfig
 
         MenuMSYJKZDoubleHit = 337,
 
-        MenuFlyExpUI = 401,
+        MenuFlyExpUI = 405,
 
         MenuRechargeSimple = 403,
 
