@@ -265,7 +265,7 @@ public class GUIMenuConfig
         MenuCharacterWingUpgrade = 423,
         MenuCapacityWash = 424,
 
-        MenuAuctionHouseUI = 423,
+        MenuAuctionHouseUI = 426,
 
         MenuENYLRB = 425,
 
