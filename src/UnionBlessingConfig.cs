@@ -277,14 +277,13 @@ public class UnionBlessingConfigManager
 	}
 
 	/// <summary>
-	/// Loops over types 1 to UNION_BUFF_LEN - 1, so types 0 and UNION_BUFF_LEN are not visited. For
-	/// example, with a maximum of 4 the list holds types 1, 2 and 3. Entries are null where a type
-	/// lacks a level 1 row.
+	/// Loops over types 1 to UNION_BUFF_LEN, so type 0 is not visited. For example, with a maximum
+	/// of 4 the list holds types 1, 2, 3 and 4. Entries are null where a type lacks a level 1 row.
 	/// </summary>
 	public List<UnionBlessingConfig> GetUnionConfigsFirstByType()
 	{
 		List<UnionBlessingConfig> returnList = new List<UnionBlessingConfig>();
-		for (int i=1; i<UNION_BUFF_LEN; ++i)
+		for (int i=1; i<=UNION_BUFF_LEN; ++i)
 		{
 			returnList.Add(GetUnionConfigFirstByType((EBuffTypeInUnion)i));
 		}

@@ -197,7 +197,7 @@ public class UiUnionJoinTests : EngineTest
         Tap(Find(view, "HasUnion_4"));
         Sent<CGBuffInfoOfUnionReq>();
         Feed(new GCBuffInfoOfUnionRes());
-        Assert.Equal(6, Cells<UIVisitor>(Find(view, "Blessings")).Length);
+        Assert.Equal(7, Cells<UIVisitor>(Find(view, "Blessings")).Length);
 
         Tap(Find(view, "CloseUIBtn"));
         Assert.Null(View<UnionUI>());
