@@ -1626,7 +1626,10 @@ public class UnionUI : UILogicBase<UnionUI>
             {
                 for (int i = 0; i < m_secondBtns.Length; i++)
                 {
-                    m_accessor.m_secondButtonEX.Remove(m_secondBtns[i].mTrans);
+                    if (m_secondBtns[i] != null)
+                    {
+                        m_accessor.m_secondButtonEX.Remove(m_secondBtns[i].mTrans);
+                    }
                 }
                 m_secondBtns = null;
             }

@@ -272,6 +272,27 @@ public class UiUnionJoinTests : EngineTest
         Assert.False(view.GetComponent<UnionAccessor>().m_root_unionInfo.gameObject.activeSelf);
     }
 
+    // A vice leader (2) quits (3 is its quit) and founds a union: the menu is rebuilt as its leader's.
+    [Fact]
+    public void AViceLeaderManagesTheUnionThenQuitsAndFoundsOneAsItsLeader()
+    {
+        EnterTown();
+        GCMobileSelfUnionInfoRst vice = MyUnion();
+        vice.selfMemberInfo.simpleInfo.infoFlag = 2;
+        Feed(vice);
+        GameObject view = Open();
+        FeedMembers(2);
+        Tap(Find(view, "UnionManagerBtn"));
+        Assert.Equal(7, Cells<UIVisitor>(Find(view, "SecondList")).Length);
+        Tap(Find(Find(view, "SecondList"), "3"));
+        Assert.Equal(2u, Sent<CGMobileUnionOpReq>().unionOpType);
+        Feed(new GCMobileUnionOpRst { unionOpType = 2 });
+        Feed(MyUnion());
+        FeedMembers(1);
+        Tap(Find(view, "UnionManagerBtn"));
+        Assert.Equal(8, Cells<UIVisitor>(Find(view, "SecondList")).Length);
+    }
+
     [Fact]
     public void TheLeaderOpensTheUnlockedBossAndItsFightCountsDown()
     {
