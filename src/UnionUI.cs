@@ -1303,6 +1303,7 @@ public class UnionUI : UILogicBase<UnionUI>
         // When the declaration was just saved, the edit page is closed and its input cleared.
         if (clearingFixDec)
         {
+            clearingFixDec = false;
             FixDecCancelOnClick();
         }
     }

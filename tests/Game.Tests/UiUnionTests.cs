@@ -463,6 +463,12 @@ public class UiUnionJoinTests : EngineTest
         Feed(new GCMobileUnionOpRst { unionOpType = 8, unionDesc = "Roar" });
         Assert.Equal("Roar", view.GetComponent<UnionAccessor>().m_union_info.labels[3].text);
         Assert.False(Find(view, "FixDec").activeSelf);
+        // A later info refresh leaves a declaration being typed alone.
+        Tap(Find(Find(view, "SecondList"), "1"));
+        view.GetComponent<UnionAccessor>().m_union_fixDec_input.value = "Purr";
+        Feed(MyUnion());
+        Assert.True(Find(view, "FixDec").activeSelf);
+        Assert.Equal("Purr", view.GetComponent<UnionAccessor>().m_union_fixDec_input.value);
     }
 
     [Fact]
