@@ -3243,6 +3243,10 @@ public class UnionUI : UILogicBase<UnionUI>
         {
             SetCustomBtnActive(false);
         }
+        else
+        {
+            SetCustomBtnActive(true);
+        }
     }
 
     private void SetCustomBtnActive(bool active)

@@ -229,8 +229,17 @@ public class UiUnionJoinTests : EngineTest
         EngineLoop.RunFrame();
         Assert.NotEmpty(manor.m_manorTimeScaleTrans.GetComponent<UILabel>().text);
 
+        // Bid on (the union's info names the manor), the bid button is disabled; with no bid, enabled.
+        rich.bidManorId = 1;
+        Feed(rich);
+        Tap(manor.MapLevelVisitors[0].gameObject);
+        Assert.False(manor.m_btn.GetComponent<UIButton>().isEnabled);
+        rich.bidManorId = 0;
+        Feed(rich);
+
         // The leader bids the union's money in steps of 50.
         Tap(manor.MapLevelVisitors[0].gameObject);
+        Assert.True(manor.m_btn.GetComponent<UIButton>().isEnabled);
         Assert.Equal("Fights Sat 20:00-20:30, Sun 20:00-20:30", manor.m_leftTimeExplain.text);
         Assert.Equal("Bids Sat 10:00-Sat 12:00, Sun 10:00-Sun 12:00", manor.m_rightTimeExplain.text);
         Tap(Find(view, "ManorCustomBtn"));
