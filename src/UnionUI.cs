@@ -1998,6 +1998,13 @@ public class UnionUI : UILogicBase<UnionUI>
         UITableEX ex, UIEventListener.VoidDelegate btnEvent, System.Action<UIVisitor, UnionMemberData> OnSetMemberVisitor, UIEventListener.VoidDelegate btnEvent2 = null)
     {
 
+        // A vice leader never sees other vice leaders in these lists. They are taken out here
+        // (null entries stay), so the rows below stay matched to the data.
+        if (VICE)
+        {
+            memberDatas = Array.FindAll(memberDatas, x => x == null || x.unionJob != UnionMemberData.Union_Job.VICE);
+        }
+
         // Rows are matched to data by position. Surplus rows beyond the data are removed, and
         // missing rows are created with their button handlers.
         int maxvisitorCount = visitorsListCache.Count > memberDatas.Length ? visitorsListCache.Count : memberDatas.Length;
@@ -2018,8 +2025,8 @@ public class UnionUI : UILogicBase<UnionUI>
                 }
                 else
                 {
-                    // A vice leader never sees other vice leaders in these lists. The skipped
-                    // position keeps its old row unchanged.
+                    // Other vice leaders were already taken out above, so for a vice leader this
+                    // skips none.
                     if (VICE && memberData.unionJob == UnionMemberData.Union_Job.VICE)
                     {
                         continue;

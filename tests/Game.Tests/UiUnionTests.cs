@@ -281,7 +281,8 @@ public class UiUnionJoinTests : EngineTest
         Assert.False(view.GetComponent<UnionAccessor>().m_root_unionInfo.gameObject.activeSelf);
     }
 
-    // A vice leader (2) quits (3 is its quit) and founds a union: the menu is rebuilt as its leader's.
+    // A vice leader (2) is shown the members to fire but the other vice leader, each time the list
+    // opens; it quits (3 is its quit) and founds a union: the menu is rebuilt as its leader's.
     [Fact]
     public void AViceLeaderManagesTheUnionThenQuitsAndFoundsOneAsItsLeader()
     {
@@ -290,7 +291,23 @@ public class UiUnionJoinTests : EngineTest
         vice.selfMemberInfo.simpleInfo.infoFlag = 2;
         Feed(vice);
         GameObject view = Open();
-        FeedMembers(2);
+        // The player, Bob (6) the other vice leader, Cid (7) a member.
+        GCMobileUnionMemberList list = new GCMobileUnionMemberList { validEleNum = 3 };
+        list.unionMemberList[0].roleUID = MyPlayerInfo.Instance().RoleID;
+        list.unionMemberList[0].infoFlag = 2;
+        list.unionMemberList[1].roleUID = 6;
+        list.unionMemberList[1].infoFlag = 2;
+        list.unionMemberList[2].roleUID = 7;
+        list.unionMemberList[2].roleName = "Cid";
+        Feed(list);
+        Feed(new GCMobileUnionMemberListExtInfo());
+        Tap(Find(view, "UnionManagerBtn"));
+        Tap(Find(Find(view, "SecondList"), "5"));
+        Tap(Find(view, "SecondBackBtn"));
+        Tap(Find(view, "UnionManagerBtn"));
+        Tap(Find(Find(view, "SecondList"), "5"));
+        Assert.Equal(new[] { "Cid" }, Names(Find(view, "FiredList")));
+        Tap(Find(view, "SecondBackBtn"));
         Tap(Find(view, "UnionManagerBtn"));
         Assert.Equal(7, Cells<UIVisitor>(Find(view, "SecondList")).Length);
         Tap(Find(Find(view, "SecondList"), "3"));
